@@ -1,0 +1,367 @@
+using System;
+using System.Windows.Forms;
+using Microsoft.VisualBasic;
+
+namespace App.Dialogs
+{
+        public partial class DiagramForm
+        {
+            void ValidateInput(object sender, EventArgs e)
+            {
+                TextBox box = (TextBox)sender;
+                if (box.Equals(baseBox) || box.Equals(extLeftBox) || box.Equals(extRightBox) ||
+                    box.Equals(dimensionTextU) || box.Equals(dimensionTextD) || box.Equals(extraBox))
+                {
+                    Calculate();
+                }
+                UpdateFieldStates();
+            }
+
+            private void OnTypeChanged(object sender, EventArgs e)
+            {
+                angleCombo.Items.Clear();
+                angleCombo.Items.Add(StringDecoder.Decode("丏朏"));
+                angleCombo.Items.Add(StringDecoder.Decode("2"));
+                angleCombo.Items.Add(StringDecoder.Decode("5"));
+                angleCombo.Items.Add(StringDecoder.Decode("4"));
+                angleCombo.Items.Add(StringDecoder.Decode("7"));
+                roofShapeBox.Items.Clear();
+                if (primaryCombo.Text == StringDecoder.Decode("密槞"))
+                {
+                    roofShapeBox.Items.Add(StringDecoder.Decode("史幣"));
+                    roofShapeBox.Items.Add(StringDecoder.Decode("幹襅哓貽孤ԭ嗷䤉㢈न"));
+                    roofShapeBox.Items.Add(StringDecoder.Decode("幹襅哓貽孤ԭ寢䤉㢈न"));
+                    roofShapeBox.Items.Add(StringDecoder.Decode("逅勲嵣"));
+                    extLeftBox.Text = string.Empty;
+                    extRightBox.Text = string.Empty;
+                    extLeftBox.Enabled = false;
+                    extRightBox.Enabled = false;
+                }
+                else
+                {
+                    roofShapeBox.Items.Add(StringDecoder.Decode("镴撻嵣"));
+                    if (enableCheck.Checked)
+                    {
+                        extLeftBox.Enabled = true;
+                        extRightBox.Enabled = true;
+                    }
+                }
+                roofShapeBox.SelectedIndex = 0;
+                longSpanLabel.Enabled = enableCheck.Checked && primaryCombo.Text == StringDecoder.Decode("牄汃㊍");
+                extraBox.Enabled = enableCheck.Checked && primaryCombo.Text == StringDecoder.Decode("牄汃㊍");
+                if (!extraBox.Enabled)
+                {
+                    extraBox.Text = string.Empty;
+                }
+                Calculate();
+            }
+
+            private void OnSubtypeChanged(object sender, EventArgs e)
+            {
+                UpdateFieldStates();
+                cLengthLabel.Enabled = roofShapeBox.Text != StringDecoder.Decode("镴撻嵣");
+                cLengthBox.Enabled = roofShapeBox.Text != StringDecoder.Decode("镴撻嵣");
+                Calculate();
+            }
+
+            private void LoadResults(object sender, EventArgs e)
+            {
+                try
+                {
+                    modeCombo.Items.Clear();
+                    modeCombo.Items.AddRange(catalogService.GetFilteredProductNames(StringDecoder.Decode("夭靻卌ﲎﮜ慠輦"), lookupCombo.Text));
+                    hOffsetBox.Text = string.Empty;
+                    hClearanceBox.Text = string.Empty;
+                    lookupSecondBox.Text = string.Empty;
+                }
+                catch (Exception ex)
+                {
+                    MessageBox.Show(ex.Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                }
+            }
+
+            private void OnResultChanged(object sender, EventArgs e)
+            {
+                try
+                {
+                    if (lookupCombo.SelectedIndex != -1 && modeCombo.SelectedIndex != -1)
+                    {
+                        hOffsetBox.Text = catalogService.GetMatchedRangeText(lookupCombo.Text, modeCombo.Text);
+                        string[] range = catalogService.GetMatchedQuantityRange(lookupCombo.Text, modeCombo.Text);
+                        hClearanceBox.Text = range[0];
+                        lookupSecondBox.Text = range[1];
+                    }
+                }
+                catch (Exception ex)
+                {
+                    MessageBox.Show(ex.Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                }
+            }
+
+            private void OnEnableChanged(object sender, EventArgs e)
+            {
+                if (enableCheck.Checked)
+                {
+                    clearanceLabel.Enabled = true;
+                    baseBox.Enabled = true;
+                    if (primaryCombo.Text != StringDecoder.Decode("密槞"))
+                    {
+                        lengthLabel.Enabled = true;
+                        extLeftBox.Enabled = true;
+                        eaveLabel.Enabled = true;
+                        extRightBox.Enabled = true;
+                    }
+                    shortSpanLabel.Enabled = true;
+                    dimensionTextU.Enabled = true;
+                    noteLabel.Enabled = true;
+                    dimensionTextD.Enabled = true;
+                    if (primaryCombo.Text == StringDecoder.Decode("牄汃㊍"))
+                    {
+                        longSpanLabel.Enabled = true;
+                        extraBox.Enabled = true;
+                    }
+                }
+                else
+                {
+                    baseBox.Text = string.Empty;
+                    extLeftBox.Text = string.Empty;
+                    extRightBox.Text = string.Empty;
+                    dimensionTextU.Text = string.Empty;
+                    dimensionTextD.Text = string.Empty;
+                    extraBox.Text = string.Empty;
+                    clearanceLabel.Enabled = false;
+                    baseBox.Enabled = false;
+                    lengthLabel.Enabled = false;
+                    extLeftBox.Enabled = false;
+                    eaveLabel.Enabled = false;
+                    extRightBox.Enabled = false;
+                    shortSpanLabel.Enabled = false;
+                    dimensionTextU.Enabled = false;
+                    noteLabel.Enabled = false;
+                    dimensionTextD.Enabled = false;
+                    longSpanLabel.Enabled = false;
+                    extraBox.Enabled = false;
+                }
+            }
+
+            private void OpenConfigDialog(object sender, EventArgs e)
+            {
+                ProductEditorForm dialog = null;
+                try
+                {
+                    Cursor = Cursors.WaitCursor;
+                    dialog = new ProductEditorForm(catalogService);
+                    dialog.ShowDialog();
+                }
+                catch (Exception ex)
+                {
+                    MessageBox.Show(ex.Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                }
+                finally
+                {
+                    if (dialog != null)
+                    {
+                        dialog.Dispose();
+                    }
+                    Cursor = Cursors.Default;
+                }
+            }
+
+            private void SaveAndClose(object sender, EventArgs e)
+            {
+                if (!Validate())
+                {
+                    MessageBox.Show(StringDecoder.Decode(""), Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                    return;
+                }
+                cancelled = false;
+                Close();
+            }
+
+            private void CancelEdit(object sender, EventArgs e)
+            {
+                Close();
+            }
+
+            private void WireEvents()
+            {
+                Control[] hoverControls =
+                {
+                    primaryCombo, angleCombo, roofShapeBox, enableCheck, baseBox, extLeftBox, extRightBox,
+                    dimensionTextU, dimensionTextD, extraBox, aLengthBox, bLengthBox, cLengthBox, descriptionBox,
+                    dimensionText3, codeBox, dimensionText5, activeCheck, filterCombo, lookupCombo, modeCombo,
+                    configureButton, hOffsetBox, hClearanceBox, lookupSecondBox, cancelButton2, cancelButton
+                };
+                foreach (Control control in hoverControls)
+                {
+                    control.MouseEnter += ShowStatusHelp;
+                    control.MouseLeave += ClearStatusText;
+                }
+                orientationBox.MouseEnterEx += ShowStatusHelp;
+                orientationBox.MouseLeaveEx += ClearStatusText;
+
+                TextBox[] inputBoxes =
+                {
+                    baseBox, extLeftBox, extRightBox, dimensionTextU, dimensionTextD, extraBox, aLengthBox,
+                    bLengthBox, cLengthBox, descriptionBox, dimensionText3, codeBox, dimensionText5
+                };
+                foreach (TextBox box in inputBoxes)
+                {
+                    box.GotFocus += OnRecalculate;
+                    box.LostFocus += ValidateInput;
+                }
+
+                primaryCombo.SelectedIndexChanged += OnTypeChanged;
+                roofShapeBox.SelectedIndexChanged += OnSubtypeChanged;
+                lookupCombo.SelectedIndexChanged += LoadResults;
+                modeCombo.SelectedIndexChanged += OnResultChanged;
+                enableCheck.CheckedChanged += OnEnableChanged;
+                configureButton.Click += OpenConfigDialog;
+                cancelButton2.Click += SaveAndClose;
+                cancelButton.Click += CancelEdit;
+            }
+
+            private void Calculate()
+            {
+                aLengthBox.Text = string.Empty;
+                bLengthBox.Text = string.Empty;
+                cLengthBox.Text = string.Empty;
+                string shape = string.Empty;
+                float width, pitch, cosine, slant, tangent, remainder;
+
+                if (primaryCombo.Text == StringDecoder.Decode("刅墺"))
+                {
+                    shape = StringDecoder.Decode("刅墺");
+                }
+                else if (primaryCombo.Text == StringDecoder.Decode("牄汃㊍"))
+                {
+                    shape = StringDecoder.Decode("牄汃㊍");
+                }
+                else if (roofShapeBox.Text == StringDecoder.Decode("史幣"))
+                {
+                    shape = StringDecoder.Decode("史幣");
+                }
+                else if (roofShapeBox.Text == StringDecoder.Decode("幹襅哓貽孤ԭ嗷䤉㢈न"))
+                {
+                    shape = StringDecoder.Decode("幹襅哓貽孤ԭ嗷䤉㢈न");
+                }
+                else if (roofShapeBox.Text == StringDecoder.Decode("幹襅哓貽孤ԭ寢䤉㢈न"))
+                {
+                    shape = StringDecoder.Decode("幹襅哓貽孤ԭ寢䤉㢈न");
+                }
+                else if (roofShapeBox.Text == StringDecoder.Decode("逅勲嵣"))
+                {
+                    shape = StringDecoder.Decode("逅勲嵣");
+                }
+
+                if (shape == null)
+                {
+                    return;
+                }
+
+                if (shape == StringDecoder.Decode("刅墺"))
+                {
+                    if (Information.IsNumeric(baseBox.Text) && Information.IsNumeric(extLeftBox.Text) && Information.IsNumeric(extRightBox.Text)
+                        && Information.IsNumeric(angleCombo.Text) && Information.IsNumeric(dimensionTextU.Text) && Information.IsNumeric(dimensionTextD.Text))
+                    {
+                        width = Convert.ToSingle(baseBox.Text) + Convert.ToSingle(extLeftBox.Text) + Convert.ToSingle(extRightBox.Text);
+                        aLengthBox.Text = width.ToString(StringDecoder.Decode("3Ĭȱ"));
+                        pitch = (float)Math.Atan(Convert.ToSingle(angleCombo.Text) / 10f);
+                        cosine = (float)Math.Cos(pitch);
+                        slant = (Convert.ToSingle(dimensionTextU.Text) / 2f + Convert.ToSingle(dimensionTextD.Text)) / cosine;
+                        bLengthBox.Text = slant.ToString(StringDecoder.Decode("3Ĭȱ"));
+                    }
+                }
+                else if (shape == StringDecoder.Decode("牄汃㊍"))
+                {
+                    if (Information.IsNumeric(baseBox.Text) && Information.IsNumeric(extLeftBox.Text) && Information.IsNumeric(extRightBox.Text)
+                        && Information.IsNumeric(angleCombo.Text) && Information.IsNumeric(dimensionTextU.Text) && Information.IsNumeric(dimensionTextD.Text)
+                        && Information.IsNumeric(extraBox.Text))
+                    {
+                        width = Convert.ToSingle(baseBox.Text) + Convert.ToSingle(extLeftBox.Text) + Convert.ToSingle(extRightBox.Text);
+                        aLengthBox.Text = width.ToString(StringDecoder.Decode("3Ĭȱ"));
+                        pitch = (float)Math.Atan(Convert.ToSingle(angleCombo.Text) / 10f);
+                        cosine = (float)Math.Cos(pitch);
+                        slant = (Convert.ToSingle(dimensionTextU.Text) + Convert.ToSingle(dimensionTextD.Text) + Convert.ToSingle(extraBox.Text)) / cosine;
+                        bLengthBox.Text = slant.ToString(StringDecoder.Decode("3Ĭȱ"));
+                    }
+                }
+                else if (shape == StringDecoder.Decode("史幣"))
+                {
+                    if (Information.IsNumeric(baseBox.Text) && Information.IsNumeric(dimensionTextD.Text)
+                        && Information.IsNumeric(angleCombo.Text) && Information.IsNumeric(dimensionTextU.Text))
+                    {
+                        width = Convert.ToSingle(baseBox.Text) + 2f * Convert.ToSingle(dimensionTextD.Text);
+                        aLengthBox.Text = width.ToString(StringDecoder.Decode("3Ĭȱ"));
+                        pitch = (float)Math.Atan(Convert.ToSingle(angleCombo.Text) / 10f);
+                        cosine = (float)Math.Cos(pitch);
+                        slant = (Convert.ToSingle(dimensionTextU.Text) / 2f + Convert.ToSingle(dimensionTextD.Text)) / cosine;
+                        bLengthBox.Text = slant.ToString(StringDecoder.Decode("3Ĭȱ"));
+                        tangent = (float)Math.Tan(Math.PI / 4);
+                        remainder = width - 2f * slant * cosine / tangent;
+                        cLengthBox.Text = remainder.ToString(StringDecoder.Decode("3Ĭȱ"));
+                    }
+                }
+                else if (shape == StringDecoder.Decode("幹襅哓貽孤ԭ嗷䤉㢈न") || shape == StringDecoder.Decode("幹襅哓貽孤ԭ嗷䤈㢈न"))
+                {
+                    if (Information.IsNumeric(baseBox.Text) && Information.IsNumeric(dimensionTextD.Text)
+                        && Information.IsNumeric(angleCombo.Text) && Information.IsNumeric(dimensionTextU.Text))
+                    {
+                        width = Convert.ToSingle(baseBox.Text);
+                        aLengthBox.Text = width.ToString(StringDecoder.Decode("3Ĭȱ"));
+                        pitch = (float)Math.Atan(Convert.ToSingle(angleCombo.Text) / 10f);
+                        cosine = (float)Math.Cos(pitch);
+                        slant = (Convert.ToSingle(dimensionTextU.Text) / 2f + Convert.ToSingle(dimensionTextD.Text)) / cosine;
+                        bLengthBox.Text = slant.ToString(StringDecoder.Decode("3Ĭȱ"));
+                        tangent = (float)Math.Tan(Math.PI / 4);
+                        remainder = slant * cosine / tangent;
+                        cLengthBox.Text = remainder.ToString(StringDecoder.Decode("3Ĭȱ"));
+                    }
+                }
+                else if (shape == StringDecoder.Decode("逅勲嵣"))
+                {
+                    if (Information.IsNumeric(baseBox.Text) && Information.IsNumeric(dimensionTextD.Text)
+                        && Information.IsNumeric(angleCombo.Text) && Information.IsNumeric(dimensionTextU.Text))
+                    {
+                        width = Convert.ToSingle(baseBox.Text) + 2f * Convert.ToSingle(dimensionTextD.Text);
+                        aLengthBox.Text = width.ToString(StringDecoder.Decode("3Ĭȱ"));
+                        pitch = (float)Math.Atan(Convert.ToSingle(angleCombo.Text) / 10f);
+                        cosine = (float)Math.Cos(pitch);
+                        slant = (Convert.ToSingle(dimensionTextU.Text) / 2f + Convert.ToSingle(dimensionTextD.Text)) / cosine;
+                        bLengthBox.Text = slant.ToString(StringDecoder.Decode("3Ĭȱ"));
+                        tangent = (float)Math.Tan(Math.PI / 4);
+                        remainder = width - 2f * slant * cosine / tangent;
+                        cLengthBox.Text = remainder.ToString(StringDecoder.Decode("3Ĭȱ"));
+                    }
+                }
+            }
+
+            private void UpdateFieldStates()
+            {
+                if (primaryCombo.Text == StringDecoder.Decode("刅墺"))
+                {
+                    DrawFirstSheet();
+                }
+                else if (primaryCombo.Text == StringDecoder.Decode("牄汃㊍"))
+                {
+                    DrawSecondSheet();
+                }
+                else if (roofShapeBox.Text == StringDecoder.Decode("史幣"))
+                {
+                    BuildFirstFigure();
+                }
+                else if (roofShapeBox.Text == StringDecoder.Decode("幹襅哓貽孤ԭ嗷䤉㢈न"))
+                {
+                    BuildSecondFigure();
+                }
+                else if (roofShapeBox.Text == StringDecoder.Decode("幹襅哓貽孤ԭ寢䤉㢈न"))
+                {
+                    DrawFirstLayout();
+                }
+                else
+                {
+                    DrawSecondLayout();
+                }
+            }
+        }
+}

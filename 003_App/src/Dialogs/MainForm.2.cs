@@ -1,0 +1,540 @@
+namespace App.Dialogs
+{
+    using System;
+    using System.Collections.Generic;
+    using System.Windows.Forms;
+
+    public partial class MainForm : Form
+    {
+        private void ApplyLanguage(object sender, EventArgs e)
+        {
+            string name = string.Empty;
+            Control control = sender as Control;
+            ToolStripItem item = sender as ToolStripItem;
+            if (control == null)
+            {
+                name = item.Name;
+            }
+            else
+            {
+                name = control.Name;
+            }
+            string key = name;
+            if (key != null)
+            {
+                if (LookupTables.LookupTable03 == null)
+                {
+                    LookupTables.LookupTable03 = new Dictionary<string, int>(102)
+                    {
+                        { StringDecoder.Decode(""), 0 },
+                        { StringDecoder.Decode(""), 1 },
+                        { StringDecoder.Decode(""), 2 },
+                        { StringDecoder.Decode(""), 3 },
+                        { StringDecoder.Decode(""), 4 },
+                        { StringDecoder.Decode(""), 5 },
+                        { StringDecoder.Decode(""), 6 },
+                        { StringDecoder.Decode(""), 7 },
+                        { StringDecoder.Decode(""), 8 },
+                        { StringDecoder.Decode(""), 9 },
+                        { StringDecoder.Decode(""), 10 },
+                        { StringDecoder.Decode(""), 11 },
+                        { StringDecoder.Decode(""), 12 },
+                        { StringDecoder.Decode(""), 13 },
+                        { StringDecoder.Decode(""), 14 },
+                        { StringDecoder.Decode(""), 15 },
+                        { StringDecoder.Decode(""), 16 },
+                        { StringDecoder.Decode(""), 17 },
+                        { StringDecoder.Decode(""), 18 },
+                        { StringDecoder.Decode(""), 19 },
+                        { StringDecoder.Decode(""), 20 },
+                        { StringDecoder.Decode(""), 21 },
+                        { StringDecoder.Decode(""), 22 },
+                        { StringDecoder.Decode(""), 23 },
+                        { StringDecoder.Decode(""), 24 },
+                        { StringDecoder.Decode(""), 25 },
+                        { StringDecoder.Decode(""), 26 },
+                        { StringDecoder.Decode(""), 27 },
+                        { StringDecoder.Decode(""), 28 },
+                        { StringDecoder.Decode(""), 29 },
+                        { StringDecoder.Decode(""), 30 },
+                        { StringDecoder.Decode(""), 31 },
+                        { StringDecoder.Decode(""), 32 },
+                        { StringDecoder.Decode(""), 33 },
+                        { StringDecoder.Decode(""), 34 },
+                        { StringDecoder.Decode(""), 35 },
+                        { StringDecoder.Decode(""), 36 },
+                        { StringDecoder.Decode(""), 37 },
+                        { StringDecoder.Decode(""), 38 },
+                        { StringDecoder.Decode(""), 39 },
+                        { StringDecoder.Decode(""), 40 },
+                        { StringDecoder.Decode(""), 41 },
+                        { StringDecoder.Decode(""), 42 },
+                        { StringDecoder.Decode(""), 43 },
+                        { StringDecoder.Decode(""), 44 },
+                        { StringDecoder.Decode(""), 45 },
+                        { StringDecoder.Decode(""), 46 },
+                        { StringDecoder.Decode(""), 47 },
+                        { StringDecoder.Decode(""), 48 },
+                        { StringDecoder.Decode(""), 49 },
+                        { StringDecoder.Decode(""), 50 },
+                        { StringDecoder.Decode(""), 51 },
+                        { StringDecoder.Decode(""), 52 },
+                        { StringDecoder.Decode(""), 53 },
+                        { StringDecoder.Decode(""), 54 },
+                        { StringDecoder.Decode(""), 55 },
+                        { StringDecoder.Decode(""), 56 },
+                        { StringDecoder.Decode(""), 57 },
+                        { StringDecoder.Decode(""), 58 },
+                        { StringDecoder.Decode(""), 59 },
+                        { StringDecoder.Decode(""), 60 },
+                        { StringDecoder.Decode(""), 61 },
+                        { StringDecoder.Decode(""), 62 },
+                        { StringDecoder.Decode(""), 63 },
+                        { StringDecoder.Decode(""), 64 },
+                        { StringDecoder.Decode(""), 65 },
+                        { StringDecoder.Decode(""), 66 },
+                        { StringDecoder.Decode(""), 67 },
+                        { StringDecoder.Decode(""), 68 },
+                        { StringDecoder.Decode(""), 69 },
+                        { StringDecoder.Decode(""), 70 },
+                        { StringDecoder.Decode(""), 71 },
+                        { StringDecoder.Decode(""), 72 },
+                        { StringDecoder.Decode(""), 73 },
+                        { StringDecoder.Decode(""), 74 },
+                        { StringDecoder.Decode(""), 75 },
+                        { StringDecoder.Decode(""), 76 },
+                        { StringDecoder.Decode(""), 77 },
+                        { StringDecoder.Decode(""), 78 },
+                        { StringDecoder.Decode(""), 79 },
+                        { StringDecoder.Decode(""), 80 },
+                        { StringDecoder.Decode(""), 81 },
+                        { StringDecoder.Decode(""), 82 },
+                        { StringDecoder.Decode(""), 83 },
+                        { StringDecoder.Decode(""), 84 },
+                        { StringDecoder.Decode(""), 85 },
+                        { StringDecoder.Decode(""), 86 },
+                        { StringDecoder.Decode(""), 87 },
+                        { StringDecoder.Decode(""), 88 },
+                        { StringDecoder.Decode(""), 89 },
+                        { StringDecoder.Decode(""), 90 },
+                        { StringDecoder.Decode(""), 91 },
+                        { StringDecoder.Decode(""), 92 },
+                        { StringDecoder.Decode(""), 93 },
+                        { StringDecoder.Decode(""), 94 },
+                        { StringDecoder.Decode(""), 95 },
+                        { StringDecoder.Decode(""), 96 },
+                        { StringDecoder.Decode(""), 97 },
+                        { StringDecoder.Decode(""), 98 },
+                        { StringDecoder.Decode(""), 99 },
+                        { StringDecoder.Decode(""), 100 },
+                        { StringDecoder.Decode(""), 101 }
+                    };
+                }
+                int index;
+                if (LookupTables.LookupTable03.TryGetValue(key, out index))
+                {
+                    switch (index)
+                    {
+                        case 0:
+                        case 1:
+                            StatusBar.Items[0].Text = StringDecoder.Decode("");
+                            return;
+
+                        case 2:
+                        case 3:
+                            StatusBar.Items[0].Text = StringDecoder.Decode("");
+                            return;
+
+                        case 4:
+                        case 5:
+                            StatusBar.Items[0].Text = StringDecoder.Decode("");
+                            return;
+
+                        case 6:
+                        case 7:
+                            StatusBar.Items[0].Text = StringDecoder.Decode("");
+                            return;
+
+                        case 8:
+                        case 9:
+                            StatusBar.Items[0].Text = StringDecoder.Decode("");
+                            return;
+
+                        case 10:
+                        case 11:
+                            StatusBar.Items[0].Text = StringDecoder.Decode("");
+                            return;
+
+                        case 12:
+                        case 13:
+                            StatusBar.Items[0].Text = StringDecoder.Decode("");
+                            return;
+
+                        case 14:
+                            StatusBar.Items[0].Text = StringDecoder.Decode("");
+                            return;
+
+                        case 15:
+                            StatusBar.Items[0].Text = StringDecoder.Decode("");
+                            return;
+
+                        case 0x10:
+                            StatusBar.Items[0].Text = StringDecoder.Decode("");
+                            return;
+
+                        case 0x11:
+                            StatusBar.Items[0].Text = StringDecoder.Decode("");
+                            return;
+
+                        case 0x12:
+                        case 0x13:
+                            StatusBar.Items[0].Text = StringDecoder.Decode("");
+                            return;
+
+                        case 20:
+                        case 0x15:
+                            StatusBar.Items[0].Text = StringDecoder.Decode("");
+                            return;
+
+                        case 0x16:
+                        case 0x17:
+                            StatusBar.Items[0].Text = StringDecoder.Decode("");
+                            return;
+
+                        case 0x18:
+                        case 0x19:
+                            StatusBar.Items[0].Text = StringDecoder.Decode("");
+                            return;
+
+                        case 0x1a:
+                        case 0x1b:
+                            StatusBar.Items[0].Text = StringDecoder.Decode("");
+                            return;
+
+                        case 0x1c:
+                        case 0x1d:
+                            StatusBar.Items[0].Text = StringDecoder.Decode("");
+                            return;
+
+                        case 30:
+                        case 0x1f:
+                            StatusBar.Items[0].Text = StringDecoder.Decode("");
+                            return;
+
+                        case 0x20:
+                        case 0x21:
+                            StatusBar.Items[0].Text = StringDecoder.Decode("");
+                            return;
+
+                        case 0x22:
+                        case 0x23:
+                            StatusBar.Items[0].Text = StringDecoder.Decode("");
+                            return;
+
+                        case 0x24:
+                        case 0x25:
+                            StatusBar.Items[0].Text = StringDecoder.Decode("");
+                            return;
+
+                        case 0x26:
+                        case 0x27:
+                            StatusBar.Items[0].Text = StringDecoder.Decode("");
+                            return;
+
+                        case 40:
+                        case 0x29:
+                            StatusBar.Items[0].Text = StringDecoder.Decode("");
+                            return;
+
+                        case 0x2a:
+                        case 0x2b:
+                            StatusBar.Items[0].Text = StringDecoder.Decode("");
+                            return;
+
+                        case 0x2c:
+                        case 0x2d:
+                            StatusBar.Items[0].Text = StringDecoder.Decode("");
+                            return;
+
+                        case 0x2e:
+                        case 0x2f:
+                            StatusBar.Items[0].Text = StringDecoder.Decode("");
+                            return;
+
+                        case 0x30:
+                        case 0x31:
+                            StatusBar.Items[0].Text = StringDecoder.Decode("");
+                            return;
+
+                        case 50:
+                        case 0x33:
+                            StatusBar.Items[0].Text = StringDecoder.Decode("");
+                            return;
+
+                        case 0x34:
+                        case 0x35:
+                            StatusBar.Items[0].Text = StringDecoder.Decode("");
+                            return;
+
+                        case 0x36:
+                        case 0x37:
+                            StatusBar.Items[0].Text = StringDecoder.Decode("");
+                            return;
+
+                        case 0x38:
+                        case 0x39:
+                            StatusBar.Items[0].Text = StringDecoder.Decode("");
+                            return;
+
+                        case 0x3a:
+                        case 0x3b:
+                            StatusBar.Items[0].Text = StringDecoder.Decode("");
+                            return;
+
+                        case 60:
+                        case 0x3d:
+                            StatusBar.Items[0].Text = StringDecoder.Decode("");
+                            return;
+
+                        case 0x3e:
+                        case 0x3f:
+                            StatusBar.Items[0].Text = StringDecoder.Decode("");
+                            return;
+
+                        case 0x40:
+                        case 0x41:
+                            StatusBar.Items[0].Text = StringDecoder.Decode("");
+                            return;
+
+                        case 0x42:
+                        case 0x43:
+                            StatusBar.Items[0].Text = StringDecoder.Decode("");
+                            return;
+
+                        case 0x44:
+                        case 0x45:
+                            StatusBar.Items[0].Text = StringDecoder.Decode("");
+                            return;
+
+                        case 70:
+                        case 0x47:
+                            StatusBar.Items[0].Text = StringDecoder.Decode("");
+                            return;
+
+                        case 0x48:
+                        case 0x49:
+                            StatusBar.Items[0].Text = StringDecoder.Decode("");
+                            return;
+
+                        case 0x4a:
+                        case 0x4b:
+                            StatusBar.Items[0].Text = StringDecoder.Decode("");
+                            return;
+
+                        case 0x4c:
+                        case 0x4d:
+                            StatusBar.Items[0].Text = StringDecoder.Decode("");
+                            return;
+
+                        case 0x4e:
+                        case 0x4f:
+                            StatusBar.Items[0].Text = StringDecoder.Decode("");
+                            return;
+
+                        case 80:
+                        case 0x51:
+                            StatusBar.Items[0].Text = StringDecoder.Decode("");
+                            return;
+
+                        case 0x52:
+                        case 0x53:
+                            StatusBar.Items[0].Text = StringDecoder.Decode("");
+                            return;
+
+                        case 0x54:
+                        case 0x55:
+                            StatusBar.Items[0].Text = StringDecoder.Decode("");
+                            return;
+
+                        case 0x56:
+                        case 0x57:
+                            StatusBar.Items[0].Text = StringDecoder.Decode("");
+                            return;
+
+                        case 0x58:
+                            StatusBar.Items[0].Text = StringDecoder.Decode("");
+                            return;
+
+                        case 0x59:
+                            StatusBar.Items[0].Text = StringDecoder.Decode("");
+                            return;
+
+                        case 90:
+                            StatusBar.Items[0].Text = StringDecoder.Decode("");
+                            return;
+
+                        case 0x5b:
+                            StatusBar.Items[0].Text = StringDecoder.Decode("");
+                            return;
+
+                        case 0x5c:
+                            StatusBar.Items[0].Text = StringDecoder.Decode("");
+                            return;
+
+                        case 0x5d:
+                            StatusBar.Items[0].Text = StringDecoder.Decode("");
+                            return;
+
+                        case 0x5e:
+                            StatusBar.Items[0].Text = StringDecoder.Decode("");
+                            return;
+
+                        case 0x5f:
+                            StatusBar.Items[0].Text = StringDecoder.Decode("");
+                            return;
+
+                        case 0x60:
+                            StatusBar.Items[0].Text = StringDecoder.Decode("");
+                            return;
+
+                        case 0x61:
+                            if (radioUnitsImperial.Checked)
+                            {
+                                StatusBar.Items[0].Text = StringDecoder.Decode("");
+                            }
+                            else if (radioUnitsMetric.Checked)
+                            {
+                                StatusBar.Items[0].Text = StringDecoder.Decode("");
+                            }
+                            else if (hardwareRadio.Checked)
+                            {
+                                StatusBar.Items[0].Text = StringDecoder.Decode("");
+                            }
+                            else if (radioScaleHalf.Checked)
+                            {
+                                StatusBar.Items[0].Text = StringDecoder.Decode("");
+                            }
+                            else if (radioOriginTop.Checked)
+                            {
+                                StatusBar.Items[0].Text = StringDecoder.Decode("");
+                            }
+                            else if (radioScaleFull.Checked)
+                            {
+                                StatusBar.Items[0].Text = StringDecoder.Decode("");
+                            }
+                            return;
+
+                        case 0x62:
+                            if (radioUnitsImperial.Checked)
+                            {
+                                StatusBar.Items[0].Text = StringDecoder.Decode("");
+                            }
+                            else if (radioUnitsMetric.Checked)
+                            {
+                                StatusBar.Items[0].Text = StringDecoder.Decode("");
+                            }
+                            else if (hardwareRadio.Checked)
+                            {
+                                StatusBar.Items[0].Text = StringDecoder.Decode("");
+                            }
+                            else if (radioScaleHalf.Checked)
+                            {
+                                StatusBar.Items[0].Text = StringDecoder.Decode("");
+                            }
+                            else if (radioOriginTop.Checked)
+                            {
+                                StatusBar.Items[0].Text = StringDecoder.Decode("");
+                            }
+                            else if (radioScaleFull.Checked)
+                            {
+                                StatusBar.Items[0].Text = StringDecoder.Decode("");
+                            }
+                            return;
+
+                        case 0x63:
+                            if (radioUnitsImperial.Checked)
+                            {
+                                StatusBar.Items[0].Text = StringDecoder.Decode("");
+                            }
+                            else if (radioUnitsMetric.Checked)
+                            {
+                                StatusBar.Items[0].Text = StringDecoder.Decode("");
+                            }
+                            else if (hardwareRadio.Checked)
+                            {
+                                StatusBar.Items[0].Text = StringDecoder.Decode("");
+                            }
+                            else if (radioScaleHalf.Checked)
+                            {
+                                StatusBar.Items[0].Text = StringDecoder.Decode("");
+                            }
+                            else if (radioOriginTop.Checked)
+                            {
+                                StatusBar.Items[0].Text = StringDecoder.Decode("");
+                            }
+                            else if (radioScaleFull.Checked)
+                            {
+                                StatusBar.Items[0].Text = StringDecoder.Decode("");
+                            }
+                            return;
+
+                        case 100:
+                            if (radioUnitsImperial.Checked)
+                            {
+                                StatusBar.Items[0].Text = StringDecoder.Decode("埰澟習㎕贁咜㙓㝽㡛㤃");
+                            }
+                            else if (radioUnitsMetric.Checked)
+                            {
+                                StatusBar.Items[0].Text = StringDecoder.Decode("");
+                            }
+                            else if (hardwareRadio.Checked)
+                            {
+                                StatusBar.Items[0].Text = StringDecoder.Decode("");
+                            }
+                            else if (radioScaleHalf.Checked)
+                            {
+                                StatusBar.Items[0].Text = StringDecoder.Decode("");
+                            }
+                            else if (radioOriginTop.Checked)
+                            {
+                                StatusBar.Items[0].Text = StringDecoder.Decode("");
+                            }
+                            else if (radioScaleFull.Checked)
+                            {
+                                StatusBar.Items[0].Text = StringDecoder.Decode("");
+                            }
+                            return;
+
+                        case 0x65:
+                            if (radioUnitsImperial.Checked)
+                            {
+                                StatusBar.Items[0].Text = StringDecoder.Decode("");
+                            }
+                            else if (radioUnitsMetric.Checked)
+                            {
+                                StatusBar.Items[0].Text = StringDecoder.Decode("屇椲嬜屫秒㖕呌酡㡓㥽㩛㬃");
+                            }
+                            else if (hardwareRadio.Checked)
+                            {
+                                StatusBar.Items[0].Text = StringDecoder.Decode("");
+                            }
+                            else if (radioScaleHalf.Checked)
+                            {
+                                StatusBar.Items[0].Text = StringDecoder.Decode("");
+                            }
+                            else if (radioOriginTop.Checked)
+                            {
+                                StatusBar.Items[0].Text = StringDecoder.Decode("");
+                            }
+                            else if (radioScaleFull.Checked)
+                            {
+                                StatusBar.Items[0].Text = StringDecoder.Decode("");
+                            }
+                            return;
+                    }
+                }
+            }
+            StatusBar.Items[0].Text = string.Empty;
+        }
+    }
+}

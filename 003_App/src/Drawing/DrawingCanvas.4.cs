@@ -1,0 +1,444 @@
+using System;
+using System.Data;
+using System.Drawing;
+using System.Drawing.Drawing2D;
+using System.Drawing.Text;
+using System.IO;
+using System.Windows.Forms;
+using System.Xml;
+
+namespace App.Drawing
+{
+	/// <summary>
+	/// ユーザー定義コントロールに対応する PictureBox のクラスです。
+	/// </summary>
+	public partial class DrawingCanvas : PictureBox
+	{
+		#region ○ メソッド
+
+		// ************************************************************
+		/// <summary>
+		/// ファイルパスからプリファレンスを取得します。
+		/// </summary>
+		/// <param name="fileName">ファイルパスを指定します。</param>
+		/// <returns>プリファレンスが返されます。</returns>
+		// ************************************************************
+		public DataChangedHashtable LoadLayout(string fileName)
+		{
+			DataSet dataSet = new DataSet("Preferences");
+			FileStream fileStream = null;
+			XmlTextReader xml = null;
+
+			try
+			{
+				DataChangedHashtable preferences = new DataChangedHashtable();
+				fileStream = new FileStream(fileName, FileMode.Open);
+				xml = new XmlTextReader(fileStream);
+				xml.XmlResolver = null;
+				string fileName2 = Application.StartupPath + "\\Preferences.xsd";
+				if (File.Exists(fileName2))
+					dataSet.ReadXmlSchema(fileName2);
+				dataSet.ReadXml(xml);
+				xml.Close();
+				fileStream.Close();
+
+				// プリファレンス
+				if (dataSet.Tables.Contains("プリファレンス"))
+				{
+
+					// プロダクト
+					if (SkipVersionCheck)
+					{
+						if (dataSet.Tables["プリファレンス"].Rows[0]["プロダクト"].ToString() !=
+											Application.ProductName)
+							throw new ApplicationException("ファイルの種類が間違っています");
+					}
+
+					// 識別子
+					if (dataSet.Tables["プリファレンス"].Columns.Contains("識別子"))
+						FileTitle = dataSet.Tables["プリファレンス"].Rows[0]["識別子"].ToString();
+
+					// フォルダ名
+					if (dataSet.Tables["プリファレンス"].Columns.Contains("フォルダ名"))
+						FileAuthor = dataSet.Tables["プリファレンス"].Rows[0]["フォルダ名"].ToString();
+
+					// ファイル名
+					if (dataSet.Tables["プリファレンス"].Columns.Contains("ファイル名"))
+						FileNotes = dataSet.Tables["プリファレンス"].Rows[0]["ファイル名"].ToString();
+				}
+				else
+					throw new ArgumentException(
+							"プリファレンスのテーブルが存在しません");
+
+				// プリファレンスリスト
+				if (dataSet.Tables.Contains("プリファレンスリスト"))
+				{
+					DataTable dataTable = dataSet.Tables["プリファレンスリスト"];
+					for (int i = 0; i < dataTable.Rows.Count; ++i)
+						preferences.Add(dataTable.Rows[i]["キー"], dataTable.Rows[i]["値"]);
+					dataTable.Dispose();
+				}
+				return preferences;
+			}
+			catch (Exception ex)
+			{
+				string message = ex.Message + "\r\n入力パラメータ：\r\n" + ClassName + "\r\n";
+				throw new ApplicationException(message, ex);
+			}
+			finally
+			{
+				if (dataSet != null)
+					dataSet.Dispose();
+				if (xml != null)
+					if (xml.ReadState != ReadState.Closed)
+						xml.Close();
+				if (fileStream != null)
+					fileStream.Close();
+			}
+		}
+
+		// ************************************************************
+		/// <summary>
+		/// 位置を移動させます。
+		/// </summary>
+		/// <param name="dX">X軸の移動量を指定します。</param>
+		/// <param name="dY">Y軸の移動量を指定します。</param>
+		// ************************************************************
+		public void TranslateShapes(float dX, float dY)
+		{
+			if (dX == 0 && dY == 0) return;
+			if (Vertices.Count != 0)
+			{
+				for (int i = 0; i < Vertices.Count; ++i)
+				{
+					PointF point = Vertices[i];
+
+					if (Lines2.Visible && Lines2.Enabled)
+					{
+						for (int j = 0; j < Lines2.Count; ++j)
+						{
+							LineAnnotation annotation = Lines2[j];
+							if (annotation.Visible && annotation.Enabled)
+							{
+
+								// 始点
+								if (annotation.Start.Equals(point))
+									annotation.Start = new PointF(annotation.Start.X + dX,
+											annotation.Start.Y + dY);
+
+								// 終点
+								if (annotation.End.Equals(point))
+									annotation.End = new PointF(annotation.End.X + dX,
+											annotation.End.Y + dY);
+							}
+						}
+					}
+
+					if (labels.Visible && labels.Enabled)
+					{
+						for (int j = 0; j < labels.Count; ++j)
+						{
+							LineAnnotation label = labels[j];
+							if (label.Visible)
+							{
+								if (label.Enabled && label.Enabled)
+								{
+
+									// 始点
+									if (label.Start.Equals(point))
+										label.Start = new PointF(
+												label.Start.X + dX,
+												label.Start.Y + dY);
+
+									// 終点
+									if (label.End.Equals(point))
+										label.End = new PointF(
+												label.End.X + dX,
+												label.End.Y + dY);
+								}
+							}
+						}
+					}
+
+					if (Markers.Visible && Markers.Enabled)
+					{
+						for (int j = 0; j < Markers.Count; ++j)
+						{
+							PointItem marker = Markers[j];
+							if (marker.Visible)
+							{
+								if (marker.Enabled && marker.Enabled)
+								{
+									if (marker.Point.Equals(point))
+										marker.Point = new PointF(
+												marker.X + dX, marker.Y + dY);
+								}
+							}
+						}
+					}
+
+					// 直線
+					if (Segments.Visible && Segments.Enabled)
+					{
+						for (int j = 0; j < Segments.Count; ++j)
+						{
+							LineAnnotation line = Segments[j];
+							if (line.Visible)
+							{
+								if (line.Enabled && line.Enabled)
+								{
+
+									// 始点
+									if (line.Start.Equals(point))
+										line.Start = new PointF(
+												line.Start.X + dX,
+												line.Start.Y + dY);
+
+									// 終点
+									if (line.End.Equals(point))
+										line.End = new PointF(
+												line.End.X + dX, line.End.Y + dY);
+								}
+							}
+						}
+					}
+
+					if (Polylines2.Visible && Polylines2.Enabled)
+					{
+						for (int j = 0; j < Polylines2.Count; ++j)
+						{
+							Polyline polyline = Polylines2[j];
+							if (polyline.Visible)
+							{
+								if (polyline.Enabled && polyline.Enabled)
+								{
+									for (int k = 0; k < polyline.Points.Length; ++k)
+									{
+										if (polyline.Points[k].Equals(point))
+											polyline.Points[k] = new PointF(
+													polyline.Points[k].X + dX,
+													polyline.Points[k].Y + dY);
+									}
+								}
+							}
+						}
+					}
+
+					// 円
+					if (Circles2.Visible && Circles2.Enabled)
+					{
+						for (int j = 0; j < Circles2.Count; ++j)
+						{
+							Circle circle = Circles2[j];
+							if (circle.Visible)
+							{
+								if (circle.Enabled && circle.Enabled)
+								{
+									if (circle.Center.Equals(point))
+										circle.Center = new PointF(
+												circle.Center.X + dX, circle.Center.Y + dY);
+								}
+							}
+						}
+					}
+
+					if (Curves.Visible && Curves.Enabled)
+					{
+						for (int j = 0; j < Curves.Count; ++j)
+						{
+							ArcShape arc = Curves[j];
+							if (arc.Visible)
+							{
+								if (arc.Enabled && arc.Enabled)
+								{
+									if (arc.Center.Equals(point))
+									{
+										arc.Center = new PointF(
+											arc.Center.X + dX, arc.Center.Y + dY);
+										arc.Start = new PointF(
+											arc.StartX + dX, arc.StartY + dY);
+										arc.End = new PointF(
+											arc.EndX + dX, arc.EndY + dY);
+									}
+								}
+							}
+						}
+					}
+
+					if (Polygons2.Visible && Polygons2.Enabled)
+					{
+						for (int j = 0; j < Polygons2.Count; ++j)
+						{
+							AnnotationBox box = Polygons2[j];
+							if (box.Visible)
+							{
+								if (box.Enabled && box.Enabled)
+								{
+									for (int k = 0; k < box.Points.Length; ++k)
+									{
+										if (box.Points[k].Equals(point))
+											box.Points[k] = new PointF(
+													box.Points[k].X + dX,
+													box.Points[k].Y + dY);
+									}
+								}
+							}
+						}
+					}
+
+					if (Outlines.Visible && Outlines.Enabled)
+					{
+						for (int j = 0; j < Outlines.Count; ++j)
+						{
+							Polygon polygon = Outlines[j];
+							if (polygon.Visible)
+							{
+								if (polygon.Enabled && polygon.Enabled)
+								{
+									for (int k = 0; k < polygon.Points.Length; ++k)
+									{
+										if (polygon.Points[k].Equals(point))
+											polygon.Points[k] = new PointF(
+													polygon.Points[k].X + dX,
+													polygon.Points[k].Y + dY);
+									}
+								}
+							}
+						}
+					}
+
+					if (Images.Visible && Images.Enabled)
+					{
+						for (int j = 0; j < Images.Count; ++j)
+						{
+							TextAnnotation text = Images[j];
+							if (text.Visible && text.Enabled)
+							{
+								if (text.LeftTop.Equals(point))
+									text.LeftTop = new PointF(
+											text.LeftTop.X + dX, text.LeftTop.Y + dY);
+							}
+						}
+					}
+
+					if (Dimensions.Visible && Dimensions.Enabled)
+					{
+						for (int j = 0; j < Dimensions.Count; ++j)
+						{
+							LineAnnotation2 dimension = Dimensions[j];
+							if (dimension.Visible && dimension.Enabled)
+							{
+								bool flag = false;
+
+								// 始点
+								if (dimension.Start.Equals(point))
+								{
+									dimension.Start = new PointF(
+											dimension.Start.X + dX,
+											dimension.Start.Y + dY);
+									flag = true;
+								}
+
+								// 終点
+								if (dimension.End.Equals(point))
+								{
+									dimension.End = new PointF(
+											dimension.End.X + dX,
+											dimension.End.Y + dY);
+									flag = true;
+								}
+								if (flag)
+									dimension.Text = Distance(
+											dimension.Start, dimension.End).ToString(
+											dimension.Format);
+							}
+						}
+					}
+				}
+			}
+		}
+
+		// ************************************************************
+		/// <summary>
+		/// 描ける領域の左上隅のイメージ位置を移動させます。
+		/// </summary>
+		/// <param name="pt">点を指定します。</param>
+		/// <param name="scaleChange">スケール変更値を指定します。</param>
+		// ************************************************************
+		public void ZoomAt(Point pt, float scaleChange)
+		{
+			if (scaleChange != 0)
+			{
+				if (scaleChange == 1)
+				{
+					ZoomLevel = BaseScale;
+					ZoomTarget = TargetScale;
+					OffsetX2 = BaseOffsetX;
+					OffsetY2 = BaseOffsetY;
+					ScaleFactor = 1;
+				}
+				else
+				{
+					PointF image = ToModelPoint(pt);
+					ZoomLevel /= scaleChange;
+					ZoomTarget /= scaleChange;
+					if (ZoomLevel < 0.1f)
+						ZoomLevel = 0.1f;
+					if (ZoomLevel > 10000000)
+						ZoomLevel = 10000000;
+					OffsetX2 = image.X - ToModelLength(Width - MarginLeft - MarginRight) / 2f;
+					OffsetY2 = image.Y - ToModelLength(Height - MarginTop - MarginBottom) / 2f;
+					ScaleFactor = BaseScale / ZoomLevel;
+				}
+				Refresh();
+			}
+		}
+
+		// ************************************************************
+		/// <summary>
+		/// 描ける領域の左上隅の位置を移動させます。
+		/// </summary>
+		/// <param name="dX">X軸の移動量を指定します。</param>
+		/// <param name="dY">Y軸の移動量を指定します。</param>
+		// ************************************************************
+		public void Pan(float dX, float dY)
+		{
+			OffsetX2 += dX;
+			OffsetY2 += dY;
+			Refresh();
+		}
+
+		// ************************************************************
+		/// <summary>
+		/// 描画を行います。
+		/// </summary>
+		/// <param name="graphics">描くためのグラフィックオブジェクトを指定します。</param>
+		// ************************************************************
+		public void DrawAll(Graphics graphics)
+		{
+			if (renderQuality == RenderQuality.Default)
+			{
+				graphics.SmoothingMode = SmoothingMode.Default;
+				graphics.TextRenderingHint = TextRenderingHint.SystemDefault;
+			}
+			else
+			{
+				graphics.SmoothingMode = SmoothingMode.AntiAlias;
+				graphics.TextRenderingHint = TextRenderingHint.AntiAlias;
+			}
+
+			DrawStrokes(graphics);
+			DrawShapes(graphics);
+			DrawOutlines(graphics);
+			DrawLabels(graphics);
+			DrawCircles(graphics);
+			DrawCurves(graphics);
+			DrawPolylines(graphics);
+			DrawPolygons(graphics);
+			DrawMarkers(graphics);
+			DrawDimensions(graphics);
+			DrawSelection(graphics);
+		}
+		#endregion
+	}
+}

@@ -1,0 +1,164 @@
+using System;
+using System.Windows.Forms;
+using System.Drawing;
+
+namespace App.Drawing
+{
+  public partial class DrawingCanvas : PictureBox 
+  {
+    /// <summary>
+    /// Draws the temporary rubber-band feedback for the active command on each mouse move. Area
+    /// zoom takes precedence over the current tool, and nothing is drawn until the first point has
+    /// been picked.
+    /// </summary>
+    protected override void OnMouseMove(MouseEventArgs e)
+    {
+      // During the temporary drawing (if active)
+      base.OnMouseMove(e);
+      Point start = new Point();
+      Point current = new Point(e.X, e.Y);
+      if (areaZoomEnabled)
+      {
+        // The zoom frame is anchored at the first picked point, converted to device coordinates so
+        // it matches the mouse position.
+        if(anchorItems.Count > 0)
+        {
+          start = ToDevicePoint(anchorItems[0].Point);
+          changeLog.DrawFrame(start, current);
+        }
+      }
+      else
+      {
+        switch (currentTool)
+        {
+        case EditCommand.Nothing :
+        case EditCommand.CopyArea :
+          break;
+        case EditCommand.LDrawLine :
+        case EditCommand.LDrawPolyline :
+        case EditCommand.CopyEntities :
+          if(hoverTexts.Count > 0)
+          {
+            start = ToDevicePoint(hoverTexts[0].Point);
+            changeLog.DrawFrame(start, current);
+          }
+          break;
+        case EditCommand.LDrawStraightL :
+        case EditCommand.PCopyPoint :
+          if(hoverTexts.Count > 0)
+          {
+            start = ToDevicePoint(hoverTexts[0].Point);
+            if(isConstrained)
+            {
+              // find direction
+              if (System.Math.Abs(current.X - start.X) > System.Math.Abs(current.Y - start.Y))
+              {
+                Point end = new Point(current.X,start.Y);
+                gridLayer.DrawLine(start, end);
+              }
+              else
+              {
+                Point end = new Point(start.X,current.Y);
+                gridLayer.DrawLine(start, end);
+              }
+            }
+            else
+            {
+              gridLayer.DrawLine(start, current);
+            }
+          }
+          break;
+        case EditCommand.LDrawHL :
+        case EditCommand.LDrawPolyHL :
+        case EditCommand.PCopyLine :
+          if(hoverTexts.Count > 0)
+          {
+            // These commands continue from the last picked point rather than the first, so each
+            // new segment starts where the previous one ended.
+            start = ToDevicePoint(hoverTexts[hoverTexts.Count-1].Point);
+            if(isConstrained)
+            {
+              // find direction
+              if (System.Math.Abs(current.X - start.X) > System.Math.Abs(current.Y - start.Y))
+              {
+                Point end = new Point(current.X,start.Y);
+                gridLayer.DrawLine(start, end);
+              }
+              else
+              {
+                Point end = new Point(start.X,current.Y);
+                gridLayer.DrawLine(start, end);
+              }
+            }
+            else
+            {
+              gridLayer.DrawLine(start, current);
+            }
+          }
+          break;
+        case EditCommand.LDrawRect :
+        case EditCommand.LDrawArea :
+          if(hoverTexts.Count > 0)
+          {
+            start = ToDevicePoint(hoverTexts[0].Point);
+            changeLog.DrawFrame(start, current);
+          }
+          break;
+        case EditCommand.LDrawPolyHLandline :
+        case EditCommand.LDrawPolyLine :
+          if(hoverTexts.Count > 0)
+          {
+            start = ToDevicePoint(hoverTexts[hoverTexts.Count-1].Point);
+            if(isConstrained)
+            {
+              int deltaX = System.Math.Abs(current.X - start.X);
+              if (deltaX > System.Math.Abs(current.Y - start.Y))
+              {
+                Point end = new Point(current.X,start.Y);
+                gridLayer.DrawLine(start, end);
+              }
+              else
+              {
+                Point end = new Point(start.X,current.Y);
+                gridLayer.DrawLine(start, end);
+              }
+            }
+            else
+            {
+              gridLayer.DrawLine(start, current);
+            }
+          }
+          break;
+        case EditCommand.CopyString :
+        case EditCommand.CopyString90 :
+          if(hoverMarkers.Count > 0)
+          {
+            // The text is measured on a graphics object created for this control and disposed at
+            // once, so the outline uses the control's own scaling.
+            Graphics graphics = this.CreateGraphics();
+            SizeF textSize = graphics.MeasureString(hoverMarkers[0].Text, hoverMarkers[0].Font);
+            graphics.Dispose();
+            Size size;
+            Point location;
+            // Any angle other than zero is treated as rotated text. Width and height are swapped,
+            // and the frame is lifted by its height so that the cursor marks its lower left
+            // corner.
+            if (hoverMarkers[0].Angle == 0)
+            {
+              size = new Size((int) textSize.Width ,(int)textSize.Height);
+              location = new Point(current.X, current.Y);
+            }
+            else
+            {
+              size = new Size((int) textSize.Height,(int)textSize.Width);
+              location = new Point(current.X, current.Y-(int) size.Height);
+            }
+            Rectangle frame = new Rectangle(location,size);
+            changeLog.DrawFrame(frame);
+          }
+          break;
+        }
+      }
+    }
+  }
+}
