@@ -59,16 +59,16 @@ namespace App.Dialogs
 			this.label1.Name = "";
 			this.label1.Size = new System.Drawing.Size(179,12);
 			this.label1.TabIndex = 3;
-			this.label1.Text = StringLookup.Decode("涘趴砀炊ФԮأ㞛舥劝㩑㭣䈏㵖㹆㼃");
+			this.label1.Text = StringDecoder.Decode("涘趴砀炊ФԮأ㞛舥劝㩑㭣䈏㵖㹆㼃");
 			this.label1.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
 			this.txtUnitPower.ImeMode = System.Windows.Forms.ImeMode.Off;
 			this.txtUnitPower.Location = new System.Drawing.Point(95,35);
 			this.txtUnitPower.Name = "";
 			this.txtUnitPower.Size = new System.Drawing.Size(60,19);
 			this.txtUnitPower.TabIndex = 0;
-			this.txtUnitPower.Text = StringLookup.Decode("4");
+			this.txtUnitPower.Text = StringDecoder.Decode("4");
 			this.txtUnitPower.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
-			this.toolTip1.SetToolTip(this.txtUnitPower,StringLookup.Decode("涆趶砂炌ТԬء㞕奣实㩓㭽㱛㴃"));
+			this.toolTip1.SetToolTip(this.txtUnitPower,StringDecoder.Decode("涆趶砂炌ТԬء㞕奣实㩓㭽㱛㴃"));
 			this.button2.CausesValidation = false;
 			this.button2.DialogResult = System.Windows.Forms.DialogResult.Cancel;
 			this.button2.FlatStyle = System.Windows.Forms.FlatStyle.System;
@@ -76,20 +76,20 @@ namespace App.Dialogs
 			this.button2.Name = "";
 			this.button2.Size = new System.Drawing.Size(70,25);
 			this.button2.TabIndex = 2;
-			this.button2.Text = StringLookup.Decode("ｲ﹨ﶞﱼﮘ");
+			this.button2.Text = StringDecoder.Decode("ｲ﹨ﶞﱼﮘ");
 			this.toolTip1.SetToolTip(this.button2,"");
 			this.button1.FlatStyle = System.Windows.Forms.FlatStyle.System;
 			this.button1.Location = new System.Drawing.Point(130,80);
-			this.button1.Name = StringLookup.Decode("gŰɭ͍Ѫ");
+			this.button1.Name = StringDecoder.Decode("gŰɭ͍Ѫ");
 			this.button1.Size = new System.Drawing.Size(70,25);
 			this.button1.TabIndex = 1;
-			this.button1.Text = StringLookup.Decode("MŊ");
+			this.button1.Text = StringDecoder.Decode("MŊ");
 			this.toolTip1.SetToolTip(this.button1,"");
 			this.label2.Location = new System.Drawing.Point(10,35);
 			this.label2.Name = "";
 			this.label2.Size = new System.Drawing.Size(85,20);
 			this.label2.TabIndex = 4;
-			this.label2.Text = StringLookup.Decode("涀趼砈炂ЬԦثܻ");
+			this.label2.Text = StringDecoder.Decode("涀趼砈炂ЬԦثܻ");
 			this.label2.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 			this.errorProvider1.ContainerControl = this;
 			this.AutoScaleDimensions = new System.Drawing.SizeF(6f,12f);
@@ -145,7 +145,7 @@ namespace App.Dialogs
 			try{
 				Cursor = Cursors.WaitCursor;
 
-				Text = System.Windows.Forms.Application.ProductName + StringLookup.Decode("＝沎躾礊瞄輯嶛");
+				Text = System.Windows.Forms.Application.ProductName + StringDecoder.Decode("＝沎躾礊瞄輯嶛");
 			}catch(Exception ex){
 				System.Windows.Forms.MessageBox.Show(ex.Message
 					,System.Windows.Forms.Application.ProductName
@@ -230,7 +230,7 @@ namespace App.Dialogs
 			if(!Microsoft.VisualBasic.Information.IsNumeric(txtUnitPower.Text))
 			{
 				blnb_errflag = false;
-				errorProvider1.SetError(txtUnitPower, StringLookup.Decode(""));
+				errorProvider1.SetError(txtUnitPower, StringDecoder.Decode(""));
 			}
 			else
 			{
@@ -238,7 +238,7 @@ namespace App.Dialogs
 				if(decUnitPower < 0)
 				{
 					blnb_errflag = false;
-					errorProvider1.SetError(txtUnitPower, StringLookup.Decode(""));
+					errorProvider1.SetError(txtUnitPower, StringDecoder.Decode(""));
 				}
 			}
 			return blnb_errflag;
