@@ -25,7 +25,7 @@ namespace App.Dialogs
       System.Drawing.PointF corner3 = new System.Drawing.PointF(5028, 7000);
       System.Drawing.PointF corner4 = new System.Drawing.PointF(0, 7000);
       System.Drawing.PointF[] polygon = new System.Drawing.PointF[] { corner1, corner2, corner3, corner4 };
-      canvas.Polygons.bss(polygon);
+      canvas.Polygons.Add(polygon);
 
       System.Drawing.SizeF cellSize = new System.Drawing.SizeF(720, 400);
       for (int row = 0; row < 4; row++)
@@ -37,7 +37,7 @@ namespace App.Dialogs
           cell.Color = System.Drawing.Color.Blue;
           cell.Style = DashStyle.Dot;
           cell.Width = 0.1f;
-          canvas.Rectangles.brf(cell);
+          canvas.Rectangles.Add(cell);
         }
       }
 
@@ -46,17 +46,17 @@ namespace App.Dialogs
       corner3 = new System.Drawing.PointF(5028, 3000);
       corner4 = new System.Drawing.PointF(0, 3000);
       polygon = new System.Drawing.PointF[] { corner1, corner2, corner3, corner4 };
-      canvas.Polygons.bss(polygon);
+      canvas.Polygons.Add(polygon);
 
       System.Drawing.PointF start, end, pivot;
 
       start = new System.Drawing.PointF(1232, 0);
       end = new System.Drawing.PointF(1232, 2288);
-      canvas.Lines.ble(start, end);
+      canvas.Lines.Add(start, end);
 
       start = new System.Drawing.PointF(6260, 0);
       end = new System.Drawing.PointF(6260, 2000);
-      canvas.Lines.ble(start, end);
+      canvas.Lines.Add(start, end);
 
       pivot = new System.Drawing.PointF(9000, 7000);
       float sin = (float)System.Math.Sin(Math.PI / 6);
@@ -68,7 +68,7 @@ namespace App.Dialogs
       start = DrawingCanvas.Rotate(start, pivot, 60);
       end = DrawingCanvas.Rotate(end, pivot, 60);
 
-      canvas.Lines.ble(start, end);
+      canvas.Lines.Add(start, end);
 
       start = new System.Drawing.PointF(9000 - 2000 * cos + 500, 7000 - 2000 * sin);
       end = new System.Drawing.PointF(9000 - 2000 * cos + 500, 7000 - 2000 * sin - 1500);
@@ -76,7 +76,7 @@ namespace App.Dialogs
       start = DrawingCanvas.Rotate(start, pivot, 60);
       end = DrawingCanvas.Rotate(end, pivot, 60);
 
-      canvas.Lines.ble(start, end);
+      canvas.Lines.Add(start, end);
 
       start = new System.Drawing.PointF(9000, 7000);
       end = new System.Drawing.PointF(9000 + 2000 * cos, 7000 - 2000 * sin);
@@ -84,7 +84,7 @@ namespace App.Dialogs
       start = DrawingCanvas.Rotate(start, pivot, 60);
       end = DrawingCanvas.Rotate(end, pivot, 60);
 
-      canvas.Lines.ble(start, end);
+      canvas.Lines.Add(start, end);
 
       start = new System.Drawing.PointF(9000 + 2000 * cos - 500, 7000 - 2000 * sin);
       end = new System.Drawing.PointF(9000 + 2000 * cos - 500, 7000 - 2000 * sin - 1500);
@@ -92,7 +92,7 @@ namespace App.Dialogs
       start = DrawingCanvas.Rotate(start, pivot, 60);
       end = DrawingCanvas.Rotate(end, pivot, 60);
 
-      canvas.Lines.ble(start, end);
+      canvas.Lines.Add(start, end);
 
       start = new System.Drawing.PointF(9000 - 2000 * cos, 7000 - 2000 * sin);
       end = new System.Drawing.PointF(9000 + 2000 * cos, 7000 - 2000 * sin);
@@ -100,7 +100,7 @@ namespace App.Dialogs
       start = DrawingCanvas.Rotate(start, pivot, 60);
       end = DrawingCanvas.Rotate(end, pivot, 60);
 
-      canvas.Lines.ble(start, end);
+      canvas.Lines.Add(start, end);
 
       float dimOffset = 300, dimExtension = 500;
 
@@ -110,7 +110,7 @@ namespace App.Dialogs
 
       LineAnnotation2 dimension = new LineAnnotation2(start, end, label, LabelSide.Below, LabelPlacement.Above, dimOffset, dimExtension, string.Empty);
       if (cLengthBox.Focused) { dimension.Color = System.Drawing.Color.Red; }
-      canvas.Dimensions.bvh(dimension);
+      canvas.Dimensions.Add(dimension);
 
       start = new System.Drawing.PointF(1732, 5000);
       end = new System.Drawing.PointF(6760, 5000);
@@ -119,7 +119,7 @@ namespace App.Dialogs
       dimension = new LineAnnotation2(start, end, label, LabelSide.Below, LabelPlacement.Above, dimOffset, dimExtension, string.Empty);
       if (aLengthBox.Focused) { dimension.Color = System.Drawing.Color.Red; }
 
-      canvas.Dimensions.bvh(dimension);
+      canvas.Dimensions.Add(dimension);
 
       start = new System.Drawing.PointF(0, 5000);
       end = new System.Drawing.PointF(0, 7000);
@@ -127,7 +127,7 @@ namespace App.Dialogs
 
       dimension = new LineAnnotation2(start, end, label, LabelSide.Left, LabelPlacement.Above, dimOffset, dimExtension, string.Empty);
       if (bLengthBox.Focused) { dimension.Color = System.Drawing.Color.Red; }
-      canvas.Dimensions.bvh(dimension);
+      canvas.Dimensions.Add(dimension);
 
       start = new System.Drawing.PointF(1297, 5502.4f);
       end = new System.Drawing.PointF(1584, 5751.2f);
@@ -135,7 +135,7 @@ namespace App.Dialogs
 
       dimension = new LineAnnotation2(start, end, label, LabelSide.Above, LabelPlacement.Above, dimOffset, dimExtension, string.Empty);
       if (descriptionBox.Focused) { dimension.Color = System.Drawing.Color.Red; }
-      canvas.Dimensions.bvh(dimension);
+      canvas.Dimensions.Add(dimension);
 
       start = new System.Drawing.PointF(5822.1f, 5502.4f);
       end = new System.Drawing.PointF(6109.4f, 5751.2f);
@@ -143,7 +143,7 @@ namespace App.Dialogs
 
       dimension = new LineAnnotation2(start, end, label, LabelSide.Above, LabelPlacement.Above, dimOffset, dimExtension, string.Empty);
       if (dimensionText3.Focused) { dimension.Color = System.Drawing.Color.Red; }
-      canvas.Dimensions.bvh(dimension);
+      canvas.Dimensions.Add(dimension);
 
       start = new System.Drawing.PointF(6760, 5000);
       end = new System.Drawing.PointF(6760, 5100);
@@ -151,7 +151,7 @@ namespace App.Dialogs
 
       dimension = new LineAnnotation2(start, end, label, LabelSide.Right, LabelPlacement.Below, dimOffset, dimExtension, string.Empty);
       if (codeBox.Focused) { dimension.Color = System.Drawing.Color.Red; }
-      canvas.Dimensions.bvh(dimension);
+      canvas.Dimensions.Add(dimension);
 
       start = new System.Drawing.PointF(6760, 6700);
       end = new System.Drawing.PointF(6760, 7000);
@@ -162,7 +162,7 @@ namespace App.Dialogs
 
 
 
-      canvas.Dimensions.bvh(dimension);
+      canvas.Dimensions.Add(dimension);
 
       start = new System.Drawing.PointF(1232, 2000);
       end = new System.Drawing.PointF(1732, 2000);
@@ -170,7 +170,7 @@ namespace App.Dialogs
 
       dimension = new LineAnnotation2(start, end, label, LabelSide.Below, LabelPlacement.Above, dimOffset, dimExtension, string.Empty);
       if (dimensionTextD.Focused) { dimension.Color = System.Drawing.Color.Red; }
-      canvas.Dimensions.bvh(dimension);
+      canvas.Dimensions.Add(dimension);
 
       start = new System.Drawing.PointF(1232, 1500);
       end = new System.Drawing.PointF(6260, 1500);
@@ -178,7 +178,7 @@ namespace App.Dialogs
 
       dimension = new LineAnnotation2(start, end, label, LabelSide.Below, LabelPlacement.Above, dimOffset, dimExtension, string.Empty);
       if (baseBox.Focused) { dimension.Color = System.Drawing.Color.Red; }
-      canvas.Dimensions.bvh(dimension);
+      canvas.Dimensions.Add(dimension);
 
       start = new System.Drawing.PointF(6260, 2000);
       end = new System.Drawing.PointF(6760, 2000);
@@ -186,7 +186,7 @@ namespace App.Dialogs
 
       dimension = new LineAnnotation2(start, end, label, LabelSide.Below, LabelPlacement.Above, dimOffset, dimExtension, string.Empty);
       if (dimensionTextD.Focused) { dimension.Color = System.Drawing.Color.Red; }
-      canvas.Dimensions.bvh(dimension);
+      canvas.Dimensions.Add(dimension);
 
       start = new System.Drawing.PointF(9000 - 2000 * cos, 7000 - 2000 * sin);
       end = new System.Drawing.PointF(9000 - 2000 * cos + 500, 7000 - 2000 * sin);
@@ -198,7 +198,7 @@ namespace App.Dialogs
 
       dimension = new LineAnnotation2(start, end, label, LabelSide.Below, LabelPlacement.Above, dimOffset, dimExtension, string.Empty);
       if (dimensionTextD.Focused) { dimension.Color = System.Drawing.Color.Red; }
-      canvas.Dimensions.bvh(dimension);
+      canvas.Dimensions.Add(dimension);
 
       start = new System.Drawing.PointF(9000 - 2000 * cos + 500, 7000 - 2000 * sin);
       end = new System.Drawing.PointF(9000 + 2000 * cos - 500, 7000 - 2000 * sin);
@@ -210,7 +210,7 @@ namespace App.Dialogs
 
       dimension = new LineAnnotation2(start, end, label, LabelSide.Below, LabelPlacement.Above, dimOffset, dimExtension, string.Empty);
       if (dimensionTextU.Focused) { dimension.Color = System.Drawing.Color.Red; }
-      canvas.Dimensions.bvh(dimension);
+      canvas.Dimensions.Add(dimension);
 
       start = new System.Drawing.PointF(9000 + 2000 * cos - 500, 7000 - 2000 * sin);
       end = new System.Drawing.PointF(9000 + 2000 * cos, 7000 - 2000 * sin);
@@ -222,7 +222,7 @@ namespace App.Dialogs
 
       dimension = new LineAnnotation2(start, end, label, LabelSide.Below, LabelPlacement.Above, dimOffset, dimExtension, string.Empty);
       if (dimensionTextD.Focused) { dimension.Color = System.Drawing.Color.Red; }
-      canvas.Dimensions.bvh(dimension);
+      canvas.Dimensions.Add(dimension);
 
       label = StringDecoder.Decode("寋槑幆欵Ц孹蹅凓螽噤\uF50D团䈉㶈\uF108");
 
@@ -231,7 +231,7 @@ namespace App.Dialogs
       System.Drawing.Font font = new System.Drawing.Font(label, 10);
 
       TextAnnotation caption = new TextAnnotation(label, textPosition, 0, font, Color.Black);
-      this.canvas.Strings.btw(caption);
+      this.canvas.Strings.Add(caption);
     }
 
     /// <summary>
@@ -246,7 +246,7 @@ namespace App.Dialogs
       System.Drawing.PointF corner3 = new System.Drawing.PointF(6760, 7000);
       System.Drawing.PointF corner4 = new System.Drawing.PointF(0, 7000);
       System.Drawing.PointF[] polygon = new System.Drawing.PointF[] { corner1, corner2, corner3, corner4 };
-      canvas.Polygons.bss(polygon);
+      canvas.Polygons.Add(polygon);
 
       int cellsInRow = 6;
 
@@ -260,7 +260,7 @@ namespace App.Dialogs
           cell.Color = System.Drawing.Color.Blue;
           cell.Style = DashStyle.Dot;
           cell.Width = 0.1f;
-          canvas.Rectangles.brf(cell);
+          canvas.Rectangles.Add(cell);
         }
         cellsInRow--;
       }
@@ -270,17 +270,17 @@ namespace App.Dialogs
       corner3 = new System.Drawing.PointF(6760, 3000);
       corner4 = new System.Drawing.PointF(0, 3000);
       polygon = new System.Drawing.PointF[] { corner1, corner2, corner3, corner4 };
-      canvas.Polygons.bss(polygon);
+      canvas.Polygons.Add(polygon);
 
       System.Drawing.PointF start, end, pivot;
 
       start = new System.Drawing.PointF(1232, 0);
       end = new System.Drawing.PointF(1232, 2288);
-      canvas.Lines.ble(start, end);
+      canvas.Lines.Add(start, end);
 
       start = new System.Drawing.PointF(5528, 0);
       end = new System.Drawing.PointF(5528, 2288);
-      canvas.Lines.ble(start, end);
+      canvas.Lines.Add(start, end);
 
       pivot = new System.Drawing.PointF(9000, 7000);
       float sin = (float)System.Math.Sin(Math.PI / 6);
@@ -292,7 +292,7 @@ namespace App.Dialogs
       start = DrawingCanvas.Rotate(start, pivot, 60);
       end = DrawingCanvas.Rotate(end, pivot, 60);
 
-      canvas.Lines.ble(start, end);
+      canvas.Lines.Add(start, end);
 
       start = new System.Drawing.PointF(9000 - 2000 * cos + 500, 7000 - 2000 * sin);
       end = new System.Drawing.PointF(9000 - 2000 * cos + 500, 7000 - 2000 * sin - 1500);
@@ -300,7 +300,7 @@ namespace App.Dialogs
       start = DrawingCanvas.Rotate(start, pivot, 60);
       end = DrawingCanvas.Rotate(end, pivot, 60);
 
-      canvas.Lines.ble(start, end);
+      canvas.Lines.Add(start, end);
 
       start = new System.Drawing.PointF(9000, 7000);
       end = new System.Drawing.PointF(9000 + 2000 * cos, 7000 - 2000 * sin);
@@ -308,7 +308,7 @@ namespace App.Dialogs
       start = DrawingCanvas.Rotate(start, pivot, 60);
       end = DrawingCanvas.Rotate(end, pivot, 60);
 
-      canvas.Lines.ble(start, end);
+      canvas.Lines.Add(start, end);
 
       start = new System.Drawing.PointF(9000 + 2000 * cos - 500, 7000 - 2000 * sin);
       end = new System.Drawing.PointF(9000 + 2000 * cos - 500, 7000 - 2000 * sin - 1500);
@@ -316,7 +316,7 @@ namespace App.Dialogs
       start = DrawingCanvas.Rotate(start, pivot, 60);
       end = DrawingCanvas.Rotate(end, pivot, 60);
 
-      canvas.Lines.ble(start, end);
+      canvas.Lines.Add(start, end);
 
       start = new System.Drawing.PointF(9000 - 2000 * cos, 7000 - 2000 * sin);
       end = new System.Drawing.PointF(9000 + 2000 * cos, 7000 - 2000 * sin);
@@ -324,7 +324,7 @@ namespace App.Dialogs
       start = DrawingCanvas.Rotate(start, pivot, 60);
       end = DrawingCanvas.Rotate(end, pivot, 60);
 
-      canvas.Lines.ble(start, end);
+      canvas.Lines.Add(start, end);
 
       float dimOffset = 300, dimExtension = 500;
 
@@ -335,7 +335,7 @@ namespace App.Dialogs
       LineAnnotation2 dimension = new LineAnnotation2(start, end, label, LabelSide.Below, LabelPlacement.Above, dimOffset, dimExtension, string.Empty);
       if (aLengthBox.Focused) { dimension.Color = System.Drawing.Color.Red; }
 
-      canvas.Dimensions.bvh(dimension);
+      canvas.Dimensions.Add(dimension);
 
       start = new System.Drawing.PointF(0, 5000);
       end = new System.Drawing.PointF(0, 7000);
@@ -343,7 +343,7 @@ namespace App.Dialogs
 
       dimension = new LineAnnotation2(start, end, label, LabelSide.Left, LabelPlacement.Above, dimOffset, dimExtension, string.Empty);
       if (bLengthBox.Focused) { dimension.Color = System.Drawing.Color.Red; }
-      canvas.Dimensions.bvh(dimension);
+      canvas.Dimensions.Add(dimension);
 
       start = new System.Drawing.PointF(0, 7000);
       end = new System.Drawing.PointF(6760, 7000);
@@ -352,7 +352,7 @@ namespace App.Dialogs
       dimension = new LineAnnotation2(start, end, label, LabelSide.Above, LabelPlacement.Above, dimOffset, dimExtension, string.Empty);
       if (cLengthBox.Focused) { dimension.Color = System.Drawing.Color.Red; }
 
-          canvas.Dimensions.bvh(dimension);
+          canvas.Dimensions.Add(dimension);
 
       start = new System.Drawing.PointF(830.7f, 6040.8f);
       end = new System.Drawing.PointF(1117.9f, 6289.6f);
@@ -360,7 +360,7 @@ namespace App.Dialogs
 
       dimension = new LineAnnotation2(start, end, label, LabelSide.Below, LabelPlacement.Above, dimOffset, dimExtension, string.Empty);
       if (descriptionBox.Focused) { dimension.Color = System.Drawing.Color.Red; }
-      canvas.Dimensions.bvh(dimension);
+      canvas.Dimensions.Add(dimension);
 
       start = new System.Drawing.PointF(5642.1f, 6289.6f);
       end = new System.Drawing.PointF(5929.3f, 6040.8f);
@@ -368,7 +368,7 @@ namespace App.Dialogs
 
       dimension = new LineAnnotation2(start, end, label, LabelSide.Below, LabelPlacement.Above, dimOffset, dimExtension, string.Empty);
       if (dimensionText3.Focused) { dimension.Color = System.Drawing.Color.Red; }
-      canvas.Dimensions.bvh(dimension);
+      canvas.Dimensions.Add(dimension);
 
       start = new System.Drawing.PointF(6760, 5000);
       end = new System.Drawing.PointF(6760, 5100);
@@ -376,7 +376,7 @@ namespace App.Dialogs
 
       dimension = new LineAnnotation2(start, end, label, LabelSide.Right, LabelPlacement.Below, dimOffset, dimExtension, string.Empty);
       if (codeBox.Focused) { dimension.Color = System.Drawing.Color.Red; }
-      canvas.Dimensions.bvh(dimension);
+      canvas.Dimensions.Add(dimension);
 
       start = new System.Drawing.PointF(6760, 6700);
       end = new System.Drawing.PointF(6760, 7000);
@@ -387,7 +387,7 @@ namespace App.Dialogs
 
 
 
-      canvas.Dimensions.bvh(dimension);
+      canvas.Dimensions.Add(dimension);
 
       start = new System.Drawing.PointF(1232, 2000);
       end = new System.Drawing.PointF(1732, 2000);
@@ -395,7 +395,7 @@ namespace App.Dialogs
 
       dimension = new LineAnnotation2(start, end, label, LabelSide.Below, LabelPlacement.Above, dimOffset, dimExtension, string.Empty);
       if (dimensionTextD.Focused) { dimension.Color = System.Drawing.Color.Red; }
-      canvas.Dimensions.bvh(dimension);
+      canvas.Dimensions.Add(dimension);
 
       start = new System.Drawing.PointF(1232, 1500);
       end = new System.Drawing.PointF(5528, 1500);
@@ -403,7 +403,7 @@ namespace App.Dialogs
 
       dimension = new LineAnnotation2(start, end, label, LabelSide.Below, LabelPlacement.Above, dimOffset, dimExtension, string.Empty);
       if (baseBox.Focused) { dimension.Color = System.Drawing.Color.Red; }
-      canvas.Dimensions.bvh(dimension);
+      canvas.Dimensions.Add(dimension);
 
       start = new System.Drawing.PointF(5028, 2000);
       end = new System.Drawing.PointF(5528, 2000);
@@ -411,7 +411,7 @@ namespace App.Dialogs
 
       dimension = new LineAnnotation2(start, end, label, LabelSide.Below, LabelPlacement.Above, dimOffset, dimExtension, string.Empty);
       if (dimensionTextD.Focused) { dimension.Color = System.Drawing.Color.Red; }
-      canvas.Dimensions.bvh(dimension);
+      canvas.Dimensions.Add(dimension);
 
       start = new System.Drawing.PointF(9000 - 2000 * cos, 7000 - 2000 * sin);
       end = new System.Drawing.PointF(9000 - 2000 * cos + 500, 7000 - 2000 * sin);
@@ -423,7 +423,7 @@ namespace App.Dialogs
 
       dimension = new LineAnnotation2(start, end, label, LabelSide.Below, LabelPlacement.Above, dimOffset, dimExtension, string.Empty);
       if (dimensionTextD.Focused) { dimension.Color = System.Drawing.Color.Red; }
-      canvas.Dimensions.bvh(dimension);
+      canvas.Dimensions.Add(dimension);
 
       start = new System.Drawing.PointF(9000 - 2000 * cos + 500, 7000 - 2000 * sin);
       end = new System.Drawing.PointF(9000 + 2000 * cos - 500, 7000 - 2000 * sin);
@@ -435,7 +435,7 @@ namespace App.Dialogs
 
       dimension = new LineAnnotation2(start, end, label, LabelSide.Below, LabelPlacement.Above, dimOffset, dimExtension, string.Empty);
       if (dimensionTextU.Focused) { dimension.Color = System.Drawing.Color.Red; }
-      canvas.Dimensions.bvh(dimension);
+      canvas.Dimensions.Add(dimension);
 
       start = new System.Drawing.PointF(9000 + 2000 * cos - 500, 7000 - 2000 * sin);
       end = new System.Drawing.PointF(9000 + 2000 * cos, 7000 - 2000 * sin);
@@ -447,7 +447,7 @@ namespace App.Dialogs
 
       dimension = new LineAnnotation2(start, end, label, LabelSide.Below, LabelPlacement.Above, dimOffset, dimExtension, string.Empty);
       if (dimensionTextD.Focused) { dimension.Color = System.Drawing.Color.Red; }
-      canvas.Dimensions.bvh(dimension);
+      canvas.Dimensions.Add(dimension);
 
       label = StringDecoder.Decode("富様幍欼Щ锅嗲塣");
 
@@ -456,7 +456,7 @@ namespace App.Dialogs
       System.Drawing.Font font = new System.Drawing.Font(label, 10);
 
       TextAnnotation caption = new TextAnnotation(label, textPosition, 0, font, Color.Black);
-      this.canvas.Strings.btw(caption);
+      this.canvas.Strings.Add(caption);
     }
 }
 }

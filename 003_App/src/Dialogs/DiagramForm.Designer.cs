@@ -11,7 +11,7 @@ namespace App.Dialogs
 			System.Drawing.PointF p3 = new System.Drawing.PointF(5028, 7000);
 			System.Drawing.PointF p4 = new System.Drawing.PointF(1732, 7000);
 			System.Drawing.PointF[] points = new System.Drawing.PointF[] { p1, p2, p3, p4 };
-			this.canvas.Polygons.bss(points);
+			this.canvas.Polygons.Add(points);
 			int columnCount = 4;
 			System.Drawing.SizeF cellSize = new System.Drawing.SizeF(700, 400);
 			for (int row = 0; row < 4; row++)
@@ -23,7 +23,7 @@ namespace App.Dialogs
 					cell.Color = System.Drawing.Color.Blue;
 					cell.Style = System.Drawing.Drawing2D.DashStyle.Dot;
 					cell.Width = 0.1f;
-					this.canvas.Rectangles.brf(cell);
+					this.canvas.Rectangles.Add(cell);
 				}
 				columnCount++;
 			}
@@ -35,15 +35,15 @@ namespace App.Dialogs
 			p3 = new System.Drawing.PointF(5028, 3000);
 			p4 = new System.Drawing.PointF(1732, 3000);
 			points = new System.Drawing.PointF[] { p1, p2, p3, p4 };
-			this.canvas.Polygons.bss(points);
+			this.canvas.Polygons.Add(points);
 
 			System.Drawing.PointF start = new System.Drawing.PointF(500, 0);
 			System.Drawing.PointF end = new System.Drawing.PointF(500, 2000);
-			this.canvas.Lines.ble(start, end);
+			this.canvas.Lines.Add(start, end);
 
 			start = new System.Drawing.PointF(6260, 0);
 			end = new System.Drawing.PointF(6260, 2000);
-			this.canvas.Lines.ble(start, end);
+			this.canvas.Lines.Add(start, end);
 
 			System.Drawing.PointF pivot = new System.Drawing.PointF(9000f, 7000f);
 			float sin = (float)System.Math.Sin(System.Math.PI / 6d);
@@ -52,31 +52,31 @@ namespace App.Dialogs
 			end = new System.Drawing.PointF(9000 - (2000 * cos), 7000 - (2000 * sin));
 			start = App.Drawing.DrawingCanvas.Rotate(start, pivot, 60f);
 			end = App.Drawing.DrawingCanvas.Rotate(end, pivot, 60f);
-			this.canvas.Lines.ble(start, end);
+			this.canvas.Lines.Add(start, end);
 
 			start = new System.Drawing.PointF(9000 - (2000 * cos) + 500, 7000 - (2000 * sin));
 			end = new System.Drawing.PointF(9000 - (2000 * cos) + 500, 7000 - (2000 * sin) - 1500);
 			start = App.Drawing.DrawingCanvas.Rotate(start, pivot, 60f);
 			end = App.Drawing.DrawingCanvas.Rotate(end, pivot, 60f);
-			this.canvas.Lines.ble(start, end);
+			this.canvas.Lines.Add(start, end);
 
 			start = new System.Drawing.PointF(9000, 7000);
 			end = new System.Drawing.PointF(9000 + (2000 * cos), 7000 - (2000 * sin));
 			start = App.Drawing.DrawingCanvas.Rotate(start, pivot, 60f);
 			end = App.Drawing.DrawingCanvas.Rotate(end, pivot, 60f);
-			this.canvas.Lines.ble(start, end);
+			this.canvas.Lines.Add(start, end);
 
 			start = new System.Drawing.PointF(9000 + (2000 * cos) - 500, 7000 - (2000 * sin));
 			end = new System.Drawing.PointF(9000 + (2000 * cos) - 500, 7000 - (2000 * sin) - 1500);
 			start = App.Drawing.DrawingCanvas.Rotate(start, pivot, 60f);
 			end = App.Drawing.DrawingCanvas.Rotate(end, pivot, 60f);
-			this.canvas.Lines.ble(start, end);
+			this.canvas.Lines.Add(start, end);
 
 			start = new System.Drawing.PointF(9000 - (2000 * cos), 7000 - (2000 * sin));
 			end = new System.Drawing.PointF(9000 + (2000 * cos), 7000 - (2000 * sin));
 			start = App.Drawing.DrawingCanvas.Rotate(start, pivot, 60f);
 			end = App.Drawing.DrawingCanvas.Rotate(end, pivot, 60f);
-			this.canvas.Lines.ble(start, end);
+			this.canvas.Lines.Add(start, end);
 
 			// 치수는 항상 일정하게 (Y축)
 			float offset = 300;
@@ -88,7 +88,7 @@ namespace App.Dialogs
 			App.Drawing.LineAnnotation2 dimension = new App.Drawing.LineAnnotation2(start, end, label, App.Drawing.LabelSide.Below, App.Drawing.LabelPlacement.Above, offset, extension, string.Empty);
 			if (this.aLengthBox.Focused)
 				dimension.Color = System.Drawing.Color.Red;
-			this.canvas.Dimensions.bvh(dimension);
+			this.canvas.Dimensions.Add(dimension);
 
 			start = new System.Drawing.PointF(0, 5000);
 			end = new System.Drawing.PointF(0, 7000);
@@ -96,7 +96,7 @@ namespace App.Dialogs
 			dimension = new App.Drawing.LineAnnotation2(start, end, label, App.Drawing.LabelSide.Left, App.Drawing.LabelPlacement.Above, offset, extension, string.Empty);
 			if (this.bLengthBox.Focused)
 				dimension.Color = System.Drawing.Color.Red;
-			this.canvas.Dimensions.bvh(dimension);
+			this.canvas.Dimensions.Add(dimension);
 
 			start = new System.Drawing.PointF(1732, 7000);
 			end = new System.Drawing.PointF(5028, 7000);
@@ -104,7 +104,7 @@ namespace App.Dialogs
 			dimension = new App.Drawing.LineAnnotation2(start, end, label, App.Drawing.LabelSide.Above, App.Drawing.LabelPlacement.Above, offset, extension, string.Empty);
 			if (this.cLengthBox.Focused)
 				dimension.Color = System.Drawing.Color.Red;
-			this.canvas.Dimensions.bvh(dimension);
+			this.canvas.Dimensions.Add(dimension);
 
 			start = new System.Drawing.PointF(650.6f, 5751.2f);
 			end = new System.Drawing.PointF(937.8f, 5502.4f);
@@ -112,7 +112,7 @@ namespace App.Dialogs
 			dimension = new App.Drawing.LineAnnotation2(start, end, label, App.Drawing.LabelSide.Above, App.Drawing.LabelPlacement.Above, offset, extension, string.Empty);
 			if (this.descriptionBox.Focused)
 				dimension.Color = System.Drawing.Color.Red;
-			this.canvas.Dimensions.bvh(dimension);
+			this.canvas.Dimensions.Add(dimension);
 
 			start = new System.Drawing.PointF(5822.2f, 5502.4f);
 			end = new System.Drawing.PointF(6109.4f, 5751.2f);
@@ -120,7 +120,7 @@ namespace App.Dialogs
 			dimension = new App.Drawing.LineAnnotation2(start, end, label, App.Drawing.LabelSide.Above, App.Drawing.LabelPlacement.Above, offset, extension, string.Empty);
 			if (this.dimensionText3.Focused)
 				dimension.Color = System.Drawing.Color.Red;
-			this.canvas.Dimensions.bvh(dimension);
+			this.canvas.Dimensions.Add(dimension);
 
 			start = new System.Drawing.PointF(6760, 5000);
 			end = new System.Drawing.PointF(6760, 5100);
@@ -128,7 +128,7 @@ namespace App.Dialogs
 			dimension = new App.Drawing.LineAnnotation2(start, end, label, App.Drawing.LabelSide.Right, App.Drawing.LabelPlacement.Below, offset, extension, string.Empty);
 			if (this.codeBox.Focused)
 				dimension.Color = System.Drawing.Color.Red;
-			this.canvas.Dimensions.bvh(dimension);
+			this.canvas.Dimensions.Add(dimension);
 
 			start = new System.Drawing.PointF(6760, 6700);
 			end = new System.Drawing.PointF(6760, 7000);
@@ -136,7 +136,7 @@ namespace App.Dialogs
 			dimension = new App.Drawing.LineAnnotation2(start, end, label, App.Drawing.LabelSide.Right, App.Drawing.LabelPlacement.Below, offset, extension, string.Empty);
 			if (this.dimensionText5.Focused)
 				dimension.Color = System.Drawing.Color.Red;
-			this.canvas.Dimensions.bvh(dimension);
+			this.canvas.Dimensions.Add(dimension);
 
 			start = new System.Drawing.PointF(0, 2000);
 			end = new System.Drawing.PointF(500, 2000);
@@ -144,7 +144,7 @@ namespace App.Dialogs
 			dimension = new App.Drawing.LineAnnotation2(start, end, label, App.Drawing.LabelSide.Below, App.Drawing.LabelPlacement.Above, offset, extension, string.Empty);
 			if (this.dimensionTextD.Focused)
 				dimension.Color = System.Drawing.Color.Red;
-			this.canvas.Dimensions.bvh(dimension);
+			this.canvas.Dimensions.Add(dimension);
 
 			start = new System.Drawing.PointF(500, 2000);
 			end = new System.Drawing.PointF(6260, 2000);
@@ -152,7 +152,7 @@ namespace App.Dialogs
 			dimension = new App.Drawing.LineAnnotation2(start, end, label, App.Drawing.LabelSide.Below, App.Drawing.LabelPlacement.Above, offset, extension, string.Empty);
 			if (this.baseBox.Focused)
 				dimension.Color = System.Drawing.Color.Red;
-			this.canvas.Dimensions.bvh(dimension);
+			this.canvas.Dimensions.Add(dimension);
 
 			start = new System.Drawing.PointF(6260, 2000);
 			end = new System.Drawing.PointF(6760, 2000);
@@ -160,7 +160,7 @@ namespace App.Dialogs
 			dimension = new App.Drawing.LineAnnotation2(start, end, label, App.Drawing.LabelSide.Below, App.Drawing.LabelPlacement.Above, offset, extension, string.Empty);
 			if (this.dimensionTextD.Focused)
 				dimension.Color = System.Drawing.Color.Red;
-			this.canvas.Dimensions.bvh(dimension);
+			this.canvas.Dimensions.Add(dimension);
 
 			start = new System.Drawing.PointF(9000 - (2000 * cos), 7000 - (2000 * sin));
 			end = new System.Drawing.PointF(9000 - (2000 * cos) + 500, 7000 - (2000 * sin));
@@ -170,7 +170,7 @@ namespace App.Dialogs
 			dimension = new App.Drawing.LineAnnotation2(start, end, label, App.Drawing.LabelSide.Below, App.Drawing.LabelPlacement.Above, offset, extension, string.Empty);
 			if (this.dimensionTextD.Focused)
 				dimension.Color = System.Drawing.Color.Red;
-			this.canvas.Dimensions.bvh(dimension);
+			this.canvas.Dimensions.Add(dimension);
 
 			start = new System.Drawing.PointF(9000 - (2000 * cos) + 500, 7000 - (2000 * sin));
 			end = new System.Drawing.PointF(9000 + (2000 * cos) - 500, 7000 - (2000 * sin));
@@ -180,7 +180,7 @@ namespace App.Dialogs
 			dimension = new App.Drawing.LineAnnotation2(start, end, label, App.Drawing.LabelSide.Below, App.Drawing.LabelPlacement.Above, offset, extension, string.Empty);
 			if (this.dimensionTextU.Focused)
 				dimension.Color = System.Drawing.Color.Red;
-			this.canvas.Dimensions.bvh(dimension);
+			this.canvas.Dimensions.Add(dimension);
 
 			start = new System.Drawing.PointF(9000 + (2000 * cos) - 500, 7000 - (2000 * sin));
 			end = new System.Drawing.PointF(9000 + (2000 * cos), 7000 - (2000 * sin));
@@ -190,13 +190,13 @@ namespace App.Dialogs
 			dimension = new App.Drawing.LineAnnotation2(start, end, label, App.Drawing.LabelSide.Below, App.Drawing.LabelPlacement.Above, offset, extension, string.Empty);
 			if (this.dimensionTextD.Focused)
 				dimension.Color = System.Drawing.Color.Red;
-			this.canvas.Dimensions.bvh(dimension);
+			this.canvas.Dimensions.Add(dimension);
 
 			label = StringDecoder.Decode("寃槙幎欽Ю囲奣");
 			System.Drawing.PointF textPosition = new System.Drawing.PointF(-100, -2000);
 			System.Drawing.Font font = new System.Drawing.Font(StringDecoder.Decode(""), 10);
 			App.Drawing.TextAnnotation text = new App.Drawing.TextAnnotation(label, textPosition, 0, font, System.Drawing.Color.Black);
-			this.canvas.Strings.btw(text);
+			this.canvas.Strings.Add(text);
 		}
 		private void BuildSecondFigure()
 		{
@@ -207,7 +207,7 @@ namespace App.Dialogs
 			System.Drawing.PointF p3 = new System.Drawing.PointF(6760, 7000);
 			System.Drawing.PointF p4 = new System.Drawing.PointF(1732, 7000);
 			System.Drawing.PointF[] points = new System.Drawing.PointF[] { p1, p2, p3, p4 };
-			this.canvas.Polygons.bss(points);
+			this.canvas.Polygons.Add(points);
 
 			System.Drawing.SizeF cellSize = new System.Drawing.SizeF(720, 400);
 			for (int row = 0; row < 4; row++)
@@ -219,7 +219,7 @@ namespace App.Dialogs
 					cell.Color = System.Drawing.Color.Blue;
 					cell.Style = System.Drawing.Drawing2D.DashStyle.Dot;
 					cell.Width = 0.1f;
-					this.canvas.Rectangles.brf(cell);
+					this.canvas.Rectangles.Add(cell);
 				}
 			}
 
@@ -230,16 +230,16 @@ namespace App.Dialogs
 			p3 = new System.Drawing.PointF(6760, 3000);
 			p4 = new System.Drawing.PointF(1732, 3000);
 			points = new System.Drawing.PointF[] { p1, p2, p3, p4 };
-			this.canvas.Polygons.bss(points);
+			this.canvas.Polygons.Add(points);
 
 			System.Drawing.PointF start = new System.Drawing.PointF(500, 0);
 			System.Drawing.PointF end = new System.Drawing.PointF(500, 2000);
-			this.canvas.Lines.ble(start, end);
+			this.canvas.Lines.Add(start, end);
 
 			//  2288
 			start = new System.Drawing.PointF(5528, 0);
 			end = new System.Drawing.PointF(5528, 2288);
-			this.canvas.Lines.ble(start, end);
+			this.canvas.Lines.Add(start, end);
 
 			System.Drawing.PointF pivot = new System.Drawing.PointF(9000f, 7000f);
 			float sin = (float)System.Math.Sin(System.Math.PI / 6d);
@@ -248,31 +248,31 @@ namespace App.Dialogs
 			end = new System.Drawing.PointF(9000 - (2000 * cos), 7000 - (2000 * sin));
 			start = App.Drawing.DrawingCanvas.Rotate(start, pivot, 60f);
 			end = App.Drawing.DrawingCanvas.Rotate(end, pivot, 60f);
-			this.canvas.Lines.ble(start, end);
+			this.canvas.Lines.Add(start, end);
 
 			start = new System.Drawing.PointF(9000 - (2000 * cos) + 500, 7000 - (2000 * sin));
 			end = new System.Drawing.PointF(9000 - (2000 * cos) + 500, 7000 - (2000 * sin) - 1500);
 			start = App.Drawing.DrawingCanvas.Rotate(start, pivot, 60f);
 			end = App.Drawing.DrawingCanvas.Rotate(end, pivot, 60f);
-			this.canvas.Lines.ble(start, end);
+			this.canvas.Lines.Add(start, end);
 
 			start = new System.Drawing.PointF(9000, 7000);
 			end = new System.Drawing.PointF(9000 + (2000 * cos), 7000 - (2000 * sin));
 			start = App.Drawing.DrawingCanvas.Rotate(start, pivot, 60f);
 			end = App.Drawing.DrawingCanvas.Rotate(end, pivot, 60f);
-			this.canvas.Lines.ble(start, end);
+			this.canvas.Lines.Add(start, end);
 
 			start = new System.Drawing.PointF(9000 + (2000 * cos) - 500, 7000 - (2000 * sin));
 			end = new System.Drawing.PointF(9000 + (2000 * cos) - 500, 7000 - (2000 * sin) - 1500);
 			start = App.Drawing.DrawingCanvas.Rotate(start, pivot, 60f);
 			end = App.Drawing.DrawingCanvas.Rotate(end, pivot, 60f);
-			this.canvas.Lines.ble(start, end);
+			this.canvas.Lines.Add(start, end);
 
 			start = new System.Drawing.PointF(9000 - (2000 * cos), 7000 - (2000 * sin));
 			end = new System.Drawing.PointF(9000 + (2000 * cos), 7000 - (2000 * sin));
 			start = App.Drawing.DrawingCanvas.Rotate(start, pivot, 60f);
 			end = App.Drawing.DrawingCanvas.Rotate(end, pivot, 60f);
-			this.canvas.Lines.ble(start, end);
+			this.canvas.Lines.Add(start, end);
 
 			// 치수는 항상 일정하게 (Y축)
 			float offset = 300;
@@ -284,7 +284,7 @@ namespace App.Dialogs
 			App.Drawing.LineAnnotation2 dimension = new App.Drawing.LineAnnotation2(start, end, label, App.Drawing.LabelSide.Below, App.Drawing.LabelPlacement.Above, offset, extension, string.Empty);
 			if (this.aLengthBox.Focused)
 				dimension.Color = System.Drawing.Color.Red;
-			this.canvas.Dimensions.bvh(dimension);
+			this.canvas.Dimensions.Add(dimension);
 
 			start = new System.Drawing.PointF(0, 5000);
 			end = new System.Drawing.PointF(0, 7000);
@@ -292,7 +292,7 @@ namespace App.Dialogs
 			dimension = new App.Drawing.LineAnnotation2(start, end, label, App.Drawing.LabelSide.Left, App.Drawing.LabelPlacement.Above, offset, extension, string.Empty);
 			if (this.bLengthBox.Focused)
 				dimension.Color = System.Drawing.Color.Red;
-			this.canvas.Dimensions.bvh(dimension);
+			this.canvas.Dimensions.Add(dimension);
 
 			start = new System.Drawing.PointF(5028, 5000);
 			end = new System.Drawing.PointF(6760, 5000);
@@ -300,7 +300,7 @@ namespace App.Dialogs
 			dimension = new App.Drawing.LineAnnotation2(start, end, label, App.Drawing.LabelSide.Below, App.Drawing.LabelPlacement.Above, offset, extension, string.Empty);
 			if (this.cLengthBox.Focused)
 				dimension.Color = System.Drawing.Color.Red;
-			this.canvas.Dimensions.bvh(dimension);
+			this.canvas.Dimensions.Add(dimension);
 
 			start = new System.Drawing.PointF(650.6f, 5751.2f);
 			end = new System.Drawing.PointF(937.8f, 5502.4f);
@@ -308,7 +308,7 @@ namespace App.Dialogs
 			dimension = new App.Drawing.LineAnnotation2(start, end, label, App.Drawing.LabelSide.Above, App.Drawing.LabelPlacement.Above, offset, extension, string.Empty);
 			if (this.descriptionBox.Focused)
 				dimension.Color = System.Drawing.Color.Red;
-			this.canvas.Dimensions.bvh(dimension);
+			this.canvas.Dimensions.Add(dimension);
 
 			start = new System.Drawing.PointF(5175.8f, 5751.2f);
 			end = new System.Drawing.PointF(5463.1f, 5502.4f);
@@ -316,7 +316,7 @@ namespace App.Dialogs
 			dimension = new App.Drawing.LineAnnotation2(start, end, label, App.Drawing.LabelSide.Above, App.Drawing.LabelPlacement.Above, offset, extension, string.Empty);
 			if (this.dimensionText3.Focused)
 				dimension.Color = System.Drawing.Color.Red;
-			this.canvas.Dimensions.bvh(dimension);
+			this.canvas.Dimensions.Add(dimension);
 
 			start = new System.Drawing.PointF(6760, 5000);
 			end = new System.Drawing.PointF(6760, 5100);
@@ -324,7 +324,7 @@ namespace App.Dialogs
 			dimension = new App.Drawing.LineAnnotation2(start, end, label, App.Drawing.LabelSide.Right, App.Drawing.LabelPlacement.Below, offset, extension, string.Empty);
 			if (this.codeBox.Focused)
 				dimension.Color = System.Drawing.Color.Red;
-			this.canvas.Dimensions.bvh(dimension);
+			this.canvas.Dimensions.Add(dimension);
 
 			start = new System.Drawing.PointF(6760, 6700);
 			end = new System.Drawing.PointF(6760, 7000);
@@ -332,7 +332,7 @@ namespace App.Dialogs
 			dimension = new App.Drawing.LineAnnotation2(start, end, label, App.Drawing.LabelSide.Right, App.Drawing.LabelPlacement.Below, offset, extension, string.Empty);
 			if (this.dimensionText5.Focused)
 				dimension.Color = System.Drawing.Color.Red;
-			this.canvas.Dimensions.bvh(dimension);
+			this.canvas.Dimensions.Add(dimension);
 
 			start = new System.Drawing.PointF(0, 2000);
 			end = new System.Drawing.PointF(500, 2000);
@@ -340,7 +340,7 @@ namespace App.Dialogs
 			dimension = new App.Drawing.LineAnnotation2(start, end, label, App.Drawing.LabelSide.Below, App.Drawing.LabelPlacement.Above, offset, extension, string.Empty);
 			if (this.dimensionTextD.Focused)
 				dimension.Color = System.Drawing.Color.Red;
-			this.canvas.Dimensions.bvh(dimension);
+			this.canvas.Dimensions.Add(dimension);
 
 			start = new System.Drawing.PointF(500, 1500);
 			end = new System.Drawing.PointF(5528, 1500);
@@ -348,7 +348,7 @@ namespace App.Dialogs
 			dimension = new App.Drawing.LineAnnotation2(start, end, label, App.Drawing.LabelSide.Below, App.Drawing.LabelPlacement.Above, offset, extension, string.Empty);
 			if (this.baseBox.Focused)
 				dimension.Color = System.Drawing.Color.Red;
-			this.canvas.Dimensions.bvh(dimension);
+			this.canvas.Dimensions.Add(dimension);
 
 			start = new System.Drawing.PointF(5028, 2000);
 			end = new System.Drawing.PointF(5528, 2000);
@@ -356,7 +356,7 @@ namespace App.Dialogs
 			dimension = new App.Drawing.LineAnnotation2(start, end, label, App.Drawing.LabelSide.Below, App.Drawing.LabelPlacement.Above, offset, extension, string.Empty);
 			if (this.dimensionTextD.Focused)
 				dimension.Color = System.Drawing.Color.Red;
-			this.canvas.Dimensions.bvh(dimension);
+			this.canvas.Dimensions.Add(dimension);
 
 			start = new System.Drawing.PointF(9000 - (2000 * cos), 7000 - (2000 * sin));
 			end = new System.Drawing.PointF(9000 - (2000 * cos) + 500, 7000 - (2000 * sin));
@@ -366,7 +366,7 @@ namespace App.Dialogs
 			dimension = new App.Drawing.LineAnnotation2(start, end, label, App.Drawing.LabelSide.Below, App.Drawing.LabelPlacement.Above, offset, extension, string.Empty);
 			if (this.dimensionTextD.Focused)
 				dimension.Color = System.Drawing.Color.Red;
-			this.canvas.Dimensions.bvh(dimension);
+			this.canvas.Dimensions.Add(dimension);
 
 			start = new System.Drawing.PointF(9000 - (2000 * cos) + 500, 7000 - (2000 * sin));
 			end = new System.Drawing.PointF(9000 + (2000 * cos) - 500, 7000 - (2000 * sin));
@@ -376,7 +376,7 @@ namespace App.Dialogs
 			dimension = new App.Drawing.LineAnnotation2(start, end, label, App.Drawing.LabelSide.Below, App.Drawing.LabelPlacement.Above, offset, extension, string.Empty);
 			if (this.dimensionTextU.Focused)
 				dimension.Color = System.Drawing.Color.Red;
-			this.canvas.Dimensions.bvh(dimension);
+			this.canvas.Dimensions.Add(dimension);
 
 			start = new System.Drawing.PointF(9000 + (2000 * cos) - 500, 7000 - (2000 * sin));
 			end = new System.Drawing.PointF(9000 + (2000 * cos), 7000 - (2000 * sin));
@@ -386,13 +386,13 @@ namespace App.Dialogs
 			dimension = new App.Drawing.LineAnnotation2(start, end, label, App.Drawing.LabelSide.Below, App.Drawing.LabelPlacement.Above, offset, extension, string.Empty);
 			if (this.dimensionTextD.Focused)
 				dimension.Color = System.Drawing.Color.Red;
-			this.canvas.Dimensions.bvh(dimension);
+			this.canvas.Dimensions.Add(dimension);
 
 			label = StringDecoder.Decode("寋槑幆欵Ц孹蹅凓螽噤\uF50D壷䈉㶈\uF108");
 			System.Drawing.PointF textPosition = new System.Drawing.PointF(-100, -2000);
 			System.Drawing.Font font = new System.Drawing.Font(StringDecoder.Decode(""), 10);
 			App.Drawing.TextAnnotation text = new App.Drawing.TextAnnotation(label, textPosition, 0, font, System.Drawing.Color.Black);
-			this.canvas.Strings.btw(text);
+			this.canvas.Strings.Add(text);
 		}
 	}
 }

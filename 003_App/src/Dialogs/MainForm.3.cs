@@ -120,7 +120,7 @@ namespace App.Dialogs
 					item.Angle = textDialog.DrawingAngle;
 					item.Font = textDialog.DrawingFont;
 					item.Tag = this.ViewTabs.SelectedTab.Text;
-					this.canvas.StringBuffer.btw(item);
+					this.canvas.StringBuffer.Add(item);
 				}
 				if (textDialog != null)
 				{

@@ -9,58 +9,58 @@ public partial class MainForm:Form {
         private void ApplyLayerStyle() {
                 string selectedTabText=ViewTabs.SelectedTab.Text;
                 canvas.SelectMode=App.Drawing.SelectionMode.Single;
-                canvas.Points.bjr(string.Empty,false);
-                canvas.Lines.blp(string.Empty,false);
-                canvas.Rectangles.brq(string.Empty,false);
-                canvas.Polygons.btd(string.Empty,false);
+                canvas.Points.EnableLayer(string.Empty,false);
+                canvas.Lines.EnableLayer(string.Empty,false);
+                canvas.Rectangles.EnableLayer(string.Empty,false);
+                canvas.Polygons.SetLayerEnabled(string.Empty,false);
                 switch (CurrentTarget) {
                 case ElementKind.SubLine:
                         baseLineName=RoofPart.SubLine.ToString();canvas.BaseLines.Layer=baseLineName;
                         canvas.BaseLines.Color=Color.Black;canvas.BaseLines.Width=1F;
                         canvas.BaseLines.Style=System.Drawing.Drawing2D.DashStyle.DashDot;break;
                 case ElementKind.Hardware:
-                        baseLineName=RoofPart.Hardware.ToString();canvas.Points.bjr(baseLineName,true);
+                        baseLineName=RoofPart.Hardware.ToString();canvas.Points.EnableLayer(baseLineName,true);
                         canvas.Points.Layer=baseLineName;canvas.Points.Color=Color.Red;
                         canvas.Points.Width=2F;
                         canvas.Points.Style=System.Drawing.Drawing2D.DashStyle.Solid;
                         canvas.Points.Shape=MarkerShape.Square;
                         canvas.Points.Size=new SizeF(150F,150F);break;
                 case ElementKind.Rail:
-                        baseLineName=RoofPart.Rail.ToString();canvas.Lines.blp(baseLineName,true);
+                        baseLineName=RoofPart.Rail.ToString();canvas.Lines.EnableLayer(baseLineName,true);
                         canvas.Lines.Layer=baseLineName;canvas.Lines.Color=Color.Magenta;
                         canvas.Lines.Width=1F;canvas.Lines.Style=System.Drawing.Drawing2D.
                                 DashStyle.Solid;canvas.Lines.StartShape=TerminatorStyle.Nothing;
                         canvas.Lines.EndShape=TerminatorStyle.Nothing;break;
                 case ElementKind.SolarPanel:
                         baseLineName=RoofPart.SolarPanel.ToString();
-                        canvas.Rectangles.brq(baseLineName,true);canvas.Rectangles.Layer=baseLineName;
+                        canvas.Rectangles.EnableLayer(baseLineName,true);canvas.Rectangles.Layer=baseLineName;
                         canvas.Rectangles.Color=Color.Blue;
                         canvas.Rectangles.Width=1F;canvas.Rectangles.Style=System.Drawing.
                                 Drawing2D.DashStyle.Solid;break;
                 case ElementKind.Outline:
-                        baseLineName=RoofPart.Outline.ToString();canvas.Polygons.btd(baseLineName,true);
+                        baseLineName=RoofPart.Outline.ToString();canvas.Polygons.SetLayerEnabled(baseLineName,true);
                         canvas.Polygons.Layer=baseLineName;canvas.Polygons.Color=Color.Orange;
                         canvas.Polygons.Width=3F;canvas.Polygons.Style=System.Drawing.Drawing2D.
                                 DashStyle.Solid;break;}
         }
         private void ApplyLayerChecks() {
                 try {
-                        canvas.BaseLines.bih();canvas.Points.bjq();canvas.Lines.blo();
-                        canvas.Circles.bpe();canvas.Rectangles.brp();
-                        canvas.Polygons.btc();canvas.Strings.buf();
-                        canvas.Dimensions.bvo();canvas.GuideRectangles.Clear();
+                        canvas.BaseLines.HideAll();canvas.Points.HideAll();canvas.Lines.HideAll();
+                        canvas.Circles.HideAll();canvas.Rectangles.HideAll();
+                        canvas.Polygons.HideAll();canvas.Strings.HideAll();
+                        canvas.Dimensions.HideAll();canvas.GuideRectangles.Clear();
                         if (GridCheck.Checked) {
-                                canvas.BaseLines.big();
-                                canvas.Polygons.btb(RoofPart.Orientation.ToString());
-                                canvas.Circles.bpd(RoofPart.Orientation.ToString());
+                                canvas.BaseLines.ShowAll();
+                                canvas.Polygons.ShowLayer(RoofPart.Orientation.ToString());
+                                canvas.Circles.ShowLayer(RoofPart.Orientation.ToString());
                         }
-                        if (DimensionOption.Checked) canvas.Polygons.btb(RoofPart.Outline.ToString());
-                        if (HatchOption.Checked) canvas.Rectangles.bro(RoofPart.SolarPanel.
+                        if (DimensionOption.Checked) canvas.Polygons.ShowLayer(RoofPart.Outline.ToString());
+                        if (HatchOption.Checked) canvas.Rectangles.ShowLayer(RoofPart.SolarPanel.
                                         ToString());
-                        if (DimensionCheck.Checked) canvas.Lines.bln(RoofPart.Rail.ToString());
-                        if (LabelOption.Checked) canvas.Points.bjp(RoofPart.Hardware.ToString());
-                        if (GridOption.Checked) canvas.Strings.bue(RoofPart.Text.ToString());
-                        if (SnapOption.Checked) canvas.Dimensions.bvn();
+                        if (DimensionCheck.Checked) canvas.Lines.ShowLayer(RoofPart.Rail.ToString());
+                        if (LabelOption.Checked) canvas.Points.ShowLayer(RoofPart.Hardware.ToString());
+                        if (GridOption.Checked) canvas.Strings.ShowLayer(RoofPart.Text.ToString());
+                        if (SnapOption.Checked) canvas.Dimensions.ShowAll();
                 } catch (Exception ex) {
                         throw new ApplicationException(ex.Message+")"+this.
                                         Name+"");

@@ -899,7 +899,7 @@ namespace App.Dialogs
                         ptStart = new PointF(panelBottomPoints[i].X - offsetX, panelBottomPoints[i].Y - offsetY);
                         ptEnd = new PointF(panelBottomPoints[i + 1].X - offsetX, panelBottomPoints[i + 1].Y - offsetY);
                         string stLength = (ptEnd.X - ptStart.X).ToString("#.##");
-                        cadDrawing.AddDimension(layer, LabelPlacement2.Below, 1.0f, ptStart, ptEnd, stLength, this.dimTextStyle, this.dimTextHeight, DimensionPlacement.Above);
+                        cadDrawing.AddDimension(layer, LabelSide.Below, 1.0f, ptStart, ptEnd, stLength, this.dimTextStyle, this.dimTextHeight, LabelPlacement.Above);
                     }
                 }
                 for (int i = 0; i < roofBottomPoints.Count - 1; i++)
@@ -908,7 +908,7 @@ namespace App.Dialogs
                     ptStart = new PointF(roofBottomPoints[i].X - offsetX, roofBottomPoints[i].Y - offsetY);
                     ptEnd = new PointF(roofBottomPoints[i + 1].X - offsetX, roofBottomPoints[i + 1].Y - offsetY);
                     string stLength = (ptEnd.X - ptStart.X).ToString("#.##");
-                    cadDrawing.AddDimension(layer, LabelPlacement2.Below, 2.0f, ptStart, ptEnd, stLength, this.dimTextStyle, this.dimTextHeight, DimensionPlacement.Above);
+                    cadDrawing.AddDimension(layer, LabelSide.Below, 2.0f, ptStart, ptEnd, stLength, this.dimTextStyle, this.dimTextHeight, LabelPlacement.Above);
                 }
 
                 if (this.drawPanels)
@@ -919,7 +919,7 @@ namespace App.Dialogs
                         ptStart = new PointF(panelSidePoints[i].X - offsetX, panelSidePoints[i].Y - offsetY);
                         ptEnd = new PointF(panelSidePoints[i + 1].X - offsetX, panelSidePoints[i + 1].Y - offsetY);
                         string stLength = (ptEnd.Y - ptStart.Y).ToString("#.##");
-                        cadDrawing.AddDimension(layer, LabelPlacement2.Right, 1.0f, ptStart, ptEnd, stLength, this.dimTextStyle, this.dimTextHeight, DimensionPlacement.Above);
+                        cadDrawing.AddDimension(layer, LabelSide.Right, 1.0f, ptStart, ptEnd, stLength, this.dimTextStyle, this.dimTextHeight, LabelPlacement.Above);
                     }
                 }
                 for (int i = 0; i < roofRightPoints.Count - 1; i++)
@@ -928,7 +928,7 @@ namespace App.Dialogs
                     ptStart = new PointF(roofRightPoints[i].X - offsetX, roofRightPoints[i].Y - offsetY);
                     ptEnd = new PointF(roofRightPoints[i + 1].X - offsetX, roofRightPoints[i + 1].Y - offsetY);
                     string stLength = (ptEnd.Y - ptStart.Y).ToString("#.##");
-                    cadDrawing.AddDimension(layer, LabelPlacement2.Right, 2.0f, ptStart, ptEnd, stLength, this.dimTextStyle, this.dimTextHeight, DimensionPlacement.Above);
+                    cadDrawing.AddDimension(layer, LabelSide.Right, 2.0f, ptStart, ptEnd, stLength, this.dimTextStyle, this.dimTextHeight, LabelPlacement.Above);
                 }
 
 
@@ -942,7 +942,7 @@ namespace App.Dialogs
                         ptStart = new PointF(railTopPoints[i].X - offsetX, railTopPoints[i].Y - offsetY);
                         ptEnd = new PointF(railTopPoints[i + 1].X - offsetX, railTopPoints[i + 1].Y - offsetY);
                         string stLength = (ptEnd.X - ptStart.X).ToString("#.##");
-                        cadDrawing.AddDimension(layer, LabelPlacement2.Above, headHeight, ptStart, ptEnd, stLength, this.dimTextStyle, this.dimTextHeight, DimensionPlacement.Above);
+                        cadDrawing.AddDimension(layer, LabelSide.Above, headHeight, ptStart, ptEnd, stLength, this.dimTextStyle, this.dimTextHeight, LabelPlacement.Above);
                     }
                     if (!IsSameList(hardwareTopPoints, railTopPoints))
                     {
@@ -953,7 +953,7 @@ namespace App.Dialogs
                             ptStart = new PointF(hardwareTopPoints[i].X - offsetX, hardwareTopPoints[i].Y - offsetY);
                             ptEnd = new PointF(hardwareTopPoints[i + 1].X - offsetX, hardwareTopPoints[i + 1].Y - offsetY);
                             string stLength = (ptEnd.X - ptStart.X).ToString("#.##");
-                            cadDrawing.AddDimension(layer, LabelPlacement2.Above, headHeight, ptStart, ptEnd, stLength, this.dimTextStyle, this.dimTextHeight, DimensionPlacement.Above);
+                            cadDrawing.AddDimension(layer, LabelSide.Above, headHeight, ptStart, ptEnd, stLength, this.dimTextStyle, this.dimTextHeight, LabelPlacement.Above);
                         }
                     }
                 }
@@ -976,7 +976,7 @@ namespace App.Dialogs
                     ptStart = new PointF(roofTopPoints[i].X - offsetX, roofTopPoints[i].Y - offsetY);
                     ptEnd = new PointF(roofTopPoints[i + 1].X - offsetX, roofTopPoints[i + 1].Y - offsetY);
                     string stLength = (ptEnd.X - ptStart.X).ToString("#.##");
-                    cadDrawing.AddDimension(layer, LabelPlacement2.Above, headHeight, ptStart, ptEnd, stLength, this.dimTextStyle, this.dimTextHeight, DimensionPlacement.Above);
+                    cadDrawing.AddDimension(layer, LabelSide.Above, headHeight, ptStart, ptEnd, stLength, this.dimTextStyle, this.dimTextHeight, LabelPlacement.Above);
                 }
 
                 if (this.drawRails)
@@ -988,7 +988,7 @@ namespace App.Dialogs
                         ptStart = new PointF(railSidePoints[i].X - offsetX, railSidePoints[i].Y - offsetY);
                         ptEnd = new PointF(railSidePoints[i + 1].X - offsetX, railSidePoints[i + 1].Y - offsetY);
                         string stLength = (ptEnd.Y - ptStart.Y).ToString("#.##");
-                        cadDrawing.AddDimension(layer, LabelPlacement2.Left, headHeight, ptStart, ptEnd, stLength, this.dimTextStyle, this.dimTextHeight, DimensionPlacement.Above);
+                        cadDrawing.AddDimension(layer, LabelSide.Left, headHeight, ptStart, ptEnd, stLength, this.dimTextStyle, this.dimTextHeight, LabelPlacement.Above);
                     }
 
                     if (!IsSameList(hardwareSidePoints, railSidePoints))
@@ -1002,7 +1002,7 @@ namespace App.Dialogs
                             ptStart = new PointF(hardwareSidePoints[i].X - offsetX, hardwareSidePoints[i].Y - offsetY);
                             ptEnd = new PointF(hardwareSidePoints[i + 1].X - offsetX, hardwareSidePoints[i + 1].Y - offsetY);
                             string stLength = (ptEnd.Y - ptStart.Y).ToString("#.##");
-                            cadDrawing.AddDimension(layer, LabelPlacement2.Left, headHeight, ptStart, ptEnd, stLength, this.dimTextStyle, this.dimTextHeight, DimensionPlacement.Above);
+                            cadDrawing.AddDimension(layer, LabelSide.Left, headHeight, ptStart, ptEnd, stLength, this.dimTextStyle, this.dimTextHeight, LabelPlacement.Above);
                         }
                     }
                 }

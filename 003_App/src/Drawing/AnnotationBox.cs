@@ -576,6 +576,15 @@ public partial class AnnotationBox
 			enabled=value;
 		}
 	}
+	public LineAnnotation[] Side
+	{
+		get
+		{
+			PointF[] corners=this.Points;
+			for(int i=0;i<4;i++){ sides[i].Start=corners[(i+1)%4]; sides[i].End=corners[(i+2)%4]; }
+			return sides;
+		}
+	}
 	public LineAnnotation TopSide
 	{
 		get
@@ -636,7 +645,7 @@ public partial class AnnotationBox
 	{
 		Polygon polygon=new Polygon(this.Points);
 
-		CornerPosition inner=polygon.cev(point);
+		CornerPosition inner=polygon.ClosestCorner(point);
 		return inner;
 	}
 	public bool ContainsSide(LineAnnotation line)
@@ -702,7 +711,7 @@ public partial class AnnotationBox
 		Points[3].X=this.Rectangle.Left;
 		Points[3].Y=this.Rectangle.Top-this.Rectangle.Height;
 		Polygon polygon=new Polygon(Points);
-		bool inner=polygon.cen(point);
+		bool inner=polygon.ContainsPoint(point);
 		return inner;
 	}
 	public bool ContainsMarker(PointItem marker)
@@ -717,7 +726,7 @@ public partial class AnnotationBox
 		Points[3].X=this.Rectangle.Left;
 		Points[3].Y=this.Rectangle.Top-this.Rectangle.Height;
 		Polygon polygon=new Polygon(Points);
-		bool inner=polygon.cen(marker.Point);
+		bool inner=polygon.ContainsPoint(marker.Point);
 		return inner;
 	}
 	public bool ContainsSegment(LineAnnotation line)
@@ -732,7 +741,7 @@ public partial class AnnotationBox
 		Points[3].X=this.Rectangle.Left;
 		Points[3].Y=this.Rectangle.Top-this.Rectangle.Height;
 		Polygon polygon=new Polygon(Points);
-		return polygon.cen(line.Start)&&polygon.cen(line.End);
+		return polygon.ContainsPoint(line.Start)&&polygon.ContainsPoint(line.End);
 	}
 	public bool ContainsLineGroup(Polyline polyline)
 	{

@@ -6,7 +6,7 @@ namespace App.Drawing
 {
 	public class DimensionDrawer:BlockRecord
 	{
-		private LineCollection lines;
+		private DxfLineCollection lines;
 		private EntityCollection2 points;
 		private MTextCollection mTexts;
 		private TextCollection texts;
@@ -38,9 +38,9 @@ namespace App.Drawing
 		/// <param name="textheight">文字高度</param>
 		/// <param name="texthoriz">文字水平方向</param>
 		/// <param name="ishaveadd">是否使用单行文字</param>
-		public DimensionDrawer(DxfReader cad,LabelPlacement2 bz,float offset,float extFactor,string layer,PointF p1,PointF p2,string text,string textLayer,float textheight,DimensionPlacement texthoriz,bool ishaveadd)
+		public DimensionDrawer(DxfReader cad,LabelSide bz,float offset,float extFactor,string layer,PointF p1,PointF p2,string text,string textLayer,float textheight,LabelPlacement texthoriz,bool ishaveadd)
 		{
-			this.Lines=new LineCollection(cad);//线条集合
+			this.Lines=new DxfLineCollection(cad);//线条集合
 			this.Points=new EntityCollection2(cad);//点集合
 			if(false==ishaveadd) this.MTexts=new MTextCollection(cad);//多文字集合
 			else this.Texts=new TextCollection(cad);//单个文字集合
@@ -51,7 +51,7 @@ namespace App.Drawing
 			cad.Handle++;this.BlockHandle.Data=Convert.ToString(cad.Handle,16).ToUpper();//句柄值
 			this.Layer.Data=layer;//图层
 
-			cad.DimIndex++;this.Name.Data="("+"无名段一"+cad.DimIndex.ToString();//名称(自动计算)
+			cad.DimIndex++;this.Name.Data=StringDecoder.Decode("(Ņ")+cad.DimIndex.ToString();//名称(自动计算)
 			this.Flag.Data="0";//标志
 
 			offset=offset*cad.Scale;//偏移量
@@ -63,7 +63,7 @@ namespace App.Drawing
 			//方位告知文字应该放在尾部或者首部 形成线和点
 			switch(bz)
 			{
-				case LabelPlacement2.Above:
+				case LabelSide.Above:
 					p3=new PointF(p1.X,p1.Y+offset+extLength);//头部
 					p4=new PointF(p2.X,p3.Y);//尾部
 					p5=new PointF(p3.X,p1.Y+offset);//头部起始
@@ -79,7 +79,7 @@ namespace App.Drawing
 					this.Points.AddPoint(layer,p3);
 					this.Points.AddPoint(layer,p4);
 					break;
-				case LabelPlacement2.Below:
+				case LabelSide.Below:
 					p3=new PointF(p1.X,p1.Y-offset-extLength);//头部
 					p4=new PointF(p2.X,p3.Y);//尾部
 					p5=new PointF(p3.X,p1.Y-offset);//头部起始
@@ -95,7 +95,7 @@ namespace App.Drawing
 					this.Points.AddPoint(layer,p3);
 					this.Points.AddPoint(layer,p4);
 					break;
-				case LabelPlacement2.Left:
+				case LabelSide.Left:
 					p3=new PointF(p1.X-offset-extLength,p1.Y);//头部
 					p4=new PointF(p3.X,p2.Y);//尾部
 					p5=new PointF(p1.X-offset,p3.Y);//头部起始
@@ -128,7 +128,7 @@ namespace App.Drawing
 					this.Points.AddPoint(layer,p4);
 					break;
 			}
-			if(bz==LabelPlacement2.Above||bz==LabelPlacement2.Below)
+			if(bz==LabelSide.Above||bz==LabelSide.Below)
 			{
 				if(false==ishaveadd)
 					this.MTexts.Add(layer,text,textheight,p8,textLayer);
@@ -166,7 +166,7 @@ namespace App.Drawing
 			this.Entity.DirectionY.Data=p5.Y.ToString();//线定义点
 			this.Entity.ExtentX.Data=p6.X.ToString();//线定义点
 			this.Entity.ExtentY.Data=p6.Y.ToString();//线定义点
-			if(bz==LabelPlacement2.Left||bz==LabelPlacement2.Right)//竖向标注
+			if(bz==LabelSide.Left||bz==LabelSide.Right)//竖向标注
 				this.Entity.RotateAngle.Data="90";//转角度
 		}
 		/// <summary>
@@ -182,9 +182,9 @@ namespace App.Drawing
 		/// <param name="textLayer">文字图层</param>
 		/// <param name="textheight">文字高度</param>
 		/// <param name="flag">是否使用单行文字</param>
-		public DimensionDrawer(DxfReader cad,LabelPlacement2 bz,float extFactor,string layer,PointF p1,PointF p2,string text,string textLayer,float textheight,bool flag)
+		public DimensionDrawer(DxfReader cad,LabelSide bz,float extFactor,string layer,PointF p1,PointF p2,string text,string textLayer,float textheight,bool flag)
 		{
-			this.Lines=new LineCollection(cad);//线条集合
+			this.Lines=new DxfLineCollection(cad);//线条集合
 			this.Points=new EntityCollection2(cad);//点集合
 			if(flag==false)
 				this.MTexts=new MTextCollection(cad);//多文字集合
@@ -197,7 +197,7 @@ namespace App.Drawing
 			cad.Handle++;this.BlockHandle.Data=Convert.ToString(cad.Handle,16).ToUpper();//句柄值
 			this.Layer.Data=layer;//图层
 
-			cad.DimIndex++;this.Name.Data="("+"无名段一"+cad.DimIndex.ToString();//名称(自动计算)
+			cad.DimIndex++;this.Name.Data=StringDecoder.Decode("(Ņ")+cad.DimIndex.ToString();//名称(自动计算)
 			this.Flag.Data="0";//标志
 
 			float offset=cad.DimensionOffset*cad.Scale;//偏移量
@@ -210,7 +210,7 @@ namespace App.Drawing
 			//方位告知文字应该放在尾部或者首部 形成线和点
 			switch(bz)
 			{
-				case LabelPlacement2.Above:
+				case LabelSide.Above:
 					p3=new PointF(p1.X,p1.Y+offset+extLength);//头部
 					p4=new PointF(p2.X,p3.Y);//尾部
 					p5=new PointF(p3.X,p1.Y+offset);//头部起始
@@ -226,7 +226,7 @@ namespace App.Drawing
 					this.Points.AddPoint(layer,p3);
 					this.Points.AddPoint(layer,p4);
 					break;
-				case LabelPlacement2.Below:
+				case LabelSide.Below:
 					p3=new PointF(p1.X,p1.Y-offset-extLength);//头部
 					p4=new PointF(p2.X,p3.Y);//尾部
 					p5=new PointF(p3.X,p1.Y-offset);//头部起始
@@ -242,7 +242,7 @@ namespace App.Drawing
 					this.Points.AddPoint(layer,p3);
 					this.Points.AddPoint(layer,p4);
 					break;
-				case LabelPlacement2.Left:
+				case LabelSide.Left:
 					p3=new PointF(p1.X-offset-extLength,p1.Y);//头部
 					p4=new PointF(p3.X,p2.Y);//尾部
 					p5=new PointF(p1.X-offset,p3.Y);//头部起始
@@ -275,7 +275,7 @@ namespace App.Drawing
 					this.Points.AddPoint(layer,p4);
 					break;
 			}
-			if(bz==LabelPlacement2.Above||bz==LabelPlacement2.Below)
+			if(bz==LabelSide.Above||bz==LabelSide.Below)
 			{
 				if(flag==false)
 					this.MTexts.Add(layer,text,textheight,p8,textLayer);
@@ -312,7 +312,7 @@ namespace App.Drawing
 			this.Entity.DirectionY.Data=p5.Y.ToString();//线定义点
 			this.Entity.ExtentX.Data=p6.X.ToString();//线定义点
 			this.Entity.ExtentY.Data=p6.Y.ToString();//线定义点
-			if(bz==LabelPlacement2.Left||bz==LabelPlacement2.Right)//竖向标注
+			if(bz==LabelSide.Left||bz==LabelSide.Right)//竖向标注
 				this.Entity.RotateAngle.Data="90";//转角度
 		}
 		/// <summary>
@@ -329,9 +329,9 @@ namespace App.Drawing
 		/// <param name="textheight">文字高度</param>
 		/// <param name="texthoriz">文字水平方向</param>
 		/// <param name="flag">是否使用单行文字</param>
-		public DimensionDrawer(DxfReader cad,LabelPlacement2 bz,float extFactor,string layer,PointF p1,PointF p2,string text,string textLayer,float textheight,DimensionPlacement texthoriz,bool flag)
+		public DimensionDrawer(DxfReader cad,LabelSide bz,float extFactor,string layer,PointF p1,PointF p2,string text,string textLayer,float textheight,LabelPlacement texthoriz,bool flag)
 		{
-			this.Lines=new LineCollection(cad);//线条集合
+			this.Lines=new DxfLineCollection(cad);//线条集合
 			this.Points=new EntityCollection2(cad);//点集合
 			if(flag==false)
 				this.MTexts=new MTextCollection(cad);//多文字集合
@@ -344,7 +344,7 @@ namespace App.Drawing
 			cad.Handle++;this.BlockHandle.Data=Convert.ToString(cad.Handle,16).ToUpper();//句柄值
 			this.Layer.Data=layer;//图层
 
-			cad.DimIndex++;this.Name.Data="("+"无名段一"+cad.DimIndex.ToString();//名称(自动计算)
+			cad.DimIndex++;this.Name.Data=StringDecoder.Decode("(Ņ")+cad.DimIndex.ToString();//名称(自动计算)
 			this.Flag.Data="0";//标志
 
 			float offset=cad.DimensionOffset*cad.Scale;//偏移量
@@ -357,7 +357,7 @@ namespace App.Drawing
 			//方位告知文字应该放在尾部或者首部 形成线和点
 			switch(bz)
 			{
-				case LabelPlacement2.Above:
+				case LabelSide.Above:
 					p3=new PointF(p1.X,p1.Y+offset+extLength);//头部
 					p4=new PointF(p2.X,p3.Y);//尾部
 					p5=new PointF(p3.X,p1.Y+offset);//头部起始
@@ -373,7 +373,7 @@ namespace App.Drawing
 					this.Points.AddPoint(layer,p3);
 					this.Points.AddPoint(layer,p4);
 					break;
-				case LabelPlacement2.Below:
+				case LabelSide.Below:
 					p3=new PointF(p1.X,p1.Y-offset-extLength);//头部
 					p4=new PointF(p2.X,p3.Y);//尾部
 					p5=new PointF(p3.X,p1.Y-offset);//头部起始
@@ -389,7 +389,7 @@ namespace App.Drawing
 					this.Points.AddPoint(layer,p3);
 					this.Points.AddPoint(layer,p4);
 					break;
-				case LabelPlacement2.Left:
+				case LabelSide.Left:
 					p3=new PointF(p1.X-offset-extLength,p1.Y);//头部
 					p4=new PointF(p3.X,p2.Y);//尾部
 					p5=new PointF(p1.X-offset,p3.Y);//头部起始
@@ -422,7 +422,7 @@ namespace App.Drawing
 					this.Points.AddPoint(layer,p4);
 					break;
 			}
-			if(bz==LabelPlacement2.Above||bz==LabelPlacement2.Below)
+			if(bz==LabelSide.Above||bz==LabelSide.Below)
 			{
 				if(flag==false)
 					this.MTexts.Add(layer,text,textheight,p8,textLayer);
@@ -459,14 +459,14 @@ namespace App.Drawing
 			this.Entity.DirectionY.Data=p5.Y.ToString();//线定义点
 			this.Entity.ExtentX.Data=p6.X.ToString();//线定义点
 			this.Entity.ExtentY.Data=p6.Y.ToString();//线定义点
-			if(bz==LabelPlacement2.Left||bz==LabelPlacement2.Right)//竖向标注
+			if(bz==LabelSide.Left||bz==LabelSide.Right)//竖向标注
 				this.Entity.RotateAngle.Data="90";//转角度
 		}
 
 		/// <summary>
 		/// 线条集合
 		/// </summary>
-		public LineCollection Lines
+		public DxfLineCollection Lines
 		{
 			get{return this.lines;}
 			set{this.lines=value;}
@@ -554,14 +554,14 @@ namespace App.Drawing
 			}
 		}
 
-		private PointF GetTextPosition(LabelPlacement2 linearloc,DimensionPlacement texthoriz,PointF p1,PointF p2,float height,float textlen,float gap)
+		private PointF GetTextPosition(LabelSide linearloc,LabelPlacement texthoriz,PointF p1,PointF p2,float height,float textlen,float gap)
 		{
 			PointF psf;
 			PointF p3,p4;
 			switch(linearloc)
 			{
-				case LabelPlacement2.Above:
-				case LabelPlacement2.Below:
+				case LabelSide.Above:
+				case LabelSide.Below:
 					//需检查首尾的坐标大小
 					if(p1.X>p2.X)
 					{//如果P1.X 大 则交换
@@ -575,19 +575,19 @@ namespace App.Drawing
 					}
 					switch(texthoriz)
 					{
-						case DimensionPlacement.Left:
+						case LabelPlacement.Left:
 							psf=new PointF(p3.X-textlen-gap,p3.Y+gap);//左对齐
 							break;
-						case DimensionPlacement.Right:
+						case LabelPlacement.Right:
 							psf=new PointF(p4.X+gap,p3.Y+gap);//右对齐
 							break;
-						case DimensionPlacement.Bellow:
+						case LabelPlacement.Below:
 							psf=new PointF((p3.X+p4.X)/2-textlen/2,p3.Y-height-gap);//首部距离加增加长度
 							break;
-						case DimensionPlacement.BelowLeft:
+						case LabelPlacement.BelowLeft:
 							psf=new PointF(p3.X-textlen-gap,p3.Y-height-gap);//首部距离加增加长度
 							break;
-						case DimensionPlacement.BelowRight:
+						case LabelPlacement.BelowRight:
 							psf=new PointF(p4.X+gap,p3.Y-height-gap);//首部距离加增加长度
 							break;
 						default:
@@ -609,19 +609,19 @@ namespace App.Drawing
 					}
 					switch(texthoriz)
 					{
-						case DimensionPlacement.Left:
+						case LabelPlacement.Left:
 							psf=new PointF(p3.X-gap,p3.Y-textlen-gap);
 							break;
-						case DimensionPlacement.Right:
+						case LabelPlacement.Right:
 							psf=new PointF(p3.X-gap,p4.Y+gap);
 							break;
-						case DimensionPlacement.Bellow:
+						case LabelPlacement.Below:
 							psf=new PointF(p3.X+height+gap,(p3.Y+p4.Y)/2-textlen/2);//首部距离加增加长度
 							break;
-						case DimensionPlacement.BelowLeft:
+						case LabelPlacement.BelowLeft:
 							psf=new PointF(p3.X+height+gap,p3.Y-textlen-gap);
 							break;
-						case DimensionPlacement.BelowRight:
+						case LabelPlacement.BelowRight:
 							psf=new PointF(p3.X+height+gap,p4.Y+gap);
 							break;
 						default:

@@ -233,7 +233,7 @@ namespace App.Drawing
             textTable.Rows.Add( row );
         }
 
-        public void AddDimension( string layer, LabelPlacement2 placement, float color, float offset, PointF start, PointF end, string text, string textStyle, float height, DimensionPlacement position )
+        public void AddDimension( string layer, LabelSide placement, float color, float offset, PointF start, PointF end, string text, string textStyle, float height, LabelPlacement position )
         {
             DataRow row = dimensionTable.NewRow();
             row[StringDecoder.Decode( "BŜɋͅ" )] = dimensionId++;
@@ -251,7 +251,7 @@ namespace App.Drawing
             row["TextPosition"] = position.ToString();
             dimensionTable.Rows.Add( row );
         }
-        public void AddDimension( string layer, LabelPlacement2 placement, float color, PointF start, PointF end, string text, string textStyle, float height, DimensionPlacement position )
+        public void AddDimension( string layer, LabelSide placement, float color, PointF start, PointF end, string text, string textStyle, float height, LabelPlacement position )
         {
             DataRow row = dimensionTable.NewRow();
             row[StringDecoder.Decode( "BŜɋͅ" )] = dimensionId++;
@@ -504,31 +504,31 @@ namespace App.Drawing
                     r2 = axis.Start.Y - ( r2 - axis.Start.Y );
                     row[StringDecoder.Decode( "BŜɛ̰" )] = r1;
                     row[StringDecoder.Decode( "BŜɛ̳" )] = r2;
-                    if( style == LabelPlacement2.Below.ToString() )
+                    if( style == LabelSide.Below.ToString() )
                     {
-                        row["Style"] = LabelPlacement2.Above.ToString();
+                        row["Style"] = LabelSide.Above.ToString();
                     }
-                    else if( style == LabelPlacement2.Above.ToString() )
+                    else if( style == LabelSide.Above.ToString() )
                     {
-                        row["Style"] = LabelPlacement2.Below.ToString();
+                        row["Style"] = LabelSide.Below.ToString();
                     }
-                    if( style == LabelPlacement2.Left.ToString() || style == LabelPlacement2.Right.ToString() )
+                    if( style == LabelSide.Left.ToString() || style == LabelSide.Right.ToString() )
                     {
-                        if( pos == DimensionPlacement.Left.ToString() )
+                        if( pos == LabelPlacement.Left.ToString() )
                         {
-                            row["TextPosition"] = DimensionPlacement.Right.ToString();
+                            row["TextPosition"] = LabelPlacement.Right.ToString();
                         }
-                        else if( pos == DimensionPlacement.Right.ToString() )
+                        else if( pos == LabelPlacement.Right.ToString() )
                         {
-                            row["TextPosition"] = DimensionPlacement.Left.ToString();
+                            row["TextPosition"] = LabelPlacement.Left.ToString();
                         }
-                        else if( pos == DimensionPlacement.BelowLeft.ToString() )
+                        else if( pos == LabelPlacement.BelowLeft.ToString() )
                         {
-                            row["TextPosition"] = DimensionPlacement.BelowRight.ToString();
+                            row["TextPosition"] = LabelPlacement.BelowRight.ToString();
                         }
-                        else if( pos == DimensionPlacement.BelowRight.ToString() )
+                        else if( pos == LabelPlacement.BelowRight.ToString() )
                         {
-                            row["TextPosition"] = DimensionPlacement.BelowLeft.ToString();
+                            row["TextPosition"] = LabelPlacement.BelowLeft.ToString();
                         }
                     }
                 }
@@ -538,31 +538,31 @@ namespace App.Drawing
                     c2 = axis.Start.X - ( c2 - axis.Start.X );
                     row[StringDecoder.Decode( "BŜɚ̰" )] = c1;
                     row[StringDecoder.Decode( "BŜɚ̳" )] = c2;
-                    if( style == LabelPlacement2.Left.ToString() )
+                    if( style == LabelSide.Left.ToString() )
                     {
-                        row["Style"] = LabelPlacement2.Right.ToString();
+                        row["Style"] = LabelSide.Right.ToString();
                     }
-                    else if( style == LabelPlacement2.Right.ToString() )
+                    else if( style == LabelSide.Right.ToString() )
                     {
-                        row["Style"] = LabelPlacement2.Left.ToString();
+                        row["Style"] = LabelSide.Left.ToString();
                     }
-                    if( style == LabelPlacement2.Above.ToString() || style == LabelPlacement2.Below.ToString() )
+                    if( style == LabelSide.Above.ToString() || style == LabelSide.Below.ToString() )
                     {
-                        if( pos == DimensionPlacement.Left.ToString() )
+                        if( pos == LabelPlacement.Left.ToString() )
                         {
-                            row["TextPosition"] = DimensionPlacement.Right.ToString();
+                            row["TextPosition"] = LabelPlacement.Right.ToString();
                         }
-                        else if( pos == DimensionPlacement.Right.ToString() )
+                        else if( pos == LabelPlacement.Right.ToString() )
                         {
-                            row["TextPosition"] = DimensionPlacement.Left.ToString();
+                            row["TextPosition"] = LabelPlacement.Left.ToString();
                         }
-                        else if( pos == DimensionPlacement.BelowLeft.ToString() )
+                        else if( pos == LabelPlacement.BelowLeft.ToString() )
                         {
-                            row["TextPosition"] = DimensionPlacement.BelowRight.ToString();
+                            row["TextPosition"] = LabelPlacement.BelowRight.ToString();
                         }
-                        else if( pos == DimensionPlacement.BelowRight.ToString() )
+                        else if( pos == LabelPlacement.BelowRight.ToString() )
                         {
-                            row["TextPosition"] = DimensionPlacement.BelowLeft.ToString();
+                            row["TextPosition"] = LabelPlacement.BelowLeft.ToString();
                         }
                     }
                 }
@@ -638,9 +638,9 @@ namespace App.Drawing
                     PointF p1 = new PointF( c1, r1 );
                     PointF p2 = new PointF( c2, r2 );
                     if( color != int.MinValue )
-                        temp.Entities.Lines.asr( layer, style, color, p1, p2 );
+                        temp.Entities.Lines.AddLine( layer, style, color, p1, p2 );
                     else
-                        temp.Entities.Lines.asr( layer, style, p1, p2 );
+                        temp.Entities.Lines.AddLine( layer, style, p1, p2 );
                     n++;
                 }
                 n = 0;
@@ -657,9 +657,9 @@ namespace App.Drawing
                     float radius = Convert.ToSingle( row["Radius"] );
                     PointF p1 = new PointF( c1, r1 );
                     if( color != int.MinValue )
-                        temp.Entities.Circles.aqy( layer, style, color, p1, radius );
+                        temp.Entities.Circles.AddCircle( layer, style, color, p1, radius );
                     else
-                        temp.Entities.Circles.aqy( layer, style, p1, radius );
+                        temp.Entities.Circles.AddCircle( layer, style, p1, radius );
                     n++;
                 }
                 n = 0;
@@ -678,9 +678,9 @@ namespace App.Drawing
                     float t2 = Convert.ToSingle( row["Angle2"] );
                     PointF p1 = new PointF( c1, r1 );
                     if( color != int.MinValue )
-                        temp.Entities.Arcs.wa( layer, style, color, p1, radius, t1, t2 );
+                        temp.Entities.Arcs.AddArc( layer, style, color, p1, radius, t1, t2 );
                     else
-                        temp.Entities.Arcs.wa( layer, style, p1, radius, t1, t2 );
+                        temp.Entities.Arcs.AddArc( layer, style, p1, radius, t1, t2 );
                     n++;
                 }
                 n = 0;
@@ -698,7 +698,7 @@ namespace App.Drawing
                     PointF p1 = new PointF( c1, r1 );
                     string text = row["Text"].ToString();
                     float height = Convert.ToSingle( row["Height"] );
-                    temp.Entities.Texts.arw( layer, style, color, f_gosa, p1, text, height );
+                    temp.Entities.Texts.Add( layer, style, color, f_gosa, p1, text, height );
                     n++;
                 }
                 n = 0;
@@ -706,7 +706,7 @@ namespace App.Drawing
                 {
                     DataRow row = (DataRow)dimensionTable.Rows[ n ];
                     string layer = row["Layer"].ToString();
-                    LabelPlacement2 placement = (LabelPlacement2)Enum.Parse( typeof( LabelPlacement2 ), row["Style"].ToString() );
+                    LabelSide placement = (LabelSide)Enum.Parse( typeof( LabelSide ), row["Style"].ToString() );
                     float offset = temp.DimensionOffset;
                     if( Microsoft.VisualBasic.Information.IsNumeric( row["Offset"] ) == true )
                         offset = Convert.ToSingle( row["Offset"] );
@@ -723,8 +723,8 @@ namespace App.Drawing
                     if( cadSystem == CadFormat.AutoCad )
                         height = height / 1.2f;
 
-                    DimensionPlacement position = (DimensionPlacement)Enum.Parse( typeof( DimensionPlacement ), row["TextPosition"].ToString() );
-                    temp.Blocks.Dimensions.crn( placement, offset, color, layer, p1, p2, text, style, height, position );
+                    LabelPlacement position = (LabelPlacement)Enum.Parse( typeof( LabelPlacement ), row["TextPosition"].ToString() );
+                    temp.Blocks.Dimensions.Add( placement, offset, color, layer, p1, p2, text, style, height, position );
                     n++;
                 }
                 return temp.WriteFile( outputFile );

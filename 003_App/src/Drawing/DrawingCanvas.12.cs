@@ -73,13 +73,13 @@ namespace App.Drawing
 			corners[3].X = rect.Left;
 			corners[3].Y = rect.Top - rect.Height;
 			Polygon polygon = new Polygon(corners);
-			bool inside = polygon.cen(point);
+			bool inside = polygon.ContainsPoint(point);
 			return inside;
 		}
 		public bool IsPointInPolygon(PointF point, PointF[] vertices)
 		{
 			Polygon polygon = new Polygon(vertices);
-			bool inside = polygon.cen(point);
+			bool inside = polygon.ContainsPoint(point);
 			return inside;
 		}
 		public float GetDistance(PointF first, PointF second)

@@ -72,8 +72,8 @@ namespace App.Drawing
 					throw new ArgumentException(  StringDecoder.Decode("〬签㼰篳毊唬⵰扞ㅾ髫悄醯讥歟繡黦殫媂義蠇蒶"));
 				}
 				
-				gridLayer.Reset();
-				changeLog.Clear();
+				gridLayer.EraseLine();
+				changeLog.EraseFrame();
                 ClearHoverItems();
 				ResetView();
 				ClearAllItems();
@@ -194,7 +194,7 @@ namespace App.Drawing
 
 							for(int j=0;j<rows.Length;j++)
 							{
-								labels[i].Info.SetValue(rows[j][StringDecoder.Decode("Hŧɸ")],rows[j][StringDecoder.Decode("͇ϲӱ")]);
+								labels[i].Info.Put(rows[j][StringDecoder.Decode("Hŧɸ")],rows[j][StringDecoder.Decode("͇ϲӱ")]);
 							}
 						}
 
@@ -274,7 +274,7 @@ namespace App.Drawing
 
 							for(int j=0;j<rows.Length;j++)
 							{
-								Markers[i].Info.SetValue(rows[j][StringDecoder.Decode("Hŧɸ")],rows[j][StringDecoder.Decode("͇ϲӱ")]);
+								Markers[i].Info.Put(rows[j][StringDecoder.Decode("Hŧɸ")],rows[j][StringDecoder.Decode("͇ϲӱ")]);
 							}
 						}
 
@@ -420,7 +420,7 @@ namespace App.Drawing
 
 							for(int j=0;j<rows.Length;j++)
 							{
-								Segments[i].Info.SetValue(rows[j][StringDecoder.Decode("Hŧɸ")],rows[j][StringDecoder.Decode("͇ϲӱ")]);
+								Segments[i].Info.Put(rows[j][StringDecoder.Decode("Hŧɸ")],rows[j][StringDecoder.Decode("͇ϲӱ")]);
 							}
 						}
 
@@ -559,7 +559,7 @@ namespace App.Drawing
 
 							for(int j=0;j<rows.Length;j++)
 							{
-								Polylines2[i].Info.SetValue(rows[j][StringDecoder.Decode("Hŧɸ")],rows[j][StringDecoder.Decode("͇ϲӱ")]);
+								Polylines2[i].Info.Put(rows[j][StringDecoder.Decode("Hŧɸ")],rows[j][StringDecoder.Decode("͇ϲӱ")]);
 							}
 						}
 
@@ -612,7 +612,7 @@ namespace App.Drawing
 
 							for(int j=0;j<rows.Length;j++)
 							{
-								Circles2[i].Info.SetValue(rows[j][StringDecoder.Decode("Hŧɸ")],rows[j][StringDecoder.Decode("͇ϲӱ")]);
+								Circles2[i].Info.Put(rows[j][StringDecoder.Decode("Hŧɸ")],rows[j][StringDecoder.Decode("͇ϲӱ")]);
 							}
 						}
 
@@ -662,7 +662,7 @@ namespace App.Drawing
 							if(view[i][StringDecoder.Decode("͋ϺӸӄ")] != System.DBNull.Value)
 								arc.Locked = Convert.ToBoolean(view[i][ StringDecoder.Decode("͋ϺӸӄ")]);
 						}
-						Curves.Add(arc);
+						Curves.AddShape(arc);
 						
 					}
 
@@ -678,7 +678,7 @@ namespace App.Drawing
 
 							for(int j=0;j<rows.Length;j++)
 							{
-								Curves[i].Info.SetValue(rows[j][StringDecoder.Decode("Hŧɸ")],rows[j][StringDecoder.Decode("͇ϲӱ")]);
+								Curves[i].Info.Put(rows[j][StringDecoder.Decode("Hŧɸ")],rows[j][StringDecoder.Decode("͇ϲӱ")]);
 							}
 						}
 
@@ -738,7 +738,7 @@ namespace App.Drawing
 
 							for(int j=0;j<rows.Length;j++)
 							{
-								Polygons2[i].Info.SetValue(rows[j][StringDecoder.Decode("Hŧɸ")],rows[j][StringDecoder.Decode("͇ϲӱ")]);
+								Polygons2[i].Info.Put(rows[j][StringDecoder.Decode("Hŧɸ")],rows[j][StringDecoder.Decode("͇ϲӱ")]);
 							}
 						}
 
@@ -800,7 +800,7 @@ namespace App.Drawing
 
 							for(int j=0;j<rows.Length;j++)
 							{
-								Outlines[i].Info.SetValue(rows[j][StringDecoder.Decode("Hŧɸ")],rows[j][StringDecoder.Decode("͇ϲӱ")]);
+								Outlines[i].Info.Put(rows[j][StringDecoder.Decode("Hŧɸ")],rows[j][StringDecoder.Decode("͇ϲӱ")]);
 							}
 						}
 
@@ -858,7 +858,7 @@ namespace App.Drawing
 
 							for(int j=0;j<rows.Length;j++)
 							{
-								Images[i].Info.SetValue(rows[j][StringDecoder.Decode("Hŧɸ")],rows[j][StringDecoder.Decode("͇ϲӱ")]);
+								Images[i].Info.Put(rows[j][StringDecoder.Decode("Hŧɸ")],rows[j][StringDecoder.Decode("͇ϲӱ")]);
 							}
 						}
 
@@ -977,7 +977,7 @@ namespace App.Drawing
 
 							for(int j=0;j<rows.Length;j++)
 							{
-								Dimensions[i].Info.SetValue(rows[j][StringDecoder.Decode("Hŧɸ")],rows[j][StringDecoder.Decode("͇ϲӱ")]);
+								Dimensions[i].Info.Put(rows[j][StringDecoder.Decode("Hŧɸ")],rows[j][StringDecoder.Decode("͇ϲӱ")]);
 							}
 						}
 

@@ -233,13 +233,13 @@ namespace App.Drawing
         public void ReplacePoints(PointItem item)
         {
             leaderHost.Clear();
-            leaderHost.bjh(item);
+            leaderHost.Add(item);
             Invalidate();
         }
         public void ReplaceLines(LineAnnotation line)
         {
             baseLines.Clear();
-            baseLines.ble(line);
+            baseLines.Add(line);
             Invalidate();
         }
         #endregion
@@ -251,7 +251,7 @@ namespace App.Drawing
                 return;
             gridLayer.EraseLine();
             changeLog.EraseFrame();
-            hoverTexts.bjl(hoverTexts.Count - 1);
+            hoverTexts.RemoveAt(hoverTexts.Count - 1);
             Invalidate();
         }
         public void RemoveLastString()
@@ -350,7 +350,7 @@ namespace App.Drawing
                 LineAnnotation copy = source.Clone();
                 copy.Start = new PointF(copy.Start.X + dx, copy.Start.Y + dy);
                 copy.End = new PointF(copy.End.X + dx, copy.End.Y + dy);
-                Lines2.bhc(copy);
+                Lines2.Add(copy);
             }
             for (int i = 0; i < baseClipboard.Count; i++)
             {
@@ -358,14 +358,14 @@ namespace App.Drawing
                 LineAnnotation copy = source.Clone();
                 copy.Start = new PointF(copy.Start.X + dx, copy.Start.Y + dy);
                 copy.End = new PointF(copy.End.X + dx, copy.End.Y + dy);
-                labels.bhy(copy);
+                labels.Add(copy);
             }
             for (int i = 0; i < leaderHost.Count; i++)
             {
                 PointItem source = leaderHost[i];
-                PointItem copy = source.bwu();
+                PointItem copy = source.Clone();
                 copy.Point = new PointF(copy.Point.X + dx, copy.Point.Y + dy);
-                Markers.bjh(copy);
+                Markers.Add(copy);
             }
             for (int i = 0; i < baseLines.Count; i++)
             {
@@ -373,7 +373,7 @@ namespace App.Drawing
                 LineAnnotation copy = source.Clone();
                 copy.Start = new PointF(copy.Start.X + dx, copy.Start.Y + dy);
                 copy.End = new PointF(copy.End.X + dx, copy.End.Y + dy);
-                Segments.ble(copy);
+                Segments.Add(copy);
             }
             for (int i = 0; i < arrowHeadHost.Count; i++)
             {
@@ -386,14 +386,14 @@ namespace App.Drawing
                     points[j].Y = source.Points[j].Y + dy;
                 }
                 copy.Points = points;
-                Polylines2.bnp(copy);
+                Polylines2.Add(copy);
             }
             for (int i = 0; i < circleClipboard.Count; i++)
             {
                 Circle source = circleClipboard[i];
                 Circle copy = source.Clone();
                 copy.Center = new PointF(copy.Center.X + dx, copy.Center.Y + dy);
-                Circles2.bov(copy);
+                Circles2.Add(copy);
             }
             for (int i = 0; i < arcClipboard.Count; i++)
             {
@@ -414,7 +414,7 @@ namespace App.Drawing
             for (int i = 0; i < polygonClipboard.Count; i++)
             {
                 Polygon source = polygonClipboard[i];
-                Polygon copy = source.ceq();
+                Polygon copy = source.Clone();
                 PointF[] points = new PointF[source.Points.Length];
                 for (int j = 0; j < source.Points.Length; j++)
                 {

@@ -38,7 +38,7 @@ namespace App.Drawing {
 					if ( Area.Width == 0 || Area.Height == 0 ) {
 						anchorItems.RemoveAt( 1 );
 					} else {
-						changeLog.EraseRectangle();
+						changeLog.EraseFrame();
 						anchorItems.Clear();
 
 						System.Drawing.Point Center = new System.Drawing.Point( Area.Left + Area.Width / 2 , Area.Top + Area.Height / 2 );
@@ -202,7 +202,7 @@ namespace App.Drawing {
 								return;
 							}
 
-							changeLog.EraseRectangle();
+							changeLog.EraseFrame();
 							hoverTexts.Add( STemp );
 
 							System.Drawing.RectangleF Rect = GetRectangleF( hoverTexts[0].Point , hoverTexts[1].Point );
@@ -487,7 +487,7 @@ namespace App.Drawing {
 						return;
 					}
 
-					changeLog.EraseRectangle();
+					changeLog.EraseFrame();
 					hoverTexts.Add( STemp );
 
 					System.Drawing.RectangleF Rect = GetRectangleF( hoverTexts[0].Point , hoverTexts[1].Point );
@@ -883,7 +883,7 @@ namespace App.Drawing {
 						return;
 					}
 
-					changeLog.EraseRectangle();
+					changeLog.EraseFrame();
 					hoverTexts.Add( WTemp );
 
 					System.Drawing.RectangleF Rect = GetRectangleF( hoverTexts[0].Point , WTemp );
@@ -1139,7 +1139,7 @@ namespace App.Drawing {
 						}
 					}
 
-					changeLog.EraseRectangle();
+					changeLog.EraseFrame();
 					hoverTexts.Add( WTemp );
 
 					System.Drawing.RectangleF Rect = GetRectangleF( hoverTexts[0].Point , hoverTexts[1].Point );
@@ -1381,7 +1381,7 @@ namespace App.Drawing {
 			} else {
 				if ( areaZoomEnabled ) {
 					anchorItems.Clear();
-					changeLog.EraseRectangle();
+					changeLog.EraseFrame();
 					areaZoomEnabled = false;
 					this.Invalidate();
 
@@ -1432,7 +1432,7 @@ namespace App.Drawing {
 				case EditCommand.CopyString:
 					hoverMarkers.Clear();
 					frameHost.Clear();
-					changeLog.EraseRectangle();
+					changeLog.EraseFrame();
 					this.Invalidate();
 					break;
 

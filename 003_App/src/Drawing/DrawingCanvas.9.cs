@@ -413,8 +413,8 @@ namespace App.Drawing
                     continue;
 
                 LineAnnotation line = labels[i];
-                start = ToDevicePoint(line.Transform(line.Left));
-                end = ToDevicePoint(line.Transform(line.Right));
+                start = ToDevicePoint(line.Left);
+                end = ToDevicePoint(line.Right);
                 pen.Color = line.Color;
                 pen.Width = line.Width;
                 pen.DashStyle = line.Style;
@@ -441,7 +441,7 @@ namespace App.Drawing
                     location.X = start.X - (int)(0.5f * size.Width);
                     location.Y = start.Y + (int)(0.2f * size.Height);
                 }
-                else if (line.IsUpward)
+                else if (line.Slope > 0f)
                 {
                     // For upward lines, an angle in (0, 45] puts the label further left and
                     // slightly above; any other angle puts it closer and below.

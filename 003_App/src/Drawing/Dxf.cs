@@ -56,7 +56,7 @@ namespace App.Drawing
 
 		/// <summary>ダイメンションブロックのリスト(CollectionBase)にダイメンションブロックを追加する</summary>
 		public void Add(
-			LabelPlacement2 labelPlacement,
+			LabelSide labelPlacement,
 			float scale,
 			float offset,
 			string text,
@@ -65,7 +65,7 @@ namespace App.Drawing
 			string prefix,
 			string suffix,
 			float angle,
-			DimensionPlacement dimensionPlacement)
+			LabelPlacement dimensionPlacement)
 		{
 			Datas.Handle = Datas.Handle + 1;
 
@@ -89,7 +89,7 @@ namespace App.Drawing
 
 		/// <summary>ダイメンションブロックのリスト(CollectionBase)にダイメンションブロックを追加する</summary>
 		public void Add(
-			LabelPlacement2 labelPlacement,
+			LabelSide labelPlacement,
 			float scale,
 			string text,
 			PointF startPoint,
@@ -97,7 +97,7 @@ namespace App.Drawing
 			string prefix,
 			string suffix,
 			float angle,
-			DimensionPlacement dimensionPlacement)
+			LabelPlacement dimensionPlacement)
 		{
 			Datas.Handle = Datas.Handle + 1;
 
@@ -120,7 +120,7 @@ namespace App.Drawing
 
 		/// <summary>ダイメンションブロックのリスト(CollectionBase)にダイメンションブロックを追加する</summary>
 		public void Add(
-			LabelPlacement2 labelPlacement,
+			LabelSide labelPlacement,
 			float scale,
 			string text,
 			PointF startPoint,
@@ -193,11 +193,11 @@ namespace App.Drawing
 					file.WriteLine( mDimension.Xref.Data );
 					SaveLine += 24;
 
-					SaveLine += mDimension.Lines.ast( file );
-					SaveLine += mDimension.Points.ctn( file );
+					SaveLine += mDimension.Lines.WriteLines( file );
+					SaveLine += mDimension.Points.WriteDxf( file );
 					if( useText )
 					{
-						SaveLine += mDimension.Texts.ary( file );
+						SaveLine += mDimension.Texts.WriteTexts( file );
 					}
 					else
 					{
@@ -294,18 +294,18 @@ namespace App.Drawing
 					file.WriteLine( mDimension.Entity.AcDbDimension.Data );
 					file.WriteLine( mDimension.Entity.Name.GCode );
 					file.WriteLine( mDimension.Entity.Name.Data );
-					file.WriteLine( mDimension.Entity.X0.GCode );
-					file.WriteLine( mDimension.Entity.X0.Data );
-					file.WriteLine( mDimension.Entity.Y0.GCode );
-					file.WriteLine( mDimension.Entity.Y0.Data );
-					file.WriteLine( mDimension.Entity.Z0.GCode );
-					file.WriteLine( mDimension.Entity.Z0.Data );
-					file.WriteLine( mDimension.Entity.X1.GCode );
-					file.WriteLine( mDimension.Entity.X1.Data );
-					file.WriteLine( mDimension.Entity.Y1.GCode );
-					file.WriteLine( mDimension.Entity.Y1.Data );
-					file.WriteLine( mDimension.Entity.Z1.GCode );
-					file.WriteLine( mDimension.Entity.Z1.Data );
+					file.WriteLine( mDimension.Entity.PointX.GCode );
+					file.WriteLine( mDimension.Entity.PointX.Data );
+					file.WriteLine( mDimension.Entity.PointY.GCode );
+					file.WriteLine( mDimension.Entity.PointY.Data );
+					file.WriteLine( mDimension.Entity.PointZ.GCode );
+					file.WriteLine( mDimension.Entity.PointZ.Data );
+					file.WriteLine( mDimension.Entity.EndX.GCode );
+					file.WriteLine( mDimension.Entity.EndX.Data );
+					file.WriteLine( mDimension.Entity.EndY.GCode );
+					file.WriteLine( mDimension.Entity.EndY.Data );
+					file.WriteLine( mDimension.Entity.EndZ.GCode );
+					file.WriteLine( mDimension.Entity.EndZ.Data );
 					file.WriteLine( mDimension.Entity.Flag.GCode );
 					file.WriteLine( mDimension.Entity.Flag.Data );
 					file.WriteLine( mDimension.Entity.Attach.GCode );
@@ -319,18 +319,18 @@ namespace App.Drawing
 					}
 					file.WriteLine( mDimension.Entity.AcDbAlignedDimension.GCode );
 					file.WriteLine( mDimension.Entity.AcDbAlignedDimension.Data );
-					file.WriteLine( mDimension.Entity.X3.GCode );
-					file.WriteLine( mDimension.Entity.X3.Data );
-					file.WriteLine( mDimension.Entity.Y3.GCode );
-					file.WriteLine( mDimension.Entity.Y3.Data );
-					file.WriteLine( mDimension.Entity.Z3.GCode );
-					file.WriteLine( mDimension.Entity.Z3.Data );
-					file.WriteLine( mDimension.Entity.X4.GCode );
-					file.WriteLine( mDimension.Entity.X4.Data );
-					file.WriteLine( mDimension.Entity.Y4.GCode );
-					file.WriteLine( mDimension.Entity.Y4.Data );
-					file.WriteLine( mDimension.Entity.Z4.GCode );
-					file.WriteLine( mDimension.Entity.Z4.Data );
+					file.WriteLine( mDimension.Entity.DirectionX.GCode );
+					file.WriteLine( mDimension.Entity.DirectionX.Data );
+					file.WriteLine( mDimension.Entity.DirectionY.GCode );
+					file.WriteLine( mDimension.Entity.DirectionY.Data );
+					file.WriteLine( mDimension.Entity.DirectionZ.GCode );
+					file.WriteLine( mDimension.Entity.DirectionZ.Data );
+					file.WriteLine( mDimension.Entity.ExtentX.GCode );
+					file.WriteLine( mDimension.Entity.ExtentX.Data );
+					file.WriteLine( mDimension.Entity.ExtentY.GCode );
+					file.WriteLine( mDimension.Entity.ExtentY.Data );
+					file.WriteLine( mDimension.Entity.ExtentZ.GCode );
+					file.WriteLine( mDimension.Entity.ExtentZ.Data );
 					SaveLine += 14;
 					if( mDimension.Entity.RotateAngle.Data != string.Empty )
 					{
@@ -385,9 +385,9 @@ namespace App.Drawing
 			try
 			{
 				file.WriteLine( StringDecoder.Decode("1") );
-				file.WriteLine( "" );
+				file.WriteLine( "SECTION" );
 				file.WriteLine( StringDecoder.Decode("3") );
-				file.WriteLine( "" );
+				file.WriteLine( "BLOCKS" );
 				SaveLine = 4;
 
 				for( int i = 0; i < Data.Count; i++ )
@@ -401,7 +401,7 @@ namespace App.Drawing
 				SaveLine += dimensions.WriteBlocks( file );
 
 				file.WriteLine( StringDecoder.Decode("1") );
-				file.WriteLine( "" );
+				file.WriteLine( "ENDSEC" );
 				SaveLine += 2;
 				return SaveLine;
 			}

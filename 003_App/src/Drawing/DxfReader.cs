@@ -424,7 +424,7 @@ namespace App.Drawing {
                 count += classes.WriteRecords(writer);
                 count += tables.WriteTables(writer);
                 count += blocks.WriteSection(writer);
-                count += entities.cob(writer);
+                count += entities.WriteSection(writer);
                 count += objects.WriteReport(writer);
                 writer.WriteLine(StringDecoder.Decode("1"));
                 writer.WriteLine(StringDecoder.Decode("Fōɇ"));

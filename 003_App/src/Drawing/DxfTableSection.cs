@@ -205,7 +205,7 @@ namespace App.Drawing
 				osw.WriteLine(StringDecoder.Decode("1"));
 				osw.WriteLine("SECTION");
 				osw.WriteLine(StringDecoder.Decode("3"));
-				osw.WriteLine("HEADER");
+				osw.WriteLine("TABLES");
 				lineNo = 4;
 				#region "コード別処理"
 				for (Int32 i = 0; i < Data.Count; i++)

@@ -164,7 +164,7 @@ namespace App.Drawing
 			TextAnnotation nc=new TextAnnotation(c.Text,p,c.Angle,c.Font,c.Color,c.Layer);
 			nc.Tag=c.Tag;
 			nc.Locked=c.Locked;
-			nc.Info=(Hashtable)c.Info.Clone();
+			nc.Info=c.Info.Clone();
 			this.Add(nc);
 		}
 
@@ -174,7 +174,7 @@ namespace App.Drawing
 			TextAnnotation nc=new TextAnnotation(c.Text,p,c.Angle,c.Font,c.Color,c.Layer);
 			nc.Tag=c.Tag;
 			nc.Locked=c.Locked;
-			nc.Info=(Hashtable)c.Info.Clone();
+			nc.Info=c.Info.Clone();
 			this.Add(nc);
 		}
 
@@ -218,7 +218,7 @@ namespace App.Drawing
 				TextAnnotation nc=new TextAnnotation(c.Text,c.LeftTop,c.Angle,c.Font,c.Color,c.Layer,c.Visible,c.Enabled);
 				nc.Tag=c.Tag;
 				nc.Locked=c.Locked;
-				nc.Info=(Hashtable)c.Info.Clone();
+				nc.Info=c.Info.Clone();
 				copy.Add(nc);
 			}	
 			return copy;

@@ -190,7 +190,7 @@ namespace App.Drawing
 				
 				if(this.BeforeDataChange != null) this.BeforeDataChange(this,EventArgs.Empty);
 				startPoint = value;
-				if(!highLight) HighLight = false;
+				if(highLight) HighLight = false;
 				if(this.DataChanged != null) this.DataChanged(this,EventArgs.Empty);
 			}
 		}
@@ -205,7 +205,7 @@ namespace App.Drawing
 			{
 				if(this.BeforeDataChange != null) this.BeforeDataChange(this,EventArgs.Empty);
 				endPoint = value;
-				if(!highLight) HighLight = false;
+				if(highLight) HighLight = false;
 				if(this.DataChanged != null) this.DataChanged(this,EventArgs.Empty);
 			}
 		}
@@ -220,7 +220,7 @@ namespace App.Drawing
 			{
 				if(this.BeforeDataChange != null) this.BeforeDataChange(this,EventArgs.Empty);
 				name = value;
-				if(!highLight) HighLight = false;
+				if(highLight) HighLight = false;
 				if(this.DataChanged != null) this.DataChanged(this,EventArgs.Empty);
 			}
 		}
@@ -277,7 +277,7 @@ namespace App.Drawing
 			{
 				if(this.BeforeDataChange != null) this.BeforeDataChange(this,EventArgs.Empty);
 				layer = value;
-				if(!highLight) HighLight = false;
+				if(highLight) HighLight = false;
 				if(this.DataChanged != null) this.DataChanged(this,EventArgs.Empty);
 			}
 		}
@@ -292,7 +292,7 @@ namespace App.Drawing
 			{
 				if(this.BeforeDataChange != null) this.BeforeDataChange(this,EventArgs.Empty);
 				tag = value;
-				if(!highLight) HighLight = false;
+				if(highLight) HighLight = false;
 				if(this.DataChanged != null) this.DataChanged(this,EventArgs.Empty);
 			}
 		}
@@ -307,7 +307,7 @@ namespace App.Drawing
 			{
 				if(this.BeforeDataChange != null) this.BeforeDataChange(this,EventArgs.Empty);
 				locked = value;
-				if(!highLight) HighLight = false;
+				if(highLight) HighLight = false;
 				if(this.DataChanged != null) this.DataChanged(this,EventArgs.Empty);
 			}
 		}
@@ -331,7 +331,7 @@ namespace App.Drawing
 			{
 				if(this.BeforeDataChange != null) this.BeforeDataChange(this,EventArgs.Empty);
 				location = value;
-				if(!highLight) HighLight = false;
+				if(highLight) HighLight = false;
 				if(this.DataChanged != null) this.DataChanged(this,EventArgs.Empty);
 			}
 		}
@@ -346,7 +346,7 @@ namespace App.Drawing
 			{
 				if(this.BeforeDataChange != null) this.BeforeDataChange(this,EventArgs.Empty);
 				thickness = value;
-				if(!highLight) HighLight = false;
+				if(highLight) HighLight = false;
 				if(this.DataChanged != null) this.DataChanged(this,EventArgs.Empty);
 			}
 		}
@@ -361,7 +361,7 @@ namespace App.Drawing
 			{
 				if(this.BeforeDataChange != null) this.BeforeDataChange(this,EventArgs.Empty);
 				isFill = value;
-				if(!highLight) HighLight = false;
+				if(highLight) HighLight = false;
 				if(this.DataChanged != null) this.DataChanged(this,EventArgs.Empty);
 			}
 		}
@@ -376,7 +376,7 @@ namespace App.Drawing
 			{
 				if(this.BeforeDataChange != null) this.BeforeDataChange(this,EventArgs.Empty);
 				fillColor = value;
-				if(!highLight) HighLight = false;
+				if(highLight) HighLight = false;
 				if(this.DataChanged != null) this.DataChanged(this,EventArgs.Empty);
 			}
 		}
@@ -391,7 +391,7 @@ namespace App.Drawing
 			{
 				if(this.BeforeDataChange != null) this.BeforeDataChange(this,EventArgs.Empty);
 				startShape = value;
-				if(!highLight) HighLight = false;
+				if(highLight) HighLight = false;
 				if(this.DataChanged != null) this.DataChanged(this,EventArgs.Empty);
 			}
 		}
@@ -406,7 +406,7 @@ namespace App.Drawing
 			{
 				if(this.BeforeDataChange != null) this.BeforeDataChange(this,EventArgs.Empty);
 				endShape = value;
-				if(!highLight) HighLight = false;
+				if(highLight) HighLight = false;
 				if(this.DataChanged != null) this.DataChanged(this,EventArgs.Empty);
 			}
 		}
@@ -487,7 +487,7 @@ namespace App.Drawing
 			{
 				if(this.BeforeDataChange != null) this.BeforeDataChange(this,EventArgs.Empty);
 				startSize = value;
-				if(!highLight) HighLight = false;
+				if(highLight) HighLight = false;
 				if(this.DataChanged != null) this.DataChanged(this,EventArgs.Empty);
 			}
 		}
@@ -502,7 +502,7 @@ namespace App.Drawing
 			{
 				if(this.BeforeDataChange != null) this.BeforeDataChange(this,EventArgs.Empty);
 				endSize = value;
-				if(!highLight) HighLight = false;
+				if(highLight) HighLight = false;
 				if(this.DataChanged != null) this.DataChanged(this,EventArgs.Empty);
 			}
 		}
@@ -583,7 +583,7 @@ namespace App.Drawing
 			{
 				if(this.BeforeDataChange != null) this.BeforeDataChange(this,EventArgs.Empty);
 				startColor = value;
-				if(!highLight) HighLight = false;
+				if(highLight) HighLight = false;
 				if(this.DataChanged != null) this.DataChanged(this,EventArgs.Empty);
 			}
 		}
@@ -598,7 +598,7 @@ namespace App.Drawing
 			{
 				if(this.BeforeDataChange != null) this.BeforeDataChange(this,EventArgs.Empty);
 				endColor = value;
-				if(!highLight) HighLight = false;
+				if(highLight) HighLight = false;
 				if(this.DataChanged != null) this.DataChanged(this,EventArgs.Empty);
 			}
 		}
@@ -773,7 +773,7 @@ namespace App.Drawing
 			{
 				if(this.BeforeDataChange != null) this.BeforeDataChange(this,EventArgs.Empty);
 				startWidth = value;
-				if(!highLight) HighLight = false;
+				if(highLight) HighLight = false;
 				if(this.DataChanged != null) this.DataChanged(this,EventArgs.Empty);
 			}
 		}
@@ -788,7 +788,7 @@ namespace App.Drawing
 			{
 				if(this.BeforeDataChange != null) this.BeforeDataChange(this,EventArgs.Empty);
 				endWidth = value;
-				if(!highLight) HighLight = false;
+				if(highLight) HighLight = false;
 				if(this.DataChanged != null) this.DataChanged(this,EventArgs.Empty);
 			}
 		}
@@ -869,7 +869,7 @@ namespace App.Drawing
 			{
 				if(this.BeforeDataChange != null) this.BeforeDataChange(this,EventArgs.Empty);
 				extLeftTopLength = value;
-				if(!highLight) HighLight = false;
+				if(highLight) HighLight = false;
 				if(this.DataChanged != null) this.DataChanged(this,EventArgs.Empty);
 			}
 		}
@@ -884,7 +884,7 @@ namespace App.Drawing
 			{
 				if(this.BeforeDataChange != null) this.BeforeDataChange(this,EventArgs.Empty);
 				extRightBottomLength = value;
-				if(!highLight) HighLight = false;
+				if(highLight) HighLight = false;
 				if(this.DataChanged != null) this.DataChanged(this,EventArgs.Empty);
 			}
 		}
@@ -1124,6 +1124,14 @@ namespace App.Drawing
 			{
 				return !startPoint.X.Equals(endPoint.X) && !startPoint.Y.Equals(endPoint.Y);
 			}
+		}
+
+		/// <summary>
+		/// 斜率（垂直线为正无穷大）
+		/// </summary>
+		public float Slope
+		{
+			get{ return startPoint.X.Equals(endPoint.X) ? float.PositiveInfinity : (endPoint.Y - startPoint.Y) / (endPoint.X - startPoint.X);}
 		}
 
 		/// <summary>
@@ -1805,7 +1813,7 @@ namespace App.Drawing
 		/// <param name="e">事件</param>
 		private void OnInfoDataChanged(object sender, System.EventArgs e)
 		{
-			if(!highLight) HighLight = false;
+			if(highLight) HighLight = false;
 			if(DataChanged != null) DataChanged(this,EventArgs.Empty);
 		}
 	

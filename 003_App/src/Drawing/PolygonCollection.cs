@@ -335,7 +335,7 @@ namespace App.Drawing
 			Polygon pNew = new Polygon(pPts, p.Name, p.Color, p.Width, p.Style, p.Layer);
 			pNew.Tag = p.Tag;
 			pNew.Locked = p.Locked;
-			pNew.Info = p.Info.Clone() as Hashtable;
+			pNew.Info = p.Info.Clone();
 				
 			Add(pNew);
 		}
@@ -354,7 +354,7 @@ namespace App.Drawing
 			Polygon pNew = new Polygon(pPts, p.Name, p.Color, p.Width, p.Style, p.Layer);
 			pNew.Tag = p.Tag;
 			pNew.Locked = p.Locked;
-			pNew.Info = p.Info.Clone() as Hashtable;
+			pNew.Info = p.Info.Clone();
 				
 			Add(pNew);
 		}
@@ -447,7 +447,7 @@ namespace App.Drawing
 				Polygon newp = new Polygon(p.Points, p.Name, p.Color, p.Width, p.Style, p.Layer, p.Visible, p.Enabled);
 				newp.Tag = p.Tag;
 				newp.Locked = p.Locked;
-				newp.Info = p.Info.Clone() as Hashtable;
+				newp.Info = p.Info.Clone();
 				polys.Add(newp);
 			}
 			return polys;

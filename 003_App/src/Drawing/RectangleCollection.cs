@@ -512,7 +512,7 @@ namespace App.Drawing
             r2.CrossColor = r.CrossColor;
             r2.CrossWidth = r.CrossWidth;
             r2.CrossStyle = r.CrossStyle;
-            r2.Info = r.Info.Copy();
+            r2.Info = r.Info.Clone();
             this.Add(r2);
         }
 
@@ -532,7 +532,7 @@ namespace App.Drawing
             r2.CrossColor = r.CrossColor;
             r2.CrossWidth = r.CrossWidth;
             r2.CrossStyle = r.CrossStyle;
-            r2.Info = r.Info.Copy();
+            r2.Info = r.Info.Clone();
             this.Add(r2);
         }
 
@@ -713,7 +713,7 @@ namespace App.Drawing
                 r2.CrossColor = r.CrossColor;
                 r2.CrossWidth = r.CrossWidth;
                 r2.CrossStyle = r.CrossStyle;
-                r2.Info = r.Info.Copy();
+                r2.Info = r.Info.Clone();
 
                 rs2.Add(r2);
             }

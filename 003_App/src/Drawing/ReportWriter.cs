@@ -66,9 +66,9 @@ namespace App.Drawing
 			try
 			{
 				writer.WriteLine(StringDecoder.Decode("1"));
-				writer.WriteLine("");
+				writer.WriteLine("SECTION");
 				writer.WriteLine(StringDecoder.Decode("3"));
-				writer.WriteLine("");
+				writer.WriteLine("CLASSES");
 				lineCount += 4;
 				for (int i = 0; i < Data.Count; i++)
 				{
@@ -79,7 +79,7 @@ namespace App.Drawing
 					lineCount += 2;
 				}
 				writer.WriteLine(StringDecoder.Decode("1"));
-				writer.WriteLine("");
+				writer.WriteLine("ENDSEC");
 				lineCount += 2;
 				return lineCount;
 			}

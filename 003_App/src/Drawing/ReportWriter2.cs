@@ -8,9 +8,9 @@ namespace App.Drawing {
             int count = 0;
             try {
                 writer.WriteLine(StringDecoder.Decode("1"));
-                writer.WriteLine(StringDecoder.Decode(""));
+                writer.WriteLine("SECTION");
                 writer.WriteLine(StringDecoder.Decode("3"));
-                writer.WriteLine(StringDecoder.Decode(""));
+                writer.WriteLine("OBJECTS");
                 count = 4;
                 for (int i = 0; i < Data.Count; i++) {
                     string code = ((DxfValue)Data[i]).GCode;
@@ -20,7 +20,7 @@ namespace App.Drawing {
                     count = count + 2;
                 }
                 writer.WriteLine(StringDecoder.Decode("1"));
-                writer.WriteLine(StringDecoder.Decode(""));
+                writer.WriteLine("ENDSEC");
                 count = count + 2;
                 return count;
             } catch (Exception e) {

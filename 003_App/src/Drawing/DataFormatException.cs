@@ -1,0 +1,21 @@
+using System;
+
+namespace App.Drawing
+{
+    /// <summary>
+    /// 数据格式错误时抛出的异常
+    /// </summary>
+    public class DataFormatException : ApplicationException
+    {
+        /// <summary>
+        /// 构造函数
+        /// </summary>
+        /// <param name="message">错误信息</param>
+        /// <param name="source">出错的对象或参数名</param>
+        public DataFormatException(string message, string source)
+            : base(message)
+        {
+            Source = source;
+        }
+    }
+}

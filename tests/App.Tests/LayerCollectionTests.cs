@@ -1,0 +1,117 @@
+using System;
+using System.Data;
+using System.Drawing;
+using System.Drawing.Drawing2D;
+using System.IO;
+using App.Drawing;
+using Xunit;
+
+namespace App.Tests
+{
+	// The canvas layers as the canvas and the main window use them.
+	public class LayerCollectionTests
+	{
+		[Fact]
+		public void PanelLayerAddsFindsMovesCopiesLocksAndRemovesPanels()
+		{
+			RectangleCollection panels = new RectangleCollection(Color.Blue, 1f, DashStyle.Solid, "SolarPanel");
+			panels.Add(new PointF(0, 400), new SizeF(700, 400), "P1");
+			panels.Add(new RectangleF(700, 400, 700, 400), "P2", Color.Blue, 1f, DashStyle.Solid, "Rail");
+			panels[0].Info.Put("Maker", "A");
+			Assert.Same(panels[1], panels.FindByName("P2"));
+			Assert.Equal(new[] { 0 }, panels.GetIndicesByLayer("SolarPanel"));
+
+			panels.MoveAt(0, 10, 20);
+			panels.DuplicateAt(0, 700, 0);
+			Assert.Equal(new PointF(10, 420), panels[0].LeftTop);
+			Assert.Equal(new PointF(710, 420), panels[2].LeftTop);
+			Assert.Equal("A", panels[2].Info["Maker"]);
+			panels[2].Info.Put("Maker", "B");
+			Assert.Equal("A", panels[0].Info["Maker"]);
+
+			panels.LockLayer("solarpanel");
+			Assert.True(panels[0].Locked && panels[2].Locked && !panels[1].Locked);
+			panels.RemoveAt(1);
+			Assert.Equal(-1, panels.IndexOfName("P2"));
+			Assert.Throws<DataFormatException>(() => panels.RemoveAt(2));
+		}
+
+		[Fact]
+		public void ShowingOnlyTheCheckedLayerAndEnablingTheEditedOne()
+		{
+			ItemList points = new ItemList(MarkerShape.Square, new SizeF(150, 150), Color.Red, 2f, DashStyle.Solid);
+			points.Layer = "Hardware";
+			points.Add(new PointF(1, 2));
+			points.Layer = "Text";
+			points.Add(new PointF(3, 4));
+			int repaints = 0;
+			points.LayerStatusChanged += (sender, e) => repaints++;
+
+			points.HideAll();
+			points.ShowLayer("Hardware");
+			points.EnableLayer("text", false);
+			Assert.True(points[0].Visible && !points[1].Visible);
+			Assert.True(points[0].Enabled && !points[1].Enabled);
+			Assert.Equal(2, repaints);
+			points.ShowLayer("Rail");
+			Assert.Equal(2, repaints);
+		}
+
+		[Fact]
+		public void ClickBufferHoldsBackChangesWhileRestrained()
+		{
+			ItemList clicks = new ItemList();
+			int changes = 0;
+			clicks.Changed += (sender, e) => changes++;
+			clicks.RestrainChange = true;
+			clicks.Add(new PointF(1, 2));
+			clicks.Add(new PointF(3, 4));
+			clicks.RestrainChange = false;
+			clicks.RemoveAt(clicks.Count - 1);
+			Assert.Equal(new[] { new PointF(1, 2) }, clicks.ToPointArray());
+			Assert.Equal(1, changes);
+		}
+
+		[Fact]
+		public void SavedPointRowsReadBackAsTheDocumentLoaderReadsThem()
+		{
+			ItemList points = new ItemList(MarkerShape.Square, new SizeF(150, 120), Color.Red, 2f, DashStyle.Dash);
+			points.Layer = "Hardware";
+			points.Add(new PointF(100, 200));
+			points[0].Info.Put("Part", "K-1");
+			points[0].HighLight = true;
+
+			DataSet saved = new DataSet("Doc");
+			saved.Tables.Add(points.ToDataTable());
+			saved.Tables.Add(points.InfoToDataTable());
+			StringWriter xml = new StringWriter();
+			saved.WriteXml(xml);
+			DataSet read = new DataSet("Doc");
+			read.ReadXml(new StringReader(xml.ToString()));
+
+			DataRow row = read.Tables[StringDecoder.Decode("Uūɪͬѵ")].Rows[0];
+			Assert.Equal("100", row[StringDecoder.Decode("Y")]);
+			Assert.Equal("200", row[StringDecoder.Decode("X")]);
+			Assert.Equal(MarkerShape.Square, Enum.Parse(typeof(MarkerShape), row[StringDecoder.Decode("͇ϾӶӃ")].ToString()));
+			Assert.Equal("120", row[StringDecoder.Decode("ͅϾӶӷ׬ܿڱ")]);
+			Assert.Equal(Color.Red.ToArgb().ToString(), row[StringDecoder.Decode("Fūɯͭѳ")]);
+			Assert.Equal(DashStyle.Dash, Enum.Parse(typeof(DashStyle), row[StringDecoder.Decode("͌ϪӰӖԣ")].ToString()));
+			Assert.Equal("Hardware", row[StringDecoder.Decode("Iťɺͧѳ")]);
+			DataRow info = read.Tables[StringDecoder.Decode("輶蘐跬賏难跣ⶵ贺")].Rows[0];
+			Assert.Equal("K-1", info[StringDecoder.Decode("͇ϲӱ")]);
+		}
+
+		[Fact]
+		public void OutlineTellsAPointInsideFromOneOutside()
+		{
+			Polygon roof = new Polygon(new[] { new PointF(0, 5000), new PointF(6760, 5000), new PointF(5028, 7000), new PointF(1732, 7000) });
+			Assert.True(roof.ContainsPoint(new PointF(3000, 6000)));
+			Assert.False(roof.ContainsPoint(new PointF(500, 6900)));
+			Assert.False(roof.ContainsPoint(new PointF(3000, 7100)));
+
+			AnnotationBox area = new AnnotationBox(new PointF(-10, 810), new SizeF(1000, 1000));
+			Assert.True(area.ContainsAllSides(new AnnotationBox(new PointF(0, 400), new SizeF(700, 400))));
+			Assert.False(area.ContainsAllSides(new AnnotationBox(new PointF(500, 400), new SizeF(700, 400))));
+		}
+	}
+}
