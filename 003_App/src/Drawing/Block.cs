@@ -437,7 +437,7 @@ namespace App.Drawing
         /// </summary>
         public DataTable PointsToDataTable()
         {
-            DataTable result = new DataTable(StringDecoder.Decode("͎ϸӾӿԺݲΪ"));
+            DataTable result = new DataTable(StringDecoder.Decode("͎ϸӾӿԺݲΪ") + StringDecoder.Decode("ͅϾӶӋֶ̀ȭȶػ"));
 
             DataColumn dc = null;
             try

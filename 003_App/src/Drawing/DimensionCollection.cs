@@ -673,7 +673,7 @@ namespace App.Drawing
 		// 根据图形数据生成一个表格
 		public DataTable ToDataTable()
 		{
-			DataTable divDT=new DataTable("DividingDimensions");
+			DataTable divDT=new DataTable("輶蘔遤跭跫谷㹗㭫࢔㡙橘碍诠ᗝ㨾箘᝔ஏ");
 			DataColumn dc=null;
 
 			try
@@ -703,19 +703,19 @@ namespace App.Drawing
 				divDT.Columns.Add(dc);
 
 				//	布局方式:layOut
-				dc=new DataColumn("布局",typeof(string));
+				dc=new DataColumn("͓ϪӸӚ׾",typeof(string));
 				divDT.Columns.Add(dc);
 
 				//	尺寸文本位置:textLocation
-				dc=new DataColumn("位置",typeof(string));
+				dc=new DataColumn("͗ϠӰӔ",typeof(string));
 				divDT.Columns.Add(dc);
 
 				//	标注类型与被标注对象之间的距离
-				dc=new DataColumn("偏移",typeof(float));
+				dc=new DataColumn("ͅϼӵӮԠȿ",typeof(float));
 				divDT.Columns.Add(dc);
 
 				//	尺寸线超过尺寸界线的距离
-				dc=new DataColumn("尺寸线超出",typeof(float));
+				dc=new DataColumn("͇ϾӶӞԬܬۖػ",typeof(float));
 				divDT.Columns.Add(dc);
 
 				//	图层名字:layer
@@ -723,15 +723,15 @@ namespace App.Drawing
 				divDT.Columns.Add(dc);
 
 				//	字体名字:font_name
-				dc=new DataColumn("字体名字",typeof(string));
+				dc=new DataColumn("͉ϾӱӗԳӅ",typeof(string));
 				divDT.Columns.Add(dc);
 
 				//	字体尺寸:font_size
-				dc=new DataColumn("字体大小",typeof(float));
+				dc=new DataColumn("͋ϺӲӜܴ",typeof(float));
 				divDT.Columns.Add(dc);
 
 				//	字体类型:font_type
-				dc=new DataColumn("字体类型",typeof(FontStyle));
+				dc=new DataColumn("͍ϽӰӔݿ׶",typeof(FontStyle));
 				divDT.Columns.Add(dc);
 
 				//	颜色:color
@@ -739,7 +739,7 @@ namespace App.Drawing
 				divDT.Columns.Add(dc);
 
 				//	线宽:width
-				dc=new DataColumn("线宽",typeof(float));
+				dc=new DataColumn("輶蜁赳跒贤㲩娉",typeof(float));
 				divDT.Columns.Add(dc);
 
 				//	线型:style
@@ -747,15 +747,15 @@ namespace App.Drawing
 				divDT.Columns.Add(dc);
 
 				//	起始点类型:startpoint_type
-				dc=new DataColumn("起始点类型",typeof(string));
+				dc=new DataColumn("輶蘑走",typeof(string));
 				divDT.Columns.Add(dc);
 
 				//	终点类型:endpoint_type
-				dc=new DataColumn("终点类型",typeof(string));
+				dc=new DataColumn("輶蘏贿",typeof(string));
 				divDT.Columns.Add(dc);
 
 				//	起始点宽度:startpoint_width
-				dc=new DataColumn("起始点宽度",typeof(float));
+				dc=new DataColumn("͇ϾӶӃԭܻۘ",typeof(float));
 				divDT.Columns.Add(dc);
 
 				//	终点宽度:endpoint_width
@@ -763,7 +763,7 @@ namespace App.Drawing
 				divDT.Columns.Add(dc);
 
 				//	起始点高度:startpoint_height
-				dc=new DataColumn("起始点高度",typeof(float));
+				dc=new DataColumn("ͅϾӶӃԭܻۘ",typeof(float));
 				divDT.Columns.Add(dc);
 
 				//	终点高度:endpoint_height
@@ -771,7 +771,7 @@ namespace App.Drawing
 				divDT.Columns.Add(dc);
 
 				//	文本格式:format
-				dc=new DataColumn("格式",typeof(string));
+				dc=new DataColumn("輶蜄赙赥迾",typeof(string));
 				divDT.Columns.Add(dc);
 
 				// 名字:name
@@ -783,7 +783,7 @@ namespace App.Drawing
 				divDT.Columns.Add(dc);
 							
 				//	锁定状态:isLocked
-				dc=new DataColumn("锁定状态",typeof(bool));
+				dc=new DataColumn("͋ϺӸӄ",typeof(bool));
 				divDT.Columns.Add(dc);
 
 				for(int i=0;i<Count;i++)
@@ -804,27 +804,27 @@ namespace App.Drawing
 					dr[StringDecoder.Decode("Gř")]=item.End.X;
 					dr[StringDecoder.Decode("GŘ")]=item.End.Y;
 					dr[StringDecoder.Decode("PŦɺ͵")]=item.Text;
-					dr["布局"]=item.Layout;
-					dr["位置"]=item.TextLocation;
-					dr["偏移"]=item.Offset;
-					dr["尺寸线超出"]=item.ExtLength;
+					dr["͓ϪӸӚ׾"]=item.Layout;
+					dr["͗ϠӰӔ"]=item.TextLocation;
+					dr["ͅϼӵӮԠȿ"]=item.Offset;
+					dr["͇ϾӶӞԬܬۖػ"]=item.ExtLength;
 					dr[StringDecoder.Decode("Iťɺͧѳ")]=item.Layer;
-					dr["字体名字"]=item.Font.Name;
-					dr["字体大小"]=item.Font.Size;
-					dr["字体类型"]=item.Font.Style;
+					dr["͉ϾӱӗԳӅ"]=item.Font.Name;
+					dr["͋ϺӲӜܴ"]=item.Font.Size;
+					dr["͍ϽӰӔݿ׶"]=item.Font.Style;
 					dr[StringDecoder.Decode("Fūɯͭѳ")]=item.Color.ToArgb();
-					dr["线宽"]=item.Width;
+					dr["輶蜁赳跒贤㲩娉"]=item.Width;
 					dr[StringDecoder.Decode("VŰɺͮѤ")]=item.Style;
-					dr["起始点类型"]=item.StartShape.ToString();
-					dr["终点类型"]=item.EndShape.ToString();
-					dr["起始点宽度"]=item.StartSize.Width;
+					dr["輶蘑走"]=item.StartShape.ToString();
+					dr["輶蘏贿"]=item.EndShape.ToString();
+					dr["͇ϾӶӃԭܻۘ"]=item.StartSize.Width;
 					dr["终点宽度"]=item.EndSize.Width;
-					dr["起始点高度"]=item.StartSize.Height;
+					dr["ͅϾӶӃԭܻۘ"]=item.StartSize.Height;
 					dr["终点高度"]=item.EndSize.Height;
-					dr["格式"]=item.Format;
+					dr["輶蜄赙赥迾"]=item.Format;
 					dr[StringDecoder.Decode("JŢɯͤ")]=item.Name;
 					dr[StringDecoder.Decode("Wţɦ")]=item.Tag;
-					dr["锁定状态"]=item.Locked;
+					dr["͋ϺӸӄ"]=item.Locked;
 					divDT.Rows.Add(dr);
 				}
 				return divDT;
@@ -846,7 +846,7 @@ namespace App.Drawing
 		// 根据各元素的驻留信息生成一个表格
 		public DataTable ToDataTableWithInfo()
 		{
-			DataTable divInfoDT=new DataTable("divInfoDT");
+			DataTable divInfoDT=new DataTable("輶蘔貯跩踇過穻跣ⶵ贺");
 			DataColumn dc=null;
 			try
 			{
@@ -857,7 +857,7 @@ namespace App.Drawing
 				dc=new DataColumn(StringDecoder.Decode("Hŧɸ"),typeof(object));
 				divInfoDT.Columns.Add(dc);
 
-				dc=new DataColumn("驻留信息Value",typeof(object));
+				dc=new DataColumn("͇ϲӱ",typeof(object));
 				divInfoDT.Columns.Add(dc);
 
 				// 添加行
@@ -870,7 +870,7 @@ namespace App.Drawing
 						DataRow dr=divInfoDT.NewRow();
 						dr[StringDecoder.Decode("LŪɧͧѹ")]=i;
 						dr[StringDecoder.Decode("Hŧɸ")]=de.Key;
-						dr["驻留信息Value"]=de.Value;
+						dr["͇ϲӱ"]=de.Value;
 						divInfoDT.Rows.Add(dr);
 					}
 				}

@@ -314,15 +314,15 @@ namespace App.Drawing {
                     }
                 }
             }
-            if(bar.Visible) {
-                if(bar.Enabled) {
-                    for(int i = 0; i < bar.Count; i++) {
+            if(dimensions.Visible) {
+                if(dimensions.Enabled) {
+                    for(int i = 0; i < dimensions.Count; i++) {
                         // The flags of the dimension itself gate both legs. The legs' own Visible
                         // and Enabled flags are not consulted, so a leg can be returned whenever
                         // its dimension is shown and enabled.
-                        if(bar[i].Visible) {
-                            if(bar[i].Enabled) {
-                                var leg1 = bar[i].DimLeg1;
+                        if(dimensions[i].Visible) {
+                            if(dimensions[i].Enabled) {
+                                var leg1 = dimensions[i].DimLeg1;
                                 var distance = DistanceToSegment(point, leg1);
                                 if(distance < hitTolerance) {
                                     if(distance < minDistance) {
@@ -332,7 +332,7 @@ namespace App.Drawing {
                                         nearest = leg1;
                                     }
                                 }
-                                var leg2 = bar[i].DimLeg2;
+                                var leg2 = dimensions[i].DimLeg2;
                                 // Reusing the distance variable is fine because leg1's result has
                                 // already been compared. leg2 wins over leg1 only when it is
                                 // strictly nearer.

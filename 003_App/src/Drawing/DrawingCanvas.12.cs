@@ -7,12 +7,12 @@ namespace App.Drawing
 	
 	public partial class DrawingCanvas : System.Windows.Forms.PictureBox
 	{
-		public delegate void DrawnHandler(object sender, ShapeDrawnEventArgs e);
-		public delegate void MovedHandler(object sender, ShapeMovedEventArgs e);
-		public delegate void CopiedHandler(object sender, ShapeCopiedEventArgs e);
-		public delegate void SelectedHandler(object sender, SelectionEventArgs e);
-		public delegate void TrimmingEventHandler(object sender, TrimmingEventArgs e);
-		public delegate void MeasuringEventHandler(object sender, MeasuringEventArgs e);
+		public delegate void DrawnHandler(object sender, IndexEventArgs e);
+		public delegate void MovedHandler(object sender, IndexReversedEventArgs e);
+		public delegate void CopiedHandler(object sender, IndexReversedEventArgs e);
+		public delegate void SelectedHandler(object sender, IndexCancelEventArgs e);
+		public delegate void TrimmingEventHandler(object sender, LineArcEventArgs e);
+		public delegate void MeasuringEventHandler(object sender, ResultEventArgs e);
 		private int FindNearestItem(PointF point)
 		{
 			int nearest = -1;

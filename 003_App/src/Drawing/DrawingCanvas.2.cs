@@ -9,7 +9,7 @@ namespace App.Drawing
 {
     public partial class DrawingCanvas : PictureBox
     {
-        public void ExportTables(string fileName, bool clearHistory)
+        public void ExportTables(string fileName, bool clearHistory = true)
         {
             DataSet dataSet = null;
             DataTable systemInfoTable = null;
@@ -41,7 +41,7 @@ namespace App.Drawing
             XmlTextWriter xmlWriter = null;
             try
             {
-                dataSet = new DataSet(StringDecoder.Decode(""));
+                dataSet = new DataSet(StringDecoder.Decode("͙ϺӶӥءמѡݿΛءԛӝԁצړϣ櫮맸碰騌"));
                 systemInfoTable = BuildSystemInfoTable();
                 settingsTable = BuildSettingsTable();
                 linesTable = Lines2.ToDataTable();
@@ -65,8 +65,8 @@ namespace App.Drawing
                 outlinesInfoTable = Outlines.ToInfoDataTable();
                 imagesTable = Images.ToDataTable();
                 imagesInfoTable = Images.ToDataTableWithInfo();
-                dimensionsTable = bar.ToDataTable();
-                dimensionsInfoTable = bar.ToDataTableWithInfo();
+                dimensionsTable = dimensions.ToDataTable();
+                dimensionsInfoTable = dimensions.ToDataTableWithInfo();
                 dataSet.Tables.Add(systemInfoTable);
                 dataSet.Tables.Add(settingsTable);
                 dataSet.Tables.Add(linesTable);
@@ -93,10 +93,10 @@ namespace App.Drawing
                 dataSet.Tables.Add(dimensionsTable);
                 dataSet.Tables.Add(dimensionsInfoTable);
                 fileStream = new FileStream(fileName, FileMode.Create);
-                xmlWriter = new XmlTextWriter(fileStream, Encoding.GetEncoding(StringDecoder.Decode("")));
+                xmlWriter = new XmlTextWriter(fileStream, Encoding.GetEncoding("UTF-8"));
                 xmlWriter.Formatting = Formatting.Indented;
                 xmlWriter.WriteStartDocument();
-                dataSet.WriteXml(xmlWriter);
+                dataSet.WriteXml(xmlWriter, XmlWriteMode.WriteSchema);
                 xmlWriter.Close();
                 fileStream.Close();
                 if (clearHistory)

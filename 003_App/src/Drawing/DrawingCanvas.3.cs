@@ -56,14 +56,14 @@ namespace App.Drawing
 						throw new ApplicationException(StringDecoder.Decode("〷筬㼪篩劫唺⵰扲ㅺ髸悠醽讻歏糹黆殻踨"));
 					}
 
-					if(dataSet.Tables[StringDecoder.Decode("͙ϺӶӥءמѡݿΛءԛӝԁצړϣ櫮맸碰騌")].Columns.Contains(StringDecoder.Decode("͓ϾӶӢؚטѵܺΘتԉӗԋעڐϜ樥럾")) == true)
-					FileTitle = (dataSet.Tables[ StringDecoder.Decode("ͷϨӷӇؚיѲܷ·آԳӄԋ՞ڏϱ櫱")].Rows[0][StringDecoder.Decode("ͷϨӷӇؚיѲܷ·آԳ")]).ToString();
+					if(dataSet.Tables[StringDecoder.Decode("͙ϺӶӥءמѡݿΛءԛӝԁצړϣ櫮맸碰騌")].Columns.Contains(StringDecoder.Decode("ͷϨӷӇؚיѲܷ·آԳ")) == true)
+					FileTitle = (dataSet.Tables[ StringDecoder.Decode("͙ϺӶӥءמѡݿΛءԛӝԁצړϣ櫮맸碰騌")].Rows[0][StringDecoder.Decode("ͷϨӷӇؚיѲܷ·آԳ")]).ToString();
 
 					if(dataSet.Tables[StringDecoder.Decode("͙ϺӶӥءמѡݿΛءԛӝԁצړϣ櫮맸碰騌")].Columns.Contains(StringDecoder.Decode("ͽϺӻӃؗת")) == true)
-					FileAuthor = (dataSet.Tables[ StringDecoder.Decode("ͷϨӷӇؚיѲܷ·آԳӄԋ՞ڏϱ櫱")].Rows[0][StringDecoder.Decode("ͽϺӻӃؗת")]).ToString();
+					FileAuthor = (dataSet.Tables[ StringDecoder.Decode("͙ϺӶӥءמѡݿΛءԛӝԁצړϣ櫮맸碰騌")].Rows[0][StringDecoder.Decode("ͽϺӻӃؗת")]).ToString();
 
 					if(dataSet.Tables[StringDecoder.Decode("͙ϺӶӥءמѡݿΛءԛӝԁצړϣ櫮맸碰騌")].Columns.Contains(StringDecoder.Decode("ͻϻӲӇ")) == true)
-					FileNotes = (dataSet.Tables[ StringDecoder.Decode("ͷϨӷӇؚיѲܷ·آԳӄԋ՞ڏϱ櫱")].Rows[0][StringDecoder.Decode("ͻϻӲӇ")]).ToString();
+					FileNotes = (dataSet.Tables[ StringDecoder.Decode("͙ϺӶӥءמѡݿΛءԛӝԁצړϣ櫮맸碰騌")].Rows[0][StringDecoder.Decode("ͻϻӲӇ")]).ToString();
 
 				
 				}
@@ -75,7 +75,7 @@ namespace App.Drawing
 				gridLayer.EraseLine();
 				changeLog.EraseFrame();
                 ClearHoverItems();
-				ResetView();
+				ZoomAt(new Point(), 1);
 				ClearAllItems();
 
 				drawingState.Clear();
@@ -86,7 +86,7 @@ namespace App.Drawing
 					redoStack.Clear();
 				}
 
-				if(dataSet.Tables.Contains(  StringDecoder.Decode("͍ϼӶӞآלѡݿΛءԛӝԁצړϣ樬población")))
+				if(dataSet.Tables.Contains(  StringDecoder.Decode("͍ϼӶӞآלѡݿΛءԛӝԁצړϣ樬")))
 				{
 					DataTable stateTable = dataSet.Tables[StringDecoder.Decode("͍ϼӶӞآלѡݿΛءԛӝԁצړϣ樬")];
 
@@ -98,7 +98,7 @@ namespace App.Drawing
 					stateTable.Dispose();
 				}
 
-				if(dataSet.Tables.Contains(  StringDecoder.Decode("͙ϺӶӥءמѡݿΛءԛӝԁצړϣ樬población")))
+				if(dataSet.Tables.Contains(  StringDecoder.Decode("͙ϺӶӥءמѡݿΛءԛӝԁצړϣ樬")))
 				{
 
 					float Min=-99999f;
@@ -120,7 +120,7 @@ namespace App.Drawing
 
 						if(view.Table.Columns.Contains(  StringDecoder.Decode("͋ϺӸӄ")) == true)
 						{
-							if(view[i][StringDecoder.Decode("ͯϤ")] != System.DBNull.Value)
+							if(view[i][StringDecoder.Decode("͋ϺӸӄ")] != System.DBNull.Value)
 								line.Locked = Convert.ToBoolean(view[i][StringDecoder.Decode("͋ϺӸӄ")]);
 						}
 						Lines2.Add(line);
@@ -182,13 +182,13 @@ namespace App.Drawing
 
 					}
 
-					if(dataSet.Tables.Contains(  StringDecoder.Decode("輶蘒跩踇過穻跣ⶵ贺࿙嵵")))
+					if(dataSet.Tables.Contains(  StringDecoder.Decode("輶蘒跩踇過穻跣ⶵ贺")))
 					{
 						DataTable infoTable = dataSet.Tables[StringDecoder.Decode("輶蘒跩踇過穻跣ⶵ贺")];
 
 						for(int i=0;i<labels.Count;i++)
 						{
-							string filter = StringDecoder.Decode("͋ϺӷӇ") +  i.ToString();
+							string filter = StringDecoder.Decode("LŪɧͧѹ") + "=" +  i.ToString();
 
 							DataRow[] rows = infoTable.Select(filter,string.Empty,DataViewRowState.CurrentRows);
 
@@ -262,13 +262,13 @@ namespace App.Drawing
 
 					}
 
-					if(dataSet.Tables.Contains(  StringDecoder.Decode("輶蘐跬賏难跣ⶵ贺࿙嵵")))
+					if(dataSet.Tables.Contains(  StringDecoder.Decode("輶蘐跬賏难跣ⶵ贺")))
 					{
 						DataTable infoTable = dataSet.Tables[StringDecoder.Decode("輶蘐跬賏难跣ⶵ贺")];
 
 						for(int i=0;i<Markers.Count;i++)
 						{
-							string filter = StringDecoder.Decode("͋ϺӷӇ") +  i.ToString();
+							string filter = StringDecoder.Decode("LŪɧͧѹ") + "=" +  i.ToString();
 
 							DataRow[] rows = infoTable.Select(filter,string.Empty,DataViewRowState.CurrentRows);
 
@@ -408,13 +408,13 @@ namespace App.Drawing
 						Segments.Add(line);
 					}
 
-					if(dataSet.Tables.Contains(  StringDecoder.Decode("輶蘀赡賑难跣ⶵ贺࿙嵵")))
+					if(dataSet.Tables.Contains(  StringDecoder.Decode("輶蘀赡賑难跣ⶵ贺")))
 					{
 						DataTable infoTable = dataSet.Tables[StringDecoder.Decode("輶蘀赡賑难跣ⶵ贺")];
 
 						for(int i=0;i<Segments.Count;i++)
 						{
-							string filter = StringDecoder.Decode("͋ϺӷӇ") +  i.ToString();
+							string filter = StringDecoder.Decode("LŪɧͧѹ") + "=" +  i.ToString();
 
 							DataRow[] rows = infoTable.Select(filter,string.Empty,DataViewRowState.CurrentRows);
 
@@ -433,10 +433,10 @@ namespace App.Drawing
 				if(dataSet.Tables.Contains(  StringDecoder.Decode("͎ϸӾӿԺݲΪ")))
 				{
 					DataView view = new  DataView(dataSet.Tables[StringDecoder.Decode("͎ϸӾӿԺݲΪ")],  string.Empty , StringDecoder.Decode("LŪɧͧѹ"), DataViewRowState.CurrentRows);
-					DataTable pointTable = dataSet.Tables[StringDecoder.Decode("͎ϸӾӿԺݲΪ")];
+					DataTable pointTable = dataSet.Tables[StringDecoder.Decode("͎ϸӾӿԺݲΪ") + StringDecoder.Decode("ͅϾӶӋֶ̀ȭȶػ")];
 					for(int i=0;i<view.Count;i++)
 					{
-						string filter = StringDecoder.Decode("͋ϺӷӇ") +  i.ToString();
+						string filter = StringDecoder.Decode("LŪɧͧѹ") + "=" +  i.ToString();
 
 						DataRow[] rows = pointTable.Select(filter,  StringDecoder.Decode("ͅϾӶӋֶ̀ȭȶػ") ,DataViewRowState.CurrentRows);
 
@@ -547,13 +547,13 @@ namespace App.Drawing
 						Polylines2.Add(polyline);
 					}
 
-					if(dataSet.Tables.Contains(  StringDecoder.Decode("輶蘊赶賵难跣ⶵ贺࿙嵵")))
+					if(dataSet.Tables.Contains(  StringDecoder.Decode("輶蘊赶賵难跣ⶵ贺")))
 					{
 						DataTable infoTable = dataSet.Tables[StringDecoder.Decode("輶蘊赶賵难跣ⶵ贺")];
 
 						for(int i=0;i<Polylines2.Count;i++)
 						{
-							string filter = StringDecoder.Decode("͋ϺӷӇ") +  i.ToString();
+							string filter = StringDecoder.Decode("LŪɧͧѹ") + "=" +  i.ToString();
 
 							DataRow[] rows = infoTable.Select(filter,string.Empty,DataViewRowState.CurrentRows);
 
@@ -606,7 +606,7 @@ namespace App.Drawing
 
 						for(int i=0;i<Circles2.Count;i++)
 						{
-							string filter = StringDecoder.Decode("͋ϺӷӇ") +  i.ToString();
+							string filter = StringDecoder.Decode("LŪɧͧѹ") + "=" +  i.ToString();
 
 							DataRow[] rows = infoTable.Select(filter,string.Empty,DataViewRowState.CurrentRows);
 
@@ -672,7 +672,7 @@ namespace App.Drawing
 
 						for(int i=0;i<Curves.Count;i++)
 						{
-							string filter = StringDecoder.Decode("͋ϺӷӇ") +  i.ToString();
+							string filter = StringDecoder.Decode("LŪɧͧѹ") + "=" +  i.ToString();
 
 							DataRow[] rows = infoTable.Select(filter,string.Empty,DataViewRowState.CurrentRows);
 
@@ -732,7 +732,7 @@ namespace App.Drawing
 
 						for(int i=0;i<Polygons2.Count;i++)
 						{
-							string filter = StringDecoder.Decode("͋ϺӷӇ") +  i.ToString();
+							string filter = StringDecoder.Decode("LŪɧͧѹ") + "=" +  i.ToString();
 
 							DataRow[] rows = infoTable.Select(filter,string.Empty,DataViewRowState.CurrentRows);
 
@@ -751,10 +751,10 @@ namespace App.Drawing
 				if(dataSet.Tables.Contains(  StringDecoder.Decode("輶蘏赤賖赥迾")))
 				{
 					DataView view = new  DataView(dataSet.Tables[StringDecoder.Decode("輶蘏赤賖赥迾")],  string.Empty , StringDecoder.Decode("LŪɧͧѹ"), DataViewRowState.CurrentRows);
-					DataTable pointTable = dataSet.Tables[StringDecoder.Decode("輶蘏赤賖赥迾")];
+					DataTable pointTable = dataSet.Tables[StringDecoder.Decode("輶蘏赤賖赥迾") + StringDecoder.Decode("ͅϾӶӋֶ̀ȭȶػ")];
 					for(int i=0;i<view.Count;i++)
 					{
-						string filter = StringDecoder.Decode("͋ϺӷӇ") +  i.ToString();
+						string filter = StringDecoder.Decode("LŪɧͧѹ") + "=" +  i.ToString();
 
 						DataRow[] rows = pointTable.Select(filter,  StringDecoder.Decode("ͅϾӶӋֶ̀ȭȶػ") ,DataViewRowState.CurrentRows);
 
@@ -788,13 +788,13 @@ namespace App.Drawing
 						Outlines.Add(polygon);
 					}
 
-					if(dataSet.Tables.Contains(  StringDecoder.Decode("輶蘏赤賏难跣ⶵ贺࿙嵵")))
+					if(dataSet.Tables.Contains(  StringDecoder.Decode("輶蘏赤賏难跣ⶵ贺")))
 					{
 						DataTable infoTable = dataSet.Tables[StringDecoder.Decode("輶蘏赤賏难跣ⶵ贺")];
 
 						for(int i=0;i<Outlines.Count;i++)
 						{
-							string filter = StringDecoder.Decode("͋ϺӷӇ") +  i.ToString();
+							string filter = StringDecoder.Decode("LŪɧͧѹ") + "=" +  i.ToString();
 
 							DataRow[] rows = infoTable.Select(filter,string.Empty,DataViewRowState.CurrentRows);
 
@@ -852,7 +852,7 @@ namespace App.Drawing
 
 						for(int i=0;i<Images.Count;i++)
 						{
-							string filter = StringDecoder.Decode("͋ϺӷӇ") +  i.ToString();
+							string filter = StringDecoder.Decode("LŪɧͧѹ") + "=" +  i.ToString();
 
 							DataRow[] rows = infoTable.Select(filter,string.Empty,DataViewRowState.CurrentRows);
 
@@ -965,13 +965,13 @@ namespace App.Drawing
 						Dimensions.Add(dimension);
 					}
 
-					if(dataSet.Tables.Contains(  StringDecoder.Decode("輶蘔貯跩踇過穻跣ⶵ贺࿙嵵")))
+					if(dataSet.Tables.Contains(  StringDecoder.Decode("輶蘔貯跩踇過穻跣ⶵ贺")))
 					{
 						DataTable infoTable = dataSet.Tables[StringDecoder.Decode("輶蘔貯跩踇過穻跣ⶵ贺")];
 
 						for(int i=0;i<Dimensions.Count;i++)
 						{
-							string filter = StringDecoder.Decode("͋ϺӷӇ") +  i.ToString();
+							string filter = StringDecoder.Decode("LŪɧͧѹ") + "=" +  i.ToString();
 
 							DataRow[] rows = infoTable.Select(filter,string.Empty,DataViewRowState.CurrentRows);
 

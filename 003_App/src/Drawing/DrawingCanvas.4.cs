@@ -274,12 +274,22 @@ namespace App.Drawing
 							{
 								if (box.Enabled && box.Enabled)
 								{
-									for (int k = 0; k < box.Points.Length; ++k)
+									PointF[] corners = box.Points;
+									for (int k = 0; k < corners.Length; ++k)
 									{
-										if (box.Points[k].Equals(point))
-											box.Points[k] = new PointF(
-													box.Points[k].X + dX,
-													box.Points[k].Y + dY);
+										if (corners[k].Equals(point))
+											corners[k] = new PointF(
+													corners[k].X + dX,
+													corners[k].Y + dY);
+									}
+									// Points is a copy, so the moved corners are put back as the box's edges.
+									if (Array.IndexOf(box.Points, point) >= 0)
+									{
+										float left = Math.Min(corners[0].X, corners[1].X);
+										float top = Math.Max(corners[0].Y, corners[3].Y);
+										box.Rectangle = new RectangleF(left, top,
+												Math.Max(corners[2].X, corners[3].X) - left,
+												top - Math.Min(corners[1].Y, corners[2].Y));
 									}
 								}
 							}
@@ -428,7 +438,7 @@ namespace App.Drawing
 			}
 
 			DrawStrokes(graphics);
-			DrawShapes(graphics);
+			DrawSegments(graphics);
 			DrawOutlines(graphics);
 			DrawLabels(graphics);
 			DrawCircles(graphics);
@@ -437,7 +447,7 @@ namespace App.Drawing
 			DrawPolygons(graphics);
 			DrawMarkers(graphics);
 			DrawDimensions(graphics);
-			DrawSelection(graphics);
+			DrawImages(graphics);
 		}
 		#endregion
 	}

@@ -14,11 +14,12 @@ namespace App.Drawing
         {
             if (redoStack.Count == 0)
                 return;
-            bbt();
+            Deselect();
+            // A copy of the snapshot is restored, so the handlers attached below are its only ones.
             switch (redoStack.GetKind(redoStack.Count - 1))
             {
                 case ObjectKind.GridLines: undoStack.Push(Lines2);
-                    Lines2 = redoStack[redoStack.Count - 1] as GridLineSettings;
+                    Lines2 = (redoStack[redoStack.Count - 1] as GridLineSettings).Clone();
                     if (Lines2 != null)
                     {
                         Lines2.Color = (undoStack[undoStack.Count - 1] as GridLineSettings).Color;
@@ -29,10 +30,11 @@ namespace App.Drawing
                         Lines2.Enabled = (undoStack[undoStack.Count - 1] as GridLineSettings).Enabled;
                         Lines2.BeforeChange += new EventHandler(OnStrokesChanged);
                         Lines2.Changed += new EventHandler(RedrawStrokes);
+                        Lines2.LayerStatusChanged += new EventHandler(RedrawCanvas);
                     }
                     break;
                 case ObjectKind.BaseLines: undoStack.Push(labels);
-                    labels = redoStack[redoStack.Count - 1] as BaseLineShape;
+                    labels = (redoStack[redoStack.Count - 1] as BaseLineShape).Clone();
                     if (labels != null)
                     {
                         labels.Color = (undoStack[undoStack.Count - 1] as BaseLineShape).Color;
@@ -45,10 +47,11 @@ namespace App.Drawing
                         labels.ShowName = (undoStack[undoStack.Count - 1] as BaseLineShape).ShowName;
                         labels.BeforeChange += new EventHandler(OnLabelsChanged);
                         labels.Changed += new EventHandler(RedrawLabels);
+                        labels.LayerStatusChanged += new EventHandler(RedrawCanvas);
                     }
                     break;
                 case ObjectKind.Points: undoStack.Push(Markers);
-                    Markers = redoStack[redoStack.Count - 1] as ItemList;
+                    Markers = (redoStack[redoStack.Count - 1] as ItemList).Clone();
                     if (Markers != null)
                     {
                         Markers.Shape = (undoStack[undoStack.Count - 1] as ItemList).Shape;
@@ -62,10 +65,11 @@ namespace App.Drawing
                         Markers.Enabled = (undoStack[undoStack.Count - 1] as ItemList).Enabled;
                         Markers.BeforeChange += new EventHandler(OnFramesChanged);
                         Markers.Changed += new EventHandler(RedrawFrames);
+                        Markers.LayerStatusChanged += new EventHandler(RedrawCanvas);
                     }
                     break;
                 case ObjectKind.Lines: undoStack.Push(Segments);
-                    Segments = redoStack[redoStack.Count - 1] as LineCollection;
+                    Segments = (redoStack[redoStack.Count - 1] as LineCollection).Clone();
                     if (Segments != null)
                     {
                         Segments.Color = (undoStack[undoStack.Count - 1] as LineCollection).Color;
@@ -88,10 +92,11 @@ namespace App.Drawing
                         Segments.EndWidth = (undoStack[undoStack.Count - 1] as LineCollection).EndWidth;
                         Segments.BeforeChange += new EventHandler(OnGuidesChanged);
                         Segments.Changed += new EventHandler(RedrawGuides);
+                        Segments.LayerStatusChanged += new EventHandler(RedrawCanvas);
                     }
                     break;
                 case ObjectKind.Polylines: undoStack.Push(Polylines2);
-                    Polylines2 = redoStack[redoStack.Count - 1] as Block;
+                    Polylines2 = (redoStack[redoStack.Count - 1] as Block).Clone();
                     if (Polylines2 != null)
                     {
                         Polylines2.Color = (undoStack[undoStack.Count - 1] as Block).Color;
@@ -112,10 +117,11 @@ namespace App.Drawing
                         Polylines2.EndWidth = (undoStack[undoStack.Count - 1] as Block).EndWidth;
                         Polylines2.BeforeChange += new EventHandler(OnHighlightsChanged);
                         Polylines2.Changed += new EventHandler(RedrawHighlights);
+                        Polylines2.LayerStatusChanged += new EventHandler(RedrawCanvas);
                     }
                     break;
                 case ObjectKind.Circles: undoStack.Push(Circles2);
-                    Circles2 = redoStack[redoStack.Count - 1] as CircleCollection;
+                    Circles2 = (redoStack[redoStack.Count - 1] as CircleCollection).Clone();
                     if (Circles2 != null)
                     {
                         Circles2.Color = (undoStack[undoStack.Count - 1] as CircleCollection).Color;
@@ -126,10 +132,11 @@ namespace App.Drawing
                         Circles2.Enabled = (undoStack[undoStack.Count - 1] as CircleCollection).Enabled;
                         Circles2.BeforeChange += new EventHandler(OnArrowsChanged);
                         Circles2.Changed += new EventHandler(RedrawArrows);
+                        Circles2.LayerStatusChanged += new EventHandler(RedrawCanvas);
                     }
                     break;
                 case ObjectKind.Arcs: undoStack.Push(Curves);
-                    Curves = redoStack[redoStack.Count - 1] as ShapeCollection;
+                    Curves = (redoStack[redoStack.Count - 1] as ShapeCollection).Clone();
                     if (Curves != null)
                     {
                         Curves.Color = (undoStack[undoStack.Count - 1] as ShapeCollection).Color;
@@ -140,10 +147,11 @@ namespace App.Drawing
                         Curves.Enabled = (undoStack[undoStack.Count - 1] as ShapeCollection).Enabled;
                         Curves.BeforeChange += new EventHandler(OnShapesChanged);
                         Curves.Changed += new EventHandler(RedrawShapes);
+                        Curves.LayerStatusChanged += new EventHandler(RedrawCanvas);
                     }
                     break;
                 case ObjectKind.Rectangles: undoStack.Push(Polygons2);
-                    Polygons2 = redoStack[redoStack.Count - 1] as RectangleCollection;
+                    Polygons2 = (redoStack[redoStack.Count - 1] as RectangleCollection).Clone();
                     if (Polygons2 != null)
                     {
                         Polygons2.Color = (undoStack[undoStack.Count - 1] as RectangleCollection).Color;
@@ -160,10 +168,11 @@ namespace App.Drawing
                         Polygons2.CrossStyle = (undoStack[undoStack.Count - 1] as RectangleCollection).CrossStyle;
                         Polygons2.BeforeChange += new EventHandler(OnTextChanged);
                         Polygons2.Changed += new EventHandler(RedrawText);
+                        Polygons2.LayerStatusChanged += new EventHandler(RedrawCanvas);
                     }
                     break;
                 case ObjectKind.Polygons: undoStack.Push(Outlines);
-                    Outlines = redoStack[redoStack.Count - 1] as PolygonCollection;
+                    Outlines = (redoStack[redoStack.Count - 1] as PolygonCollection).Clone();
                     if (Outlines != null)
                     {
                         Outlines.Color = (undoStack[undoStack.Count - 1] as PolygonCollection).Color;
@@ -174,11 +183,12 @@ namespace App.Drawing
                         Outlines.Enabled = (undoStack[undoStack.Count - 1] as PolygonCollection).Enabled;
                         Outlines.BeforeChange += new EventHandler(OnNotesChanged);
                         Outlines.Changed += new EventHandler(RedrawNotes);
+                        Outlines.LayerStatusChanged += new EventHandler(RedrawCanvas);
                     }
                     break;
                 case ObjectKind.Strings:
                     undoStack.Push(Images);
-                    Images = redoStack[redoStack.Count - 1] as EntityCollection;
+                    Images = (redoStack[redoStack.Count - 1] as EntityCollection).Clone();
                     if (Images != null)
                     {
                         Images.Font = (undoStack[undoStack.Count - 1] as EntityCollection).Font;
@@ -188,37 +198,39 @@ namespace App.Drawing
                         Images.Enabled = (undoStack[undoStack.Count - 1] as EntityCollection).Enabled;
                         Images.BeforeChange += new EventHandler(OnMarkersChanged);
                         Images.Changed += new EventHandler(RedrawMarkers);
+                        Images.LayerStatusChanged += new EventHandler(RedrawCanvas);
                     }
                     break;
                 case (ObjectKind.Dimensions):
-                    undoStack.Push(bar);
-                    bar = redoStack[redoStack.Count - 1] as DimensionCollection;
-                    if (bar != null)
+                    undoStack.Push(dimensions);
+                    dimensions = (redoStack[redoStack.Count - 1] as DimensionCollection).Clone();
+                    if (dimensions != null)
                     {
-                        bar.Layout = (undoStack[undoStack.Count - 1] as DimensionCollection).Layout;
-                        bar.TextLocation = (undoStack[undoStack.Count - 1] as DimensionCollection).TextLocation;
-                        bar.Offset = (undoStack[undoStack.Count - 1] as DimensionCollection).Offset;
-                        bar.ExtLength = (undoStack[undoStack.Count - 1] as DimensionCollection).ExtLength;
-                        bar.Layer = (undoStack[undoStack.Count - 1] as DimensionCollection).Layer;
-                        bar.Font = (undoStack[undoStack.Count - 1] as DimensionCollection).Font;
-                        bar.Color = (undoStack[undoStack.Count - 1] as DimensionCollection).Color;
-                        bar.Width = (undoStack[undoStack.Count - 1] as DimensionCollection).Width;
-                        bar.Style = (undoStack[undoStack.Count - 1] as DimensionCollection).Style;
-                        bar.StartShape = (undoStack[undoStack.Count - 1] as DimensionCollection).StartShape;
-                        bar.EndShape = (undoStack[undoStack.Count - 1] as DimensionCollection).EndShape;
-                        bar.StartSize = (undoStack[undoStack.Count - 1] as DimensionCollection).StartSize;
-                        bar.EndSize = (undoStack[undoStack.Count - 1] as DimensionCollection).EndSize;
-                        bar.Format = (undoStack[undoStack.Count - 1] as DimensionCollection).Format;
-                        bar.Visible = (undoStack[undoStack.Count - 1] as DimensionCollection).Visible;
-                        bar.Enabled = (undoStack[undoStack.Count - 1] as DimensionCollection).Enabled;
-                        bar.BeforeChange += new EventHandler(OnSelectionChanged);
-                        bar.Changed += new EventHandler(RedrawSelection);
+                        dimensions.Layout = (undoStack[undoStack.Count - 1] as DimensionCollection).Layout;
+                        dimensions.TextLocation = (undoStack[undoStack.Count - 1] as DimensionCollection).TextLocation;
+                        dimensions.Offset = (undoStack[undoStack.Count - 1] as DimensionCollection).Offset;
+                        dimensions.ExtLength = (undoStack[undoStack.Count - 1] as DimensionCollection).ExtLength;
+                        dimensions.Layer = (undoStack[undoStack.Count - 1] as DimensionCollection).Layer;
+                        dimensions.Font = (undoStack[undoStack.Count - 1] as DimensionCollection).Font;
+                        dimensions.Color = (undoStack[undoStack.Count - 1] as DimensionCollection).Color;
+                        dimensions.Width = (undoStack[undoStack.Count - 1] as DimensionCollection).Width;
+                        dimensions.Style = (undoStack[undoStack.Count - 1] as DimensionCollection).Style;
+                        dimensions.StartShape = (undoStack[undoStack.Count - 1] as DimensionCollection).StartShape;
+                        dimensions.EndShape = (undoStack[undoStack.Count - 1] as DimensionCollection).EndShape;
+                        dimensions.StartSize = (undoStack[undoStack.Count - 1] as DimensionCollection).StartSize;
+                        dimensions.EndSize = (undoStack[undoStack.Count - 1] as DimensionCollection).EndSize;
+                        dimensions.Format = (undoStack[undoStack.Count - 1] as DimensionCollection).Format;
+                        dimensions.Visible = (undoStack[undoStack.Count - 1] as DimensionCollection).Visible;
+                        dimensions.Enabled = (undoStack[undoStack.Count - 1] as DimensionCollection).Enabled;
+                        dimensions.BeforeChange += new EventHandler(OnSelectionChanged);
+                        dimensions.Changed += new EventHandler(RedrawSelection);
+                        dimensions.LayerStatusChanged += new EventHandler(RedrawCanvas);
                     }
                     break;
                 case ObjectKind.FileName:
                     ExportTables(fileName, false);
                     undoStack.Push(fileName);
-                    if (!File.Exists(fileName2))
+                    if (File.Exists(fileName2))
                         LoadDocument(fileName2, false);
                     break;
                 default:
@@ -268,32 +280,32 @@ namespace App.Drawing
         #region System
         public DataTable BuildSystemInfoTable()
         {
-            DataTable table = new DataTable(StringDecoder.Decode(""));
+            DataTable table = new DataTable(StringDecoder.Decode("͙ϺӶӥءמѡݿΛءԛӝԁצړϣ櫮맸碰騌"));
             DataColumn column = null;
             try
             {
                 try
                 {
-                    column = new DataColumn(StringDecoder.Decode(""), typeof(string));
+                    column = new DataColumn(StringDecoder.Decode("ͷϨӷӇؚיѲܷ·آԳ"), typeof(string));
                     table.Columns.Add(column);
-                    column = new DataColumn(StringDecoder.Decode(""), typeof(string));
+                    column = new DataColumn(StringDecoder.Decode("ͽϺӻӃؗת"), typeof(string));
                     table.Columns.Add(column);
-                    column = new DataColumn(StringDecoder.Decode(""), typeof(string));
+                    column = new DataColumn(StringDecoder.Decode("ͻϻӲӇ"), typeof(string));
                     table.Columns.Add(column);
-                    column = new DataColumn(StringDecoder.Decode(""), typeof(string));
+                    column = new DataColumn(StringDecoder.Decode("͓ϾӶӢؚטѵܺΘتԉӗԋעڐϜ樥럾庼騿"), typeof(string));
                     table.Columns.Add(column);
                     column = new DataColumn(StringDecoder.Decode(""), typeof(string));
                     table.Columns.Add(column);
                     column = new DataColumn(StringDecoder.Decode(""), typeof(string));
                     table.Columns.Add(column);
                     DataRow row = table.NewRow();
-                    row[StringDecoder.Decode("")] = Environment.OSVersion.ToString();
-                    row[StringDecoder.Decode("")] = Environment.Version.ToString();
+                    row[StringDecoder.Decode("ͷϨӷӇؚיѲܷ·آԳ")] = Environment.OSVersion.ToString();
+                    row[StringDecoder.Decode("ͽϺӻӃؗת")] = Environment.Version.ToString();
                     Rectangle bounds = Screen.PrimaryScreen.Bounds;
-                    row[StringDecoder.Decode("")] = bounds.Width.ToString() + StringDecoder.Decode("") + bounds.Height.ToString();
-                    row[StringDecoder.Decode("")] = Application.ProductName;
-                    row[StringDecoder.Decode("")] = Application.ProductVersion;
-                    row[StringDecoder.Decode("")] = Version;
+                    row[StringDecoder.Decode("ͻϻӲӇ")] = bounds.Width.ToString() + StringDecoder.Decode("") + bounds.Height.ToString();
+                    row[StringDecoder.Decode("͓ϾӶӢؚטѵܺΘتԉӗԋעڐϜ樥럾庼騿")] = Application.ProductName;
+                    row[4] = Application.ProductVersion;
+                    row[5] = Version;
                     table.Rows.Add(row);
                     return table;
                 }
@@ -311,19 +323,19 @@ namespace App.Drawing
         }
         public DataTable BuildSettingsTable()
         {
-            DataTable table = new DataTable(StringDecoder.Decode(""));
+            DataTable table = new DataTable(StringDecoder.Decode("͍ϼӶӞآלѡݿΛءԛӝԁצړϣ樬"));
             DataColumn column = null;
             try
             {
-                column = new DataColumn(StringDecoder.Decode(""), typeof(object));
+                column = new DataColumn(StringDecoder.Decode("Hŧɸ"), typeof(object));
                 table.Columns.Add(column);
-                column = new DataColumn(StringDecoder.Decode(""), typeof(object));
+                column = new DataColumn(StringDecoder.Decode("͇ϲӱ"), typeof(object));
                 table.Columns.Add(column);
                 foreach (DictionaryEntry entry in drawingState)
                 {
                     DataRow row = table.NewRow();
-                    row[StringDecoder.Decode("")] = entry.Key;
-                    row[StringDecoder.Decode("")] = entry.Value;
+                    row[StringDecoder.Decode("Hŧɸ")] = entry.Key;
+                    row[StringDecoder.Decode("͇ϲӱ")] = entry.Value;
                     table.Rows.Add(row);
                 }
                 return table;
@@ -437,7 +449,7 @@ namespace App.Drawing
                 LineAnnotation2 copy = source.Clone();
                 copy.Start = new PointF(copy.Start.X + dx, copy.Start.Y + dy);
                 copy.End = new PointF(copy.End.X + dx, copy.End.Y + dy);
-                bar.Add(copy);
+                dimensions.Add(copy);
             }
         }
         #endregion

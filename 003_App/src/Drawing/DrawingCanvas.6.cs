@@ -109,7 +109,7 @@ namespace App.Drawing
 
 		/// <summary>
 		/// Removes each held shape from the drawing list paired with its collection, for example
-		/// gridClipboard from Lines2 and gridLines from Dimensions2. The held collections
+		/// gridClipboard from Lines2 and gridLines from dimensions. The held collections
 		/// themselves are not cleared, so the same shapes can still be moved or added back later.
 		/// </summary>
 		public void RenderShapes(){
@@ -180,7 +180,7 @@ namespace App.Drawing
 			for (int i=0; i<=gridLines.Count-1;i++)
 			{
 				LineAnnotation2 onePoint=gridLines[i];
-				Dimensions2.Remove(onePoint);
+				dimensions.Remove(onePoint);
 			}
 
 		}
@@ -192,21 +192,21 @@ namespace App.Drawing
 		/// </summary>
 		protected virtual void OnPointDrawn(int coord)
 		{
-			ShapeDrawnEventArgs e = new ShapeDrawnEventArgs(coord);
+			IndexEventArgs e = new IndexEventArgs(coord);
 			if (this.pointDrawnHandler == null) return;
 			this.pointDrawnHandler(this, e);
 		}
 
 		protected virtual void OnBaseLineDrawn(int coord)
 		{
-			ShapeDrawnEventArgs e = new ShapeDrawnEventArgs(coord);
+			IndexEventArgs e = new IndexEventArgs(coord);
 			if (this.baseLineDrawnHandler == null) return;
 			this.baseLineDrawnHandler(this, e);
 		}
 
 		protected virtual void OnLineDrawn(int coord)
 		{
-			ShapeDrawnEventArgs e = new ShapeDrawnEventArgs(coord);
+			IndexEventArgs e = new IndexEventArgs(coord);
 			if (this.lineDrawnHandler == null) return;
 			this.lineDrawnHandler(this, e);
 		}
@@ -214,7 +214,7 @@ namespace App.Drawing
 
 		protected virtual void OnPolylineDrawn(int coord)
 		{
-			ShapeDrawnEventArgs e = new ShapeDrawnEventArgs(coord);
+			IndexEventArgs e = new IndexEventArgs(coord);
 			if (this.polylineDrawnHandler == null) return;
 			this.polylineDrawnHandler(this, e);
 		}
@@ -222,7 +222,7 @@ namespace App.Drawing
 
 		protected virtual void OnCircleDrawn(int coord)
 		{
-			ShapeDrawnEventArgs e = new ShapeDrawnEventArgs(coord);
+			IndexEventArgs e = new IndexEventArgs(coord);
 			if (this.circleDrawnHandler == null) return;
 			this.circleDrawnHandler(this, e);
 		}
@@ -230,7 +230,7 @@ namespace App.Drawing
 
 		protected virtual void OnArcDrawn(int coord)
 		{
-			ShapeDrawnEventArgs e = new ShapeDrawnEventArgs(coord);
+			IndexEventArgs e = new IndexEventArgs(coord);
 			if (this.arcDrawnHandler == null) return;
 			this.arcDrawnHandler(this, e);
 		}
@@ -238,7 +238,7 @@ namespace App.Drawing
 
 		protected virtual void OnRectangleDrawn(int coord)
 		{
-			ShapeDrawnEventArgs e = new ShapeDrawnEventArgs(coord);
+			IndexEventArgs e = new IndexEventArgs(coord);
 			if (this.rectangleDrawnHandler == null) return;
 			this.rectangleDrawnHandler(this, e);
 		}
@@ -246,7 +246,7 @@ namespace App.Drawing
 
 		protected virtual void OnPolygonDrawn(int coord)
 		{
-			ShapeDrawnEventArgs e = new ShapeDrawnEventArgs(coord);
+			IndexEventArgs e = new IndexEventArgs(coord);
 			if (this.polygonDrawnHandler == null) return;
 			this.polygonDrawnHandler(this, e);
 		}
@@ -254,7 +254,7 @@ namespace App.Drawing
 
 		protected virtual void OnStringDrawn(int coord)
 		{
-			ShapeDrawnEventArgs e = new ShapeDrawnEventArgs(coord);
+			IndexEventArgs e = new IndexEventArgs(coord);
 			if (this.stringDrawnHandler == null) return;
 			this.stringDrawnHandler(this, e);
 		}
@@ -262,7 +262,7 @@ namespace App.Drawing
 
 		protected virtual void OnDimensionDrawn(int coord)
 		{
-			ShapeDrawnEventArgs e = new ShapeDrawnEventArgs(coord);
+			IndexEventArgs e = new IndexEventArgs(coord);
 			if (this.dimensionDrawnHandler == null) return;
 			this.dimensionDrawnHandler(this, e);
 		}
@@ -270,7 +270,7 @@ namespace App.Drawing
 
 		protected virtual void OnPointMoved(int coord)
 		{
-			ShapeMovedEventArgs e=new ShapeMovedEventArgs(coord);
+			IndexReversedEventArgs e=new IndexReversedEventArgs(coord);
 			if (this.pointMovedHandler==null) return;
 			this.pointMovedHandler(this,e);
 		}
@@ -282,7 +282,7 @@ namespace App.Drawing
 		/// </summary>
 		protected virtual void OnLineMoved(int coord,bool p2)
 		{
-			ShapeMovedEventArgs e=new ShapeMovedEventArgs(coord,p2);
+			IndexReversedEventArgs e=new IndexReversedEventArgs(coord,p2);
 			if (this.lineMovedHandler==null) return;
 			this.lineMovedHandler(this,e);
 		}
@@ -291,14 +291,14 @@ namespace App.Drawing
 
 		protected virtual void OnPointCopied(int coord)
 		{
-			ShapeCopiedEventArgs e=new ShapeCopiedEventArgs(coord);
+			IndexReversedEventArgs e=new IndexReversedEventArgs(coord);
 			if (this.pointCopiedHandler==null) return;
 			this.pointCopiedHandler(this,e);
 		}
 
 		protected virtual void OnLineCopied(int coord,bool p2)
 		{
-			ShapeCopiedEventArgs e=new ShapeCopiedEventArgs(coord,p2);
+			IndexReversedEventArgs e=new IndexReversedEventArgs(coord,p2);
 			if (this.lineCopiedHandler==null) return;
 			this.lineCopiedHandler(this,e);
 		}
@@ -308,16 +308,16 @@ namespace App.Drawing
 		/// Unlike the drawn, moved and copied events, a selection event is given back to the canvas
 		/// after the handler runs: when a handler sets Cancel, the selection is dropped and the
 		/// canvas repaints. When no handler is attached, Cancel keeps the value set by the
-		/// SelectionEventArgs constructor.
+		/// IndexCancelEventArgs constructor.
 		/// </summary>
 		protected virtual void OnObjectSelected()
 		{
-			SelectionEventArgs e=new SelectionEventArgs();
+			IndexCancelEventArgs e=new IndexCancelEventArgs();
 			if (this.objectSelectedHandler!=null) {
 				this.objectSelectedHandler(this,e);
 			}
 			if (e.Cancel) {
-				CancelSelection();
+				Deselect();
 				Invalidate();
 			}
 		}
@@ -328,132 +328,132 @@ namespace App.Drawing
 		/// </summary>
 		protected virtual void OnGridLineSelected(int coord)
 		{
-			SelectionEventArgs e=new SelectionEventArgs(coord);
+			IndexCancelEventArgs e=new IndexCancelEventArgs(coord);
 			if (this.gridLineSelectedHandler!=null) {
 				this.gridLineSelectedHandler(this,e);
 			}
 			if (e.Cancel) {
-				CancelSelection();
+				Deselect();
 				Invalidate();
 			}
 		}
 
 		protected virtual void OnBaseLineSelected(int coord)
 		{
-			SelectionEventArgs e=new SelectionEventArgs(coord);
+			IndexCancelEventArgs e=new IndexCancelEventArgs(coord);
 			if (this.baseLineSelectedHandler!=null) {
 				this.baseLineSelectedHandler(this,e);
 			}
 			if (e.Cancel) {
-				CancelSelection();
+				Deselect();
 				Invalidate();
 			}
 		}
 
 		protected virtual void OnPointSelected(int coord)
 		{
-			SelectionEventArgs e=new SelectionEventArgs(coord);
+			IndexCancelEventArgs e=new IndexCancelEventArgs(coord);
 			if (this.pointSelectedHandler!=null) {
 				this.pointSelectedHandler(this,e);
 			}
 			if (e.Cancel) {
-				CancelSelection();
+				Deselect();
 				Invalidate();
 			}
 		}
 
 		protected virtual void OnLineSelected(int coord)
 		{
-			SelectionEventArgs e=new SelectionEventArgs(coord);
+			IndexCancelEventArgs e=new IndexCancelEventArgs(coord);
 			if (this.lineSelectedHandler!=null) {
 				this.lineSelectedHandler(this,e);
 			}
 			if (e.Cancel) {
-				CancelSelection();
+				Deselect();
 				Invalidate();
 			}
 		}
 
 		protected virtual void OnPolylineSelected(int coord)
 		{
-			SelectionEventArgs e=new SelectionEventArgs(coord);
+			IndexCancelEventArgs e=new IndexCancelEventArgs(coord);
 			if (this.polylineSelectedHandler!=null) {
 				this.polylineSelectedHandler(this,e);
 			}
 			if (e.Cancel) {
-				CancelSelection();
+				Deselect();
 				Invalidate();
 			}
 		}
 
 		protected virtual void OnCircleSelected(int coord)
 		{
-			SelectionEventArgs e=new SelectionEventArgs(coord);
+			IndexCancelEventArgs e=new IndexCancelEventArgs(coord);
 			if (this.circleSelectedHandler!=null) {
 				this.circleSelectedHandler(this,e);
 			}
 			if (e.Cancel) {
-				CancelSelection();
+				Deselect();
 				Invalidate();
 			}
 		}
 
 		protected virtual void OnArcSelected(int coord)
 		{
-			SelectionEventArgs e=new SelectionEventArgs(coord);
+			IndexCancelEventArgs e=new IndexCancelEventArgs(coord);
 			if (this.arcSelectedHandler!=null) {
 				this.arcSelectedHandler(this,e);
 			}
 			if (e.Cancel) {
-				CancelSelection();
+				Deselect();
 				Invalidate();
 			}
 		}
 
 		protected virtual void OnRectangleSelected(int coord)
 		{
-			SelectionEventArgs e=new SelectionEventArgs(coord);
+			IndexCancelEventArgs e=new IndexCancelEventArgs(coord);
 			if (this.rectangleSelectedHandler!=null) {
 				this.rectangleSelectedHandler(this,e);
 			}
 			if (e.Cancel) {
-				CancelSelection();
+				Deselect();
 				Invalidate();
 			}
 		}
 
 		protected virtual void OnPolygonSelected(int coord)
 		{
-			SelectionEventArgs e=new SelectionEventArgs(coord);
+			IndexCancelEventArgs e=new IndexCancelEventArgs(coord);
 			if (this.polygonSelectedHandler!=null) {
 				this.polygonSelectedHandler(this,e);
 			}
 			if (e.Cancel) {
-				CancelSelection();
+				Deselect();
 				Invalidate();
 			}
 		}
 
 		protected virtual void OnStringSelected(int coord)
 		{
-			SelectionEventArgs e=new SelectionEventArgs(coord);
+			IndexCancelEventArgs e=new IndexCancelEventArgs(coord);
 			if (this.stringSelectedHandler!=null) {
 				this.stringSelectedHandler(this,e);
 			}
 			if (e.Cancel) {
-				CancelSelection();
+				Deselect();
 				Invalidate();
 			}
 		}
 
 		protected virtual void OnDimensionSelected(int coord)
 		{
-			SelectionEventArgs e=new SelectionEventArgs(coord);
+			IndexCancelEventArgs e=new IndexCancelEventArgs(coord);
 			if (this.dimensionSelectedHandler!=null) {
 				this.dimensionSelectedHandler(this,e);
 			}
 			if (e.Cancel) {
-				CancelSelection();
+				Deselect();
 				Invalidate();
 			}
 		}
@@ -461,7 +461,7 @@ namespace App.Drawing
 		
 		protected virtual void OnFinishTrimming(LineAnnotation oneText, LineAnnotation tagText)
 		{
-			TrimmingEventArgs e=new TrimmingEventArgs(oneText,tagText);
+			LineArcEventArgs e=new LineArcEventArgs(oneText,tagText);
 			if (this.finishTrimmingHandler==null) return;
 			this.finishTrimmingHandler(this,e);
 		}
@@ -472,7 +472,7 @@ namespace App.Drawing
 		/// </summary>
 		protected virtual void OnFinishTrimming(LineAnnotation oneText, LineAnnotation tagText, ArcShape objElement)
 		{
-			TrimmingEventArgs e=new TrimmingEventArgs(oneText,tagText,objElement);
+			LineArcEventArgs e=new LineArcEventArgs(oneText,tagText,objElement);
 			if (this.finishTrimmingHandler==null) return;
 			this.finishTrimmingHandler(this,e);
 		}
@@ -483,7 +483,7 @@ namespace App.Drawing
 		/// </summary>
 		protected virtual void OnFinishMeasuring(float value)
 		{
-			MeasuringEventArgs e=new MeasuringEventArgs(value);
+			ResultEventArgs e=new ResultEventArgs(value);
 			if (this.finishMeasuringHandler==null) return;
 			this.finishMeasuringHandler(this,e);
 		}
@@ -535,10 +535,6 @@ namespace App.Drawing
 			DrawCurves(e.Graphics);
 			DrawGridSelection(e.Graphics);
 			DrawDimensions(e.Graphics);
-			DrawCircles(e.Graphics);
-			// DrawCircles runs twice in a row, so every circle is painted twice per frame; with
-			// antialiasing the edge pixels blend over themselves and look darker than a single
-			// pass would make them.
 			DrawCircles(e.Graphics);
 			DrawSegments(e.Graphics);
 			DrawLeaders(e.Graphics);

@@ -178,7 +178,7 @@ namespace App.Drawing
                 undoStack.Clear();
                 redoStack.Clear();
             }
-            DimensionCollection snapshot = bar.Clone();
+            DimensionCollection snapshot = dimensions.Clone();
             undoStack.Push(snapshot);
         }
 

@@ -25,6 +25,13 @@ namespace App.Drawing
                 h = 1;
             return new Rectangle(x, y, w, h);
         }
+        public Point ToDevicePoint(PointF d)
+        {
+            UpdateScale();
+            int x = MarginLeft + (int)(ratio * (d.X - OffsetX2));
+            int y = Height - MarginBottom - (int)(ratio * (d.Y - OffsetY2));
+            return new Point(x, y);
+        }
         public Size ToDeviceSize(SizeF d)
         {
             UpdateScale();

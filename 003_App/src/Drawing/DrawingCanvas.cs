@@ -62,7 +62,7 @@ namespace App.Drawing
         private PolygonCollection Outlines;
         private PolygonCollection selectedCurves;
         private EntityCollection Images;
-        private DimensionCollection Dimensions;
+        private DimensionCollection dimensions;
         private ItemList leaderHost;
         private LineCollection gridClipboard;
         private LineCollection baseClipboard;
@@ -166,7 +166,7 @@ namespace App.Drawing
         private float selectedWidth = 2;
         private DashStyle selectedStyle = DashStyle.Solid;
         private SizeF markerSize = new SizeF(50, 50);
-        private float defaultLength = 500;
+        private float angleArcRadius = 500;
         public DrawingCanvas()
         {
             gridLayer = new LineRubberBand(this, gridBackColor);
@@ -185,7 +185,7 @@ namespace App.Drawing
             Outlines = new PolygonCollection(polygonColor, polygonWidth, polygonStyle);
             selectedCurves = new PolygonCollection(selectedColor, selectedWidth, selectedStyle);
             Images = new EntityCollection();
-            Dimensions = new DimensionCollection();
+            dimensions = new DimensionCollection();
             leaderHost = new ItemList();
             leaderHost.Color = defaultColor;
             leaderHost.Width = defaultWidth;
@@ -261,7 +261,7 @@ namespace App.Drawing
             Polygons2 = null;
             Outlines = null;
             Images = null;
-            Dimensions = null;
+            dimensions = null;
             selectedTexts = null;
             selectedLines = null;
             selectedArcs = null;
@@ -540,7 +540,7 @@ namespace App.Drawing
             }
             set
             {
-                ClearSelection();
+                Deselect();
                 ClearHoverItems();
                 gridLayer.EraseLine();
                 changeLog.EraseFrame();
@@ -563,7 +563,7 @@ namespace App.Drawing
             set
             {
                 selectMode = value;
-                ClearSelection();
+                Deselect();
                 this.Invalidate();
             }
         }

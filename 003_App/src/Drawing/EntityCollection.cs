@@ -355,7 +355,7 @@ namespace App.Drawing
 
 		public System.Data.DataTable ToDataTable()
 		{
-			DataTable dt=new DataTable("attribute");
+			DataTable dt=new DataTable("輶蘓貯跫秷贇逥㸣䅩鯕細贈㡤貿跩Ծ螩锄㸬鶉勊蜉ಓ");
 			DataColumn dc=null;
 			try
 			{
@@ -369,11 +369,11 @@ namespace App.Drawing
 				dt.Columns.Add(dc);
 				dc=new DataColumn(StringDecoder.Decode("DŪɤͮѤ"),typeof(System.Single));
 				dt.Columns.Add(dc);
-				dc=new DataColumn("字体",typeof(System.String));
+				dc=new DataColumn("͉ϾӱӗԳӅ",typeof(System.String));
 				dt.Columns.Add(dc);
-				dc=new DataColumn("大小",typeof(System.Single));
+				dc=new DataColumn("͋ϺӲӜܴ",typeof(System.Single));
 				dt.Columns.Add(dc);
-				dc=new DataColumn("样式",typeof(System.Drawing.FontStyle));
+				dc=new DataColumn("͍ϽӰӔݿ׶",typeof(System.Drawing.FontStyle));
 				dt.Columns.Add(dc);
 				dc=new DataColumn(StringDecoder.Decode("Fūɯͭѳ"),typeof(System.Int32));
 				dt.Columns.Add(dc);
@@ -381,7 +381,7 @@ namespace App.Drawing
 				dt.Columns.Add(dc);
 				dc=new DataColumn(StringDecoder.Decode("Wţɦ"),typeof(System.String));
 				dt.Columns.Add(dc);
-				dc=new DataColumn("锁定",typeof(System.Boolean));
+				dc=new DataColumn("͋ϺӸӄ",typeof(System.Boolean));
 				dt.Columns.Add(dc);
 				for(int i=0;i<Count;i++)
 				{
@@ -393,13 +393,13 @@ namespace App.Drawing
 					dr[StringDecoder.Decode("Y")]=wt.LeftTop.X;
 					dr[StringDecoder.Decode("X")]=wt.LeftTop.Y;
 					dr[StringDecoder.Decode("DŪɤͮѤ")]=wt.Angle;
-					dr["字体"]=wt.Font.Name;
-					dr["大小"]=wt.Font.Size;
-					dr["样式"]=wt.Font.Style;
+					dr["͉ϾӱӗԳӅ"]=wt.Font.Name;
+					dr["͋ϺӲӜܴ"]=wt.Font.Size;
+					dr["͍ϽӰӔݿ׶"]=wt.Font.Style;
 					dr[StringDecoder.Decode("Fūɯͭѳ")]=wt.Color.ToArgb();
 					dr[StringDecoder.Decode("Iťɺͧѳ")]=wt.Layer;
 					dr[StringDecoder.Decode("Wţɦ")]=wt.Tag;
-					dr["锁定"]=wt.Locked;
+					dr["͋ϺӸӄ"]=wt.Locked;
 					dt.Rows.Add(dr);
 				}
 				return dt;
@@ -417,7 +417,7 @@ namespace App.Drawing
 
 		public System.Data.DataTable ToDataTableWithInfo()
 		{
-			DataTable dt=new DataTable("info");
+			DataTable dt=new DataTable("輶蘓赑跬賾难跣ⶵ贺");
 			DataColumn dc=null;
 			try
 			{
@@ -425,7 +425,7 @@ namespace App.Drawing
 				dt.Columns.Add(dc);
 				dc=new DataColumn(StringDecoder.Decode("Hŧɸ"),typeof(System.Object));
 				dt.Columns.Add(dc);
-				dc=new DataColumn("值",typeof(System.Object));
+				dc=new DataColumn("͇ϲӱ",typeof(System.Object));
 				dt.Columns.Add(dc);
 				for(int i=0;i<Count;i++)
 				{
@@ -438,7 +438,7 @@ namespace App.Drawing
 						DataRow dr=dt.NewRow();
 						dr[StringDecoder.Decode("LŪɧͧѹ")]=i;
 						dr[StringDecoder.Decode("Hŧɸ")]=de.Key;
-						dr["值"]=de.Value;
+						dr["͇ϲӱ"]=de.Value;
 						dt.Rows.Add(dr);
 					}
 				}

@@ -688,7 +688,7 @@ namespace App.Drawing
 		public DataTable ToStyleDataTable()
 		{
 			PolygonCollection pPolys = this;
-			DataTable dt = new DataTable("Items");
+			DataTable dt = new DataTable("輶蘏赤賖赥迾");
 
 			// Create the standard variables to access the DataColumn objects needed.
 			DataColumn dtc = null;
@@ -696,21 +696,21 @@ namespace App.Drawing
 			try
 			{	
 				
-				dtc = new DataColumn("ObjectIndex", typeof(Int32));
+				dtc = new DataColumn("LŪɧͧѹ", typeof(Int32));
 				dt.Columns.Add(dtc);
-				dtc = new DataColumn("Name", typeof(String));
+				dtc = new DataColumn("JŢɯͤ", typeof(String));
 				dt.Columns.Add(dtc);
-				dtc = new DataColumn("Color", typeof(Int32));
+				dtc = new DataColumn("Fūɯͭѳ", typeof(Int32));
 				dt.Columns.Add(dtc);
-				dtc = new DataColumn("Width", typeof(float));
+				dtc = new DataColumn("͍ϽӰӸӋԌ׾", typeof(float));
 				dt.Columns.Add(dtc);
-				dtc = new DataColumn("Style", typeof(DashStyle));
+				dtc = new DataColumn("͌ϪӰӖԣ", typeof(DashStyle));
 				dt.Columns.Add(dtc);
-				dtc = new DataColumn("Layer", typeof(String));
+				dtc = new DataColumn("Iťɺͧѳ", typeof(String));
 				dt.Columns.Add(dtc);
-				dtc = new DataColumn("Tag", typeof(String));
+				dtc = new DataColumn("Wţɦ", typeof(String));
 				dt.Columns.Add(dtc);
-				dtc = new DataColumn("Locked", typeof(Boolean));
+				dtc = new DataColumn("͋ϺӸӄ", typeof(Boolean));
 				dt.Columns.Add(dtc);
 				for (int i = 0; i < pPolys.Count; i ++)
 				{
@@ -718,14 +718,14 @@ namespace App.Drawing
 					if (p.HighLight)
 						p.HighLight = false;
 					DataRow dr = dt.NewRow();
-					dr["ObjectIndex"] = i;
-					dr["Name"] = p.Name;
-					dr["Color"] = p.Color.ToArgb();
-					dr["Width"] = p.Width;
-					dr["Style"] = p.Style;
-					dr["Layer"] = p.Layer;
-					dr["Tag"] = p.Tag;
-					dr["Locked"] = p.Locked;
+					dr["LŪɧͧѹ"] = i;
+					dr["JŢɯͤ"] = p.Name;
+					dr["Fūɯͭѳ"] = p.Color.ToArgb();
+					dr["͍ϽӰӸӋԌ׾"] = p.Width;
+					dr["͌ϪӰӖԣ"] = p.Style;
+					dr["Iťɺͧѳ"] = p.Layer;
+					dr["Wţɦ"] = p.Tag;
+					dr["͋ϺӸӄ"] = p.Locked;
 					dt.Rows.Add(dr);
 
 				}
@@ -747,7 +747,7 @@ namespace App.Drawing
 
 		public DataTable ToPointsDataTable()
 		{
-			DataTable dt = new DataTable("Items");
+			DataTable dt = new DataTable("輶蘏赤賖赥迾" + "ͅϾӶӋֶ̀ȭȶػ");
 
 			// Create the standard variables to access the DataColumn objects needed.
 			DataColumn dtc = null;
@@ -755,9 +755,9 @@ namespace App.Drawing
 			try
 			{	
 				
-				dtc = new DataColumn("ObjectIndex", typeof(Int32));
+				dtc = new DataColumn("LŪɧͧѹ", typeof(Int32));
 				dt.Columns.Add(dtc);
-				dtc = new DataColumn("No", typeof(Int32));
+				dtc = new DataColumn("ͅϾӶӋֶ̀ȭȶػ", typeof(Int32));
 				dt.Columns.Add(dtc);
 				dtc = new DataColumn("X", typeof(float));
 				dt.Columns.Add(dtc);
@@ -770,10 +770,10 @@ namespace App.Drawing
 					for (int j = 0; j < pPoints.Length; j ++)
 					{
 						DataRow dr = dt.NewRow();
-						dr["ObjectIndex"] = i;
-						dr["No"] = j;
-						dr["X"] = pPoints[j].X;
-						dr["Y"] = pPoints[j].Y;
+						dr["LŪɧͧѹ"] = i;
+						dr["ͅϾӶӋֶ̀ȭȶػ"] = j;
+						dr["X"] = pPoints[j].Y;
+						dr["Y"] = pPoints[j].X;
 					
 						dt.Rows.Add(dr);
 					}
@@ -796,7 +796,7 @@ namespace App.Drawing
 
 		public DataTable ToInfoDataTable()
 		{
-			DataTable dt = new DataTable("Infos");
+			DataTable dt = new DataTable("輶蘏赤賏难跣ⶵ贺");
 
 			// Create the standard variables to access the DataColumn objects needed.
 			DataColumn dtc = null;
@@ -804,11 +804,11 @@ namespace App.Drawing
 			try
 			{	
 				
-				dtc = new DataColumn("ObjectIndex", typeof(Int32));
+				dtc = new DataColumn("LŪɧͧѹ", typeof(Int32));
 				dt.Columns.Add(dtc);
-				dtc = new DataColumn("Key", typeof(object));
+				dtc = new DataColumn("Hŧɸ", typeof(object));
 				dt.Columns.Add(dtc);
-				dtc = new DataColumn("Value", typeof(object));
+				dtc = new DataColumn("͇ϲӱ", typeof(object));
 				dt.Columns.Add(dtc);
 				
 				for (int i = 0; i < Count; i ++)
@@ -817,9 +817,9 @@ namespace App.Drawing
 					foreach (DictionaryEntry de in ht)
 					{
 						DataRow dr = dt.NewRow();
-						dr["ObjectIndex"] = i;
-						dr["Key"] = de.Key;
-						dr["Value"] = de.Value;
+						dr["LŪɧͧѹ"] = i;
+						dr["Hŧɸ"] = de.Key;
+						dr["͇ϲӱ"] = de.Value;
 					
 						dt.Rows.Add(dr);
 					}

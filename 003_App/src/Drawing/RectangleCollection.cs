@@ -1234,7 +1234,7 @@ namespace App.Drawing
         /// <returns>返回处理后的树/表格实例</returns>
         public DataTable ToDataTable()
         {
-            DataTable result = new DataTable(StringDecoder.Decode("rectangles"));
+            DataTable result = new DataTable(StringDecoder.Decode("輶蘶赣跭跫ᦥ㲴㽒ヽ铓㹅鶆罤ᘦᆞ內ᛌ픴ἒ"));
 
             DataColumn dc = null;
             try
@@ -1245,31 +1245,31 @@ namespace App.Drawing
                 result.Columns.Add(dc);
                 dc = new DataColumn(StringDecoder.Decode("X"), typeof(System.Single));
                 result.Columns.Add(dc);
-                dc = new DataColumn(StringDecoder.Decode("Width"), typeof(System.Single));
+                dc = new DataColumn(StringDecoder.Decode("͇ϾӶӷ׬ܿڱ"), typeof(System.Single));
                 result.Columns.Add(dc);
-                dc = new DataColumn(StringDecoder.Decode("Height"), typeof(System.Single));
+                dc = new DataColumn(StringDecoder.Decode("ͅϾӶӷ׬ܿڱ"), typeof(System.Single));
                 result.Columns.Add(dc);
                 dc = new DataColumn(StringDecoder.Decode("JŢɯͤ"), typeof(System.String));
                 result.Columns.Add(dc);
                 dc = new DataColumn(StringDecoder.Decode("Fūɯͭѳ"), typeof(System.Int32));
                 result.Columns.Add(dc);
-                dc = new DataColumn(StringDecoder.Decode("widthRectangle"), typeof(System.Single));
+                dc = new DataColumn(StringDecoder.Decode("͍ϽӰӸӋԌ׾"), typeof(System.Single));
                 result.Columns.Add(dc);
-                dc = new DataColumn(StringDecoder.Decode("styleRectangle"), typeof(DashStyle));
+                dc = new DataColumn(StringDecoder.Decode("͌ϪӰӖԣ"), typeof(DashStyle));
                 result.Columns.Add(dc);
                 dc = new DataColumn(StringDecoder.Decode("Iťɺͧѳ"), typeof(System.String));
                 result.Columns.Add(dc);
                 dc = new DataColumn(StringDecoder.Decode("Wţɦ"), typeof(System.String));
                 result.Columns.Add(dc);
-                dc = new DataColumn(StringDecoder.Decode("crosslineSRectangle"), typeof(System.Boolean));
+                dc = new DataColumn(StringDecoder.Decode("輶ҒɴӑʯӼӼ"), typeof(System.Boolean));
                 result.Columns.Add(dc);
-                dc = new DataColumn(StringDecoder.Decode("crosscolorRectangle"), typeof(System.Int32));
+                dc = new DataColumn(StringDecoder.Decode("輶ҊɶӬ̲ӵ"), typeof(System.Int32));
                 result.Columns.Add(dc);
-                dc = new DataColumn(StringDecoder.Decode("crosswidthRectangle"), typeof(System.Single));
+                dc = new DataColumn(StringDecoder.Decode("輶ҌɾӰӶԠ"), typeof(System.Single));
                 result.Columns.Add(dc);
-                dc = new DataColumn(StringDecoder.Decode("crossstyleRectangle"), typeof(DashStyle));
+                dc = new DataColumn(StringDecoder.Decode("輶ҊɼӼӶԠ"), typeof(DashStyle));
                 result.Columns.Add(dc);
-                dc = new DataColumn(StringDecoder.Decode("lockShapeRectangle"), typeof(System.Boolean));
+                dc = new DataColumn(StringDecoder.Decode("͋ϺӸӄ"), typeof(System.Boolean));
                 result.Columns.Add(dc);
 
                 int n = 0;
@@ -1287,20 +1287,20 @@ namespace App.Drawing
                     dr[StringDecoder.Decode("LŪɧͧѹ")] = n;
                     dr[StringDecoder.Decode("Y")] = r.LeftTop.X;
                     dr[StringDecoder.Decode("X")] = r.LeftTop.Y;
-                    dr[StringDecoder.Decode("Width")] = r.Size.Width;
-                    dr[StringDecoder.Decode("Height")] = r.Size.Height;
+                    dr[StringDecoder.Decode("͇ϾӶӷ׬ܿڱ")] = r.Size.Width;
+                    dr[StringDecoder.Decode("ͅϾӶӷ׬ܿڱ")] = r.Size.Height;
                     dr[StringDecoder.Decode("JŢɯͤ")] = r.Name;
                     dr[StringDecoder.Decode("Fūɯͭѳ")] = r.Color.ToArgb();
-                    dr[StringDecoder.Decode("widthRectangle")] = r.Width;
-                    dr[StringDecoder.Decode("styleRectangle")] = r.Style;
+                    dr[StringDecoder.Decode("͍ϽӰӸӋԌ׾")] = r.Width;
+                    dr[StringDecoder.Decode("͌ϪӰӖԣ")] = r.Style;
                     dr[StringDecoder.Decode("Iťɺͧѳ")] = r.Layer;
                     dr[StringDecoder.Decode("Wţɦ")] = r.Tag;
 
-                    dr[StringDecoder.Decode("crosslineSRectangle")] = r.ShowCrossLine;
-                    dr[StringDecoder.Decode("crosscolorRectangle")] = r.CrossColor.ToArgb();
-                    dr[StringDecoder.Decode("crosswidthRectangle")] = r.CrossWidth;
-                    dr[StringDecoder.Decode("crossstyleRectangle")] = r.CrossStyle;
-                    dr[StringDecoder.Decode("lockShapeRectangle")] = r.Locked;
+                    dr[StringDecoder.Decode("輶ҒɴӑʯӼӼ")] = r.ShowCrossLine;
+                    dr[StringDecoder.Decode("輶ҊɶӬ̲ӵ")] = r.CrossColor.ToArgb();
+                    dr[StringDecoder.Decode("輶ҌɾӰӶԠ")] = r.CrossWidth;
+                    dr[StringDecoder.Decode("輶ҊɼӼӶԠ")] = r.CrossStyle;
+                    dr[StringDecoder.Decode("͋ϺӸӄ")] = r.Locked;
 
                     result.Rows.Add(dr);
                 }
@@ -1326,7 +1326,7 @@ namespace App.Drawing
         /// <returns>返回处理后的树/表格实例</returns>
         public DataTable InfoToDataTable()
         {
-            DataTable result = new DataTable(StringDecoder.Decode("owner_info"));
+            DataTable result = new DataTable(StringDecoder.Decode("輶粌梐遤跭跫ᦥ㲴㽒ヽ铓㹅鶆罤ᘦᆞ內ᛌ픴ἒ"));
 
             DataColumn dc = null;
             try
@@ -1335,7 +1335,7 @@ namespace App.Drawing
                 result.Columns.Add(dc);
                 dc = new DataColumn(StringDecoder.Decode("Hŧɸ"), typeof(System.Object));
                 result.Columns.Add(dc);
-                dc = new DataColumn(StringDecoder.Decode("value"), typeof(System.Object));
+                dc = new DataColumn(StringDecoder.Decode("͇ϲӱ"), typeof(System.Object));
                 result.Columns.Add(dc);
 
                 for (int n = 0; n < this.Count; n++)
@@ -1347,7 +1347,7 @@ namespace App.Drawing
 
                         dr[StringDecoder.Decode("LŪɧͧѹ")] = n;
                         dr[StringDecoder.Decode("Hŧɸ")] = de.Key;
-                        dr[StringDecoder.Decode("value")] = de.Value;
+                        dr[StringDecoder.Decode("͇ϲӱ")] = de.Value;
 
                         result.Rows.Add(dr);
                     }

@@ -690,19 +690,19 @@ namespace App.Drawing
 					arcTable.Columns.Add(dataCol);
 					dataCol = new DataColumn(StringDecoder.Decode("X"), typeof(float)); // 2 圆心坐标Y
 					arcTable.Columns.Add(dataCol);	
-					dataCol = new DataColumn(StringDecoder.Decode(""), typeof(float)); // 3 半径
+					dataCol = new DataColumn(StringDecoder.Decode("թ"), typeof(float)); // 3 半径
 					arcTable.Columns.Add(dataCol);
-					dataCol = new DataColumn(StringDecoder.Decode(""), typeof(float)); // 4 起始角度
+					dataCol = new DataColumn(StringDecoder.Decode("ժҚ"), typeof(float)); // 4 起始角度
 					arcTable.Columns.Add(dataCol);
-					dataCol = new DataColumn(StringDecoder.Decode(""), typeof(float)); // 5 终止角度
+					dataCol = new DataColumn(StringDecoder.Decode("ժҐ"), typeof(float)); // 5 终止角度
 					arcTable.Columns.Add(dataCol);
 					dataCol = new DataColumn(StringDecoder.Decode("JŢɯͤ"), typeof(string)); // 6 圆弧名称
 					arcTable.Columns.Add(dataCol);
 					dataCol = new DataColumn(StringDecoder.Decode("Fūɯͭѳ"), typeof(int)); // 7 颜色
 					arcTable.Columns.Add(dataCol);
-					dataCol = new DataColumn(StringDecoder.Decode(""), typeof(float)); // 8 宽度
+					dataCol = new DataColumn(StringDecoder.Decode("͍ϽӰӸӋԌ׾"), typeof(float)); // 8 宽度
 					arcTable.Columns.Add(dataCol);
-					dataCol = new DataColumn(StringDecoder.Decode(""), typeof(DashStyle)); // 9 线型
+					dataCol = new DataColumn(StringDecoder.Decode("͌ϪӰӖԣ"), typeof(DashStyle)); // 9 线型
 					arcTable.Columns.Add(dataCol);
 					dataCol = new DataColumn(StringDecoder.Decode("Iťɺͧѳ"), typeof(string)); // 10 层
 					arcTable.Columns.Add(dataCol);
@@ -716,7 +716,7 @@ namespace App.Drawing
 					arcTable.Columns.Add(dataCol);
 					dataCol = new DataColumn(StringDecoder.Decode("GŘ"), typeof(float)); // 15 终止点坐标Y
 					arcTable.Columns.Add(dataCol);
-					dataCol = new DataColumn(StringDecoder.Decode(""), typeof(bool)); // 16 是否锁住
+					dataCol = new DataColumn(StringDecoder.Decode("͋ϺӸӄ"), typeof(bool)); // 16 是否锁住
 					arcTable.Columns.Add(dataCol);
 
 					for(int i=0; i<Count; i=i+1)
@@ -728,13 +728,13 @@ namespace App.Drawing
 						row[StringDecoder.Decode("LŪɧͧѹ")] = i;
 						row[StringDecoder.Decode("Y")] = ((ArcShape)this[i]).Center.X;
 						row[StringDecoder.Decode("X")] = ((ArcShape)this[i]).Center.Y;
-						row[StringDecoder.Decode("")] = ((ArcShape)this[i]).Radius;
-						row[StringDecoder.Decode("")] = ((ArcShape)this[i]).StartAngle;
-						row[StringDecoder.Decode("")] = ((ArcShape)this[i]).EndAngle;
+						row[StringDecoder.Decode("թ")] = ((ArcShape)this[i]).Radius;
+						row[StringDecoder.Decode("ժҚ")] = ((ArcShape)this[i]).StartAngle;
+						row[StringDecoder.Decode("ժҐ")] = ((ArcShape)this[i]).EndAngle;
 						row[StringDecoder.Decode("JŢɯͤ")] = ((ArcShape)this[i]).Name;
 						row[StringDecoder.Decode("Fūɯͭѳ")] = ((ArcShape)this[i]).Color.ToArgb();
-						row[StringDecoder.Decode("")] = ((ArcShape)this[i]).Width;
-						row[StringDecoder.Decode("")] = ((ArcShape)this[i]).Style;
+						row[StringDecoder.Decode("͍ϽӰӸӋԌ׾")] = ((ArcShape)this[i]).Width;
+						row[StringDecoder.Decode("͌ϪӰӖԣ")] = ((ArcShape)this[i]).Style;
 						row[StringDecoder.Decode("Iťɺͧѳ")] = ((ArcShape)this[i]).Layer;
 						if(!(((ArcShape)this[i]).Start.Equals(PointF.Empty)
 							&& ((ArcShape)this[i]).End.Equals(PointF.Empty)))
@@ -745,7 +745,7 @@ namespace App.Drawing
 							row[StringDecoder.Decode("GŘ")] = ((ArcShape)this[i]).EndY;
 						}
 						row[StringDecoder.Decode("Wţɦ")] = ((ArcShape)this[i]).Tag;
-						row[StringDecoder.Decode("")] = ((ArcShape)this[i]).Locked;
+						row[StringDecoder.Decode("͋ϺӸӄ")] = ((ArcShape)this[i]).Locked;
 
 						arcTable.Rows.Add(row);
 					}
@@ -768,7 +768,7 @@ namespace App.Drawing
 			/// <returns></returns>
 			public DataTable InfoToDataTable()
 			{
-				DataTable infoTable = new DataTable(StringDecoder.Decode(""));
+				DataTable infoTable = new DataTable(StringDecoder.Decode("輶ң鞨胦Բ۔欨賎赥迾"));
 				DataColumn dataCol = null;
 
 				try
@@ -777,7 +777,7 @@ namespace App.Drawing
 					infoTable.Columns.Add(dataCol);
 					dataCol = new DataColumn(StringDecoder.Decode("Hŧɸ"), typeof(object)); // 属性的名称
 					infoTable.Columns.Add(dataCol);
-					dataCol = new DataColumn(StringDecoder.Decode(""), typeof(object)); // 属性的值
+					dataCol = new DataColumn(StringDecoder.Decode("͇ϲӱ"), typeof(object)); // 属性的值
 					infoTable.Columns.Add(dataCol);	
 
 					for(int i=0; i<Count; i=i+1)
@@ -788,7 +788,7 @@ namespace App.Drawing
 							DataRow row = infoTable.NewRow();
 							row[StringDecoder.Decode("LŪɧͧѹ")] = i;
 							row[StringDecoder.Decode("Hŧɸ")] = entry.Key;
-							row[StringDecoder.Decode("")] = entry.Value;
+							row[StringDecoder.Decode("͇ϲӱ")] = entry.Value;
 
 							infoTable.Rows.Add(row);
 						}

@@ -181,6 +181,8 @@ namespace App.Drawing
 					}
 				}
 			}
+			if (this.List[tmpMode] is DimensionCollection)
+				return ObjectKind.Dimensions;
 
 			return ObjectKind.Nothing;
 		}
