@@ -138,7 +138,7 @@ namespace App.Dialogs
 			p3 = new PointF(6760f, 2000f);
 			s2 = StringDecoder.Decode("S");
 			dimension = new LineAnnotation2(p2, p3, s2, LabelSide.Below, LabelPlacement.Above, num3, num4, string.Empty);
-			if (abs.Focused)
+			if (extRightBox.Focused)
 			{
 				dimension.Color = Color.Red;
 			}
@@ -305,7 +305,7 @@ namespace App.Dialogs
 			p3 = new PointF(6760f, 1200f);
 			s2 = StringDecoder.Decode("S");
 			dimension = new LineAnnotation2(p2, p3, s2, LabelSide.Below, LabelPlacement.Above, num, num2, string.Empty);
-			if (abs.Focused)
+			if (extRightBox.Focused)
 			{
 				dimension.Color = Color.Red;
 			}

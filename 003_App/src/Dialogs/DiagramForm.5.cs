@@ -71,19 +71,19 @@ namespace App.Dialogs
                         ret = false;
                         errorProvider.SetError(extLeftBox, StringDecoder.Decode(""));
                     }
-                    if (Information.IsNumeric(abs.Text))
+                    if (Information.IsNumeric(extRightBox.Text))
                     {
-                        var pri = Convert.ToSingle(abs.Text);
+                        var pri = Convert.ToSingle(extRightBox.Text);
                         if (pri < 0)
                         {
                             ret = false;
-                            errorProvider.SetError(abs, StringDecoder.Decode(""));
+                            errorProvider.SetError(extRightBox, StringDecoder.Decode(""));
                         }
                     }
                     else
                     {
                         ret = false;
-                        errorProvider.SetError(abs, StringDecoder.Decode(""));
+                        errorProvider.SetError(extRightBox, StringDecoder.Decode(""));
                     }
                 }
                 if (Information.IsNumeric(dimensionTextU.Text))

@@ -44,15 +44,15 @@ namespace App.Dialogs
 
 					if (Directory.Exists(CurrentOrder.CommonFolder))
 					{
-						SourcePath = Application.StartupPath + StringDecoder.Decode("");
-						DestinationPath = CurrentOrder.CommonFolder + StringDecoder.Decode("");
+						SourcePath = Application.StartupPath + @"\Products.xml";
+						DestinationPath = CurrentOrder.CommonFolder + @"\Products.xml";
 						if (!File.Exists(DestinationPath))
 						{
 							File.Copy(SourcePath, DestinationPath, false);
 						}
 
-						SourcePath = Application.StartupPath + StringDecoder.Decode("");
-						DestinationPath = CurrentOrder.CommonFolder + StringDecoder.Decode("");
+						SourcePath = Application.StartupPath + @"\納入仕様書ひな形.XLSX";
+						DestinationPath = CurrentOrder.CommonFolder + @"\納入仕様書ひな形.XLSX";
 						if (!File.Exists(DestinationPath))
 						{
 							File.Copy(SourcePath, DestinationPath, false);

@@ -1496,32 +1496,32 @@ namespace App.Dialogs
 					return;
 				}
 
-				expr = "메이커='" + EscapeFilterValue(_maker) + "' AND 모델='" + EscapeFilterValue(_name) + "'";
+				expr = "PartsType='" + EscapeFilterValue(_maker) + "' AND Maker='" + EscapeFilterValue(_name) + "'";
 				ds = this.mobjJob.SolarPanelTable.Select(expr, string.Empty, System.Data.DataViewRowState.CurrentRows);
 				if (ds.Length > 0)
 				{
-          if (Microsoft.VisualBasic.Information.IsNumeric(ds[0]["가로"]) && Microsoft.VisualBasic.Information.IsNumeric(ds[0]["세로"]))
+          if (Microsoft.VisualBasic.Information.IsNumeric(ds[0]["Remarks"]) && Microsoft.VisualBasic.Information.IsNumeric(ds[0]["Model"]))
 					{
-						this.mszClearance = new SizeF(System.Convert.ToSingle(ds[0]["가로"]), System.Convert.ToSingle(ds[0]["세로"]));
+						this.mszClearance = new SizeF(System.Convert.ToSingle(ds[0]["Remarks"]), System.Convert.ToSingle(ds[0]["Model"]));
 					}
-          if (Microsoft.VisualBasic.Information.IsNumeric(ds[0]["Clearance가로"]) && Microsoft.VisualBasic.Information.IsNumeric(ds[0]["Clearance세로"]))
+          if (Microsoft.VisualBasic.Information.IsNumeric(ds[0]["DefaultQuantity"]) && Microsoft.VisualBasic.Information.IsNumeric(ds[0]["State"]))
 					{
-						this.mfltHClearance = System.Convert.ToSingle(ds[0]["Clearance가로"]);
-						this.mfltVClearance = System.Convert.ToSingle(ds[0]["Clearance세로"]);
+						this.mfltHClearance = System.Convert.ToSingle(ds[0]["DefaultQuantity"]);
+						this.mfltVClearance = System.Convert.ToSingle(ds[0]["State"]);
 					}
-          if (Microsoft.VisualBasic.Information.IsNumeric(ds[0]["무게"]))
+          if (Microsoft.VisualBasic.Information.IsNumeric(ds[0]["Width"]))
 					{
-						this.mfltWeight = System.Convert.ToSingle(ds[0]["무게"]);
+						this.mfltWeight = System.Convert.ToSingle(ds[0]["Width"]);
 					}
-          if (Microsoft.VisualBasic.Information.IsNumeric(ds[0]["최대출력"]))
+          if (Microsoft.VisualBasic.Information.IsNumeric(ds[0]["Height"]))
 					{
-						this.mfltMaxWatt = System.Convert.ToSingle(ds[0]["최대출력"]);
+						this.mfltMaxWatt = System.Convert.ToSingle(ds[0]["Height"]);
 					}
-          if (Microsoft.VisualBasic.Information.IsNumeric(ds[0]["모듈당단가"]))
+          if (Microsoft.VisualBasic.Information.IsNumeric(ds[0]["Price"]))
 					{
-						this.mintPrice = System.Convert.ToDecimal(ds[0]["모듈당단가"]);
+						this.mintPrice = System.Convert.ToDecimal(ds[0]["Price"]);
 					}
-					this.mstrUrl = ds[0]["디바이스정보"].ToString();
+					this.mstrUrl = ds[0]["OriginStockNo"].ToString();
 				}
 			}
 			catch (Exception e)

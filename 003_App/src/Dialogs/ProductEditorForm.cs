@@ -32,7 +32,7 @@ namespace App.Dialogs
         for( int intCounter = 0; intCounter <= this.m_dmTables.SolarPanelTable.Rows.Count - 1; intCounter++ )
         {
           DataRow drwTarget = this.m_dmTables.SolarPanelTable.Rows[intCounter];
-          string strMakerName = drwTarget["メーカー名称"].ToString();
+          string strMakerName = drwTarget["PartsType"].ToString();
 
           if( strMakerName != string.Empty )
           {
@@ -133,7 +133,7 @@ namespace App.Dialogs
           for( int intCounter = 0; intCounter <= this.m_dmTables.SolarPanelTable.Rows.Count - 1; intCounter++ )
           {
             DataRow drwTarget = this.m_dmTables.SolarPanelTable.Rows[intCounter];
-            string strMakerName = drwTarget["メーカー名称"].ToString();
+            string strMakerName = drwTarget["PartsType"].ToString();
 
             if( strMakerName != string.Empty )
             {
@@ -160,7 +160,7 @@ namespace App.Dialogs
           for( int intCounter = 0; intCounter <= this.m_dmTables.RailTable.Rows.Count - 1; intCounter++ )
           {
             DataRow drwTarget = this.m_dmTables.RailTable.Rows[intCounter];
-            string strMakerName = drwTarget["メーカー名称"].ToString();
+            string strMakerName = drwTarget["Parts"].ToString();
 
             if( strMakerName != string.Empty )
             {
@@ -187,7 +187,7 @@ namespace App.Dialogs
           for( int intCounter = 0; intCounter <= this.m_dmTables.PowerConditionerTable.Rows.Count - 1; intCounter++ )
           {
             DataRow drwTarget = this.m_dmTables.PowerConditionerTable.Rows[intCounter];
-            string strMakerName = drwTarget["メーカー名称"].ToString();
+            string strMakerName = drwTarget["Parts"].ToString();
 
             if( strMakerName != string.Empty )
             {
@@ -214,7 +214,7 @@ namespace App.Dialogs
           for( int intCounter = 0; intCounter <= this.m_dmTables.ConnectionBoxTable.Rows.Count - 1; intCounter++ )
           {
             DataRow drwTarget = this.m_dmTables.ConnectionBoxTable.Rows[intCounter];
-            string strMakerName = drwTarget["メーカー名称"].ToString();
+            string strMakerName = drwTarget["Parts"].ToString();
 
             if( strMakerName != string.Empty )
             {
@@ -241,7 +241,7 @@ namespace App.Dialogs
           for( int intCounter = 0; intCounter <= this.m_dmTables.MonitorTable.Rows.Count - 1; intCounter++ )
           {
             DataRow drwTarget = this.m_dmTables.MonitorTable.Rows[intCounter];
-            string strMakerName = drwTarget["メーカー名称"].ToString();
+            string strMakerName = drwTarget["Parts"].ToString();
 
             if( strMakerName != string.Empty )
             {
@@ -268,7 +268,7 @@ namespace App.Dialogs
           for( int intCounter = 0; intCounter <= this.m_dmTables.OtherProductsTable.Rows.Count - 1; intCounter++ )
           {
             DataRow drwTarget = this.m_dmTables.OtherProductsTable.Rows[intCounter];
-            string strMakerName = drwTarget["メーカー名称"].ToString();
+            string strMakerName = drwTarget["Parts"].ToString();
 
             if( strMakerName != string.Empty )
             {
@@ -523,12 +523,12 @@ namespace App.Dialogs
             dtbTarget = this.m_dmTables.OtherProductsTable;
           }
 
-          string filter = "メーカー名称 = '" + this.メーカー名称.Text.Replace( "'", "''" ) + "'";
+          string filter = 列名取得( dtbTarget, "メーカー名称" ) + " = '" + this.メーカー名称.Text.Replace( "'", "''" ) + "'";
           DataRow[] tblTarget = dtbTarget.Select( filter, string.Empty, DataViewRowState.CurrentRows );
 
           for( int intCounter = 0; intCounter <= tblTarget.Length - 1; intCounter++ )
           {
-            tblTarget[intCounter]["メーカー名称"] = frmTarget.MakerName;
+            tblTarget[intCounter][列名取得( dtbTarget, "メーカー名称" )] = frmTarget.MakerName;
           }
 
           this.メーカー名称.Items[this.メーカー名称.SelectedIndex] = frmTarget.MakerName;
@@ -591,7 +591,7 @@ namespace App.Dialogs
           dtbTarget = this.m_dmTables.OtherProductsTable;
         }
 
-        string filter = "メーカー名称 = '" + this.メーカー名称.Text.Replace( "'", "''" ) + "'";
+        string filter = 列名取得( dtbTarget, "メーカー名称" ) + " = '" + this.メーカー名称.Text.Replace( "'", "''" ) + "'";
         DataRow[] tblTarget = dtbTarget.Select( filter, string.Empty, DataViewRowState.CurrentRows );
 
         for( int intCounter = tblTarget.Length - 1; 0 <= intCounter; intCounter-- )
@@ -619,9 +619,9 @@ namespace App.Dialogs
     {
       try
       {
-        if( this.一覧[this.一覧.Row, "HP"].ToString() != string.Empty )
+        if( this.一覧[this.一覧.Row, 列名取得( ( (DataView)this.一覧.DataSource ).Table, "HP" )].ToString() != string.Empty )
         {
-          System.Diagnostics.Process.Start( this.一覧[this.一覧.Row, "HP"].ToString() );
+          System.Diagnostics.Process.Start( this.一覧[this.一覧.Row, 列名取得( ( (DataView)this.一覧.DataSource ).Table, "HP" )].ToString() );
         }
       }
       catch( Exception ex )
@@ -636,12 +636,12 @@ namespace App.Dialogs
       try
       {
         frmTarget = new UrlForm();
-        frmTarget.Url = this.一覧[this.一覧.Row, "HP"].ToString();
+        frmTarget.Url = this.一覧[this.一覧.Row, 列名取得( ( (DataView)this.一覧.DataSource ).Table, "HP" )].ToString();
 
         frmTarget.ShowDialog();
         if( frmTarget.Cancel == false )
         {
-          this.一覧[this.一覧.Row, "HP"] = frmTarget.Url;
+          this.一覧[this.一覧.Row, 列名取得( ( (DataView)this.一覧.DataSource ).Table, "HP" )] = frmTarget.Url;
         }
       }
       catch( Exception ex )
@@ -690,7 +690,7 @@ namespace App.Dialogs
         for( int intCounter = this.m_dmTables.SolarPanelTable.Rows.Count - 1; 0 <= intCounter; intCounter-- )
         {
           DataRow drwTarget = this.m_dmTables.SolarPanelTable.Rows[intCounter];
-          if( drwTarget["プロダクト名称"].ToString() == string.Empty )
+          if( drwTarget["Maker"].ToString() == string.Empty )
           {
             drwTarget.Delete();
           }
@@ -698,7 +698,7 @@ namespace App.Dialogs
         for( int intCounter = this.m_dmTables.RailTable.Rows.Count - 1; 0 <= intCounter; intCounter-- )
         {
           DataRow drwTarget = this.m_dmTables.RailTable.Rows[intCounter];
-          if( drwTarget["プロダクト名称"].ToString() == string.Empty )
+          if( drwTarget["Remarks"].ToString() == string.Empty )
           {
             drwTarget.Delete();
           }
@@ -706,7 +706,7 @@ namespace App.Dialogs
         for( int intCounter = this.m_dmTables.PowerConditionerTable.Rows.Count - 1; 0 <= intCounter; intCounter-- )
         {
           DataRow drwTarget = this.m_dmTables.PowerConditionerTable.Rows[intCounter];
-          if( drwTarget["プロダクト名称"].ToString() == string.Empty )
+          if( drwTarget["Maker"].ToString() == string.Empty )
           {
             drwTarget.Delete();
           }
@@ -714,7 +714,7 @@ namespace App.Dialogs
         for( int intCounter = this.m_dmTables.ConnectionBoxTable.Rows.Count - 1; 0 <= intCounter; intCounter-- )
         {
           DataRow drwTarget = this.m_dmTables.ConnectionBoxTable.Rows[intCounter];
-          if( drwTarget["プロダクト名称"].ToString() == string.Empty )
+          if( drwTarget["Maker"].ToString() == string.Empty )
           {
             drwTarget.Delete();
           }
@@ -722,7 +722,7 @@ namespace App.Dialogs
         for( int intCounter = this.m_dmTables.MonitorTable.Rows.Count - 1; 0 <= intCounter; intCounter-- )
         {
           DataRow drwTarget = this.m_dmTables.MonitorTable.Rows[intCounter];
-          if( drwTarget["プロダクト名称"].ToString() == string.Empty )
+          if( drwTarget["Maker"].ToString() == string.Empty )
           {
             drwTarget.Delete();
           }
@@ -730,7 +730,7 @@ namespace App.Dialogs
         for( int intCounter = this.m_dmTables.OtherProductsTable.Rows.Count - 1; 0 <= intCounter; intCounter-- )
         {
           DataRow drwTarget = this.m_dmTables.OtherProductsTable.Rows[intCounter];
-          if( drwTarget["プロダクト名称"].ToString() == string.Empty )
+          if( drwTarget["Remarks"].ToString() == string.Empty )
           {
             drwTarget.Delete();
           }
@@ -740,56 +740,56 @@ namespace App.Dialogs
         for( int intCounter = 0; intCounter < this.m_dmTables.SolarPanelTable.Rows.Count; intCounter++ )
         {
           DataRow drwTarget = this.m_dmTables.SolarPanelTable.Rows[intCounter];
-          string strMaker = drwTarget["メーカー名称"].ToString();
-          string strProduct = drwTarget["プロダクト名称"].ToString();
+          string strMaker = drwTarget["PartsType"].ToString();
+          string strProduct = drwTarget["Maker"].ToString();
           string strMakerNo = メーカー番号取得( this.m_dmTables.SolarPanelTable, strMaker );
           string strProductNo = プロダクト番号取得( this.m_dmTables.SolarPanelTable, strMaker, strProduct );
-          drwTarget["管理番号"] = strMakerNo + strProductNo;
+          drwTarget["RemarksSupplement"] = strMakerNo + strProductNo;
         }
         for( int intCounter = 0; intCounter < this.m_dmTables.RailTable.Rows.Count; intCounter++ )
         {
           DataRow drwTarget = this.m_dmTables.RailTable.Rows[intCounter];
-          string strMaker = drwTarget["メーカー名称"].ToString();
-          string strProduct = drwTarget["プロダクト名称"].ToString();
+          string strMaker = drwTarget["Parts"].ToString();
+          string strProduct = drwTarget["Remarks"].ToString();
           string strMakerNo = メーカー番号取得( this.m_dmTables.RailTable, strMaker );
           string strProductNo = プロダクト番号取得( this.m_dmTables.RailTable, strMaker, strProduct );
-          drwTarget["管理番号"] = strMakerNo + strProductNo;
+          drwTarget["Attachment"] = strMakerNo + strProductNo;
         }
         for( int intCounter = 0; intCounter < this.m_dmTables.PowerConditionerTable.Rows.Count; intCounter++ )
         {
           DataRow drwTarget = this.m_dmTables.PowerConditionerTable.Rows[intCounter];
-          string strMaker = drwTarget["メーカー名称"].ToString();
-          string strProduct = drwTarget["プロダクト名称"].ToString();
+          string strMaker = drwTarget["Parts"].ToString();
+          string strProduct = drwTarget["Maker"].ToString();
           string strMakerNo = メーカー番号取得( this.m_dmTables.PowerConditionerTable, strMaker );
           string strProductNo = プロダクト番号取得( this.m_dmTables.PowerConditionerTable, strMaker, strProduct );
-          drwTarget["管理番号"] = strMakerNo + strProductNo;
+          drwTarget["RemarksSupplement"] = strMakerNo + strProductNo;
         }
         for( int intCounter = 0; intCounter < this.m_dmTables.ConnectionBoxTable.Rows.Count; intCounter++ )
         {
           DataRow drwTarget = this.m_dmTables.ConnectionBoxTable.Rows[intCounter];
-          string strMaker = drwTarget["メーカー名称"].ToString();
-          string strProduct = drwTarget["プロダクト名称"].ToString();
+          string strMaker = drwTarget["Parts"].ToString();
+          string strProduct = drwTarget["Maker"].ToString();
           string strMakerNo = メーカー番号取得( this.m_dmTables.ConnectionBoxTable, strMaker );
           string strProductNo = プロダクト番号取得( this.m_dmTables.ConnectionBoxTable, strMaker, strProduct );
-          drwTarget["管理番号"] = strMakerNo + strProductNo;
+          drwTarget["RemarksSupplement"] = strMakerNo + strProductNo;
         }
         for( int intCounter = 0; intCounter < this.m_dmTables.MonitorTable.Rows.Count; intCounter++ )
         {
           DataRow drwTarget = this.m_dmTables.MonitorTable.Rows[intCounter];
-          string strMaker = drwTarget["メーカー名称"].ToString();
-          string strProduct = drwTarget["プロダクト名称"].ToString();
+          string strMaker = drwTarget["Parts"].ToString();
+          string strProduct = drwTarget["Maker"].ToString();
           string strMakerNo = メーカー番号取得( this.m_dmTables.MonitorTable, strMaker );
           string strProductNo = プロダクト番号取得( this.m_dmTables.MonitorTable, strMaker, strProduct );
-          drwTarget["管理番号"] = strMakerNo + strProductNo;
+          drwTarget["RemarksSupplement"] = strMakerNo + strProductNo;
         }
         for( int intCounter = 0; intCounter < this.m_dmTables.OtherProductsTable.Rows.Count; intCounter++ )
         {
           DataRow drwTarget = this.m_dmTables.OtherProductsTable.Rows[intCounter];
-          string strMaker = drwTarget["メーカー名称"].ToString();
-          string strProduct = drwTarget["プロダクト名称"].ToString();
+          string strMaker = drwTarget["Parts"].ToString();
+          string strProduct = drwTarget["Remarks"].ToString();
           string strMakerNo = メーカー番号取得( this.m_dmTables.OtherProductsTable, strMaker );
           string strProductNo = プロダクト番号取得( this.m_dmTables.OtherProductsTable, strMaker, strProduct );
-          drwTarget["管理番号"] = strMakerNo + strProductNo;
+          drwTarget["RemarksSupplement"] = strMakerNo + strProductNo;
         }
 
         this.m_dmTables.SaveProductsFile();
@@ -845,10 +845,10 @@ namespace App.Dialogs
       //クリップボード上のデータを選択位置に貼り付けます。
       this.一覧.PasteClip();
 
-      string strTarget = this.一覧[this.一覧.Row, "管理番号"].ToString();
+      string strTarget = this.一覧[this.一覧.Row, 列名取得( ( (DataView)this.一覧.DataSource ).Table, "管理番号" )].ToString();
       if( strTarget.Length == 6 )
       {
-        this.一覧[this.一覧.Row, "管理番号"] = strTarget.Substring( 0, 3 ) + StringDecoder.Decode( ":Ļȸ" );
+        this.一覧[this.一覧.Row, 列名取得( ( (DataView)this.一覧.DataSource ).Table, "管理番号" )] = strTarget.Substring( 0, 3 ) + StringDecoder.Decode( ":Ļȸ" );
       }
 
       m_blnDataChanged = true;
@@ -1112,7 +1112,7 @@ namespace App.Dialogs
         return;
       }
 
-      if( this.一覧[e.Row, "種類"].ToString() == StringDecoder.Decode( "枴勱" ) )
+      if( this.一覧[e.Row, "Maker"].ToString() == StringDecoder.Decode( "枴勱" ) )
       {
         this.一覧.Cols[5].ComboList = StringDecoder.Decode( "YŸɟ̭Ѭ" );
       }
@@ -1158,12 +1158,12 @@ namespace App.Dialogs
       }
 
       string strMaker = this.メーカー名称.Text;
-      string strProduct = this.一覧[e.Row, "プロダクト名称"].ToString();
+      string strProduct = this.一覧[e.Row, 列名取得( dtbTarget, "プロダクト名称" )].ToString();
 
       //新しいプロダクトに仮の管理番号を付ける
-      if( strProduct != string.Empty && this.一覧[e.Row, "管理番号"].ToString() == string.Empty )
+      if( strProduct != string.Empty && this.一覧[e.Row, 列名取得( dtbTarget, "管理番号" )].ToString() == string.Empty )
       {
-        this.一覧[e.Row, "管理番号"] = メーカー番号取得( dtbTarget, strMaker ) + StringDecoder.Decode( ":Ļȸ" );
+        this.一覧[e.Row, 列名取得( dtbTarget, "管理番号" )] = メーカー番号取得( dtbTarget, strMaker ) + StringDecoder.Decode( ":Ļȸ" );
       }
 
       if( this.プロダクト選択.Text != StringDecoder.Decode( "夭靻卌ﲎﮜ慠輦" ) )
@@ -1171,28 +1171,28 @@ namespace App.Dialogs
         return;
       }
 
-      if( Information.IsNumeric( this.一覧[e.Row, "縦寸法"] ) != true
-      || Information.IsNumeric( this.一覧[e.Row, "横寸法"] ) != true
-      || Information.IsNumeric( this.一覧[e.Row, "公称最大出力"] ) != true )
+      if( Information.IsNumeric( this.一覧[e.Row, "Model"] ) != true
+      || Information.IsNumeric( this.一覧[e.Row, "Remarks"] ) != true
+      || Information.IsNumeric( this.一覧[e.Row, "Height"] ) != true )
       {
         return;
       }
 
-      float sngArea = System.Convert.ToSingle( this.一覧[e.Row, "縦寸法"] ) * System.Convert.ToSingle( this.一覧[e.Row, "横寸法"] ) / 1000000f;
-      float sngOutput = System.Convert.ToSingle( this.一覧[e.Row, "公称最大出力"] );
+      float sngArea = System.Convert.ToSingle( this.一覧[e.Row, "Model"] ) * System.Convert.ToSingle( this.一覧[e.Row, "Remarks"] ) / 1000000f;
+      float sngOutput = System.Convert.ToSingle( this.一覧[e.Row, "Height"] );
       float sngEfficiency = 0f;
       if( sngArea != 0f )
       {
         sngEfficiency = sngOutput / sngArea;
       }
-      this.一覧[e.Row, "変換効率"] = sngEfficiency;
+      this.一覧[e.Row, "Thickness"] = sngEfficiency;
     }
     private void 一覧_CellButtonClick( object sender, C1.Win.C1FlexGrid.RowColEventArgs e )
     {
       UrlForm frmTarget = null;
       try
       {
-        if( this.一覧[e.Row, "HP"].ToString() != string.Empty )
+        if( this.一覧[e.Row, 列名取得( ( (DataView)this.一覧.DataSource ).Table, "HP" )].ToString() != string.Empty )
         {
           //列の合計の幅
           int intSumWidth = 0;
@@ -1220,7 +1220,7 @@ namespace App.Dialogs
           frmTarget.ShowDialog();
           if( frmTarget.Cancel == false )
           {
-            this.一覧[e.Row, "HP"] = frmTarget.Url;
+            this.一覧[e.Row, 列名取得( ( (DataView)this.一覧.DataSource ).Table, "HP" )] = frmTarget.Url;
           }
         }
       }
@@ -1311,7 +1311,7 @@ namespace App.Dialogs
           dtbTarget = this.m_dmTables.OtherProductsTable;
         }
 
-        string filter = "メーカー名称 = '" + as_strTargetMaker.Replace( "'", "''" ) + "' AND プロダクト名称 = ''";
+        string filter = 列名取得( dtbTarget, "メーカー名称" ) + " = '" + as_strTargetMaker.Replace( "'", "''" ) + "' AND " + 列名取得( dtbTarget, "プロダクト名称" ) + " = ''";
         DataRow[] tblTarget = dtbTarget.Select( filter, string.Empty, DataViewRowState.CurrentRows );
 
         for( int intCounter = 0; intCounter < tblTarget.Length; intCounter++ )
@@ -1323,8 +1323,8 @@ namespace App.Dialogs
         for( int intCounter = 0; intCounter < intRowCount; intCounter++ )
         {
           drwNew = dtbTarget.NewRow();
-          drwNew["メーカー名称"] = as_strTargetMaker;
-          drwNew["プロダクト名称"] = string.Empty;
+          drwNew[列名取得( dtbTarget, "メーカー名称" )] = as_strTargetMaker;
+          drwNew[列名取得( dtbTarget, "プロダクト名称" )] = string.Empty;
           dtbTarget.Rows.Add( drwNew );
         }
       }
@@ -1348,9 +1348,9 @@ namespace App.Dialogs
         for( int intCounter = 0; intCounter < as_dtbTarget.Rows.Count; intCounter++ )
         {
           DataRow drwTarget = as_dtbTarget.Rows[intCounter];
-          if( lstMaker.Contains( drwTarget["メーカー名称"].ToString() ) == false )
+          if( lstMaker.Contains( drwTarget[列名取得( as_dtbTarget, "メーカー名称" )].ToString() ) == false )
           {
-            lstMaker.Add( drwTarget["メーカー名称"].ToString() );
+            lstMaker.Add( drwTarget[列名取得( as_dtbTarget, "メーカー名称" )].ToString() );
           }
         }
 
@@ -1382,14 +1382,14 @@ namespace App.Dialogs
     {
       try
       {
-        string filter = "メーカー名称 = '" + as_strMaker.Replace( "'", "''" ) + "'";
-        string sort = "管理番号 asc";
+        string filter = 列名取得( as_dtbTarget, "メーカー名称" ) + " = '" + as_strMaker.Replace( "'", "''" ) + "'";
+        string sort = 列名取得( as_dtbTarget, "管理番号" ) + " asc";
         DataRow[] tblTarget = as_dtbTarget.Select( filter, sort, DataViewRowState.CurrentRows );
 
         string strRetValue = StringDecoder.Decode( "3Ĳȱ" );
         for( int intCounter = 0; intCounter < tblTarget.Length; intCounter++ )
         {
-          if( tblTarget[intCounter]["プロダクト名称"].ToString() == as_strProduct )
+          if( tblTarget[intCounter][列名取得( as_dtbTarget, "プロダクト名称" )].ToString() == as_strProduct )
           {
             strRetValue = ( intCounter + 1 ).ToString( StringDecoder.Decode( "3Ĳȱ" ) );
             break;
@@ -1400,6 +1400,28 @@ namespace App.Dialogs
       catch( Exception ex )
       {
         throw new ApplicationException( ex.Message + this.Name + " でエラーが発生しました。" );
+      }
+    }
+
+    /// <summary>
+    /// 対象テーブルでの列名を求める
+    /// </summary>
+    /// <param name="as_dtbTarget">対象テーブル</param>
+    /// <param name="as_strItem">メーカー名称、プロダクト名称、管理番号、HP</param>
+    /// <returns>列名</returns>
+    private string 列名取得( DataTable as_dtbTarget, string as_strItem )
+    {
+      bool blnRail = ( as_dtbTarget == this.m_dmTables.RailTable );
+      switch( as_strItem )
+      {
+        case "メーカー名称":
+          return ( as_dtbTarget == this.m_dmTables.SolarPanelTable ) ? "PartsType" : "Parts";
+        case "プロダクト名称":
+          return ( blnRail || as_dtbTarget == this.m_dmTables.OtherProductsTable ) ? "Remarks" : "Maker";
+        case "管理番号":
+          return blnRail ? "Attachment" : "RemarksSupplement";
+        default:
+          return blnRail ? "Gauge" : "OriginStockNo";
       }
     }
 
@@ -1418,14 +1440,14 @@ namespace App.Dialogs
         string Filter = string.Empty;
         if( this.データ表示入力.Checked != true )
         {
-          Filter = "プロダクト名称 <> ''";
+          Filter = "Maker <> ''";
         }
         else if( as_strTargetMaker != string.Empty )
         {
-          Filter = "メーカー名称 = '" + as_strTargetMaker.Replace( "'", "''" ) + "'";
+          Filter = "PartsType = '" + as_strTargetMaker.Replace( "'", "''" ) + "'";
         }
 
-        string Sort = "管理番号 asc";
+        string Sort = "RemarksSupplement asc";
         DataView dtvDataView = new DataView( this.m_dmTables.SolarPanelTable, Filter, Sort, DataViewRowState.CurrentRows );
 
         //ビューのデータを格子に流し込む
@@ -1450,8 +1472,8 @@ namespace App.Dialogs
         this.一覧[0, 4] = StringDecoder.Decode( "AĬɮͯШ" );
         this.一覧[0, 5] = StringDecoder.Decode( "NņȬͮѯԨ" );
         this.一覧[0, 6] = StringDecoder.Decode( "PņȬͮѯԨ" );
-        this.一覧[0, 7] = "公称最大出力";
-        this.一覧[0, 8] = "質量";
+        this.一覧[0, 7] = "質量";
+        this.一覧[0, 8] = "公称最大出力";
         this.一覧[0, 9] = "変換効率";
         this.一覧[0, 10] = "価格";
         this.一覧[0, 11] = StringDecoder.Decode( "VŐɍ" );
@@ -1519,14 +1541,14 @@ namespace App.Dialogs
         string Filter = string.Empty;
         if( this.データ表示入力.Checked != true )
         {
-          Filter = "プロダクト名称 <> ''";
+          Filter = "Remarks <> ''";
         }
         else if( as_strTargetMaker != string.Empty )
         {
-          Filter = "メーカー名称 = '" + as_strTargetMaker.Replace( "'", "''" ) + "'";
+          Filter = "Parts = '" + as_strTargetMaker.Replace( "'", "''" ) + "'";
         }
 
-        string Sort = "管理番号 asc";
+        string Sort = "Attachment asc";
         DataView dtvDataView = new DataView( this.m_dmTables.RailTable, Filter, Sort, DataViewRowState.CurrentRows );
 
         //ビューのデータを格子に流し込む
@@ -1608,14 +1630,14 @@ namespace App.Dialogs
         string Filter = string.Empty;
         if( this.データ表示入力.Checked != true )
         {
-          Filter = "プロダクト名称 <> ''";
+          Filter = "Maker <> ''";
         }
         else if( as_strTargetMaker != string.Empty )
         {
-          Filter = "メーカー名称 = '" + as_strTargetMaker.Replace( "'", "''" ) + "'";
+          Filter = "Parts = '" + as_strTargetMaker.Replace( "'", "''" ) + "'";
         }
 
-        string Sort = "管理番号 asc";
+        string Sort = "RemarksSupplement asc";
         DataView dtvDataView = new DataView( this.m_dmTables.PowerConditionerTable, Filter, Sort, DataViewRowState.CurrentRows );
 
         //ビューのデータを格子に流し込む
@@ -1702,14 +1724,14 @@ namespace App.Dialogs
         string Filter = string.Empty;
         if( this.データ表示入力.Checked != true )
         {
-          Filter = "プロダクト名称 <> ''";
+          Filter = "Maker <> ''";
         }
         else if( as_strTargetMaker != string.Empty )
         {
-          Filter = "メーカー名称 = '" + as_strTargetMaker.Replace( "'", "''" ) + "'";
+          Filter = "Parts = '" + as_strTargetMaker.Replace( "'", "''" ) + "'";
         }
 
-        string Sort = "管理番号 asc";
+        string Sort = "RemarksSupplement asc";
         DataView dtvDataView = new DataView( this.m_dmTables.ConnectionBoxTable, Filter, Sort, DataViewRowState.CurrentRows );
 
         //ビューのデータを格子に流し込む
@@ -1796,14 +1818,14 @@ namespace App.Dialogs
         string Filter = string.Empty;
         if( this.データ表示入力.Checked != true )
         {
-          Filter = "プロダクト名称 <> ''";
+          Filter = "Maker <> ''";
         }
         else if( as_strTargetMaker != string.Empty )
         {
-          Filter = "メーカー名称 = '" + as_strTargetMaker.Replace( "'", "''" ) + "'";
+          Filter = "Parts = '" + as_strTargetMaker.Replace( "'", "''" ) + "'";
         }
 
-        string Sort = "管理番号 asc";
+        string Sort = "RemarksSupplement asc";
         DataView dtvDataView = new DataView( this.m_dmTables.MonitorTable, Filter, Sort, DataViewRowState.CurrentRows );
 
         //ビューのデータを格子に流し込む
@@ -1881,14 +1903,14 @@ namespace App.Dialogs
         string Filter = string.Empty;
         if( this.データ表示入力.Checked != true )
         {
-          Filter = "プロダクト名称 <> ''";
+          Filter = "Remarks <> ''";
         }
         else if( as_strTargetMaker != string.Empty )
         {
-          Filter = "メーカー名称 = '" + as_strTargetMaker.Replace( "'", "''" ) + "'";
+          Filter = "Parts = '" + as_strTargetMaker.Replace( "'", "''" ) + "'";
         }
 
-        string Sort = "管理番号 asc";
+        string Sort = "RemarksSupplement asc";
         DataView dtvDataView = new DataView( this.m_dmTables.OtherProductsTable, Filter, Sort, DataViewRowState.CurrentRows );
 
         //ビューのデータを格子に流し込む
@@ -1976,7 +1998,7 @@ namespace App.Dialogs
       {
         DataRow drwTarget = this.m_dmTables.SolarPanelTable.Rows[intCounter];
 
-        if( drwTarget["プロダクト名称"].ToString() == string.Empty )
+        if( drwTarget["Maker"].ToString() == string.Empty )
         {
           continue;
         }
@@ -1984,141 +2006,141 @@ namespace App.Dialogs
         string strTable = "太陽電池モジュールの入力内容に誤りがあります。\r\n";
 
         #region プロダクト名称
-        if( 20 < encTarget.GetByteCount( drwTarget["プロダクト名称"].ToString() ) )
+        if( 20 < encTarget.GetByteCount( drwTarget["Maker"].ToString() ) )
         {
           if( strRetValue.ToString().IndexOf( strTable ) == -1 )
           {
             strRetValue.Append( strTable );
           }
-          drwTarget.SetColumnError( "プロダクト名称", "プロダクト名称は20バイト以内で入力してください。" );
+          drwTarget.SetColumnError( "Maker", "プロダクト名称は20バイト以内で入力してください。" );
         }
         #endregion
 
         #region 縦寸法
-        if( Information.IsNumeric( drwTarget["縦寸法"] ) != true )
+        if( Information.IsNumeric( drwTarget["Model"] ) != true )
         {
           if( strRetValue.ToString().IndexOf( strTable ) == -1 )
           {
             strRetValue.Append( strTable );
           }
-          drwTarget.SetColumnError( "縦寸法", "縦寸法を数値で入力してください。" );
+          drwTarget.SetColumnError( "Model", "縦寸法を数値で入力してください。" );
         }
-        else if( System.Convert.ToSingle( drwTarget["縦寸法"] ) <= 0 )
+        else if( System.Convert.ToSingle( drwTarget["Model"] ) <= 0 )
         {
           if( strRetValue.ToString().IndexOf( strTable ) == -1 )
           {
             strRetValue.Append( strTable );
           }
-          drwTarget.SetColumnError( "縦寸法", "縦寸法は0より大きい値を入力してください。" );
+          drwTarget.SetColumnError( "Model", "縦寸法は0より大きい値を入力してください。" );
         }
         #endregion
 
         #region 横寸法
-        if( Information.IsNumeric( drwTarget["横寸法"] ) != true )
+        if( Information.IsNumeric( drwTarget["Remarks"] ) != true )
         {
           if( strRetValue.ToString().IndexOf( strTable ) == -1 )
           {
             strRetValue.Append( strTable );
           }
-          drwTarget.SetColumnError( "横寸法", "横寸法を数値で入力してください。" );
+          drwTarget.SetColumnError( "Remarks", "横寸法を数値で入力してください。" );
         }
-        else if( System.Convert.ToSingle( drwTarget["横寸法"] ) <= 0 )
+        else if( System.Convert.ToSingle( drwTarget["Remarks"] ) <= 0 )
         {
           if( strRetValue.ToString().IndexOf( strTable ) == -1 )
           {
             strRetValue.Append( strTable );
           }
-          drwTarget.SetColumnError( "横寸法", "横寸法は0より大きい値を入力してください。" );
+          drwTarget.SetColumnError( "Remarks", "横寸法は0より大きい値を入力してください。" );
         }
         #endregion
 
         #region 開放電圧
-        if( Information.IsNumeric( drwTarget["開放電圧"] ) != true )
+        if( Information.IsNumeric( drwTarget["DefaultQuantity"] ) != true )
         {
           if( strRetValue.ToString().IndexOf( strTable ) == -1 )
           {
             strRetValue.Append( strTable );
           }
-          drwTarget.SetColumnError( "開放電圧", "開放電圧を数値で入力してください。" );
+          drwTarget.SetColumnError( "DefaultQuantity", "開放電圧を数値で入力してください。" );
         }
         #endregion
 
         #region 短絡電流
-        if( Information.IsNumeric( drwTarget["短絡電流"] ) != true )
+        if( Information.IsNumeric( drwTarget["State"] ) != true )
         {
           if( strRetValue.ToString().IndexOf( strTable ) == -1 )
           {
             strRetValue.Append( strTable );
           }
-          drwTarget.SetColumnError( "短絡電流", "短絡電流を数値で入力してください。" );
+          drwTarget.SetColumnError( "State", "短絡電流を数値で入力してください。" );
         }
         #endregion
 
         #region 公称最大出力
-        if( Information.IsNumeric( drwTarget["公称最大出力"] ) != true )
+        if( Information.IsNumeric( drwTarget["Height"] ) != true )
         {
           if( strRetValue.ToString().IndexOf( strTable ) == -1 )
           {
             strRetValue.Append( strTable );
           }
-          drwTarget.SetColumnError( "公称最大出力", "公称最大出力を数値で入力してください。" );
+          drwTarget.SetColumnError( "Height", "公称最大出力を数値で入力してください。" );
         }
-        else if( System.Convert.ToSingle( drwTarget["公称最大出力"] ) <= 0 )
+        else if( System.Convert.ToSingle( drwTarget["Height"] ) <= 0 )
         {
           if( strRetValue.ToString().IndexOf( strTable ) == -1 )
           {
             strRetValue.Append( strTable );
           }
-          drwTarget.SetColumnError( "公称最大出力", "公称最大出力は0より大きい値を入力してください。" );
+          drwTarget.SetColumnError( "Height", "公称最大出力は0より大きい値を入力してください。" );
         }
         #endregion
 
         #region 質量
-        if( Information.IsNumeric( drwTarget["質量"] ) != true )
+        if( Information.IsNumeric( drwTarget["Width"] ) != true )
         {
           if( strRetValue.ToString().IndexOf( strTable ) == -1 )
           {
             strRetValue.Append( strTable );
           }
-          drwTarget.SetColumnError( "質量", "質量を数値で入力してください。" );
+          drwTarget.SetColumnError( "Width", "質量を数値で入力してください。" );
         }
-        else if( System.Convert.ToSingle( drwTarget["質量"] ) <= 0 )
+        else if( System.Convert.ToSingle( drwTarget["Width"] ) <= 0 )
         {
           if( strRetValue.ToString().IndexOf( strTable ) == -1 )
           {
             strRetValue.Append( strTable );
           }
-          drwTarget.SetColumnError( "質量", "質量は0より大きい値を入力してください。" );
+          drwTarget.SetColumnError( "Width", "質量は0より大きい値を入力してください。" );
         }
         #endregion
 
         #region 変換効率
-        if( Information.IsNumeric( drwTarget["変換効率"] ) != true )
+        if( Information.IsNumeric( drwTarget["Thickness"] ) != true )
         {
           if( strRetValue.ToString().IndexOf( strTable ) == -1 )
           {
             strRetValue.Append( strTable );
           }
-          drwTarget.SetColumnError( "変換効率", "変換効率を数値で入力してください。" );
+          drwTarget.SetColumnError( "Thickness", "変換効率を数値で入力してください。" );
         }
-        else if( System.Convert.ToSingle( drwTarget["変換効率"] ) < 0 )
+        else if( System.Convert.ToSingle( drwTarget["Thickness"] ) < 0 )
         {
           if( strRetValue.ToString().IndexOf( strTable ) == -1 )
           {
             strRetValue.Append( strTable );
           }
-          drwTarget.SetColumnError( "変換効率", "変換効率は0以上の値を入力してください。" );
+          drwTarget.SetColumnError( "Thickness", "変換効率は0以上の値を入力してください。" );
         }
         #endregion
 
         #region 価格
-        if( Information.IsNumeric( drwTarget["価格"] ) != true )
+        if( Information.IsNumeric( drwTarget["Price"] ) != true )
         {
           if( strRetValue.ToString().IndexOf( strTable ) == -1 )
           {
             strRetValue.Append( strTable );
           }
-          drwTarget.SetColumnError( "価格", "価格を数値で入力してください。" );
+          drwTarget.SetColumnError( "Price", "価格を数値で入力してください。" );
         }
         #endregion
       }
@@ -2128,7 +2150,7 @@ namespace App.Dialogs
       {
         DataRow drwTarget = this.m_dmTables.RailTable.Rows[intCounter];
 
-        if( drwTarget["プロダクト名称"].ToString() == string.Empty )
+        if( drwTarget["Remarks"].ToString() == string.Empty )
         {
           continue;
         }
@@ -2136,61 +2158,61 @@ namespace App.Dialogs
         string strTable = StringDecoder.Decode( "枣勤㋨鋃癸㕾軲叏棈儽㩠䔇岐㵄㹅㾌⁻⅝∁ጏᐋ" );
 
         #region 種類
-        if( drwTarget["種類"].ToString() != StringDecoder.Decode( "枴勱" )
-        && drwTarget["種類"].ToString() != StringDecoder.Decode( "釓獨" ) )
+        if( drwTarget["Maker"].ToString() != StringDecoder.Decode( "枴勱" )
+        && drwTarget["Maker"].ToString() != StringDecoder.Decode( "釓獨" ) )
         {
           if( strRetValue.ToString().IndexOf( strTable ) == -1 )
           {
             strRetValue.Append( strTable );
           }
-          drwTarget.SetColumnError( "種類", "種類を選択してください。" );
+          drwTarget.SetColumnError( "Maker", "種類を選択してください。" );
         }
         #endregion
 
         #region プロダクト名称
-        if( 20 < encTarget.GetByteCount( drwTarget["プロダクト名称"].ToString() ) )
+        if( 20 < encTarget.GetByteCount( drwTarget["Remarks"].ToString() ) )
         {
           if( strRetValue.ToString().IndexOf( strTable ) == -1 )
           {
             strRetValue.Append( strTable );
           }
-          drwTarget.SetColumnError( "プロダクト名称", "プロダクト名称は20バイト以内で入力してください。" );
+          drwTarget.SetColumnError( "Remarks", "プロダクト名称は20バイト以内で入力してください。" );
         }
         #endregion
 
         #region 最大長さ
-        if( Information.IsNumeric( drwTarget["最大長さ"] ) != true )
+        if( Information.IsNumeric( drwTarget["Price"] ) != true )
         {
           if( strRetValue.ToString().IndexOf( strTable ) == -1 )
           {
             strRetValue.Append( strTable );
           }
-          drwTarget.SetColumnError( "最大長さ", "最大長さを数値で入力してください。" );
+          drwTarget.SetColumnError( "Price", "最大長さを数値で入力してください。" );
         }
         #endregion
 
         #region 取付方法
-        if( drwTarget["種類"].ToString() == StringDecoder.Decode( "枴勱" ) )
+        if( drwTarget["Maker"].ToString() == StringDecoder.Decode( "枴勱" ) )
         {
-          if( drwTarget["取付方法"].ToString() != StringDecoder.Decode( "]" )
-          && drwTarget["取付方法"].ToString() != StringDecoder.Decode( "_ĭɬ" ) )
+          if( drwTarget["DefaultQuantity"].ToString() != StringDecoder.Decode( "]" )
+          && drwTarget["DefaultQuantity"].ToString() != StringDecoder.Decode( "_ĭɬ" ) )
           {
             if( strRetValue.ToString().IndexOf( strTable ) == -1 )
             {
               strRetValue.Append( strTable );
             }
-            drwTarget.SetColumnError( "取付方法", "取付方法を選択してください。" );
+            drwTarget.SetColumnError( "DefaultQuantity", "取付方法を選択してください。" );
           }
         }
         else
         {
-          if( drwTarget["取付方法"].ToString() != StringDecoder.Decode( "]" ) )
+          if( drwTarget["DefaultQuantity"].ToString() != StringDecoder.Decode( "]" ) )
           {
             if( strRetValue.ToString().IndexOf( strTable ) == -1 )
             {
               strRetValue.Append( strTable );
             }
-            drwTarget.SetColumnError( "取付方法", "取付方法を選択してください。" );
+            drwTarget.SetColumnError( "DefaultQuantity", "取付方法を選択してください。" );
           }
         }
         #endregion
@@ -2201,7 +2223,7 @@ namespace App.Dialogs
       {
         DataRow drwTarget = this.m_dmTables.PowerConditionerTable.Rows[intCounter];
 
-        if( drwTarget["プロダクト名称"].ToString() == string.Empty )
+        if( drwTarget["Maker"].ToString() == string.Empty )
         {
           continue;
         }
@@ -2209,43 +2231,43 @@ namespace App.Dialogs
         string strTable = StringDecoder.Decode( "ﾗﺃﶇﱪﭣ徭璉\uF888\uF77D\uF668\uF57D\uF497\uF361㵾蛲寏烈䤽≠崇䒐╄♅➌⡻⥝⨁ᬏᰋ" );
 
         #region プロダクト名称
-        if( 20 < encTarget.GetByteCount( drwTarget["プロダクト名称"].ToString() ) )
+        if( 20 < encTarget.GetByteCount( drwTarget["Maker"].ToString() ) )
         {
           if( strRetValue.ToString().IndexOf( strTable ) == -1 )
           {
             strRetValue.Append( strTable );
           }
-          drwTarget.SetColumnError( "プロダクト名称", "プロダクト名称は20バイト以内で入力してください。" );
+          drwTarget.SetColumnError( "Maker", "プロダクト名称は20バイト以内で入力してください。" );
         }
         #endregion
 
         #region 定格出力
-        if( Information.IsNumeric( drwTarget["定格出力"] ) != true )
+        if( Information.IsNumeric( drwTarget["DefaultQuantity"] ) != true )
         {
           if( strRetValue.ToString().IndexOf( strTable ) == -1 )
           {
             strRetValue.Append( strTable );
           }
-          drwTarget.SetColumnError( "定格出力", "定格出力を数値で入力してください。" );
+          drwTarget.SetColumnError( "DefaultQuantity", "定格出力を数値で入力してください。" );
         }
-        else if( System.Convert.ToSingle( drwTarget["定格出力"] ) <= 0 )
+        else if( System.Convert.ToSingle( drwTarget["DefaultQuantity"] ) <= 0 )
         {
           if( strRetValue.ToString().IndexOf( strTable ) == -1 )
           {
             strRetValue.Append( strTable );
           }
-          drwTarget.SetColumnError( "定格出力", "定格出力は0より大きい値を入力してください。" );
+          drwTarget.SetColumnError( "DefaultQuantity", "定格出力は0より大きい値を入力してください。" );
         }
         #endregion
 
         #region 価格
-        if( Information.IsNumeric( drwTarget["価格"] ) != true )
+        if( Information.IsNumeric( drwTarget["Price"] ) != true )
         {
           if( strRetValue.ToString().IndexOf( strTable ) == -1 )
           {
             strRetValue.Append( strTable );
           }
-          drwTarget.SetColumnError( "価格", "価格を数値で入力してください。" );
+          drwTarget.SetColumnError( "Price", "価格を数値で入力してください。" );
         }
         #endregion
       }
@@ -2255,7 +2277,7 @@ namespace App.Dialogs
       {
         DataRow drwTarget = this.m_dmTables.ConnectionBoxTable.Rows[intCounter];
 
-        if( drwTarget["プロダクト名称"].ToString() == string.Empty )
+        if( drwTarget["Maker"].ToString() == string.Empty )
         {
           continue;
         }
@@ -2263,43 +2285,43 @@ namespace App.Dialogs
         string strTable = StringDecoder.Decode( "掲粌ﶛﲊﭼ頻塞㝾胲巏櫈匽㱠䌇庐㽄⁅\u218C≻⍝␁ᔏᘋ" );
 
         #region プロダクト名称
-        if( 20 < encTarget.GetByteCount( drwTarget["プロダクト名称"].ToString() ) )
+        if( 20 < encTarget.GetByteCount( drwTarget["Maker"].ToString() ) )
         {
           if( strRetValue.ToString().IndexOf( strTable ) == -1 )
           {
             strRetValue.Append( strTable );
           }
-          drwTarget.SetColumnError( "プロダクト名称", "プロダクト名称は20バイト以内で入力してください。" );
+          drwTarget.SetColumnError( "Maker", "プロダクト名称は20バイト以内で入力してください。" );
         }
         #endregion
 
         #region 回路数
-        if( Information.IsNumeric( drwTarget["回路数"] ) != true )
+        if( Information.IsNumeric( drwTarget["Shields"] ) != true )
         {
           if( strRetValue.ToString().IndexOf( strTable ) == -1 )
           {
             strRetValue.Append( strTable );
           }
-          drwTarget.SetColumnError( "回路数", "回路数を数値で入力してください。" );
+          drwTarget.SetColumnError( "Shields", "回路数を数値で入力してください。" );
         }
-        else if( System.Convert.ToInt32( drwTarget["回路数"] ) <= 0 )
+        else if( System.Convert.ToInt32( drwTarget["Shields"] ) <= 0 )
         {
           if( strRetValue.ToString().IndexOf( strTable ) == -1 )
           {
             strRetValue.Append( strTable );
           }
-          drwTarget.SetColumnError( "回路数", "回路数は1以上の値を入力してください。" );
+          drwTarget.SetColumnError( "Shields", "回路数は1以上の値を入力してください。" );
         }
         #endregion
 
         #region 価格
-        if( Information.IsNumeric( drwTarget["価格"] ) != true )
+        if( Information.IsNumeric( drwTarget["Price"] ) != true )
         {
           if( strRetValue.ToString().IndexOf( strTable ) == -1 )
           {
             strRetValue.Append( strTable );
           }
-          drwTarget.SetColumnError( "価格", "価格を数値で入力してください。" );
+          drwTarget.SetColumnError( "Price", "価格を数値で入力してください。" );
         }
         #endregion
       }
@@ -2309,7 +2331,7 @@ namespace App.Dialogs
       {
         DataRow drwTarget = this.m_dmTables.MonitorTable.Rows[intCounter];
 
-        if( drwTarget["プロダクト名称"].ToString() == string.Empty )
+        if( drwTarget["Maker"].ToString() == string.Empty )
         {
           continue;
         }
@@ -2317,24 +2339,24 @@ namespace App.Dialogs
         string strTable = StringDecoder.Decode( "ﾇﺕﶒﱡ㑾跲勏柈倽㥠䐇宐㱄㵅㺌㽻⁝℁ሏጋ" );
 
         #region プロダクト名称
-        if( 20 < encTarget.GetByteCount( drwTarget["プロダクト名称"].ToString() ) )
+        if( 20 < encTarget.GetByteCount( drwTarget["Maker"].ToString() ) )
         {
           if( strRetValue.ToString().IndexOf( strTable ) == -1 )
           {
             strRetValue.Append( strTable );
           }
-          drwTarget.SetColumnError( "プロダクト名称", "プロダクト名称は20バイト以内で入力してください。" );
+          drwTarget.SetColumnError( "Maker", "プロダクト名称は20バイト以内で入力してください。" );
         }
         #endregion
 
         #region 価格
-        if( Information.IsNumeric( drwTarget["価格"] ) != true )
+        if( Information.IsNumeric( drwTarget["Price"] ) != true )
         {
           if( strRetValue.ToString().IndexOf( strTable ) == -1 )
           {
             strRetValue.Append( strTable );
           }
-          drwTarget.SetColumnError( "価格", "価格を数値で入力してください。" );
+          drwTarget.SetColumnError( "Price", "価格を数値で入力してください。" );
         }
         #endregion
       }
@@ -2344,7 +2366,7 @@ namespace App.Dialogs
       {
         DataRow drwTarget = this.m_dmTables.OtherProductsTable.Rows[intCounter];
 
-        if( drwTarget["プロダクト名称"].ToString() == string.Empty )
+        if( drwTarget["Remarks"].ToString() == string.Empty )
         {
           continue;
         }
@@ -2352,35 +2374,35 @@ namespace App.Dialogs
         string strTable = "その他機材の入力内容に誤りがあります。\r\n";
 
         #region 種類
-        if( drwTarget["種類"].ToString() == string.Empty )
+        if( drwTarget["Maker"].ToString() == string.Empty )
         {
           if( strRetValue.ToString().IndexOf( strTable ) == -1 )
           {
             strRetValue.Append( strTable );
           }
-          drwTarget.SetColumnError( "種類", "種類を入力してください。" );
+          drwTarget.SetColumnError( "Maker", "種類を入力してください。" );
         }
         #endregion
 
         #region プロダクト名称
-        if( 20 < encTarget.GetByteCount( drwTarget["プロダクト名称"].ToString() ) )
+        if( 20 < encTarget.GetByteCount( drwTarget["Remarks"].ToString() ) )
         {
           if( strRetValue.ToString().IndexOf( strTable ) == -1 )
           {
             strRetValue.Append( strTable );
           }
-          drwTarget.SetColumnError( "プロダクト名称", "プロダクト名称は20バイト以内で入力してください。" );
+          drwTarget.SetColumnError( "Remarks", "プロダクト名称は20バイト以内で入力してください。" );
         }
         #endregion
 
         #region 価格
-        if( Information.IsNumeric( drwTarget["価格"] ) != true )
+        if( Information.IsNumeric( drwTarget["Price"] ) != true )
         {
           if( strRetValue.ToString().IndexOf( strTable ) == -1 )
           {
             strRetValue.Append( strTable );
           }
-          drwTarget.SetColumnError( "価格", "価格を数値で入力してください。" );
+          drwTarget.SetColumnError( "Price", "価格を数値で入力してください。" );
         }
         #endregion
       }

@@ -319,9 +319,9 @@ namespace App.Dialogs
             this.cadComboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cadComboBox.FormattingEnabled = true;
             this.cadComboBox.Items.AddRange(new object[] {
-            "AutoCAD",
-            "ITmanager",
-            "OSAKI CAD"});
+            "AutoCad",
+            "DynaCad",
+            "Jww"});
             this.cadComboBox.Location = new System.Drawing.Point(80, 235);
             this.cadComboBox.Name = "aau";
             this.cadComboBox.Size = new System.Drawing.Size(100, 20);

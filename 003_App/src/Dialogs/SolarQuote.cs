@@ -18,7 +18,7 @@ namespace App.Dialogs
         private string m_Title = "Pvd";
 
         // 環境設定ファイルパス
-        private string m_CompanySettingFile = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData) + @"\Sankyo\Pvd";
+        private string m_CompanySettingFile = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData) + @"\Sankyo\Pvd\Setting\Pvd.xml";
 
         // ユーザー情報テーブル
         public DataTable SolarPanelData = null;
@@ -1270,7 +1270,7 @@ namespace App.Dialogs
             try
             {
                 List< string > _TileList = new List< string >();
-                _TileList.Add( "和瓦" );
+                _TileList.Add( StringDecoder.Decode( "夭靻卌ﲎﮜ慠輦" ) );
                 _TileList.Add( "棧瓦" );
                 _TileList.Add( "鋼板瓦" );
                 _TileList.Add( "アスファルトシングル" );
@@ -1283,9 +1283,9 @@ namespace App.Dialogs
                     for ( ; i < this.OtherProductsData.Rows.Count; i++ )
                     {
                         System.Data.DataRow _DataRow = this.OtherProductsData.Rows[i];
-                        if ( !_TileList.Contains( _DataRow["備考"].ToString() ) )
+                        if ( !_TileList.Contains( _DataRow["Maker"].ToString() ) )
                         {
-                            _TileList.Add( _DataRow["備考"].ToString() );
+                            _TileList.Add( _DataRow["Maker"].ToString() );
                         }
                     }
                 }
@@ -1305,7 +1305,7 @@ namespace App.Dialogs
             {
                 System.Data.DataTable _DataTable = null;
 
-                if ( sPartsType == "和瓦" )
+                if ( sPartsType == StringDecoder.Decode( "夭靻卌ﲎﮜ慠輦" ) )
                     _DataTable = this.SolarPanelData;
                 else if ( sPartsType == "棧瓦" )
                     _DataTable = this.RailData;
@@ -1324,18 +1324,19 @@ namespace App.Dialogs
                 {
                     List< string > _MakerList = new List< string >();
 
+                    string _MakerColumn = ( _DataTable == this.SolarPanelData ) ? "PartsType" : "Parts";
                     string _Filter = "";
                     if ( _DataTable == this.OtherProductsData )
-                        _Filter = "[備考] = '" + EscapeFilterValue( sPartsType ) + "'";
+                        _Filter = "[Maker] = '" + EscapeFilterValue( sPartsType ) + "'";
 
-                    System.Data.DataRow[] _Rows = _DataTable.Select( _Filter, "[カテゴリ] ASC", System.Data.DataViewRowState.CurrentRows );
+                    System.Data.DataRow[] _Rows = _DataTable.Select( _Filter, "[" + _MakerColumn + "] ASC", System.Data.DataViewRowState.CurrentRows );
 
                     int i = 0;
                     for ( ; i < _Rows.Length; i++ )
                     {
-                        if ( !_MakerList.Contains( _Rows[i]["メーカー"].ToString() ) )
+                        if ( !_MakerList.Contains( _Rows[i][_MakerColumn].ToString() ) )
                         {
-                            _MakerList.Add( _Rows[i]["メーカー"].ToString() );
+                            _MakerList.Add( _Rows[i][_MakerColumn].ToString() );
                         }
                     }
 
@@ -1359,7 +1360,7 @@ namespace App.Dialogs
             {
                 System.Data.DataTable _DataTable = null;
 
-                if ( sPartsType == "和瓦" )
+                if ( sPartsType == StringDecoder.Decode( "夭靻卌ﲎﮜ慠輦" ) )
                     _DataTable = this.SolarPanelData;
                 else if ( sPartsType == "棧瓦" )
                     _DataTable = this.RailData;
@@ -1378,18 +1379,20 @@ namespace App.Dialogs
                 {
                     List< string > _TypeList = new List< string >();
 
-                    string _Sort = "[メーカー] = '" + EscapeFilterValue( sMaker ) + "'";
+                    string _MakerColumn = ( _DataTable == this.SolarPanelData ) ? "PartsType" : "Parts";
+                    string _ModelColumn = ( _DataTable == this.RailData || _DataTable == this.OtherProductsData ) ? "Remarks" : "Maker";
+                    string _Sort = "[" + _MakerColumn + "] = '" + EscapeFilterValue( sMaker ) + "'";
                     if ( _DataTable == this.OtherProductsData )
-                        _Sort = "[備考] = '" + EscapeFilterValue( sPartsType ) + "' AND [メーカー] = '" + EscapeFilterValue( sMaker ) + "'";
+                        _Sort = "[Maker] = '" + EscapeFilterValue( sPartsType ) + "' AND [Parts] = '" + EscapeFilterValue( sMaker ) + "'";
 
-                    System.Data.DataRow[] _Rows = _DataTable.Select( _Sort, "[品名] ASC", System.Data.DataViewRowState.CurrentRows );
+                    System.Data.DataRow[] _Rows = _DataTable.Select( _Sort, "[" + _ModelColumn + "] ASC", System.Data.DataViewRowState.CurrentRows );
 
                     int i = 0;
                     for ( ; i < _Rows.Length; i++ )
                     {
-                        if ( !_TypeList.Contains( _Rows[i]["品番"].ToString() ) )
+                        if ( !_TypeList.Contains( _Rows[i][_ModelColumn].ToString() ) )
                         {
-                            _TypeList.Add( _Rows[i]["品番"].ToString() );
+                            _TypeList.Add( _Rows[i][_ModelColumn].ToString() );
                         }
                     }
 
@@ -1413,11 +1416,11 @@ namespace App.Dialogs
             {
                 if ( this.SolarPanelData != null )
                 {
-                    string _Filter = "[カテゴリ] = '" + EscapeFilterValue( sPartsType ) + "' AND [品番] = '" + EscapeFilterValue( sModel ) + "'";
+                    string _Filter = "[PartsType] = '" + EscapeFilterValue( sPartsType ) + "' AND [Maker] = '" + EscapeFilterValue( sModel ) + "'";
                     System.Data.DataRow[] _DataRows = this.SolarPanelData.Select( _Filter, string.Empty, System.Data.DataViewRowState.CurrentRows );
                     if ( _DataRows.Length > 0 )
                     {
-                        return _DataRows[0]["カテゴリ"].ToString() + ":" + _DataRows[0]["品名"].ToString();
+                        return _DataRows[0]["PartsType"].ToString() + ":" + _DataRows[0]["Maker"].ToString();
                     }
                 }
 
@@ -1437,12 +1440,12 @@ namespace App.Dialogs
                 string[] _Wattages = { "1", "1" };
                 if ( this.SolarPanelData != null )
                 {
-                    string _Filter = "[カテゴリ] = '" + EscapeFilterValue( sPartsType ) + "' AND [品番] = '" + EscapeFilterValue( sModel ) + "'";
+                    string _Filter = "[PartsType] = '" + EscapeFilterValue( sPartsType ) + "' AND [Maker] = '" + EscapeFilterValue( sModel ) + "'";
                     System.Data.DataRow[] _DataRows = this.SolarPanelData.Select( _Filter, string.Empty, System.Data.DataViewRowState.CurrentRows );
                     if ( _DataRows.Length > 0 )
                     {
-                        _Wattages[0] = _DataRows[0]["出力(kw)"].ToString();
-                        _Wattages[1] = _DataRows[0]["使用値(kw)"].ToString();
+                        _Wattages[0] = _DataRows[0]["DefaultQuantity"].ToString();
+                        _Wattages[1] = _DataRows[0]["State"].ToString();
                     }
                 }
 
@@ -1461,7 +1464,7 @@ namespace App.Dialogs
             {
                 System.Data.DataTable _DataTable = null;
 
-                if ( sPartsType == "和瓦" )
+                if ( sPartsType == StringDecoder.Decode( "夭靻卌ﲎﮜ慠輦" ) )
                     _DataTable = this.SolarPanelData;
                 else if ( sPartsType == "棧瓦" )
                     _DataTable = this.RailData;
@@ -1478,13 +1481,15 @@ namespace App.Dialogs
 
                 if ( _DataTable != null )
                 {
-                    string _Filter = "[メーカー] = '" + EscapeFilterValue( sMaker ) + "' AND [品番] = '" + EscapeFilterValue( sModel ) + "'";
+                    string _MakerColumn = ( _DataTable == this.SolarPanelData ) ? "PartsType" : "Parts";
+                    string _ModelColumn = ( _DataTable == this.RailData || _DataTable == this.OtherProductsData ) ? "Remarks" : "Maker";
+                    string _Filter = "[" + _MakerColumn + "] = '" + EscapeFilterValue( sMaker ) + "' AND [" + _ModelColumn + "] = '" + EscapeFilterValue( sModel ) + "'";
                     System.Data.DataRow[] _DataRows = _DataTable.Select( _Filter, string.Empty, System.Data.DataViewRowState.CurrentRows );
                     if ( _DataRows.Length > 0 )
                     {
-                        if ( Microsoft.VisualBasic.Information.IsNumeric( _DataRows[0]["単価"] ) )
+                        if ( Microsoft.VisualBasic.Information.IsNumeric( _DataRows[0]["Price"] ) )
                         {
-                            return Convert.ToDecimal( _DataRows[0]["単価"] );
+                            return Convert.ToDecimal( _DataRows[0]["Price"] );
                         }
                     }
                 }
@@ -1504,7 +1509,7 @@ namespace App.Dialogs
             {
                 System.Data.DataTable _DataTable = null;
 
-                if ( sPartsType == "和瓦" )
+                if ( sPartsType == StringDecoder.Decode( "夭靻卌ﲎﮜ慠輦" ) )
                     _DataTable = this.SolarPanelData;
                 else if ( sPartsType == "棧瓦" )
                     _DataTable = this.RailData;
@@ -1521,11 +1526,13 @@ namespace App.Dialogs
 
                 if ( _DataTable != null )
                 {
-                    string _Filter = "[メーカー] = '" + EscapeFilterValue( sMaker ) + "' AND [品番] = '" + EscapeFilterValue( sModel ) + "'";
+                    string _MakerColumn = ( _DataTable == this.SolarPanelData ) ? "PartsType" : "Parts";
+                    string _ModelColumn = ( _DataTable == this.RailData || _DataTable == this.OtherProductsData ) ? "Remarks" : "Maker";
+                    string _Filter = "[" + _MakerColumn + "] = '" + EscapeFilterValue( sMaker ) + "' AND [" + _ModelColumn + "] = '" + EscapeFilterValue( sModel ) + "'";
                     System.Data.DataRow[] _DataRows = _DataTable.Select( _Filter, string.Empty, System.Data.DataViewRowState.CurrentRows );
                     if ( _DataRows.Length > 0 )
                     {
-                        return _DataRows[0]["規定枚数、ｱﾚｲ数、台数"].ToString();
+                        return _DataRows[0]["DefaultQuantity"].ToString();
                     }
                 }
 
@@ -3145,7 +3152,8 @@ namespace App.Dialogs
         public static void ClearErrorsRecursive( System.Windows.Forms.ErrorProvider eProvider, System.Windows.Forms.Control control )
         {
             //親コントロールが持つすべての子コントロールに対して処理を行う
-            foreach ( System.Windows.Forms.Control c in control.Controls )
+            // ErrorProvider under Mono adds a control to the parent on SetError: walk a copy of the list
+            foreach ( System.Windows.Forms.Control c in new System.Collections.ArrayList( control.Controls ) )
             {
                 //エラーのチェック状態を解除する
                 eProvider.SetError( c, "" );
