@@ -249,13 +249,27 @@ namespace App.Drawing
 
         #region View
         /// <summary>
-        /// The model point nearest to s on the grid crossings.
+        /// The model point nearest to s among the grid crossing and, as the Snap* settings say,
+        /// the point object near s, the corners of the rectangle and the vertices of the polygon
+        /// that s lies in, and the ends of the dimension near s.
         /// </summary>
         private PointF ToSnapPoint(Point s)
         {
-            PointF point = ToModelPoint(s);
-            point.X = (float)Math.Round(point.X / cellWidth) * cellWidth;
-            point.Y = (float)Math.Round(point.Y / cellHeight) * cellHeight;
+            PointF model = ToModelPoint(s);
+            PointF point = new PointF((float)Math.Round(model.X / cellWidth) * cellWidth, (float)Math.Round(model.Y / cellHeight) * cellHeight);
+            List<PointF> candidates = new List<PointF>();
+            int index;
+            if (SnapPointObject && (index = FindNearestPointIndex(model)) >= 0)
+                candidates.Add(Markers[index].Point);
+            if (SnapRectangleVertex && (index = HitRectangleShape(model)) >= 0)
+                candidates.AddRange(Polygons2[index].Points);
+            if (SnapPolygonVertex && (index = HitPolygonShape(model)) >= 0)
+                candidates.AddRange(Outlines[index].Points);
+            if (SnapDimensionEnd && (index = FindNearestItem(model)) >= 0)
+                candidates.AddRange(new PointF[] { dimensions[index].Start, dimensions[index].End });
+            foreach (PointF candidate in candidates)
+                if (Distance(model, candidate) < Distance(model, point))
+                    point = candidate;
             return point;
         }
         private Point[] ToDevicePoints(PointF[] points)

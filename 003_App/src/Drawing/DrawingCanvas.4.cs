@@ -109,6 +109,9 @@ namespace App.Drawing
 			if (dX == 0 && dY == 0) return;
 			if (Vertices.Count != 0)
 			{
+				// The vertices furthest along the move go first, so a moved point never lands on a
+				// vertex still to come and is moved twice.
+				Vertices.Sort((a, b) => (b.X * dX + b.Y * dY).CompareTo(a.X * dX + a.Y * dY));
 				for (int i = 0; i < Vertices.Count; ++i)
 				{
 					PointF point = Vertices[i];
@@ -212,6 +215,10 @@ namespace App.Drawing
 							{
 								if (polyline.Enabled && polyline.Enabled)
 								{
+									// Points is the shape's own array, shared by the undo snapshots; a copy goes in
+									// first, so the change is raised and the snapshot keeps the old vertices.
+									if (Array.IndexOf(polyline.Points, point) >= 0)
+										polyline.Points = (PointF[])polyline.Points.Clone();
 									for (int k = 0; k < polyline.Points.Length; ++k)
 									{
 										if (polyline.Points[k].Equals(point))
@@ -305,6 +312,8 @@ namespace App.Drawing
 							{
 								if (polygon.Enabled && polygon.Enabled)
 								{
+									if (Array.IndexOf(polygon.Points, point) >= 0)
+										polygon.Points = (PointF[])polygon.Points.Clone();
 									for (int k = 0; k < polygon.Points.Length; ++k)
 									{
 										if (polygon.Points[k].Equals(point))

@@ -48,9 +48,9 @@ namespace App.Drawing
 			for (int i=0; i<=arrowHeadHost.Count-1;i++)
 			{
 				Polyline onePoint=arrowHeadHost[i];
-				// The point array is shifted in place and then assigned back, so the setter on
-				// Points runs and sees the moved coordinates.
-				PointF[] pnts=onePoint.Points;
+				// A shifted copy of the point array is assigned back, so the setter on Points runs
+				// and the undo snapshots, which share the old array, keep the old coordinates.
+				PointF[] pnts=(PointF[])onePoint.Points.Clone();
 				for (int j=0;j<=pnts.Length-1; j++)
 				{
 					pnts[j]=new PointF(pnts[j].X+width,pnts[j].Y+height);
@@ -85,7 +85,7 @@ namespace App.Drawing
 			for (int i=0; i<=polygonClipboard.Count-1;i++)
 			{
 				Polygon onePoint=polygonClipboard[i];
-				PointF[] pnts=onePoint.Points;
+				PointF[] pnts=(PointF[])onePoint.Points.Clone();
 				for (int j=0;j<=pnts.Length-1; j++)
 				{
 					pnts[j]=new PointF(pnts[j].X+width,pnts[j].Y+height);

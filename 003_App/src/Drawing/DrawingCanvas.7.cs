@@ -31,11 +31,11 @@ namespace App.Drawing
       {
         switch (currentTool)
         {
-        case EditCommand.Nothing :
+        case EditCommand.Neutral :
         case EditCommand.CopyArea :
           break;
-        case EditCommand.LDrawLine :
-        case EditCommand.LDrawPolyline :
+        case EditCommand.MoveEntities :
+        case EditCommand.RemoveEntities :
         case EditCommand.CopyEntities :
           if(hoverTexts.Count > 0)
           {
@@ -43,7 +43,8 @@ namespace App.Drawing
             changeLog.DrawFrame(start, current);
           }
           break;
-        case EditCommand.LDrawStraightL :
+        case EditCommand.DrawLine :
+        case EditCommand.MeasuringPtoP :
         case EditCommand.PCopyPoint :
           if(hoverTexts.Count > 0)
           {
@@ -68,8 +69,8 @@ namespace App.Drawing
             }
           }
           break;
-        case EditCommand.LDrawHL :
-        case EditCommand.LDrawPolyHL :
+        case EditCommand.PMoveLine :
+        case EditCommand.DrawPolyline :
         case EditCommand.PCopyLine :
           if(hoverTexts.Count > 0)
           {
@@ -96,16 +97,15 @@ namespace App.Drawing
             }
           }
           break;
-        case EditCommand.LDrawRect :
-        case EditCommand.LDrawArea :
+        case EditCommand.DrawRectangle :
+        case EditCommand.Stretch :
           if(hoverTexts.Count > 0)
           {
             start = ToDevicePoint(hoverTexts[0].Point);
             changeLog.DrawFrame(start, current);
           }
           break;
-        case EditCommand.LDrawPolyHLandline :
-        case EditCommand.LDrawPolyLine :
+        case EditCommand.DrawPolygon :
           if(hoverTexts.Count > 0)
           {
             start = ToDevicePoint(hoverTexts[hoverTexts.Count-1].Point);
@@ -130,7 +130,8 @@ namespace App.Drawing
           }
           break;
         case EditCommand.CopyString :
-        case EditCommand.CopyString90 :
+        case EditCommand.MoveString :
+        case EditCommand.DrawString :
           if(hoverMarkers.Count > 0)
           {
             // The text is measured on a graphics object created for this control and disposed at

@@ -1391,9 +1391,10 @@ namespace App.Drawing {
 				switch ( currentTool ) {
 				case EditCommand.MoveEntities:
 				case EditCommand.CopyEntities:
+				case EditCommand.RemoveEntities:
 					if ( selectMode == SelectionMode.Multi ) {
-						// Right release ends multi-select for move or copy, reporting only when
-						// something is selected.
+						// Right release ends multi-select for move, copy or delete, reporting only
+						// when something is selected.
 						int Count = gridClipboard.Count;
 						Count += baseClipboard.Count;
 						Count += leaderHost.Count;

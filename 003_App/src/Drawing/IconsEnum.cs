@@ -1,7 +1,7 @@
 namespace App.Drawing
 {
 	/// <summary>
-	/// Values are explicit and contiguous from 0 to 82, so the number of a command stays fixed if
+	/// Values are explicit and contiguous from 0 to 72, so the number of a command stays fixed if
 	/// members are reordered; a new command placed mid-list would renumber every one after it.
 	/// </summary>
 	public enum EditCommand : int
@@ -83,23 +83,12 @@ namespace App.Drawing
 		MeasuringLtoL = 70,
 		MeasuringAngle = 71,
 		MeasuringSlope = 72,
-		Nothing = Neutral,
 		TagetingString = SelectString,
 		MovingString = MoveString,
 		DeleteString = RemoveString,
 		TagetingPoint = MoveEntities,
 		MovingPoint = CopyEntities,
 		DeletePoint = RemoveEntities,
-		LDrawLine = 73,
-		LDrawPolyline = 74,
-		LDrawStraightL = 75,
-		LDrawHL = 76,
-		LDrawPolyHL = 77,
-		LDrawRect = 78,
-		LDrawArea = 79,
-		LDrawPolyHLandline = 80,
-		LDrawPolyLine = 81,
-		CopyString90 = 82,
 	}
 	public enum SelectionMode : int
 	{
