@@ -484,18 +484,7 @@ namespace App.Dialogs
 				{
 					Dictionary<string, int> dictionary = new Dictionary<string, int>(13);
 					dictionary.Add(StringDecoder.Decode(""), 0);
-					dictionary.Add(StringDecoder.Decode(""), 1);
-					dictionary.Add(StringDecoder.Decode(""), 2);
-					dictionary.Add(StringDecoder.Decode(""), 3);
-					dictionary.Add(StringDecoder.Decode(""), 4);
-					dictionary.Add(StringDecoder.Decode(""), 5);
-					dictionary.Add(StringDecoder.Decode(""), 6);
-					dictionary.Add(StringDecoder.Decode(""), 7);
-					dictionary.Add(StringDecoder.Decode(""), 8);
-					dictionary.Add(StringDecoder.Decode(""), 9);
-					dictionary.Add(StringDecoder.Decode(""), 10);
 					dictionary.Add(StringDecoder.Decode("gŰɭ͍Ѫ"), 11);
-					dictionary.Add(StringDecoder.Decode(""), 12);
 					LookupTables.LookupTable07 = dictionary;
 				}
 				int index;
@@ -599,7 +588,7 @@ namespace App.Dialogs
 		private bool ValidateInput()
 		{
 			bool result = true;
-			Encoding encoding = Encoding.GetEncoding(StringDecoder.Decode(""));
+			Encoding encoding = Encoding.GetEncoding("EUC-JP");
 			if (!Information.IsDate(this.orderDatePicker.Value))
 			{
 				result = false;

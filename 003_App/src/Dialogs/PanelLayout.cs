@@ -483,7 +483,7 @@ namespace App.Dialogs
             rect.Info.Add(Resources.Spec.ItemHClearance, mfltHClearance);
             rect.Info.Add(Resources.Spec.ItemVClearance, mfltVClearance);
 
-            _draw.Rectangles.AddRect(rect);
+            _draw.Rectangles.Add(rect);
             x += w0;
           }
           y += h0;
@@ -501,11 +501,11 @@ namespace App.Dialogs
           PointF p0 = _draw.ToModelPoint(new Point(_draw.LeftMargin, _draw.TopMargin));
 
           pname = Enum.Format(typeof(RoofPart), RoofPart.Text, "G");
-          _draw.Strings.Draw(s0, p0, 0, new Font(Resources.Spec.FontGulim, 12), Color.Black, pname);
+          _draw.Strings.Add(s0, p0, 0, new Font(Resources.Spec.FontGulim, 12), Color.Black, pname);
 
           s0 = "제조사 : " + mstrMaker + ", 모델 : " + mstrName + ", 사이즈 : " + (cnt0 * cnt1).ToString() + "장";
           p0 = _draw.ToModelPoint(new Point(_draw.LeftMargin, _draw.TopMargin + 25));
-          _draw.Strings.Draw(s0, p0, 0, new Font(Resources.Spec.FontGulim, 9), Color.Black, pname);
+          _draw.Strings.Add(s0, p0, 0, new Font(Resources.Spec.FontGulim, 9), Color.Black, pname);
 
           float ratio = _draw.Ratio;
 
@@ -657,7 +657,7 @@ namespace App.Dialogs
             rect.Info.Add(Resources.Spec.ItemHClearance, this.mfltHClearance);
             rect.Info.Add(Resources.Spec.ItemVClearance, this.mfltVClearance);
 
-            _draw.Rectangles.AddRect(rect);
+            _draw.Rectangles.Add(rect);
             x += w0;
           }
           y += h0;
@@ -695,11 +695,11 @@ namespace App.Dialogs
           PointF p0 = _draw.ToModelPoint(new Point(_draw.LeftMargin, _draw.TopMargin));
 
           pname = Enum.Format(typeof(RoofPart), RoofPart.Text, "G");
-          _draw.Strings.Draw(s0, p0, 0, new Font(Resources.Spec.FontGulim, 12), Color.Black, pname);
+          _draw.Strings.Add(s0, p0, 0, new Font(Resources.Spec.FontGulim, 12), Color.Black, pname);
 
           s0 = "제조사 : " + mstrMaker + ", 모델 : " + mstrName + ", 사이즈 : " + panelCnt.ToString() + "장";
           p0 = _draw.ToModelPoint(new Point(_draw.LeftMargin, _draw.TopMargin + 25));
-          _draw.Strings.Draw(s0, p0, 0, new Font(Resources.Spec.FontGulim, 9), Color.Black, pname);
+          _draw.Strings.Add(s0, p0, 0, new Font(Resources.Spec.FontGulim, 9), Color.Black, pname);
 
           float ratio = _draw.Ratio;
 
@@ -880,7 +880,7 @@ namespace App.Dialogs
             rect.Info.Add(Resources.Spec.ItemSize, SizeString);
             rect.Info.Add(Resources.Spec.ItemHClearance, mfltHClearance);
             rect.Info.Add(Resources.Spec.ItemVClearance, mfltVClearance);
-            _draw.Rectangles.AddRect(rect);
+            _draw.Rectangles.Add(rect);
             x += w0;
           }
           y += h0;
@@ -917,11 +917,11 @@ namespace App.Dialogs
           PointF p0 = _draw.ToModelPoint(new Point(_draw.LeftMargin, _draw.TopMargin));
 
           pname = Enum.Format(typeof(RoofPart), RoofPart.Text, "G");
-          _draw.Strings.Draw(s0, p0, 0, new Font(Resources.Spec.FontGulim, 12), Color.Black, pname);
+          _draw.Strings.Add(s0, p0, 0, new Font(Resources.Spec.FontGulim, 12), Color.Black, pname);
 
           s0 = "제조사 : " + mstrMaker + ", 모델 : " + mstrName + ", 사이즈 : " + rectCnt0.ToString() + "장";
           p0 = _draw.ToModelPoint(new Point(_draw.LeftMargin, _draw.TopMargin + 25));
-          _draw.Strings.Draw(s0, p0, 0, new Font(Resources.Spec.FontGulim, 9), Color.Black, pname);
+          _draw.Strings.Add(s0, p0, 0, new Font(Resources.Spec.FontGulim, 9), Color.Black, pname);
 
           float ratio = _draw.Ratio;
 
@@ -1106,7 +1106,7 @@ namespace App.Dialogs
             rect.Info.Add(Resources.Spec.ItemSize, this.SizeString);
             rect.Info.Add(Resources.Spec.ItemHClearance, this.mfltHClearance);
             rect.Info.Add(Resources.Spec.ItemVClearance, this.mfltVClearance);
-            _draw.Rectangles.AddRect(rect);
+            _draw.Rectangles.Add(rect);
             x += w0;
             lastX = x;
           }
@@ -1144,12 +1144,12 @@ namespace App.Dialogs
           PointF p0 = _draw.ToModelPoint(new Point(_draw.LeftMargin, _draw.TopMargin));
 
           pname = Enum.Format(typeof(RoofPart), RoofPart.Text, "G");
-          _draw.Strings.Draw(s0, p0, 0, new Font(Resources.Spec.FontGulim, 12), Color.Black, pname);
+          _draw.Strings.Add(s0, p0, 0, new Font(Resources.Spec.FontGulim, 12), Color.Black, pname);
 
 
           s0 = "제조사 : " + mstrMaker + ", 모델 : " + mstrName + ", 사이즈 : " + rectCnt0.ToString() + "장";
           p0 = _draw.ToModelPoint(new Point(_draw.LeftMargin, _draw.TopMargin + 25));
-          _draw.Strings.Draw(s0, p0, 0, new Font(Resources.Spec.FontGulim, 9), Color.Black, pname);
+          _draw.Strings.Add(s0, p0, 0, new Font(Resources.Spec.FontGulim, 9), Color.Black, pname);
 
           float ratio = _draw.Ratio;
 
@@ -1330,7 +1330,7 @@ namespace App.Dialogs
 						rect.Info.Add(Resources.Spec.ItemSize, this.SizeString);
 						rect.Info.Add(Resources.Spec.ItemHClearance, this.mfltHClearance);
 						rect.Info.Add(Resources.Spec.ItemVClearance, this.mfltVClearance);
-						_draw.Rectangles.AddRect(rect);
+						_draw.Rectangles.Add(rect);
 						x += w0;
 					}
 					y -= h0;
@@ -1368,11 +1368,11 @@ namespace App.Dialogs
 					PointF p0 = _draw.ToModelPoint(new Point(_draw.LeftMargin, _draw.TopMargin));
 
 					pname = Enum.Format(typeof(RoofPart), RoofPart.Text, "G");
-					_draw.Strings.Draw(s0, p0, 0, new Font(Resources.Spec.FontGulim, 12), Color.Black, pname);
+					_draw.Strings.Add(s0, p0, 0, new Font(Resources.Spec.FontGulim, 12), Color.Black, pname);
 
 					s0 = "제조사 : " + mstrMaker + ", 모델 : " + mstrName + ", 사이즈 : " + rectCnt0.ToString() + "장";
 					p0 = _draw.ToModelPoint(new Point(_draw.LeftMargin, _draw.TopMargin + 25));
-					_draw.Strings.Draw(s0, p0, 0, new Font(Resources.Spec.FontGulim, 9), Color.Black, pname);
+					_draw.Strings.Add(s0, p0, 0, new Font(Resources.Spec.FontGulim, 9), Color.Black, pname);
 
 					float ratio = _draw.Ratio;
 
