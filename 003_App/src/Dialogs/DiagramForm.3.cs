@@ -11,10 +11,10 @@ namespace App.Dialogs
 	{
 		private void DrawFirstSheet()
 		{
-			canvas.bbs(true);
+			canvas.ClearDocument(true);
 			PointF p = new PointF(0f, 7000f);
 			SizeF s = new SizeF(6760f, 2000f);
-			canvas.Rectangles.brf(p, s);
+			canvas.Rectangles.Add(p, s);
 			s = new SizeF(770f, 400f);
 			for (int j = 0; j <= 3; j++)
 			{
@@ -25,18 +25,18 @@ namespace App.Dialogs
 					box.Color = Color.Blue;
 					box.Style = DashStyle.Dot;
 					box.Width = 0.1f;
-					canvas.Rectangles.brf(box);
+					canvas.Rectangles.Add(box);
 				}
 			}
 			p = new PointF(0f, 3000f);
 			s = new SizeF(6760f, 1000f);
-			canvas.Rectangles.brf(p, s);
+			canvas.Rectangles.Add(p, s);
 			PointF p2 = new PointF(500f, 0f);
 			PointF p3 = new PointF(500f, 2000f);
-			canvas.Lines.ble(p2, p3);
+			canvas.Lines.Add(p2, p3);
 			p2 = new PointF(6260f, 0f);
 			p3 = new PointF(6260f, 2000f);
-			canvas.Lines.ble(p2, p3);
+			canvas.Lines.Add(p2, p3);
 			PointF p4 = new PointF(9000f, 7000f);
 			float num = (float)Math.Sin(0.5235987755982988);
 			float num2 = (float)Math.Cos(0.5235987755982988);
@@ -44,22 +44,22 @@ namespace App.Dialogs
 			p3 = new PointF(9000f - 2000f * num2, 7000f - 2000f * num);
 			p2 = DrawingCanvas.Rotate(p2, p4, 60f);
 			p3 = DrawingCanvas.Rotate(p3, p4, 60f);
-			canvas.Lines.ble(p2, p3);
+			canvas.Lines.Add(p2, p3);
 			p2 = new PointF(9000f, 7000f);
 			p3 = new PointF(9000f + 2000f * num2, 7000f - 2000f * num);
 			p2 = DrawingCanvas.Rotate(p2, p4, 60f);
 			p3 = DrawingCanvas.Rotate(p3, p4, 60f);
-			canvas.Lines.ble(p2, p3);
+			canvas.Lines.Add(p2, p3);
 			p2 = new PointF(9000f - 2000f * num2 + 500f, 6288f);
 			p3 = new PointF(9000f - 2000f * num2 + 500f, 4500f);
 			p2 = DrawingCanvas.Rotate(p2, p4, 60f);
 			p3 = DrawingCanvas.Rotate(p3, p4, 60f);
-			canvas.Lines.ble(p2, p3);
+			canvas.Lines.Add(p2, p3);
 			p2 = new PointF(9000f + 2000f * num2 - 500f, 6288f);
 			p3 = new PointF(9000f + 2000f * num2 - 500f, 4500f);
 			p2 = DrawingCanvas.Rotate(p2, p4, 60f);
 			p3 = DrawingCanvas.Rotate(p3, p4, 60f);
-			canvas.Lines.ble(p2, p3);
+			canvas.Lines.Add(p2, p3);
 			float num3 = 300f;
 			float num4 = 500f;
 			p2 = new PointF(0f, 5000f);
@@ -70,7 +70,7 @@ namespace App.Dialogs
 			{
 				dimension.Color = Color.Red;
 			}
-			canvas.Dimensions.bvh(dimension);
+			canvas.Dimensions.Add(dimension);
 			p2 = new PointF(0f, 5000f);
 			p3 = new PointF(0f, 7000f);
 			s2 = StringDecoder.Decode("C");
@@ -79,7 +79,7 @@ namespace App.Dialogs
 			{
 				dimension.Color = Color.Red;
 			}
-			canvas.Dimensions.bvh(dimension);
+			canvas.Dimensions.Add(dimension);
 			p2 = new PointF(0f, 7000f);
 			p3 = new PointF(300f, 7000f);
 			s2 = StringDecoder.Decode("0");
@@ -88,7 +88,7 @@ namespace App.Dialogs
 			{
 				dimension.Color = Color.Red;
 			}
-			canvas.Dimensions.bvh(dimension);
+			canvas.Dimensions.Add(dimension);
 			p2 = new PointF(6460f, 7000f);
 			p3 = new PointF(6760f, 7000f);
 			s2 = StringDecoder.Decode("3");
@@ -97,7 +97,7 @@ namespace App.Dialogs
 			{
 				dimension.Color = Color.Red;
 			}
-			canvas.Dimensions.bvh(dimension);
+			canvas.Dimensions.Add(dimension);
 			p2 = new PointF(6760f, 5000f);
 			p3 = new PointF(6760f, 5100f);
 			s2 = StringDecoder.Decode("2");
@@ -106,7 +106,7 @@ namespace App.Dialogs
 			{
 				dimension.Color = Color.Red;
 			}
-			canvas.Dimensions.bvh(dimension);
+			canvas.Dimensions.Add(dimension);
 			p2 = new PointF(6760f, 6700f);
 			p3 = new PointF(6760f, 7000f);
 			s2 = StringDecoder.Decode("5");
@@ -115,7 +115,7 @@ namespace App.Dialogs
 			{
 				dimension.Color = Color.Red;
 			}
-			canvas.Dimensions.bvh(dimension);
+			canvas.Dimensions.Add(dimension);
 			p2 = new PointF(0f, 2000f);
 			p3 = new PointF(500f, 2000f);
 			s2 = StringDecoder.Decode("M");
@@ -124,7 +124,7 @@ namespace App.Dialogs
 			{
 				dimension.Color = Color.Red;
 			}
-			canvas.Dimensions.bvh(dimension);
+			canvas.Dimensions.Add(dimension);
 			p2 = new PointF(500f, 2000f);
 			p3 = new PointF(6260f, 2000f);
 			s2 = StringDecoder.Decode("J");
@@ -133,7 +133,7 @@ namespace App.Dialogs
 			{
 				dimension.Color = Color.Red;
 			}
-			canvas.Dimensions.bvh(dimension);
+			canvas.Dimensions.Add(dimension);
 			p2 = new PointF(6260f, 2000f);
 			p3 = new PointF(6760f, 2000f);
 			s2 = StringDecoder.Decode("S");
@@ -142,7 +142,7 @@ namespace App.Dialogs
 			{
 				dimension.Color = Color.Red;
 			}
-			canvas.Dimensions.bvh(dimension);
+			canvas.Dimensions.Add(dimension);
 			p2 = new PointF(9000f - 2000f * num2, 7000f - 2000f * num);
 			p3 = new PointF(9000f - 2000f * num2 + 500f, 7000f - 2000f * num);
 			p2 = DrawingCanvas.Rotate(p2, p4, 60f);
@@ -153,7 +153,7 @@ namespace App.Dialogs
 			{
 				dimension.Color = Color.Red;
 			}
-			canvas.Dimensions.bvh(dimension);
+			canvas.Dimensions.Add(dimension);
 			p2 = new PointF(9000f - 2000f * num2 + 500f, 7000f - 2000f * num);
 			p3 = new PointF(9000f + 2000f * num2 - 500f, 7000f - 2000f * num);
 			p2 = DrawingCanvas.Rotate(p2, p4, 60f);
@@ -164,7 +164,7 @@ namespace App.Dialogs
 			{
 				dimension.Color = Color.Red;
 			}
-			canvas.Dimensions.bvh(dimension);
+			canvas.Dimensions.Add(dimension);
 			p2 = new PointF(9000f + 2000f * num2 - 500f, 7000f - 2000f * num);
 			p3 = new PointF(9000f + 2000f * num2, 7000f - 2000f * num);
 			p2 = DrawingCanvas.Rotate(p2, p4, 60f);
@@ -175,20 +175,20 @@ namespace App.Dialogs
 			{
 				dimension.Color = Color.Red;
 			}
-			canvas.Dimensions.bvh(dimension);
+			canvas.Dimensions.Add(dimension);
 			s2 = StringDecoder.Decode("刃墸幉欸");
 			p2 = new PointF(-100f, -2000f);
 			Font f = new Font(StringDecoder.Decode(""), 10f);
 			TextAnnotation s3 = new TextAnnotation(s2, p2, 0f, f, Color.Black);
-			canvas.Strings.btw(s3);
+			canvas.Strings.Add(s3);
 		}
 
 		private void DrawSecondSheet()
 		{
-			canvas.bbs(true);
+			canvas.ClearDocument(true);
 			PointF p = new PointF(0f, 8650f);
 			SizeF s = new SizeF(6760f, 3650f);
-			canvas.Rectangles.brf(p, s);
+			canvas.Rectangles.Add(p, s);
 			s = new SizeF(770f, 400f);
 			for (int j = 0; j <= 7; j++)
 			{
@@ -199,34 +199,34 @@ namespace App.Dialogs
 					box.Color = Color.Blue;
 					box.Style = DashStyle.Dot;
 					box.Width = 0.1f;
-					canvas.Rectangles.brf(box);
+					canvas.Rectangles.Add(box);
 				}
 			}
 			p = new PointF(0f, 3000f);
 			s = new SizeF(6760f, 1800f);
-			canvas.Rectangles.brf(p, s);
+			canvas.Rectangles.Add(p, s);
 			PointF p2 = new PointF(500f, 0f);
 			PointF p3 = new PointF(500f, 1200f);
-			canvas.Lines.ble(p2, p3);
+			canvas.Lines.Add(p2, p3);
 			p2 = new PointF(6260f, 0f);
 			p3 = new PointF(6260f, 1200f);
-			canvas.Lines.ble(p2, p3);
+			canvas.Lines.Add(p2, p3);
 			PointF p4 = new PointF(9000f, 8653.9f);
 			p2 = new PointF(5835.9f, 6826.8f);
 			p3 = new PointF(9000f, 8653.9f);
 			p2 = DrawingCanvas.Rotate(p2, p4, 60f);
 			p3 = DrawingCanvas.Rotate(p3, p4, 60f);
-			canvas.Lines.ble(p2, p3);
+			canvas.Lines.Add(p2, p3);
 			p2 = new PointF(6335.9f, 7115.5f);
 			p3 = new PointF(6335.9f, 4500f);
 			p2 = DrawingCanvas.Rotate(p2, p4, 60f);
 			p3 = DrawingCanvas.Rotate(p3, p4, 60f);
-			canvas.Lines.ble(p2, p3);
+			canvas.Lines.Add(p2, p3);
 			p2 = new PointF(8600f, 8422f);
 			p3 = new PointF(8600f, 4500f);
 			p2 = DrawingCanvas.Rotate(p2, p4, 60f);
 			p3 = DrawingCanvas.Rotate(p3, p4, 60f);
-			canvas.Lines.ble(p2, p3);
+			canvas.Lines.Add(p2, p3);
 			float num = 300f;
 			float num2 = 500f;
 			p2 = new PointF(0f, 5000f);
@@ -237,7 +237,7 @@ namespace App.Dialogs
 			{
 				dimension.Color = Color.Red;
 			}
-			canvas.Dimensions.bvh(dimension);
+			canvas.Dimensions.Add(dimension);
 			p2 = new PointF(0f, 5000f);
 			p3 = new PointF(0f, 8650f);
 			s2 = StringDecoder.Decode("C");
@@ -246,7 +246,7 @@ namespace App.Dialogs
 			{
 				dimension.Color = Color.Red;
 			}
-			canvas.Dimensions.bvh(dimension);
+			canvas.Dimensions.Add(dimension);
 			p2 = new PointF(0f, 8650f);
 			p3 = new PointF(300f, 8650f);
 			s2 = StringDecoder.Decode("0");
@@ -255,7 +255,7 @@ namespace App.Dialogs
 			{
 				dimension.Color = Color.Red;
 			}
-			canvas.Dimensions.bvh(dimension);
+			canvas.Dimensions.Add(dimension);
 			p2 = new PointF(6460f, 8650f);
 			p3 = new PointF(6760f, 8650f);
 			s2 = StringDecoder.Decode("3");
@@ -264,7 +264,7 @@ namespace App.Dialogs
 			{
 				dimension.Color = Color.Red;
 			}
-			canvas.Dimensions.bvh(dimension);
+			canvas.Dimensions.Add(dimension);
 			p2 = new PointF(6760f, 5000f);
 			p3 = new PointF(6760f, 5100f);
 			s2 = StringDecoder.Decode("2");
@@ -273,7 +273,7 @@ namespace App.Dialogs
 			{
 				dimension.Color = Color.Red;
 			}
-			canvas.Dimensions.bvh(dimension);
+			canvas.Dimensions.Add(dimension);
 			p2 = new PointF(6760f, 8350f);
 			p3 = new PointF(6760f, 8650f);
 			s2 = StringDecoder.Decode("5");
@@ -282,7 +282,7 @@ namespace App.Dialogs
 			{
 				dimension.Color = Color.Red;
 			}
-			canvas.Dimensions.bvh(dimension);
+			canvas.Dimensions.Add(dimension);
 			p2 = new PointF(0f, 1200f);
 			p3 = new PointF(500f, 1200f);
 			s2 = StringDecoder.Decode("M");
@@ -291,7 +291,7 @@ namespace App.Dialogs
 			{
 				dimension.Color = Color.Red;
 			}
-			canvas.Dimensions.bvh(dimension);
+			canvas.Dimensions.Add(dimension);
 			p2 = new PointF(500f, 1200f);
 			p3 = new PointF(6260f, 1200f);
 			s2 = StringDecoder.Decode("J");
@@ -300,7 +300,7 @@ namespace App.Dialogs
 			{
 				dimension.Color = Color.Red;
 			}
-			canvas.Dimensions.bvh(dimension);
+			canvas.Dimensions.Add(dimension);
 			p2 = new PointF(6260f, 1200f);
 			p3 = new PointF(6760f, 1200f);
 			s2 = StringDecoder.Decode("S");
@@ -309,7 +309,7 @@ namespace App.Dialogs
 			{
 				dimension.Color = Color.Red;
 			}
-			canvas.Dimensions.bvh(dimension);
+			canvas.Dimensions.Add(dimension);
 			p2 = new PointF(5835.9f, 6826.8f);
 			p3 = new PointF(6335.9f, 6826.8f);
 			p2 = DrawingCanvas.Rotate(p2, p4, 60f);
@@ -320,7 +320,7 @@ namespace App.Dialogs
 			{
 				dimension.Color = Color.Red;
 			}
-			canvas.Dimensions.bvh(dimension);
+			canvas.Dimensions.Add(dimension);
 			p2 = new PointF(6335.9f, 6826.8f);
 			p3 = new PointF(8600f, 6826.8f);
 			p2 = DrawingCanvas.Rotate(p2, p4, 60f);
@@ -331,7 +331,7 @@ namespace App.Dialogs
 			{
 				dimension.Color = Color.Red;
 			}
-			canvas.Dimensions.bvh(dimension);
+			canvas.Dimensions.Add(dimension);
 			p2 = new PointF(8600f, 6826.8f);
 			p3 = new PointF(9000f, 6826.8f);
 			p2 = DrawingCanvas.Rotate(p2, p4, 60f);
@@ -342,12 +342,12 @@ namespace App.Dialogs
 			{
 				dimension.Color = Color.Red;
 			}
-			canvas.Dimensions.bvh(dimension);
+			canvas.Dimensions.Add(dimension);
 			s2 = StringDecoder.Decode("牂汅㊏彉永");
 			p2 = new PointF(-100f, -2000f);
 			Font f = new Font(StringDecoder.Decode(""), 10f);
 			TextAnnotation s3 = new TextAnnotation(s2, p2, 0f, f, Color.Black);
-			canvas.Strings.btw(s3);
+			canvas.Strings.Add(s3);
 		}
 	}
 }

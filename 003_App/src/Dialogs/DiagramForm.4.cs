@@ -18,7 +18,7 @@ namespace App.Dialogs
     /// </summary>
     private void DrawFirstLayout()
     {
-      canvas.bbs(true);
+      canvas.ClearDocument(true);
 
       System.Drawing.PointF corner1 = new System.Drawing.PointF(1732, 5000);
       System.Drawing.PointF corner2 = new System.Drawing.PointF(6760, 5000);
@@ -239,7 +239,7 @@ namespace App.Dialogs
     /// </summary>
     private void DrawSecondLayout()
     {
-      canvas.bbs(true);
+      canvas.ClearDocument(true);
 
       System.Drawing.PointF corner1 = new System.Drawing.PointF(1732, 5000);
       System.Drawing.PointF corner2 = new System.Drawing.PointF(5028, 5000);

@@ -4,7 +4,7 @@ namespace App.Dialogs
 	{
 		private void BuildFirstFigure()
 		{
-			this.canvas.bbs(true);
+			this.canvas.ClearDocument(true);
 
 			System.Drawing.PointF p1 = new System.Drawing.PointF(0, 5000);
 			System.Drawing.PointF p2 = new System.Drawing.PointF(6760, 5000);
@@ -200,7 +200,7 @@ namespace App.Dialogs
 		}
 		private void BuildSecondFigure()
 		{
-			this.canvas.bbs(true);
+			this.canvas.ClearDocument(true);
 
 			System.Drawing.PointF p1 = new System.Drawing.PointF(0, 5000);
 			System.Drawing.PointF p2 = new System.Drawing.PointF(5028, 5000);
