@@ -1,7 +1,10 @@
 // Stand-in for Excel, a host program that cannot be had here: a plain class library with only the
 // types and members that this program calls (003_App/src/Dialogs/EstimateForm.cs, the spec sheet).
 // No Excel runs: the workbook work is handed to ClosedXML. Workbooks.Open loads the .xlsx,
-// Range.Value2 reads and writes a cell, SaveAs and Close(true, ...) write the .xlsx.
+// Range.Value2 reads and writes a cell, SaveAs and Close(true, ...) write the .xlsx. As in Excel, the
+// file's name need not end in .xlsx: the workbook is read and written through streams.
+using System.Globalization;
+using System.IO;
 using ClosedXML.Excel;
 
 namespace Microsoft.Office.Interop.Excel
@@ -35,7 +38,7 @@ namespace Microsoft.Office.Interop.Excel
 			object WriteResPassword, object IgnoreReadOnlyRecommended, object Origin, object Delimiter, object Editable,
 			object Notify, object Converter, object AddToMru, object Local, object CorruptLoad)
 		{
-			return new Workbook(new XLWorkbook(Filename));
+			return new Workbook(new XLWorkbook(new MemoryStream(File.ReadAllBytes(Filename))));
 		}
 	}
 
@@ -57,13 +60,20 @@ namespace Microsoft.Office.Interop.Excel
 			object ReadOnlyRecommended, object CreateBackup, XlSaveAsAccessMode AccessMode, object ConflictResolution,
 			object AddToMru, object TextCodepage, object TextVisualLayout, object Local)
 		{
-			this.book.SaveAs(Filename);
+			this.Write(Filename);
 		}
 
 		public void Close(bool SaveChanges, string Filename, bool RouteWorkbook)
 		{
-			if (SaveChanges) this.book.SaveAs(Filename);
+			if (SaveChanges) this.Write(Filename);
 			this.book.Dispose();
+		}
+
+		private void Write(string Filename)
+		{
+			MemoryStream stream = new MemoryStream();
+			this.book.SaveAs(stream);
+			File.WriteAllBytes(Filename, stream.ToArray());
 		}
 	}
 
@@ -123,7 +133,8 @@ namespace Microsoft.Office.Interop.Excel
 			get { return new Range(this.range.Cell(RowIndex, ColumnIndex).AsRange()); }
 		}
 
-		// the first cell's value: null when empty, a double for numbers and dates, as Excel gives it
+		// the first cell's value: null when empty, a double for numbers and dates, as Excel gives it;
+		// a text set is read as Excel reads a typed entry (a number stays a number)
 		public object Value2
 		{
 			get
@@ -134,7 +145,12 @@ namespace Microsoft.Office.Interop.Excel
 				if (value.IsUnifiedNumber) return value.GetUnifiedNumber();
 				return value.ToString();
 			}
-			set { this.range.FirstCell().Value = XLCellValue.FromObject(value); }
+			set
+			{
+				double number;
+				if (value is string && double.TryParse((string)value, NumberStyles.Any, CultureInfo.CurrentCulture, out number)) value = number;
+				this.range.FirstCell().Value = XLCellValue.FromObject(value);
+			}
 		}
 	}
 }

@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using App.Dialogs;
 using App.Drawing;
 using Xunit;
+using static App.Tests.Modal;
 
 namespace App.Tests
 {
@@ -12,26 +13,6 @@ namespace App.Tests
 	public class SolarQuoteTests
 	{
 		static readonly string SettingFolder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Sankyo/Pvd/Setting");
-
-		static T Field<T>(object form, string name)
-		{
-			return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-		}
-
-		// The forms show their messages in modal boxes: close each one as it opens.
-		static Timer CloseMessageBoxes()
-		{
-			Timer timer = new Timer();
-			timer.Interval = 100;
-			timer.Tick += delegate
-			{
-				for (int i = Application.OpenForms.Count - 1; i >= 0; i--)
-					if (Application.OpenForms[i].Modal)
-						Application.OpenForms[i].Close();
-			};
-			timer.Start();
-			return timer;
-		}
 
 		[Fact]
 		public void SetupEnteredOnceIsReadBackAtTheNextStart()
@@ -48,7 +29,7 @@ namespace App.Tests
 
 				// The main window's setup handler: the form's fields, OK, the model saved.
 				SetupForm setup = new SetupForm();
-				setup.Company = "三共商事";
+				setup.Company = "テスト商事";
 				setup.Branch = "東京支店";
 				setup.CompanyAddress = "東京都千代田区1-1";
 				setup.CompanyPhone = "03-1234-5678";
@@ -73,7 +54,7 @@ namespace App.Tests
 
 				SolarQuote next = new SolarQuote();
 				next.LoadCompanySettings();
-				Assert.Equal(new object[] { "三共商事", "東京支店", "東京都千代田区1-1", "03-1234-5678", "http://example.jp/", "山田", common, common, CadFormat.DynaCad, 5m },
+				Assert.Equal(new object[] { "テスト商事", "東京支店", "東京都千代田区1-1", "03-1234-5678", "http://example.jp/", "山田", common, common, CadFormat.DynaCad, 5m },
 					new object[] { next.MyCompany, next.MyBranch, next.MyCompanyAddress, next.MyCompanyPhone, next.MyCompanyUrl, next.MyName, next.CommonFolder, next.JobFolder, next.Cad, next.ConsumptionTaxRate });
 			}
 			finally
@@ -114,7 +95,7 @@ namespace App.Tests
 			activation.SerialCode = "3K7Q2M9X4B1T8";
 			activation.Show();
 			Field<TextBox>(activation, "txtLicenseKey").Text = "1A2B3C4D5E6F7G8H9";
-			using (CloseMessageBoxes())
+			using (Answer())
 			{
 				Field<Button>(activation, "btnOK").PerformClick();
 				Assert.True(activation.Cancel);
@@ -142,7 +123,7 @@ namespace App.Tests
 			order.Memo = "南面";
 			order.Show();
 			// Pointing at a field shows its guide in the status bar.
-			typeof(Control).GetMethod("OnMouseEnter", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(order.Controls[0], new object[] { EventArgs.Empty });
+			Call(order.Controls[0], "OnMouseEnter", EventArgs.Empty);
 			Field<Button>(order, "okButton").PerformClick();
 
 			Assert.False(order.Cancel);

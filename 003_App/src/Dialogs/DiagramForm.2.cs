@@ -265,11 +265,11 @@ namespace App.Dialogs
                         && Information.IsNumeric(angleCombo.Text) && Information.IsNumeric(dimensionTextU.Text) && Information.IsNumeric(dimensionTextD.Text))
                     {
                         width = Convert.ToSingle(baseBox.Text) + Convert.ToSingle(extLeftBox.Text) + Convert.ToSingle(extRightBox.Text);
-                        aLengthBox.Text = width.ToString(StringDecoder.Decode("3Ĭȱ"));
+                        aLengthBox.Text = width.ToString();
                         pitch = (float)Math.Atan(Convert.ToSingle(angleCombo.Text) / 10f);
                         cosine = (float)Math.Cos(pitch);
                         slant = (Convert.ToSingle(dimensionTextU.Text) / 2f + Convert.ToSingle(dimensionTextD.Text)) / cosine;
-                        bLengthBox.Text = slant.ToString(StringDecoder.Decode("3Ĭȱ"));
+                        bLengthBox.Text = slant.ToString();
                     }
                 }
                 else if (shape == StringDecoder.Decode("牄汃㊍"))
@@ -279,11 +279,11 @@ namespace App.Dialogs
                         && Information.IsNumeric(extraBox.Text))
                     {
                         width = Convert.ToSingle(baseBox.Text) + Convert.ToSingle(extLeftBox.Text) + Convert.ToSingle(extRightBox.Text);
-                        aLengthBox.Text = width.ToString(StringDecoder.Decode("3Ĭȱ"));
+                        aLengthBox.Text = width.ToString();
                         pitch = (float)Math.Atan(Convert.ToSingle(angleCombo.Text) / 10f);
                         cosine = (float)Math.Cos(pitch);
                         slant = (Convert.ToSingle(dimensionTextU.Text) + Convert.ToSingle(dimensionTextD.Text) + Convert.ToSingle(extraBox.Text)) / cosine;
-                        bLengthBox.Text = slant.ToString(StringDecoder.Decode("3Ĭȱ"));
+                        bLengthBox.Text = slant.ToString();
                     }
                 }
                 else if (shape == StringDecoder.Decode("史幣"))
@@ -292,30 +292,30 @@ namespace App.Dialogs
                         && Information.IsNumeric(angleCombo.Text) && Information.IsNumeric(dimensionTextU.Text))
                     {
                         width = Convert.ToSingle(baseBox.Text) + 2f * Convert.ToSingle(dimensionTextD.Text);
-                        aLengthBox.Text = width.ToString(StringDecoder.Decode("3Ĭȱ"));
+                        aLengthBox.Text = width.ToString();
                         pitch = (float)Math.Atan(Convert.ToSingle(angleCombo.Text) / 10f);
                         cosine = (float)Math.Cos(pitch);
                         slant = (Convert.ToSingle(dimensionTextU.Text) / 2f + Convert.ToSingle(dimensionTextD.Text)) / cosine;
-                        bLengthBox.Text = slant.ToString(StringDecoder.Decode("3Ĭȱ"));
+                        bLengthBox.Text = slant.ToString();
                         tangent = (float)Math.Tan(Math.PI / 4);
                         remainder = width - 2f * slant * cosine / tangent;
-                        cLengthBox.Text = remainder.ToString(StringDecoder.Decode("3Ĭȱ"));
+                        cLengthBox.Text = remainder.ToString();
                     }
                 }
-                else if (shape == StringDecoder.Decode("幹襅哓貽孤ԭ嗷䤉㢈न") || shape == StringDecoder.Decode("幹襅哓貽孤ԭ嗷䤈㢈न"))
+                else if (shape == StringDecoder.Decode("幹襅哓貽孤ԭ嗷䤉㢈न") || shape == StringDecoder.Decode("幹襅哓貽孤ԭ寢䤉㢈न"))
                 {
                     if (Information.IsNumeric(baseBox.Text) && Information.IsNumeric(dimensionTextD.Text)
                         && Information.IsNumeric(angleCombo.Text) && Information.IsNumeric(dimensionTextU.Text))
                     {
                         width = Convert.ToSingle(baseBox.Text);
-                        aLengthBox.Text = width.ToString(StringDecoder.Decode("3Ĭȱ"));
+                        aLengthBox.Text = width.ToString();
                         pitch = (float)Math.Atan(Convert.ToSingle(angleCombo.Text) / 10f);
                         cosine = (float)Math.Cos(pitch);
                         slant = (Convert.ToSingle(dimensionTextU.Text) / 2f + Convert.ToSingle(dimensionTextD.Text)) / cosine;
-                        bLengthBox.Text = slant.ToString(StringDecoder.Decode("3Ĭȱ"));
+                        bLengthBox.Text = slant.ToString();
                         tangent = (float)Math.Tan(Math.PI / 4);
                         remainder = slant * cosine / tangent;
-                        cLengthBox.Text = remainder.ToString(StringDecoder.Decode("3Ĭȱ"));
+                        cLengthBox.Text = remainder.ToString();
                     }
                 }
                 else if (shape == StringDecoder.Decode("逅勲嵣"))
@@ -324,14 +324,14 @@ namespace App.Dialogs
                         && Information.IsNumeric(angleCombo.Text) && Information.IsNumeric(dimensionTextU.Text))
                     {
                         width = Convert.ToSingle(baseBox.Text) + 2f * Convert.ToSingle(dimensionTextD.Text);
-                        aLengthBox.Text = width.ToString(StringDecoder.Decode("3Ĭȱ"));
+                        aLengthBox.Text = width.ToString();
                         pitch = (float)Math.Atan(Convert.ToSingle(angleCombo.Text) / 10f);
                         cosine = (float)Math.Cos(pitch);
                         slant = (Convert.ToSingle(dimensionTextU.Text) / 2f + Convert.ToSingle(dimensionTextD.Text)) / cosine;
-                        bLengthBox.Text = slant.ToString(StringDecoder.Decode("3Ĭȱ"));
+                        bLengthBox.Text = slant.ToString();
                         tangent = (float)Math.Tan(Math.PI / 4);
                         remainder = width - 2f * slant * cosine / tangent;
-                        cLengthBox.Text = remainder.ToString(StringDecoder.Decode("3Ĭȱ"));
+                        cLengthBox.Text = remainder.ToString();
                     }
                 }
             }

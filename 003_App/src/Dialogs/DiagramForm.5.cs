@@ -55,7 +55,7 @@ namespace App.Dialogs
                     ret = false;
                     errorProvider.SetError(baseBox, StringDecoder.Decode(""));
                 }
-                if (primaryCombo.Text == StringDecoder.Decode("") || primaryCombo.Text == StringDecoder.Decode("牄汃㊍"))
+                if (primaryCombo.Text == StringDecoder.Decode("刅墺") || primaryCombo.Text == StringDecoder.Decode("牄汃㊍"))
                 {
                     if (Information.IsNumeric(extLeftBox.Text))
                     {
@@ -114,7 +114,7 @@ namespace App.Dialogs
                     ret = false;
                     errorProvider.SetError(dimensionTextD, StringDecoder.Decode(""));
                 }
-                if (primaryCombo.Text == StringDecoder.Decode(""))
+                if (primaryCombo.Text == StringDecoder.Decode("牄汃㊍"))
                 {
                     if (Information.IsNumeric(extraBox.Text))
                     {
@@ -160,9 +160,7 @@ namespace App.Dialogs
                 ret = false;
                 errorProvider.SetError(bLengthBox, StringDecoder.Decode(""));
             }
-            var intt1 = roofShapeBox.Text.IndexOf(StringDecoder.Decode(""));
-            var int2 = -1;
-            if (intt1 != int2 || roofShapeBox.Text.IndexOf(StringDecoder.Decode("")) != -1)
+            if (roofShapeBox.Text != StringDecoder.Decode("镴撻嵣"))
             {
                 if (Information.IsNumeric(cLengthBox.Text))
                 {

@@ -323,7 +323,7 @@ namespace App.Dialogs
 			{
 				this.grid.Redraw = false;
 				this.grid.ShowCursor = false;
-				string str = this.quote.JobTitle + "　担当者：山田太郎";
+				string str = this.quote.JobTitle + "　担当者：" + this.staffName;
 
 				this.grid.PrintParameters.PrintDocument.DefaultPageSettings.Margins.Top = 100;
 				this.grid.PrintParameters.PrintDocument.DefaultPageSettings.Margins.Bottom = 100;
@@ -695,7 +695,7 @@ namespace App.Dialogs
 			if (e.Col == 3)
 			{
 				if (item != string.Empty && klass != string.Empty && name != string.Empty)
-					this.grid[e.Row, "型番"] = this.quote.GetMatchedPrice(item, klass, name);
+					this.grid[e.Row, "単価"] = this.quote.GetMatchedPrice(item, klass, name);
 			}
 
 			if (item != string.Empty)
@@ -864,8 +864,8 @@ namespace App.Dialogs
 					AnnotationBox crt = this.canvas.Rectangles[li];
 					if (crt.Layer == RoofPart.SolarPanel.ToString())
 					{
-						string o0 = "ソーラーパネル";
-						string o1 = crt.Info["品番"].ToString();
+						string o0 = StringDecoder.Decode("夭靻卌ﲎﮜ慠輦");
+						string o1 = Convert.ToString(crt.Info["品番"]);
 						string o2 = crt.Name;
 						decimal o3 = this.quote.GetMatchedPrice(o0, o1, o2);
 
@@ -877,7 +877,7 @@ namespace App.Dialogs
 							drNew["仕様漏れ項目"] = o0;
 							drNew["機種"] = o1;
 							drNew["品名"] = o2;
-							drNew["型番"] = o3;
+							drNew["単価"] = o3;
 							drNew["数量"] = 1;
 							drNew["合計（税抜き）"] = o3;
 							drNew["ID"] = this.GetItemId(o0);
@@ -898,8 +898,8 @@ namespace App.Dialogs
 					LineAnnotation cpl = this.canvas.Lines[li];
 					if (cpl.Layer == RoofPart.Rail.ToString())
 					{
-						string o0 = "電線";
-						string o1 = cpl.Info["品番"].ToString();
+						string o0 = "棧瓦";
+						string o1 = Convert.ToString(cpl.Info["品番"]);
 						string o2 = cpl.Name;
 						float osec = cpl.Length();
 						if (cpl.Info.ContainsKey("直径")) osec = Convert.ToSingle(cpl.Info["直径"]);
@@ -939,8 +939,8 @@ namespace App.Dialogs
 					PointItem cpt = this.canvas.Points[li];
 					if (cpt.Layer == RoofPart.Hardware.ToString())
 					{
-						string o0 = "電気機器";
-						string o1 = cpt.Info["品番"].ToString();
+						string o0 = "鋼板瓦";
+						string o1 = Convert.ToString(cpt.Info["品番"]);
 						string o2 = cpt.Name;
 						decimal o3 = this.quote.GetMatchedPrice(o0, o1, o2);
 
@@ -953,7 +953,7 @@ namespace App.Dialogs
 							drNew["仕様漏れ項目"] = o0;
 							drNew["機種"] = o1;
 							drNew["品名"] = o2;
-							drNew["型番"] = o3;
+							drNew["単価"] = o3;
 							drNew["数量"] = 1;
 							drNew["合計（税抜き）"] = o3;
 							drNew["ID"] = this.GetItemId(o0);
@@ -1207,9 +1207,9 @@ namespace App.Dialogs
 		private string GetItemId(string str)
 		{
 			string wkID;
-			if (str == "ソーラーパネル") wkID = "2İ";
-			else if (str == "電線") wkID = "2ĳ";
-			else if (str == "電気機器") wkID = "2Ĳ";
+			if (str == StringDecoder.Decode("夭靻卌ﲎﮜ慠輦")) wkID = "2İ";
+			else if (str == "棧瓦") wkID = "2ĳ";
+			else if (str == "鋼板瓦") wkID = "2Ĳ";
 			else if (str == "蓄電池") wkID = "2ĵ";
 			else if (str == "蓄電池コントローラ") wkID = "2Ĵ";
 			else if (str == "パワーコンデショナ") wkID = "2ķ";
@@ -1453,7 +1453,7 @@ namespace App.Dialogs
 		/// </summary>
 		private void ReleaseComObject(object obj)
 		{
-			if (obj == null) return;
+			if (obj == null || !Marshal.IsComObject(obj)) return;
 			Marshal.ReleaseComObject(obj);
 			obj = null;
 		}

@@ -379,7 +379,7 @@ namespace App.Dialogs
 				this.CurrentOrder.RoofSize = SizeF.Empty;
 				this.CurrentOrder.RoofPoints = null;
 				this.CurrentOrder.CurrentJobFolder = string.Empty;
-				this.canvas.bbr();
+				this.canvas.ClearDocument(true);
 				this.CreateAxisBaseLines();
 				this.canvas.Changed = false;
 				this.canvas.UndoStack.Clear();

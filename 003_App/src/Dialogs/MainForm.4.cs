@@ -21,7 +21,6 @@ namespace App.Dialogs
                 }
 
                 openDialog.FileName = string.Empty;
-                openDialog.Filter = EX.Decode("E1A294DD3E76F21B10A88D36CE3FB880FE8803FC393630F5200880B0AC785F039BA0FCB2FBE9CBD5A470E5396CBF65F3F80E0780F64D8F3F1A7C827E600EB5B9EF5C4E32FEE6AEC6FD4BDD2A5BD871770F820CC801A00F62335D26929C5DC54822F92BBC3E643784BEC512617A66D9F3354C5C1F7AA78BE13B3FA84B684BA272C96C7B01789FAE");
                 if (Directory.Exists(CurrentOrder.CurrentJobFolder)) openDialog.InitialDirectory = CurrentOrder.CurrentJobFolder; else if (Directory.Exists(CurrentOrder.JobFolder)) openDialog.InitialDirectory = CurrentOrder.JobFolder; else openDialog.InitialDirectory = Environment.GetFolderPath(Environment.SpecialFolder.Desktop);
                 if (openDialog.ShowDialog() == DialogResult.OK)
                 {
@@ -49,34 +48,34 @@ namespace App.Dialogs
                     if (canvas.JobInfo.ContainsKey(EX.Decode("1B5D5A89D859C1D826E9BC86ABE34737BE43C99D3B83EAE8522F"))) CurrentOrder.RoofPitch = canvas.JobInfo[EX.Decode("1B5D5A89D859C1D826E9BC86ABE34737BE43C99D3B83EAE8522F")].ToString();
                     if (canvas.JobInfo.ContainsKey(EX.Decode("20EE30611E40725DDBF3CB4FD189203E402C4E5D8970293E"))) CurrentOrder.RoofShape = canvas.JobInfo[EX.Decode("20EE30611E40725DDBF3CB4FD189203E402C4E5D8970293E")].ToString();
                     if (canvas.JobInfo.ContainsKey(EX.Decode("C075F14DAE75B53220647BC4F56C839687"))) CurrentOrder.Orientation = Convert.ToInt32(canvas.JobInfo[EX.Decode("C075F14DAE75B53220647BC4F56C839687")]);
-                    CurrentOrder.UseDesignValue = canvas.JobInfo.ContainsKey(EX.Decode(""));
-                    if (canvas.JobInfo.ContainsKey(EX.Decode(""))) CurrentOrder.LongSpan = Convert.ToSingle(canvas.JobInfo[EX.Decode("")]);
-                    if (canvas.JobInfo.ContainsKey(EX.Decode(""))) CurrentOrder.ExtLeft = Convert.ToSingle(canvas.JobInfo[EX.Decode("")]);
-                    if (canvas.JobInfo.ContainsKey(EX.Decode(""))) CurrentOrder.ExtRight = Convert.ToSingle(canvas.JobInfo[EX.Decode("")]);
-                    if (canvas.JobInfo.ContainsKey(EX.Decode(""))) CurrentOrder.ShortSpan = Convert.ToSingle(canvas.JobInfo[EX.Decode("")]);
-                    if (canvas.JobInfo.ContainsKey(EX.Decode(""))) CurrentOrder.LowerEave = Convert.ToSingle(canvas.JobInfo[EX.Decode("")]);
-                    if (canvas.JobInfo.ContainsKey(EX.Decode(""))) CurrentOrder.UpperEave = Convert.ToSingle(canvas.JobInfo[EX.Decode("")]);
-                    if (canvas.JobInfo.ContainsKey(EX.Decode(""))) CurrentOrder.ALength = Convert.ToSingle(canvas.JobInfo[EX.Decode("")]);
-                    if (canvas.JobInfo.ContainsKey(EX.Decode(""))) CurrentOrder.BLength = Convert.ToSingle(canvas.JobInfo[EX.Decode("")]);
-                    if (canvas.JobInfo.ContainsKey(EX.Decode(""))) CurrentOrder.CLength = Convert.ToSingle(canvas.JobInfo[EX.Decode("")]);
-                    if (canvas.JobInfo.ContainsKey(EX.Decode(""))) CurrentOrder.LeftClearance = Convert.ToSingle(canvas.JobInfo[EX.Decode("")]);
-                    if (canvas.JobInfo.ContainsKey(EX.Decode(""))) CurrentOrder.RightClearance = Convert.ToSingle(canvas.JobInfo[EX.Decode("")]);
-                    if (canvas.JobInfo.ContainsKey(EX.Decode(""))) CurrentOrder.LowerClearance = Convert.ToSingle(canvas.JobInfo[EX.Decode("")]);
-                    if (canvas.JobInfo.ContainsKey(EX.Decode(""))) CurrentOrder.UpperClearance = Convert.ToSingle(canvas.JobInfo[EX.Decode("")]);
-                    CurrentOrder.Zigzag = canvas.JobInfo.ContainsKey(EX.Decode(""));
-                    if (canvas.JobInfo.ContainsKey(EX.Decode(""))) CurrentOrder.LayoutStart = canvas.JobInfo[EX.Decode("")].ToString();
-                    if (canvas.JobInfo.ContainsKey(EX.Decode(""))) CurrentOrder.PanelMaker = canvas.JobInfo[EX.Decode("")].ToString();
-                    if (canvas.JobInfo.ContainsKey(EX.Decode(""))) CurrentOrder.Panel = canvas.JobInfo[EX.Decode("")].ToString();
-                    if (canvas.JobInfo.ContainsKey(EX.Decode(""))) CurrentOrder.HClearance = Convert.ToSingle(canvas.JobInfo[EX.Decode("")]);
-                    if (canvas.JobInfo.ContainsKey(EX.Decode(""))) CurrentOrder.VClearance = Convert.ToSingle(canvas.JobInfo[EX.Decode("")]);
-                    if (canvas.JobInfo.ContainsKey(EX.Decode("")))
+                    CurrentOrder.UseDesignValue = canvas.JobInfo.ContainsKey("UseDesignValue");
+                    if (canvas.JobInfo.ContainsKey("LongSpan")) CurrentOrder.LongSpan = Convert.ToSingle(canvas.JobInfo["LongSpan"]);
+                    if (canvas.JobInfo.ContainsKey("ExtLeft")) CurrentOrder.ExtLeft = Convert.ToSingle(canvas.JobInfo["ExtLeft"]);
+                    if (canvas.JobInfo.ContainsKey("ExtRight")) CurrentOrder.ExtRight = Convert.ToSingle(canvas.JobInfo["ExtRight"]);
+                    if (canvas.JobInfo.ContainsKey("ShortSpan")) CurrentOrder.ShortSpan = Convert.ToSingle(canvas.JobInfo["ShortSpan"]);
+                    if (canvas.JobInfo.ContainsKey("LowerEave")) CurrentOrder.LowerEave = Convert.ToSingle(canvas.JobInfo["LowerEave"]);
+                    if (canvas.JobInfo.ContainsKey("UpperEave")) CurrentOrder.UpperEave = Convert.ToSingle(canvas.JobInfo["UpperEave"]);
+                    if (canvas.JobInfo.ContainsKey("ALength")) CurrentOrder.ALength = Convert.ToSingle(canvas.JobInfo["ALength"]);
+                    if (canvas.JobInfo.ContainsKey("BLength")) CurrentOrder.BLength = Convert.ToSingle(canvas.JobInfo["BLength"]);
+                    if (canvas.JobInfo.ContainsKey("CLength")) CurrentOrder.CLength = Convert.ToSingle(canvas.JobInfo["CLength"]);
+                    if (canvas.JobInfo.ContainsKey("LeftClearance")) CurrentOrder.LeftClearance = Convert.ToSingle(canvas.JobInfo["LeftClearance"]);
+                    if (canvas.JobInfo.ContainsKey("RightClearance")) CurrentOrder.RightClearance = Convert.ToSingle(canvas.JobInfo["RightClearance"]);
+                    if (canvas.JobInfo.ContainsKey("LowerClearance")) CurrentOrder.LowerClearance = Convert.ToSingle(canvas.JobInfo["LowerClearance"]);
+                    if (canvas.JobInfo.ContainsKey("UpperClearance")) CurrentOrder.UpperClearance = Convert.ToSingle(canvas.JobInfo["UpperClearance"]);
+                    CurrentOrder.Zigzag = canvas.JobInfo.ContainsKey("Zigzag");
+                    if (canvas.JobInfo.ContainsKey("LayoutStart")) CurrentOrder.LayoutStart = canvas.JobInfo["LayoutStart"].ToString();
+                    if (canvas.JobInfo.ContainsKey("PanelMaker")) CurrentOrder.PanelMaker = canvas.JobInfo["PanelMaker"].ToString();
+                    if (canvas.JobInfo.ContainsKey("Panel")) CurrentOrder.Panel = canvas.JobInfo["Panel"].ToString();
+                    if (canvas.JobInfo.ContainsKey("HClearance")) CurrentOrder.HClearance = Convert.ToSingle(canvas.JobInfo["HClearance"]);
+                    if (canvas.JobInfo.ContainsKey("VClearance")) CurrentOrder.VClearance = Convert.ToSingle(canvas.JobInfo["VClearance"]);
+                    if (canvas.JobInfo.ContainsKey("RoofSize"))
                     {
-                        string[] size = canvas.JobInfo[EX.Decode("")].ToString().Split('x');
+                        string[] size = canvas.JobInfo["RoofSize"].ToString().Split(',');
                         CurrentOrder.RoofSize = new System.Drawing.SizeF(Convert.ToSingle(size[0]), Convert.ToSingle(size[1]));
                     }
-                    if (canvas.JobInfo.ContainsKey(EX.Decode("")))
+                    if (canvas.JobInfo.ContainsKey("RoofPoints"))
                     {
-                        string[] items = canvas.JobInfo[EX.Decode("")].ToString().Split('|');
+                        string[] items = canvas.JobInfo["RoofPoints"].ToString().Split('|');
                         System.Drawing.PointF[] points = new System.Drawing.PointF[items.Length];
                         for (int i = 0; i < items.Length; i++)
                         {
@@ -118,7 +117,6 @@ namespace App.Dialogs
             try
             {
                 if (Directory.Exists(CurrentOrder.CurrentJobFolder)) saveDialog.InitialDirectory = CurrentOrder.CurrentJobFolder; else if (Directory.Exists(CurrentOrder.JobFolder)) saveDialog.InitialDirectory = CurrentOrder.JobFolder; else saveDialog.InitialDirectory = Environment.GetFolderPath(Environment.SpecialFolder.Desktop);
-                saveDialog.Filter = EX.Decode("FBA150DEF841E7DC95EEE73427F19ABDBD7CDA71DD44844443C9C1CB8E847B088839F8D1C4D04A87A7E207FA579F7251D1E1627F18C24DB2A7585B3DB4CA38C544A0FAFFE0CEDC2EC914179F6F4CA47ECA1CFCC249760F4D223FB9B9DDD7896E2F1671B96975F18B1B620436B9EA15383B011D322798131E23CDC90F3FD42BA8B75994FA446894EEB2A9D166D2FE79F26D36");
                 if (saveDialog.ShowDialog() == DialogResult.OK)
                 {
                     Cursor = Cursors.WaitCursor;

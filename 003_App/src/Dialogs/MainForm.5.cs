@@ -19,121 +19,121 @@ namespace App.Dialogs
                 Cursor = Cursors.WaitCursor;
                 c = new OrderForm(CurrentOrder);
 
-                if (canvas.JobInfo.ContainsKey("OrderDate"))
+                if (canvas.JobInfo.ContainsKey(StringDecoder.Decode("DFF47F6EFB1F512D9F124F9264063D5691D038CAA8CBF6260263E7C2C68D945170E07900465234")))
                 {
-                    c.OrderDate = Convert.ToDateTime(canvas.JobInfo["OrderDate"]);
+                    c.OrderDate = Convert.ToDateTime(canvas.JobInfo[StringDecoder.Decode("DFF47F6EFB1F512D9F124F9264063D5691D038CAA8CBF6260263E7C2C68D945170E07900465234")]);
                 }
                 else
                 {
                     c.OrderDate = DateTime.Today;
                 }
 
-                if (canvas.JobInfo.ContainsKey("OrderNumber") == true)
+                if (canvas.JobInfo.ContainsKey(StringDecoder.Decode("F05A1ABEA08A250DF6F6A53670081A2722D41819BC1FF1E96DB7FE5D72918B443723")) == true)
                 {
-                    c.OrderNumber = canvas.JobInfo["OrderNumber"].ToString();
+                    c.OrderNumber = canvas.JobInfo[StringDecoder.Decode("F05A1ABEA08A250DF6F6A53670081A2722D41819BC1FF1E96DB7FE5D72918B443723")].ToString();
                 }
-                if (canvas.JobInfo.ContainsKey("Company") == true)
+                if (canvas.JobInfo.ContainsKey(StringDecoder.Decode("F9DA08C9123D422B8C54D3ACE5A6912D5895EE9BFA87F850")) == true)
                 {
-                    c.Company = canvas.JobInfo["Company"].ToString();
+                    c.Company = canvas.JobInfo[StringDecoder.Decode("F9DA08C9123D422B8C54D3ACE5A6912D5895EE9BFA87F850")].ToString();
                 }
                 else
                 {
                     c.Company = CurrentOrder.MyCompany;
                 }
-                if (canvas.JobInfo.ContainsKey("Branch") == true)
+                if (canvas.JobInfo.ContainsKey(StringDecoder.Decode("DD1A8F37F362BEFBE6082E9F0974275E45A72A541DD86EDFE34A")) == true)
                 {
-                    c.Branch = canvas.JobInfo["Branch"].ToString();
+                    c.Branch = canvas.JobInfo[StringDecoder.Decode("DD1A8F37F362BEFBE6082E9F0974275E45A72A541DD86EDFE34A")].ToString();
                 }
                 else
                 {
                     c.Branch = CurrentOrder.MyBranch;
                 }
-                if (canvas.JobInfo.ContainsKey("Staff") == true)
+                if (canvas.JobInfo.ContainsKey(StringDecoder.Decode("C61EB805AB4847934F80CA8CF52054382A0F5B00B5BFF0B3A015")) == true)
                 {
-                    c.Staff = canvas.JobInfo["Staff"].ToString();
+                    c.Staff = canvas.JobInfo[StringDecoder.Decode("C61EB805AB4847934F80CA8CF52054382A0F5B00B5BFF0B3A015")].ToString();
                 }
                 else
                 {
                     c.Staff = CurrentOrder.MyName;
                 }
-                if (canvas.JobInfo.ContainsKey("JobTitle") == true)
+                if (canvas.JobInfo.ContainsKey(StringDecoder.Decode("C732434994F05FA0E8ECD0CC4027F1B50A2079E6600274EA9BA26626D1CE2303F21626C0")) == true)
                 {
-                    c.JobTitle = canvas.JobInfo["JobTitle"].ToString();
+                    c.JobTitle = canvas.JobInfo[StringDecoder.Decode("C732434994F05FA0E8ECD0CC4027F1B50A2079E6600274EA9BA26626D1CE2303F21626C0")].ToString();
                 }
-                if (canvas.JobInfo.ContainsKey("CustomerName") == true)
+                if (canvas.JobInfo.ContainsKey(StringDecoder.Decode("ACF10C55FA6190C023E0E0D6063727CD8544047DF0FA359E")) == true)
                 {
-                    c.CustomerName = canvas.JobInfo["CustomerName"].ToString();
+                    c.CustomerName = canvas.JobInfo[StringDecoder.Decode("ACF10C55FA6190C023E0E0D6063727CD8544047DF0FA359E")].ToString();
                 }
-                if (canvas.JobInfo.ContainsKey("CustomerPhone") == true)
+                if (canvas.JobInfo.ContainsKey(StringDecoder.Decode("AAB50E6F7BB68CEB7B16DF75392752C95331DD293C099919285BC95F89249A79372732")) == true)
                 {
-                    c.CustomerPhone = canvas.JobInfo["CustomerPhone"].ToString();
+                    c.CustomerPhone = canvas.JobInfo[StringDecoder.Decode("AAB50E6F7BB68CEB7B16DF75392752C95331DD293C099919285BC95F89249A79372732")].ToString();
                 }
-                if (canvas.JobInfo.ContainsKey("CustomerAddress") == true)
+                if (canvas.JobInfo.ContainsKey(StringDecoder.Decode("CC8F4C2C5B1685A109176836B70B86B87AC00AC308AC2BE2487F32134FF48A003C")) == true)
                 {
-                    c.CustomerAddress = canvas.JobInfo["CustomerAddress"].ToString();
+                    c.CustomerAddress = canvas.JobInfo[StringDecoder.Decode("CC8F4C2C5B1685A109176836B70B86B87AC00AC308AC2BE2487F32134FF48A003C")].ToString();
                 }
-                if (canvas.JobInfo.ContainsKey("DeliveryDate") == true)
+                if (canvas.JobInfo.ContainsKey(StringDecoder.Decode("1DA4E9073EC809C622B168D403B2900EEF7C1F962A572DCD385A3C0C62B78111A2E11D")) == true)
                 {
-                    c.DeliveryDate = Convert.ToDateTime(canvas.JobInfo["DeliveryDate"]);
+                    c.DeliveryDate = Convert.ToDateTime(canvas.JobInfo[StringDecoder.Decode("1DA4E9073EC809C622B168D403B2900EEF7C1F962A572DCD385A3C0C62B78111A2E11D")]);
                 }
                 else
                 {
                     c.DeliveryDate = DateTime.Today.AddMonths(1);
                 }
-                if (canvas.JobInfo.ContainsKey("Memo") == true)
+                if (canvas.JobInfo.ContainsKey(StringDecoder.Decode("2A12C322D154205027BAC00969676063D6E6A0E28579DF12BFE0")) == true)
                 {
-                    c.Memo = canvas.JobInfo["Memo"].ToString();
+                    c.Memo = canvas.JobInfo[StringDecoder.Decode("2A12C322D154205027BAC00969676063D6E6A0E28579DF12BFE0")].ToString();
                 }
 
                 c.ShowDialog();
 
                 if (c.Cancel == false)
                 {
-                    canvas.JobInfo["OrderDate"] = c.OrderDate.ToString("yyyy年MM月dd日");
+                    canvas.JobInfo[StringDecoder.Decode("DFF47F6EFB1F512D9F124F9264063D5691D038CAA8CBF6260263E7C2C68D945170E07900465234")] = c.OrderDate.ToString("yyyy年MM月dd日");
                     if (c.OrderNumber != String.Empty)
                     {
-                        canvas.JobInfo["OrderNumber"] = c.OrderNumber;
+                        canvas.JobInfo[StringDecoder.Decode("F05A1ABEA08A250DF6F6A53670081A2722D41819BC1FF1E96DB7FE5D72918B443723")] = c.OrderNumber;
                     }
                     else
                     {
-                        canvas.JobInfo.Remove("OrderNumber");
+                        canvas.JobInfo.Remove(StringDecoder.Decode("F05A1ABEA08A250DF6F6A53670081A2722D41819BC1FF1E96DB7FE5D72918B443723"));
                     }
-                    canvas.JobInfo["Company"] = c.Company;
+                    canvas.JobInfo[StringDecoder.Decode("F9DA08C9123D422B8C54D3ACE5A6912D5895EE9BFA87F850")] = c.Company;
                     if (c.Branch != String.Empty)
                     {
-                        canvas.JobInfo["Branch"] = c.Branch;
+                        canvas.JobInfo[StringDecoder.Decode("DD1A8F37F362BEFBE6082E9F0974275E45A72A541DD86EDFE34A")] = c.Branch;
                     }
                     else
                     {
-                        canvas.JobInfo.Remove("Branch");
+                        canvas.JobInfo.Remove(StringDecoder.Decode("DD1A8F37F362BEFBE6082E9F0974275E45A72A541DD86EDFE34A"));
                     }
-                    canvas.JobInfo["Staff"] = c.Staff;
-                    canvas.JobInfo["JobTitle"] = c.JobTitle;
-                    canvas.JobInfo["CustomerName"] = c.CustomerName;
+                    canvas.JobInfo[StringDecoder.Decode("C61EB805AB4847934F80CA8CF52054382A0F5B00B5BFF0B3A015")] = c.Staff;
+                    canvas.JobInfo[StringDecoder.Decode("C732434994F05FA0E8ECD0CC4027F1B50A2079E6600274EA9BA26626D1CE2303F21626C0")] = c.JobTitle;
+                    canvas.JobInfo[StringDecoder.Decode("ACF10C55FA6190C023E0E0D6063727CD8544047DF0FA359E")] = c.CustomerName;
                     if (c.CustomerPhone != String.Empty)
                     {
-                        canvas.JobInfo["CustomerPhone"] = c.CustomerPhone;
+                        canvas.JobInfo[StringDecoder.Decode("AAB50E6F7BB68CEB7B16DF75392752C95331DD293C099919285BC95F89249A79372732")] = c.CustomerPhone;
                     }
                     else
                     {
-                        canvas.JobInfo.Remove("CustomerPhone");
+                        canvas.JobInfo.Remove(StringDecoder.Decode("AAB50E6F7BB68CEB7B16DF75392752C95331DD293C099919285BC95F89249A79372732"));
                     }
                     if (c.CustomerAddress != String.Empty)
                     {
-                        canvas.JobInfo["CustomerAddress"] = c.CustomerAddress;
+                        canvas.JobInfo[StringDecoder.Decode("CC8F4C2C5B1685A109176836B70B86B87AC00AC308AC2BE2487F32134FF48A003C")] = c.CustomerAddress;
                     }
                     else
                     {
-                        canvas.JobInfo.Remove("CustomerAddress");
+                        canvas.JobInfo.Remove(StringDecoder.Decode("CC8F4C2C5B1685A109176836B70B86B87AC00AC308AC2BE2487F32134FF48A003C"));
                     }
-                    canvas.JobInfo["DeliveryDate"] = c.DeliveryDate.ToString("yyyy年MM月dd日");
+                    canvas.JobInfo[StringDecoder.Decode("1DA4E9073EC809C622B168D403B2900EEF7C1F962A572DCD385A3C0C62B78111A2E11D")] = c.DeliveryDate.ToString("yyyy年MM月dd日");
                     if (c.Memo != String.Empty)
                     {
-                        canvas.JobInfo["Memo"] = c.Memo;
+                        canvas.JobInfo[StringDecoder.Decode("2A12C322D154205027BAC00969676063D6E6A0E28579DF12BFE0")] = c.Memo;
                     }
                     else
                     {
-                        canvas.JobInfo.Remove("Memo");
+                        canvas.JobInfo.Remove(StringDecoder.Decode("2A12C322D154205027BAC00969676063D6E6A0E28579DF12BFE0"));
                     }
 
                     CurrentOrder.OrderDate = c.OrderDate;
@@ -176,33 +176,33 @@ namespace App.Dialogs
                 Cursor = Cursors.WaitCursor;
                 c = new DiagramForm(CurrentOrder);
 
-                if (canvas.JobInfo.ContainsKey("RoofType"))
+                if (canvas.JobInfo.ContainsKey(StringDecoder.Decode("206505F00B2693C9C499CEE00C7E18C1C0C52D39CED58BFB7A42")))
                 {
-                    c.RoofType = canvas.JobInfo["RoofType"].ToString();
+                    c.RoofType = canvas.JobInfo[StringDecoder.Decode("206505F00B2693C9C499CEE00C7E18C1C0C52D39CED58BFB7A42")].ToString();
                 }
                 else
                 {
                     c.RoofType = "";
                 }
-                if (canvas.JobInfo.ContainsKey("RoofPitch"))
+                if (canvas.JobInfo.ContainsKey(StringDecoder.Decode("1B5D5A89D859C1D826E9BC86ABE34737BE43C99D3B83EAE8522F")))
                 {
-                    c.RoofPitch = canvas.JobInfo["RoofPitch"].ToString();
+                    c.RoofPitch = canvas.JobInfo[StringDecoder.Decode("1B5D5A89D859C1D826E9BC86ABE34737BE43C99D3B83EAE8522F")].ToString();
                 }
                 else
                 {
                     c.RoofPitch = "";
                 }
-                if (canvas.JobInfo.ContainsKey("RoofShape"))
+                if (canvas.JobInfo.ContainsKey(StringDecoder.Decode("20EE30611E40725DDBF3CB4FD189203E402C4E5D8970293E")))
                 {
-                    c.RoofShape = canvas.JobInfo["RoofShape"].ToString();
+                    c.RoofShape = canvas.JobInfo[StringDecoder.Decode("20EE30611E40725DDBF3CB4FD189203E402C4E5D8970293E")].ToString();
                 }
                 else
                 {
                     c.RoofShape = "";
                 }
-                if (canvas.JobInfo.ContainsKey("Orientation"))
+                if (canvas.JobInfo.ContainsKey(StringDecoder.Decode("C075F14DAE75B53220647BC4F56C839687")))
                 {
-                    c.Orientation = Convert.ToInt32(canvas.JobInfo["Orientation"]);
+                    c.Orientation = Convert.ToInt32(canvas.JobInfo[StringDecoder.Decode("C075F14DAE75B53220647BC4F56C839687")]);
                 }
                 else
                 {
@@ -231,7 +231,7 @@ namespace App.Dialogs
                     {
                         c.LowerEave = Convert.ToSingle(canvas.JobInfo["LowerEave"]);
                     }
-                    if (c.RoofType == "SaltirCross" && canvas.JobInfo.ContainsKey("UpperEave") == true)
+                    if (c.RoofType == StringDecoder.Decode("牄汃㊍") && canvas.JobInfo.ContainsKey("UpperEave") == true)
                     {
                         c.UpperEave = Convert.ToSingle(canvas.JobInfo["UpperEave"]);
                     }
@@ -298,15 +298,15 @@ namespace App.Dialogs
 
                 if (c.Cancel == false)
                 {
-                    canvas.JobInfo["RoofType"] = c.RoofType;
-                    canvas.JobInfo["RoofPitch"] = c.RoofPitch;
-                    canvas.JobInfo["RoofShape"] = c.RoofShape;
-                    canvas.JobInfo["Orientation"] = c.Orientation;
+                    canvas.JobInfo[StringDecoder.Decode("206505F00B2693C9C499CEE00C7E18C1C0C52D39CED58BFB7A42")] = c.RoofType;
+                    canvas.JobInfo[StringDecoder.Decode("1B5D5A89D859C1D826E9BC86ABE34737BE43C99D3B83EAE8522F")] = c.RoofPitch;
+                    canvas.JobInfo[StringDecoder.Decode("20EE30611E40725DDBF3CB4FD189203E402C4E5D8970293E")] = c.RoofShape;
+                    canvas.JobInfo[StringDecoder.Decode("C075F14DAE75B53220647BC4F56C839687")] = c.Orientation;
                     if (c.UseDesignValue)
                     {
                         canvas.JobInfo["UseDesignValue"] = true;
                         canvas.JobInfo["LongSpan"] = c.LongSpan;
-                        if (c.RoofType != "SaltirCross")
+                        if (c.RoofType != StringDecoder.Decode("密槞"))
                         {
                             canvas.JobInfo["ExtLeft"] = c.ExtLeft;
                             canvas.JobInfo["ExtRight"] = c.ExtRight;
@@ -318,7 +318,7 @@ namespace App.Dialogs
                         }
                         canvas.JobInfo["ShortSpan"] = c.ShortSpan;
                         canvas.JobInfo["LowerEave"] = c.LowerEave;
-                        if (c.RoofType == "SaltirCross")
+                        if (c.RoofType == StringDecoder.Decode("牄汃㊍"))
                         {
                             canvas.JobInfo["UpperEave"] = c.UpperEave;
                         }
@@ -340,7 +340,7 @@ namespace App.Dialogs
 
                     canvas.JobInfo["ALength"] = c.ALength;
                     canvas.JobInfo["BLength"] = c.BLength;
-                    if (c.RoofType == "SaltirCross")
+                    if (c.RoofType == StringDecoder.Decode("密槞"))
                     {
                         canvas.JobInfo["CLength"] = c.CLength;
                     }

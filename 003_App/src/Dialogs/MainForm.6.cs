@@ -130,12 +130,12 @@ namespace App.Dialogs
 			canvas.SelectMode = App.Drawing.SelectionMode.Area;
 			canvas.Mode = EditCommand.MoveEntities;
 
-			canvas.Points.ResetSelection(String.Empty, true);
-			canvas.Lines.ResetSelection(String.Empty, true);
-			canvas.Rectangles.ResetSelection(String.Empty, true);
-			canvas.Polygons.ResetSelection(String.Empty, true);
-			canvas.Strings.ResetSelection(String.Empty, true);
-			canvas.Dimensions.ResetSelection(String.Empty, true);
+			canvas.Points.EnableLayer(String.Empty, true);
+			canvas.Lines.EnableLayer(String.Empty, true);
+			canvas.Rectangles.EnableLayer(String.Empty, true);
+			canvas.Polygons.SetLayerEnabled(String.Empty, true);
+			canvas.Strings.SetLayerEnabled(String.Empty, true);
+			canvas.Dimensions.SetLayerEnabled(String.Empty, true);
 
 			ApplyFontToButtons();
 		}
@@ -145,12 +145,12 @@ namespace App.Dialogs
 			canvas.SelectMode = App.Drawing.SelectionMode.Area;
 			canvas.Mode = EditCommand.CopyEntities;
 
-			canvas.Points.ResetSelection(String.Empty, true);
-			canvas.Lines.ResetSelection(String.Empty, true);
-			canvas.Rectangles.ResetSelection(String.Empty, true);
-			canvas.Polygons.ResetSelection(String.Empty, true);
-			canvas.Strings.ResetSelection(String.Empty, true);
-			canvas.Dimensions.ResetSelection(String.Empty, true);
+			canvas.Points.EnableLayer(String.Empty, true);
+			canvas.Lines.EnableLayer(String.Empty, true);
+			canvas.Rectangles.EnableLayer(String.Empty, true);
+			canvas.Polygons.SetLayerEnabled(String.Empty, true);
+			canvas.Strings.SetLayerEnabled(String.Empty, true);
+			canvas.Dimensions.SetLayerEnabled(String.Empty, true);
 
 			ApplyFontToButtons();
 		}
@@ -160,12 +160,12 @@ namespace App.Dialogs
 			canvas.SelectMode = App.Drawing.SelectionMode.Area;
 			canvas.Mode = EditCommand.RemoveEntities;
 
-			canvas.Points.ResetSelection(String.Empty, true);
-			canvas.Lines.ResetSelection(String.Empty, true);
-			canvas.Rectangles.ResetSelection(String.Empty, true);
-			canvas.Polygons.ResetSelection(String.Empty, true);
-			canvas.Strings.ResetSelection(String.Empty, true);
-			canvas.Dimensions.ResetSelection(String.Empty, true);
+			canvas.Points.EnableLayer(String.Empty, true);
+			canvas.Lines.EnableLayer(String.Empty, true);
+			canvas.Rectangles.EnableLayer(String.Empty, true);
+			canvas.Polygons.SetLayerEnabled(String.Empty, true);
+			canvas.Strings.SetLayerEnabled(String.Empty, true);
+			canvas.Dimensions.SetLayerEnabled(String.Empty, true);
 
 			ApplyFontToButtons();
 		}
@@ -175,12 +175,12 @@ namespace App.Dialogs
 			canvas.SelectMode = App.Drawing.SelectionMode.Multi;
 			canvas.Mode = EditCommand.MoveEntities;
 
-			canvas.Points.ResetSelection(String.Empty, true);
-			canvas.Lines.ResetSelection(String.Empty, true);
-			canvas.Rectangles.ResetSelection(String.Empty, true);
-			canvas.Polygons.ResetSelection(String.Empty, true);
-			canvas.Strings.ResetSelection(String.Empty, true);
-			canvas.Dimensions.ResetSelection(String.Empty, true);
+			canvas.Points.EnableLayer(String.Empty, true);
+			canvas.Lines.EnableLayer(String.Empty, true);
+			canvas.Rectangles.EnableLayer(String.Empty, true);
+			canvas.Polygons.SetLayerEnabled(String.Empty, true);
+			canvas.Strings.SetLayerEnabled(String.Empty, true);
+			canvas.Dimensions.SetLayerEnabled(String.Empty, true);
 
 			ApplyFontToButtons();
 		}
@@ -190,12 +190,12 @@ namespace App.Dialogs
 			canvas.SelectMode = App.Drawing.SelectionMode.Multi;
 			canvas.Mode = EditCommand.CopyEntities;
 
-			canvas.Points.ResetSelection(String.Empty, true);
-			canvas.Lines.ResetSelection(String.Empty, true);
-			canvas.Rectangles.ResetSelection(String.Empty, true);
-			canvas.Polygons.ResetSelection(String.Empty, true);
-			canvas.Strings.ResetSelection(String.Empty, true);
-			canvas.Dimensions.ResetSelection(String.Empty, true);
+			canvas.Points.EnableLayer(String.Empty, true);
+			canvas.Lines.EnableLayer(String.Empty, true);
+			canvas.Rectangles.EnableLayer(String.Empty, true);
+			canvas.Polygons.SetLayerEnabled(String.Empty, true);
+			canvas.Strings.SetLayerEnabled(String.Empty, true);
+			canvas.Dimensions.SetLayerEnabled(String.Empty, true);
 
 			ApplyFontToButtons();
 		}
@@ -205,12 +205,12 @@ namespace App.Dialogs
 			canvas.SelectMode = App.Drawing.SelectionMode.Multi;
 			canvas.Mode = EditCommand.RemoveEntities;
 
-			canvas.Points.ResetSelection(String.Empty, true);
-			canvas.Lines.ResetSelection(String.Empty, true);
-			canvas.Rectangles.ResetSelection(String.Empty, true);
-			canvas.Polygons.ResetSelection(String.Empty, true);
-			canvas.Strings.ResetSelection(String.Empty, true);
-			canvas.Dimensions.ResetSelection(String.Empty, true);
+			canvas.Points.EnableLayer(String.Empty, true);
+			canvas.Lines.EnableLayer(String.Empty, true);
+			canvas.Rectangles.EnableLayer(String.Empty, true);
+			canvas.Polygons.SetLayerEnabled(String.Empty, true);
+			canvas.Strings.SetLayerEnabled(String.Empty, true);
+			canvas.Dimensions.SetLayerEnabled(String.Empty, true);
 
 			ApplyFontToButtons();
 		}
@@ -888,6 +888,20 @@ namespace App.Dialogs
 			AboutForm EnvironmentDlg = new AboutForm(CurrentOrder);
 			EnvironmentDlg.ShowDialog();
 			EnvironmentDlg.Dispose();
+		}
+
+		private void ShowHelp(object sender, System.EventArgs e)
+		{
+			try
+			{
+				Process.Start(SolarQuote.Url);
+			}
+
+			catch (System.Exception exc)
+			{
+				MessageBox.Show(exc.Message, Application.ProductName,
+				MessageBoxButtons.OK, MessageBoxIcon.Warning);
+			}
 		}
 
 		private void OnHelpClick(object sender, System.EventArgs e)

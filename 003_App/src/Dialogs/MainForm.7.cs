@@ -8,8 +8,8 @@ using System.Threading;
 using Excel = Microsoft.Office.Interop.Excel;
 using Microsoft.VisualBasic;
 
-using FlexGridEx;
-using NumericUpDownEx ;
+using SYRALIO;
+using SYRALIO ;
 using Microsoft.Win32 ;
 
 using System.Management;
@@ -180,7 +180,7 @@ namespace App.Dialogs
 			this.radioUnitsImperial.Checked = true;
 			this.radioUnitsImperial.FlatStyle = System.Windows.Forms.FlatStyle.System;
 			this.radioUnitsImperial.Location = new System.Drawing.Point(5, 20);
-			this.radioUnitsImperial.Name = "RDPt_1";
+			this.radioUnitsImperial.Name = StringDecoder.Decode("囜囌団因図囅囏団囓囒因圜圞囃囒囆囅圕囏囅囋囏図囅圞囅団因図囅圮圬圵圦囎四圕四団団囌囒囓");
 			this.radioUnitsImperial.Size = new System.Drawing.Size(70, 24);
 			this.radioUnitsImperial.TabIndex = 22;
 			this.radioUnitsImperial.TabStop = true;
@@ -205,7 +205,7 @@ namespace App.Dialogs
 			this.radioUnitsMetric.Appearance = System.Windows.Forms.Appearance.Button;
 			this.radioUnitsMetric.FlatStyle = System.Windows.Forms.FlatStyle.System;
 			this.radioUnitsMetric.Location = new System.Drawing.Point(5, 45);
-			this.radioUnitsMetric.Name = "RDPt_0";
+			this.radioUnitsMetric.Name = StringDecoder.Decode("倲倰倿倳倻俉倳倧倉俇俅俙倰俈倻倿倻俅俙");
 			this.radioUnitsMetric.Size = new System.Drawing.Size(70, 24);
 			this.radioUnitsMetric.TabIndex = 25;
 			this.radioUnitsMetric.Text = "RDPt_0";
@@ -218,7 +218,7 @@ namespace App.Dialogs
 			this.hardwareRadio.Appearance = System.Windows.Forms.Appearance.Button;
 			this.hardwareRadio.FlatStyle = System.Windows.Forms.FlatStyle.System;
 			this.hardwareRadio.Location = new System.Drawing.Point(5, 70);
-			this.hardwareRadio.Name = "RDPt_3";
+			this.hardwareRadio.Name = StringDecoder.Decode("倲倰倿倳倻俉倳倧倉俇俅俙倰俈倻倿倻俅俙偟倻偊倉倻倈偊偝偐傆傃值像偡偝偞偐倶偓偑偟倻偅倿傅傀偱");
 			this.hardwareRadio.Size = new System.Drawing.Size(70, 24);
 			this.hardwareRadio.TabIndex = 26;
 			this.hardwareRadio.Text = "RDPt_3";
@@ -232,7 +232,7 @@ namespace App.Dialogs
 			this.radioOriginTop.Enabled = false;
 			this.radioOriginTop.FlatStyle = System.Windows.Forms.FlatStyle.System;
 			this.radioOriginTop.Location = new System.Drawing.Point(5, 120);
-			this.radioOriginTop.Name = "RDPt_4";
+			this.radioOriginTop.Name = StringDecoder.Decode("倲倰倿倳倻俉倳倧倉俇俅俙倰俈倻倿倻俅俙偟倻偊倉倻倈偊偝偐傆傃值像偡偕偐偳倻偙倳偟倻偓倻傆傎傅傈");
 			this.radioOriginTop.Size = new System.Drawing.Size(70, 24);
 			this.radioOriginTop.TabIndex = 27;
 			this.radioOriginTop.Text = "RDPt_4";
@@ -246,7 +246,7 @@ namespace App.Dialogs
 			this.radioScaleHalf.Enabled = false;
 			this.radioScaleHalf.FlatStyle = System.Windows.Forms.FlatStyle.System;
 			this.radioScaleHalf.Location = new System.Drawing.Point(5, 95);
-			this.radioScaleHalf.Name = "RDPt_2";
+			this.radioScaleHalf.Name = StringDecoder.Decode("倲倰倿倳倻俉倳倧倉俇俅俙倰俈倻倿倻俅俙偟倻偊倉倻倈偊偝偐傆傃值像偮偱倻傅傁倿倻傇傃傅偉倻傈傄傅偐傐偝");
 			this.radioScaleHalf.Size = new System.Drawing.Size(70, 24);
 			this.radioScaleHalf.TabIndex = 29;
 			this.radioScaleHalf.Text = "RDPt_2";
@@ -259,7 +259,7 @@ namespace App.Dialogs
 			this.radioScaleFull.Appearance = System.Windows.Forms.Appearance.Button;
 			this.radioScaleFull.FlatStyle = System.Windows.Forms.FlatStyle.System;
 			this.radioScaleFull.Location = new System.Drawing.Point(5, 145);
-			this.radioScaleFull.Name = "RDPt_5";
+			this.radioScaleFull.Name = StringDecoder.Decode("倲倰倿倳倻俉倳倧倉俇俅俙倰俈倻倿倻俅俙偟倻偊倉倻倈偊偝偐傆傃值像偮偐偝偐偭");
 			this.radioScaleFull.Size = new System.Drawing.Size(70, 24);
 			this.radioScaleFull.TabIndex = 30;
 			this.radioScaleFull.Text = "RDPt_5";

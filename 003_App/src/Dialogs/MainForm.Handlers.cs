@@ -36,7 +36,7 @@ namespace App.Dialogs {
 						break;
 					case EditCommand.CopyString:  // 複写 //
 						copied = canvas.Strings[e.Index];
-						canvas.StringBuffer.StringBufferPaste(copied);
+						canvas.StringBuffer.Add(copied);
 						break;
 					case EditCommand.MovingString:  // 移動 //
 						break;
@@ -208,6 +208,224 @@ namespace App.Dialogs {
 			// バルーンを無効 //
 			infoToolTip.IsBalloon = false;
 			refreshTimer.Stop(); // タイマーの停止
+		}
+
+		private void OnCanvasMouseMove(Object sender, MouseEventArgs e) {
+			PointF point = canvas.ToModelPoint(new Point(e.X, e.Y));
+			// 座標表示 //
+			statusPositionLabel.Text = point.X.ToString("0") + ", " + point.Y.ToString("0");
+		}
+
+		private void OnCanvasMouseUp(Object sender, MouseEventArgs e) {
+			PointF point = canvas.ToModelPoint(new Point(e.X, e.Y));
+			float distance = float.MaxValue;
+			selectedPoint = null;
+			activeTool = null;
+			// 最近点 //
+			for(int i = 0; i < canvas.Points.Count && cancelPending; i++) {
+				if(canvas.Points[i].Visible && canvas.GetDistance(point, canvas.Points[i].Point) < distance) {
+					distance = canvas.GetDistance(point, canvas.Points[i].Point);
+					selectedPoint = canvas.Points[i];
+				}
+			}
+			// 最近線 //
+			for(int i = 0; i < canvas.Lines.Count && nearestLineMode; i++) {
+				if(canvas.Lines[i].Visible && canvas.DistanceToSegment(point, canvas.Lines[i]) < distance) {
+					distance = canvas.DistanceToSegment(point, canvas.Lines[i]);
+					activeTool = canvas.Lines[i];
+				}
+			}
+		}
+
+		private void ShowHoverTip(Object sender, EventArgs e) {
+			if(selectedPoint == null && activeTool == null) {
+				return;
+			}
+			// バルーンを有効 //
+			infoToolTip.IsBalloon = true;
+			refreshTimer.Interval = 3 * 1000; // ミリ秒 //
+			refreshTimer.Start();
+			if(selectedPoint != null) {
+				infoToolTip.SetToolTip(canvas, selectedPoint.X.ToString() + ", " + selectedPoint.Y.ToString());
+			} else {
+				infoToolTip.SetToolTip(canvas, activeTool.Length().ToString("0"));
+			}
+		}
+
+		private void UpdateUndoState(Object sender, EventArgs e) {
+			// 元に戻す //
+			toolButtonLayers.Enabled = canvas.UndoStack.Count > 0;
+			languageMenuItem.Enabled = toolButtonLayers.Enabled;
+		}
+
+		private void UpdateRedoState(Object sender, EventArgs e) {
+			// やり直し //
+			redoButton.Enabled = canvas.RedoStack.Count > 0;
+			languageEnglishItem.Enabled = redoButton.Enabled;
+		}
+
+		private void EditBaseLine(Object sender, IndexCancelEventArgs e) {
+			ApplySelectedAction(e);
+		}
+
+		private void EditPoint(Object sender, IndexEventArgs e) {
+			CoordinateDialog dialog = null;
+			try {
+				dialog = new CoordinateDialog();
+				dialog.Text = Application.ProductName;
+				dialog.X = canvas.Points[e.Index].X;
+				dialog.Y = canvas.Points[e.Index].Y;
+				dialog.ShowDialog();
+				if(dialog.Cancel == false) {
+					// 座標 //
+					canvas.Points[e.Index].Point = new PointF(dialog.X, dialog.Y);
+				}
+			} catch(Exception ex) {
+				MessageBox.Show(ex.Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+			} finally {
+				if(dialog != null) {
+					dialog.Dispose();
+				}
+				canvas.Deselect();
+				canvas.Refresh();
+			}
+		}
+
+		private void EditPointOrMove(Object sender, IndexCancelEventArgs e) {
+			if(CurrentAction == DisplayMode.Edit) {
+				EditPoint(this, new IndexEventArgs(e.Index));
+			} else {
+				ApplySelectedAction(e);
+			}
+		}
+
+		private void EditLine(Object sender, IndexEventArgs e) {
+			EditDialog dialog = null;
+			LineAnnotation line;
+			try {
+				dialog = new EditDialog(CurrentOrder);
+				// 選択した図形の変更 //
+				if(sender == this) {
+					dialog.Index = e.Index;
+				}
+				dialog.Object = canvas.Lines[e.Index];
+				dialog.ShowDialog();
+				if(dialog.Cancel == false) {
+					// 品目 //
+					line = dialog.Object;
+				}
+			} catch(Exception ex) {
+				MessageBox.Show(ex.Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+			} finally {
+				if(dialog != null) {
+					dialog.Dispose();
+				}
+				canvas.Deselect();
+				canvas.Refresh();
+			}
+		}
+
+		private void EditLineOrMove(Object sender, IndexCancelEventArgs e) {
+			if(CurrentAction == DisplayMode.Edit) {
+				EditLine(this, new IndexEventArgs(e.Index));
+			} else {
+				ApplySelectedAction(e);
+			}
+		}
+
+		private void EditRectangle(Object sender, IndexEventArgs e) {
+			RecordEditDialog dialog = null;
+			try {
+				dialog = new RecordEditDialog(CurrentOrder);
+				// 選択した図形の変更 //
+				if(sender == this) {
+					dialog.Index = e.Index;
+				}
+				dialog.Object = canvas.Rectangles[e.Index];
+				dialog.ShowDialog();
+				if(dialog.Cancel == false) {
+					// パネル //
+					canvas.Rectangles[e.Index] = dialog.Object;
+				}
+			} catch(Exception ex) {
+				MessageBox.Show(ex.Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+			} finally {
+				if(dialog != null) {
+					dialog.Dispose();
+				}
+				canvas.Deselect();
+				canvas.Refresh();
+			}
+		}
+
+		private void EditRectangleOrMove(Object sender, IndexCancelEventArgs e) {
+			if(CurrentAction == DisplayMode.Edit) {
+				EditRectangle(this, new IndexEventArgs(e.Index));
+			} else {
+				ApplySelectedAction(e);
+			}
+		}
+
+		private void ApplyRoofPolygon(Object sender, IndexEventArgs e) {
+			System.Text.StringBuilder builder = new System.Text.StringBuilder();
+			PointF[] points = canvas.Polygons[e.Index].Points;
+			// 屋根形状 //
+			for(int i = 0; i < points.Length; i++) {
+				builder.Append(points[i].X.ToString() + "," + points[i].Y.ToString());
+				if(i < points.Length - 1) builder.Append("|");
+			}
+			canvas.JobInfo["RoofPoints"] = builder.ToString();
+			CurrentOrder.RoofPoints = points;
+		}
+
+		// 選択図形を移動・複写・削除します //
+		private void ApplySelectedAction(IndexCancelEventArgs e) {
+			CoordinateDialog dialog = null;
+			try {
+				if(CurrentAction == DisplayMode.Delete) {
+					if(MessageBox.Show("選択図形を消去しますか？", Application.ProductName, MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.OK) {
+						//アンドゥ記録 //
+						canvas.AvoidUndo = true;
+						canvas.ExportTables(undoFilePath, false);
+						canvas.UndoStack.Push(undoFilePath);
+						//削除 //
+						canvas.RenderShapes();
+					} else {
+						e.Cancel = true;
+					}
+					return;
+				}
+				dialog = new CoordinateDialog();
+				dialog.Text = Application.ProductName;
+				dialog.X = lastX;
+				dialog.Y = lastY;
+				dialog.ShowDialog();
+				if(dialog.Cancel) {
+					e.Cancel = true;
+					return;
+				}
+				//アンドゥ記録 //
+				canvas.AvoidUndo = true;
+				canvas.ExportTables(undoFilePath, false);
+				canvas.UndoStack.Push(undoFilePath);
+				if(CurrentAction == DisplayMode.Move) {
+					canvas.MoveShapes(dialog.X, dialog.Y);
+				} else {
+					canvas.OffsetAll(dialog.X, dialog.Y);
+				}
+				// 移動量//
+				lastX = dialog.X;
+				lastY = dialog.Y;
+			} catch(Exception ex) {
+				MessageBox.Show(ex.Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+			} finally {
+				if(dialog != null) {
+					dialog.Dispose();
+				}
+				canvas.Deselect();
+				canvas.AvoidUndo = false;
+				ApplyLayerChecks();
+			}
 		}
 
 		private void AttachEventHandlers() {

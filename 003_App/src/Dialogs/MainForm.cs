@@ -155,10 +155,8 @@ namespace App.Dialogs
 		private ElementKind CurrentTarget = ElementKind.SubLine;			// 보조선 유형
 		private DisplayMode CurrentAction = DisplayMode.Neutral;
 		private string currentFilePath = string.Empty;
-		private string undoFilePath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData)
-			+ StringDecoder.Decode("");				// 실행취소 파일 이름
-		private string redoFilePath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData)
-			+ StringDecoder.Decode("");				// 재실행취소 파일 이름
+		private string undoFilePath = System.IO.Path.GetTempFileName();				// 실행취소 파일 이름
+		private string redoFilePath = System.IO.Path.GetTempFileName();				// 재실행취소 파일 이름
 		private float lastX = 0.0F;
 		private float lastY = 0.0F;
 		private PointItem selectedPoint = null;

@@ -188,7 +188,7 @@ namespace App.Dialogs
 			try
 			{
 				string dir = System.Windows.Forms.Application.StartupPath + "\\holder";
-				if (System.IO.File.Exists(dir))
+				if (System.IO.Directory.Exists(dir))
 				{
 					System.Diagnostics.Process.Start(dir);
 				}
@@ -456,6 +456,7 @@ namespace App.Dialogs
 
 					PanelLayout keispan = new PanelLayout(this.pData, sID, sCMBuildingType);
 					{
+						keispan.RoofShape = this.pData.RoofShape;
 						keispan.ALength = this.pData.ALength;
 						keispan.BLength = this.pData.BLength;
 						keispan.CLength = this.pData.CLength;

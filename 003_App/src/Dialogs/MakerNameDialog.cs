@@ -132,7 +132,7 @@ namespace App.Dialogs
 			{
 				for (Int32 i = 0; i < this._MakerNameList.Count; i++)
 				{
-					if (mkrTextBox.Text.ToUpper() == this._MakerNameList[i])
+					if (mkrTextBox.Text.ToUpper() == this._MakerNameList[i].ToUpper())
 					{
 						retValue = false;
 						this.ep.SetError(this.mkrTextBox, Resources.S0314);//既に登録されているメーカー名には変更できません。
@@ -148,7 +148,7 @@ namespace App.Dialogs
 				}
 				for (Int32 i = 0; i < this._MakerNameList.Count; i++)
 				{
-					if (mkrTextBox.Text.ToUpper() == this._MakerNameList[i])
+					if (mkrTextBox.Text.ToUpper() == this._MakerNameList[i].ToUpper())
 					{
 						this.ep.SetError(this.mkrTextBox, Resources.S0316);//指定したメーカー名は既に登録されています。
 						return false;

@@ -413,19 +413,19 @@ namespace App.Dialogs
     {
       try
       {
-        if (this.mstrRoofShape == "직사각형")
+        if (this.mstrRoofShape == StringDecoder.Decode("镴撻嵣"))
         {
           return DrawFlatLayout(_draw, _print);
         }
-        else if (this.mstrRoofShape == "사다리꼴")
+        else if (this.mstrRoofShape == StringDecoder.Decode("史幣"))
         {
           return DrawSlopedLayout(_draw, _print);
         }
-        else if (this.mstrRoofShape == "불규칙")
+        else if (this.mstrRoofShape == StringDecoder.Decode("幹襅哓貽孤ԭ嗷䤉㢈न"))
         {
           return DrawGableLayout(_draw, _print);
         }
-        else if (this.mstrRoofShape == "직1")
+        else if (this.mstrRoofShape == StringDecoder.Decode("幹襅哓貽孤ԭ寢䤉㢈न"))
         {
           return DrawReversedLayout(_draw, _print);
         }

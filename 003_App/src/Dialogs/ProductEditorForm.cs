@@ -598,7 +598,6 @@ namespace App.Dialogs
         {
           tblTarget[intCounter].Delete();
         }
-        dtbTarget.AcceptChanges();
 
         this.メーカー名称.Items.Remove( this.メーカー名称.SelectedItem );
         if( intOldIndex > 0 )
@@ -825,7 +824,7 @@ namespace App.Dialogs
       if( this.データ表示入力.Checked == true )
       {
         //クリップボード上にテキスト形式のデータがあれば貼り付けできる
-        this.データの貼り付け.Enabled = Clipboard.GetDataObject().GetDataPresent( DataFormats.Text );
+        this.データの貼り付け.Enabled = Clipboard.ContainsData( DataFormats.Text );
         this.最初から入力.Enabled = true;
       }
       else

@@ -63,12 +63,12 @@ namespace App.Dialogs
 			get
 			{
 				annotation.Name=cboTableName.Text;
-				annotation.Info.Put("Code",cboCode.Text);
+				annotation.Info.Put(Resources.Spec.ItemMaker,cboCode.Text);
 				annotation.Info.Put("Title",txtSize.Text);
 				annotation.Info.Put("X",txtPitchX.Text);
 				annotation.Info.Put("Y",txtPitchY.Text);
 				
-				string[] Size=txtSize.Text.Split('x');
+				string[] Size=txtSize.Text.Split('X');
 				float CellWidth=System.Convert.ToSingle(Size[0])+System.Convert.ToSingle(txtPitchX.Text);
 				float CellHeight=System.Convert.ToSingle(Size[1])+System.Convert.ToSingle(txtPitchY.Text);
 				annotation.Size=new SizeF(CellWidth,CellHeight);
@@ -79,9 +79,9 @@ namespace App.Dialogs
 			{
 				annotation=value;
 				
-				if(annotation.Info.ContainsKey("Code"))
+				if(annotation.Info.ContainsKey(Resources.Spec.ItemMaker))
 				{
-					cboCode.Text=annotation.Info["Code"].ToString();
+					cboCode.Text=annotation.Info[Resources.Spec.ItemMaker].ToString();
 				}
 				
 				this.cboCode_SelectedIndexChanged(this,EventArgs.Empty);
@@ -215,7 +215,7 @@ namespace App.Dialogs
 
 			if(txtSize.Text!=string.Empty)
 			{
-				string[] parts=txtSize.Text.Split('x');
+				string[] parts=txtSize.Text.Split('X');
 
 				if(parts.Length!=2 || (Information.IsNumeric(parts[0])==false || Information.IsNumeric(parts[1])==false))
 				{

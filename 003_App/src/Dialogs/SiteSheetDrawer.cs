@@ -167,7 +167,7 @@ namespace App.Dialogs
                 //축척
                 count = 0;
                 string scale = "축척 1 / " + this.drawScale.ToString();
-                count = System.Text.Encoding.GetEncoding("KS C 5601-1992").GetByteCount(scale);
+                count = System.Text.Encoding.GetEncoding("ks_c_5601-1987").GetByteCount(scale);
                 style = "Standard";
                 textHeight = 2.5f;
                 textWidth = 0.5f * textHeight * count * drawScale;
@@ -177,7 +177,7 @@ namespace App.Dialogs
                 //날짜
                 count = 0;
                 string day = System.DateTime.Today.ToString("yyyy 년 MM 월");
-                count = System.Text.Encoding.GetEncoding("KS C 5601-1992").GetByteCount(day);
+                count = System.Text.Encoding.GetEncoding("ks_c_5601-1987").GetByteCount(day);
                 style = "Standard";
                 textHeight = 2.5f;
                 textWidth = 0.5f * textHeight * count * drawScale;
@@ -187,7 +187,7 @@ namespace App.Dialogs
                 //담당자
                 if (this.quote.Staff != String.Empty)
                 {
-                    count = System.Text.Encoding.GetEncoding("KS C 5601-1992").GetByteCount(this.quote.Staff);
+                    count = System.Text.Encoding.GetEncoding("ks_c_5601-1987").GetByteCount(this.quote.Staff);
                     style = "Standard";
                     textHeight = 2.5f;
                     textWidth = 0.5f * textHeight * count * drawScale;
@@ -239,7 +239,7 @@ namespace App.Dialogs
                 //도면테이블
                 string layer = strTitle, style = "Standard";
                 float textHeight = 2.5f;
-                int count = System.Text.Encoding.GetEncoding("KS C 5601-1992").GetByteCount(title);
+                int count = System.Text.Encoding.GetEncoding("ks_c_5601-1987").GetByteCount(title);
                 float textWidth = 0.5f * textHeight * count * drawScale;
                 PointF textPt = new PointF(192.5f * drawScale - 0.5f * textWidth, -133.5f * drawScale);
                 cadDrawing.AddText(layer, title, textHeight, textPt, style, 0f);
@@ -1206,16 +1206,16 @@ namespace App.Dialogs
                 cadDrawing.AddText(textLayer, "NO", this.dimTextHeight, textPt, this.dimTextStyle, 0f);
 
                 float dimScale = this.dimTextHeight * this.drawScale;
-                float textWidth = 0.5f * dimScale * System.Text.Encoding.GetEncoding("KS C 5601-1992").GetByteCount("부 품 명 칭");
+                float textWidth = 0.5f * dimScale * System.Text.Encoding.GetEncoding("ks_c_5601-1987").GetByteCount("부 품 명 칭");
                 textPt = new PointF(95 * this.drawScale - textWidth / 2, 124 * this.drawScale);
                 cadDrawing.AddText(textLayer, "부 품 명 칭", this.dimTextHeight, textPt, this.dimTextStyle, 0f);
-                textWidth = 0.5f * dimScale * System.Text.Encoding.GetEncoding("KS C 5601-1992").GetByteCount("규 격 명 칭");
+                textWidth = 0.5f * dimScale * System.Text.Encoding.GetEncoding("ks_c_5601-1987").GetByteCount("규 격 명 칭");
                 textPt = new PointF(135 * this.drawScale - textWidth / 2, 124 * this.drawScale);
                 cadDrawing.AddText(textLayer, "규 격 명 칭", this.dimTextHeight, textPt, this.dimTextStyle, 0f);
-                textWidth = 0.5f * dimScale * System.Text.Encoding.GetEncoding("KS C 5601-1992").GetByteCount("수 량");
+                textWidth = 0.5f * dimScale * System.Text.Encoding.GetEncoding("ks_c_5601-1987").GetByteCount("수 량");
                 textPt = new PointF(170 * this.drawScale - textWidth / 2, 124 * this.drawScale);
                 cadDrawing.AddText(textLayer, "수 량", this.dimTextHeight, textPt, this.dimTextStyle, 0f);
-                textWidth = 0.5f * dimScale * System.Text.Encoding.GetEncoding("KS C 5601-1992").GetByteCount("재 질");
+                textWidth = 0.5f * dimScale * System.Text.Encoding.GetEncoding("ks_c_5601-1987").GetByteCount("재 질");
                 textPt = new PointF(187.5f * this.drawScale - textWidth / 2, 124 * this.drawScale);
                 cadDrawing.AddText(textLayer, "재 질", this.dimTextHeight, textPt, this.dimTextStyle, 0f);
 

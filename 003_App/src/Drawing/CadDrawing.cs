@@ -385,7 +385,7 @@ namespace App.Drawing
                 r1i += origin.Y;
                 row[StringDecoder.Decode( "Eŝə" )] = c1i;
                 row[StringDecoder.Decode( "Eŝɘ" )] = r1i;
-                row["Angle"] = angle;
+                row["Height"] = angle;
                 n++;
             }
         }
@@ -766,9 +766,9 @@ namespace App.Drawing
                     line.Width = lineWidth;
                     if( id != -1 ) line.Tag = id.ToString();
                     if( layer == "TempLayer" )
-                        baseLines.bhy( line );
+                        baseLines.Add( line );
                     else
-                        lines.ble( line );
+                        lines.Add( line );
                     n++;
                 }
                 CircleCollection circles = new CircleCollection();
@@ -794,7 +794,7 @@ namespace App.Drawing
                     circle.Color = color;
                     circle.Width = lineWidth;
                     if( id != -1 ) circle.Tag = id.ToString();
-                    circles.bov( circle );
+                    circles.Add( circle );
                     n++;
                 }
                 ShapeCollection arcs = new ShapeCollection();
@@ -825,9 +825,9 @@ namespace App.Drawing
                     arcs.AddShape( arc );
                     n++;
                 }
-                canvas.BaseLines.bhz( baseLines );
-                canvas.Lines.blf( lines );
-                canvas.Circles.bow( circles );
+                canvas.BaseLines.AddRange( baseLines );
+                canvas.Lines.AddRange( lines );
+                canvas.Circles.AddRange( circles );
                 canvas.Arcs.AddRange( arcs );
             } catch( Exception e )
             {

@@ -1,0 +1,10 @@
+namespace App.Dialogs
+{
+	/// <summary>
+	/// DXF図面の線種名
+	/// </summary>
+	public enum LineType2
+	{
+		CONTINUOUS
+	}
+}
