@@ -38,7 +38,7 @@ namespace App.Tests
 			for (int i = 0; i < 2; i++)
 			{
 				LineAnnotation rail = new LineAnnotation(new PointF(0, i * 500), new PointF(2000, i * 500), "", Color.Magenta, 1, DashStyle.Solid, RoofPart.Rail.ToString());
-				rail.Info.Add("品番", "RailGroup1");
+				rail.Info.Add(StringDecoder.Decode("Hťɨͧѳ"), "RailGroup1");
 				canvas.Lines.Add(rail);
 			}
 			for (int i = 0; i < 4; i++)

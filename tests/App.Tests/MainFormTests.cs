@@ -139,7 +139,7 @@ namespace App.Tests
 
 			LineAnnotation rail = canvas.Lines[0];
 			Assert.Equal(new object[] { new PointF(1000, 1000), new PointF(1000, 3000), "Rail", "レール", "S1" },
-				new object[] { rail.Start, rail.End, rail.Layer, rail.Name, rail.Info[Resources.Spec.ItemMaker] });
+				new object[] { rail.Start, rail.End, rail.Layer, rail.Name, rail.Info[StringDecoder.Decode("Hťɨͧѳ")] });
 		}
 
 		[Fact]

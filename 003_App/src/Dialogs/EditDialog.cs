@@ -55,7 +55,7 @@ namespace App.Dialogs
 			get
 			{
 				annotation.Name = nameComboBox.Text;
-				annotation.Info.Put(Resources.Spec.ItemMaker, seriesComboBox.Text);
+				annotation.Info.Put(StringDecoder.Decode("Hťɨͧѳ"), seriesComboBox.Text);
 				annotation.Info.Put("", valueTextBox.Text);
 				return annotation;
 			}
@@ -63,9 +63,9 @@ namespace App.Dialogs
 			{
 				annotation = value;
 
-				if (annotation.Info.ContainsKey(Resources.Spec.ItemMaker))
+				if (annotation.Info.ContainsKey(StringDecoder.Decode("Hťɨͧѳ")))
 				{
-					seriesComboBox.Text = annotation.Info[Resources.Spec.ItemMaker].ToString();
+					seriesComboBox.Text = annotation.Info[StringDecoder.Decode("Hťɨͧѳ")].ToString();
 					SeriesComboBox_SelectedIndexChanged(seriesComboBox, new EventArgs());
 				}
 				nameComboBox.Text = annotation.Name;

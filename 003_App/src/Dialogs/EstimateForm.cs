@@ -899,7 +899,7 @@ namespace App.Dialogs
 					if (cpl.Layer == RoofPart.Rail.ToString())
 					{
 						string o0 = "棧瓦";
-						string o1 = Convert.ToString(cpl.Info["品番"]);
+						string o1 = Convert.ToString(cpl.Info[StringDecoder.Decode("Hťɨͧѳ")]);
 						string o2 = cpl.Name;
 						float osec = cpl.Length();
 						if (cpl.Info.ContainsKey("直径")) osec = Convert.ToSingle(cpl.Info["直径"]);
