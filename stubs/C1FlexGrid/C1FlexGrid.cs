@@ -196,10 +196,6 @@ namespace C1.Win.C1FlexGrid
 	{
 		internal readonly List<Column> List = new List<Column>();
 
-		internal ColumnCollection()
-		{
-		}
-
 		public int Count
 		{
 			get { return this.List.Count; }
@@ -234,10 +230,6 @@ namespace C1.Win.C1FlexGrid
 
 	public class CellStyle
 	{
-		internal CellStyle()
-		{
-		}
-
 		/// <summary>Color.Empty leaves the cells in the grid's BackColor.</summary>
 		public Color BackColor { get; set; }
 	}
@@ -256,10 +248,6 @@ namespace C1.Win.C1FlexGrid
 	public class GridPrintParameters
 	{
 		private PrintDocument document;
-
-		internal GridPrintParameters()
-		{
-		}
 
 		public PrintDocument PrintDocument
 		{
