@@ -67,6 +67,26 @@ namespace App.Tests
 		}
 
 		[Fact]
+		public void AreaZoomFitsTheBoxOfTwoClicksAndABoxOfNoSizeLeavesNoCorner()
+		{
+			ToolCanvas canvas = new ToolCanvas();
+			canvas.AreaZoom = true;
+			canvas.Click(910, 910);
+			canvas.Click(910, 910);
+			Assert.False(canvas.AreaZoom);
+
+			// A new area zoom waits for both corners again.
+			canvas.AreaZoom = true;
+			canvas.Click(910, 910);
+			Assert.True(canvas.AreaZoom);
+			canvas.Click(2730, 2730);
+			Assert.False(canvas.AreaZoom);
+			Point middle = canvas.ToDevicePoint(new PointF(1820, 1820));
+			Assert.InRange(middle.X, 199, 201);
+			Assert.InRange(middle.Y, 199, 201);
+		}
+
+		[Fact]
 		public void ClicksSnapToTheGridAndToTheShapesTheSnapSettingsName()
 		{
 			ToolCanvas canvas = new ToolCanvas();

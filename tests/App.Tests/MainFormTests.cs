@@ -183,6 +183,28 @@ namespace App.Tests
 		}
 
 		[Fact]
+		public void ATextOfTheTextKindStaysShownAfterAMoveAnUndoAndATabChangeAndFollowsItsCheckBox()
+		{
+			Field<RadioButton>(form, "radioScaleFull").Checked = true;
+			using (AnswerEach(f => { TextDrawingDialog text = f as TextDrawingDialog; if (text != null) text.DrawingText = "南"; }))
+				Field<Button>(form, "AddButton").PerformClick();
+			Click(1000, 1000);
+			Assert.Equal(RoofPart.Text.ToString(), canvas.Strings[0].Layer);
+
+			using (AnswerEach(f => { CoordinateDialog offset = f as CoordinateDialog; if (offset != null) offset.X = 500; }))
+				Field<ToolStripMenuItem>(form, "gridSmallItem").PerformClick();
+			Field<ToolStripButton>(form, "toolButtonLayers").PerformClick();
+			Field<TabControl>(form, "ViewTabs").SelectedIndex = 1;
+			Assert.True(canvas.Strings[0].Visible);
+
+			CheckBox check = Field<CheckBox>(form, "GridOption");
+			check.Checked = false;
+			Assert.False(canvas.Strings[0].Visible);
+			check.Checked = true;
+			Assert.True(canvas.Strings[0].Visible);
+		}
+
+		[Fact]
 		public void PointingAtAMenuItemShowsItsHintWithoutError()
 		{
 			ToolStripItem item = Field<ToolStripMenuItem>(form, "fileExportItem");

@@ -104,6 +104,8 @@ namespace App.Tests
 						panels.Add(r);
 					}
 					Assert.NotEmpty(panels);
+					// One north-arrow circle, however often the roof is laid out.
+					Assert.Single(canvas.Circles);
 					// The count that the layout returns is printed under the job title.
 					Assert.EndsWith(" : " + panels.Count + "장", canvas.Strings[1].Text);
 				}

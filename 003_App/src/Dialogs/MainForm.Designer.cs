@@ -41,7 +41,9 @@ public partial class MainForm:Form {
                         baseLineName=RoofPart.Outline.ToString();canvas.Polygons.SetLayerEnabled(baseLineName,true);
                         canvas.Polygons.Layer=baseLineName;canvas.Polygons.Color=Color.Orange;
                         canvas.Polygons.Width=3F;canvas.Polygons.Style=System.Drawing.Drawing2D.
-                                DashStyle.Solid;break;}
+                                DashStyle.Solid;break;
+                case ElementKind.Text:
+                        baseLineName=RoofPart.Text.ToString();canvas.Strings.Layer=baseLineName;break;}
         }
         private void ApplyLayerChecks() {
                 try {

@@ -1030,6 +1030,12 @@ namespace App.Dialogs
                     canvas.Dimensions.RemoveAt( i );
                 }
 
+                // 円情報をクリア
+                for ( int i = canvas.Circles.Count - 1; i >= 0; i-- )
+                {
+                    canvas.Circles.RemoveAt( i );
+                }
+
                 canvas.XGrid = (int)(m_RoofSize.Width / canvas.XPitch) + 2;
                 canvas.YGrid = (int)(m_RoofSize.Height / canvas.YPitch) + 3;
 

@@ -33,14 +33,11 @@ namespace App.Drawing {
 					System.Drawing.Point Corner2 = ToDevicePoint( anchorItems[1].Point );
 					System.Drawing.Rectangle Area = GetRectangle( Corner1 , Corner2 );
 
-					// A zero-width or zero-height box would divide by zero in the scale; the
-					// second corner is dropped and waits for another click.
-					if ( Area.Width == 0 || Area.Height == 0 ) {
-						anchorItems.RemoveAt( 1 );
-					} else {
-						changeLog.EraseFrame();
-						anchorItems.Clear();
-
+					changeLog.EraseFrame();
+					anchorItems.Clear();
+					// A zero-width or zero-height box would divide by zero in the scale; area
+					// zoom then ends without zooming.
+					if ( Area.Width != 0 && Area.Height != 0 ) {
 						System.Drawing.Point Center = new System.Drawing.Point( Area.Left + Area.Width / 2 , Area.Top + Area.Height / 2 );
 						// The smaller of the two scales makes the whole box fit. Example: a
 						// 800×600 canvas and a 200×100 box give 4 and 6, so zoom is 4.
