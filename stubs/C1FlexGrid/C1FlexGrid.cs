@@ -144,7 +144,7 @@ namespace C1.Win.C1FlexGrid
 		public bool Visible { get; set; }
 		public bool AllowEditing { get; set; }
 
-		/// <summary>Choices for the cell editor separated by '|'; "..." raises CellButtonClick instead.</summary>
+		/// <summary>Choices for the cell editor as the program builds them, "{a,b,c" (a leading '{', items separated by ','); "..." raises CellButtonClick instead.</summary>
 		public string ComboList
 		{
 			get { return this.comboList; }
@@ -1256,7 +1256,7 @@ namespace C1.Win.C1FlexGrid
 				if (this.comboEditor == null)
 					this.comboEditor = (ComboBox)AddEditor(new ComboBox());
 				this.comboEditor.Items.Clear();
-				foreach (string item in list.Split('|'))
+				foreach (string item in list.Substring(list.StartsWith("{") ? 1 : 0).Split(','))
 				{
 					if (item.Length > 0)
 						this.comboEditor.Items.Add(item);

@@ -3,6 +3,7 @@ using System.Data;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using App.Dialogs;
@@ -70,6 +71,30 @@ namespace App.Tests
 			Assert.Equal(new object[] { "鋼板瓦", "金具", "K-1", DBNull.Value, 400m, 4, 1600m, "2Ĳ" }, rows[2]);
 			C1FlexGridEx grid = Field<C1FlexGridEx>(form, "grid");
 			Assert.Equal(new object[] { "合　計", 543600m }, new[] { grid[grid.Rows.Count - 1, 0], grid[grid.Rows.Count - 1, 7] });
+		}
+
+		[Fact]
+		public void AModelPickedFromTheDropDownTakesItsCataloguePrice()
+		{
+			SolarQuote quote = new SolarQuote();
+			EstimateForm form = NewEstimate(quote, "");
+			DataRow hardware = quote.RailData.NewRow();
+			hardware["Parts"] = "金具";
+			hardware["Remarks"] = "K-2";
+			hardware["Price"] = 700m;
+			quote.RailData.Rows.Add(hardware);
+
+			// The hardware row's name cell (the last row above the total), edited as a user types into it.
+			C1FlexGridEx grid = Field<C1FlexGridEx>(form, "grid");
+			int row = grid.Rows.Count - 2;
+			grid.Select(row, 3, row, 3);
+			Call(grid, "OnKeyPress", new KeyPressEventArgs('K'));
+			ComboBox names = (ComboBox)grid.Editor;
+			Assert.Equal(new object[] { "K-1", "K-2" }, names.Items.Cast<object>().ToArray());
+			names.SelectedIndex = 1;
+			Call(names, "OnKeyDown", new KeyEventArgs(Keys.Enter));
+
+			Assert.Equal(new object[] { "K-2", 700m, 2800m }, new[] { grid[row, "品名"], grid[row, "単価"], grid[row, "合計（税抜き）"] });
 		}
 
 		[Fact]

@@ -81,8 +81,16 @@ namespace App.Tests
 			Assert.Equal(new[] { "テスト商事", "山田", common }, new[] { Quote.MyCompany, Quote.MyName, Quote.CommonFolder });
 			Assert.True(File.Exists(Path.Combine(common, "Products.xml")));
 
-			using (AnswerEach(f => Fill(f as SetupForm, "北電工", "佐藤")))
+			// The common folder is typed beside the label that names it.
+			string commonLabel = null;
+			using (AnswerEach(f =>
+			{
+				TextBox box = f is SetupForm ? Field<TextBox>(f, "commonFolderTextBox") : null;
+				commonLabel = box == null ? commonLabel : box.Parent.Controls.OfType<Label>().Single(l => l.Top == box.Top).Text;
+				Fill(f as SetupForm, "北電工", "佐藤");
+			}))
 				Field<ToolStripMenuItem>(form, "toolsMenuItem").PerformClick();
+			Assert.Equal("共通フォルダ", commonLabel);
 			using (AnswerEach(f => { OrderForm order = f as OrderForm; if (order != null) { order.CustomerName = "鈴木"; order.JobTitle = "南面"; } }))
 				Field<ToolStripMenuItem>(form, "viewZoomItem").PerformClick();
 
@@ -140,6 +148,37 @@ namespace App.Tests
 			LineAnnotation rail = canvas.Lines[0];
 			Assert.Equal(new object[] { new PointF(1000, 1000), new PointF(1000, 3000), "Rail", "レール", "S1" },
 				new object[] { rail.Start, rail.End, rail.Layer, rail.Name, rail.Info[StringDecoder.Decode("Hťɨͧѳ")] });
+		}
+
+		[Fact]
+		public void ThePanelKindWithAddDrawsAPanelOfAMakerAndModelPickedFromTheCatalogue()
+		{
+			RoofLayoutTests.WithPanel(Quote);
+			Field<RadioButton>(form, "hardwareRadio").Checked = true;
+			Field<Button>(form, "AddButton").PerformClick();
+			Assert.Equal(EditCommand.DrawRectangle, canvas.Mode);
+
+			// The maker and the model are picked from the dialog's lists; the size is typed in.
+			Click(1000, 1000);
+			object[] makers = null, models = null;
+			using (AnswerEach(f =>
+			{
+				if (!(f is RecordEditDialog))
+					return;
+				ComboBox maker = Field<ComboBox>(f, "cboCode"), model = Field<ComboBox>(f, "cboTableName");
+				makers = maker.Items.Cast<object>().ToArray();
+				maker.SelectedItem = "MakerA";
+				models = model.Items.Cast<object>().ToArray();
+				model.SelectedItem = "PV-250";
+				Field<TextBox>(f, "txtSize").Text = "990X1650";
+				Field<Button>(f, "btnOK").PerformClick();
+			}))
+				Click(3000, 3000);
+
+			AnnotationBox box = canvas.Rectangles[0];
+			Assert.Contains("MakerA", makers);
+			Assert.Equal(new object[] { "PV-250" }, models);
+			Assert.Equal(new object[] { "PV-250", "MakerA", new SizeF(1000, 1670) }, new object[] { box.Name, box.Info[Resources.Spec.ItemMaker], box.Size });
 		}
 
 		[Fact]

@@ -23,10 +23,9 @@ namespace App.Tests
 			closer.Dispose();
 		}
 
-		// A panel in the product table: maker, model, vertical and horizontal size, horizontal and vertical clearance (mm).
-		static SolarQuote QuoteWithPanel()
+		// The quote with a panel in the product table: maker, model, vertical and horizontal size, horizontal and vertical clearance (mm).
+		internal static SolarQuote WithPanel(SolarQuote quote)
 		{
-			SolarQuote quote = new SolarQuote();
 			DataRow panel = quote.SolarPanelTable.NewRow();
 			panel["PartsType"] = "MakerA";
 			panel["Maker"] = "PV-250";
@@ -60,7 +59,7 @@ namespace App.Tests
 		[Fact]
 		public void EachRoofShapeTheFormOffersIsFilledWithPanelsInsideIt()
 		{
-			SolarQuote quote = QuoteWithPanel();
+			SolarQuote quote = WithPanel(new SolarQuote());
 			DrawingCanvas canvas = new DrawingCanvas();
 			canvas.Size = new Size(400, 300);
 			int shapes = 0;
@@ -117,7 +116,7 @@ namespace App.Tests
 		public void TheFormRejectsAMissingDimension()
 		{
 			// A trapezoid needs its C length: OK is refused with a message until it is typed in.
-			DiagramForm form = Fill(QuoteWithPanel(), 2, 0, "9000", "5000", "");
+			DiagramForm form = Fill(WithPanel(new SolarQuote()), 2, 0, "9000", "5000", "");
 			Field<Button>(form, "cancelButton2").PerformClick();
 			Assert.True(form.Cancel);
 			Assert.True(form.Visible);
@@ -132,7 +131,7 @@ namespace App.Tests
 		[InlineData(2, 2, 6000f, 2500f)]
 		public void DesignSpansGiveTheRoofLengths(int type, int shape, float a, float c)
 		{
-			DiagramForm form = Fill(QuoteWithPanel(), type, shape, "", "", "");
+			DiagramForm form = Fill(WithPanel(new SolarQuote()), type, shape, "", "", "");
 			Field<CheckBox>(form, "enableCheck").Checked = true;
 			Field<TextBox>(form, "baseBox").Text = "6000";
 			Field<TextBox>(form, "extLeftBox").Text = "300";

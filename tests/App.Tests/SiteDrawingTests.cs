@@ -49,8 +49,19 @@ namespace App.Tests
 			return new[] { Segment(left, bottom, right, bottom), Segment(right, bottom, right, top), Segment(right, top, left, top), Segment(left, top, left, bottom) };
 		}
 
-		[Fact]
-		public void OkWritesTheJobAtTheScaleAsADxfBesideTheJobFile()
+		// The roof dialog's five shapes with A and C lengths and the corners it gives them for a B length of 4000.
+		public static IEnumerable<object[]> Roofs()
+		{
+			yield return new object[] { StringDecoder.Decode("镴撻嵣"), 6000f, 0f, new[] { new PointF(0, 0), new PointF(6000, 0), new PointF(6000, 4000), new PointF(0, 4000) } };
+			yield return new object[] { StringDecoder.Decode("史幣"), 6000f, 2000f, new[] { new PointF(0, 0), new PointF(6000, 0), new PointF(4000, 4000), new PointF(2000, 4000) } };
+			yield return new object[] { StringDecoder.Decode("幹襅哓貽孤ԭ嗷䤉㢈न"), 4000f, 2000f, new[] { new PointF(0, 0), new PointF(4000, 0), new PointF(6000, 4000), new PointF(2000, 4000) } };
+			yield return new object[] { StringDecoder.Decode("幹襅哓貽孤ԭ寢䤉㢈न"), 4000f, 2000f, new[] { new PointF(2000, 0), new PointF(6000, 0), new PointF(4000, 4000), new PointF(0, 4000) } };
+			yield return new object[] { StringDecoder.Decode("逅勲嵣"), 2000f, 6000f, new[] { new PointF(2000, 0), new PointF(4000, 0), new PointF(6000, 4000), new PointF(0, 4000) } };
+		}
+
+		[Theory]
+		[MemberData(nameof(Roofs))]
+		public void OkWritesTheJobAtTheScaleAsADxfBesideTheJobFile(string shape, float a, float c, PointF[] roof)
 		{
 			DrawingCanvas canvas = new DrawingCanvas();
 			canvas.Polygons.Add(new Polygon(new[] { new PointF(0, 0), new PointF(6000, 0), new PointF(6000, 4000), new PointF(0, 4000) }, "O", Color.Black, 1, DashStyle.Solid, "Outline"));
@@ -63,7 +74,13 @@ namespace App.Tests
 			string folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName;
 			try
 			{
-				ExportForm form = new ExportForm(new SolarQuote(), canvas, Path.Combine(folder, "job.xml"));
+				SolarQuote quote = new SolarQuote();
+				quote.RoofShape = shape;
+				quote.ALength = a;
+				quote.BLength = 4000;
+				quote.CLength = c;
+				quote.RoofPoints = roof;
+				ExportForm form = new ExportForm(quote, canvas, Path.Combine(folder, "job.xml"));
 				form.DrawingScale = 20;
 				form.Show();
 				// A failure shows in a modal box: answer it, so that the test fails instead of waiting.
@@ -77,6 +94,9 @@ namespace App.Tests
 				Assert.Equal(Rectangle(500 - dx, 1000 - dy, 1500 - dx, 2500 - dy).Concat(Rectangle(1500 - dx, 1000 - dy, 2500 - dx, 2500 - dy)).OrderBy(s => s), Lines(entities, "SOLARPANEL"));
 				Assert.Equal(Rectangle(500 - dx, 1470 - dy, 2500 - dx, 1530 - dy).Concat(Rectangle(2970 - dx, 500 - dy, 3030 - dx, 2500 - dy)).OrderBy(s => s), Lines(entities, "RAIL"));
 				Assert.Equal(8, Lines(entities, "HARDWARE").Length);
+				// The roof's eaves are dimensioned: a dimension's measured points are its 3Ĳ/0Ĳ and 3ĵ/0ĵ codes.
+				Assert.Contains(Segment(roof[0].X - dx, -dy, roof[1].X - dx, -dy), entities.Where(e => e["9"] == "OUTLINE" && e.ContainsKey("3ĵ"))
+					.Select(e => Segment(float.Parse(e["3Ĳ"]), float.Parse(e["0Ĳ"]), float.Parse(e["3ĵ"]), float.Parse(e["0ĵ"]))));
 				var texts = entities.Where(e => e["type"] == "TEXT" && e["9"] == "TEXT").ToDictionary(e => e["0"] + "@" + e["3ı"] + "," + e["0ı"], e => e["6ı"]);
 				Assert.Equal("50", texts["NO@" + 82 * 20 + "," + 130 * 20]);
 				Assert.Equal("50", texts["2.태양광모듈@" + 82 * 20 + "," + 118 * 20]);

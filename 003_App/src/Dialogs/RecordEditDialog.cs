@@ -39,7 +39,7 @@ namespace App.Dialogs
 			
 			this.quote=quote;
 			
-			cboCode.Items.AddRange(this.quote.GetDistinctProductNames("codeStockDataSet"));
+			cboCode.Items.AddRange(this.quote.GetDistinctProductNames(StringDecoder.Decode("夭靻卌ﲎﮜ慠輦")));
 		}
 		
 		public bool Cancel
@@ -136,7 +136,7 @@ namespace App.Dialogs
 			try
 			{
 				cboTableName.Items.Clear();
-				cboTableName.Items.AddRange(quote.GetFilteredProductNames("codeStockDataSet",cboCode.Text));
+				cboTableName.Items.AddRange(quote.GetFilteredProductNames(StringDecoder.Decode("夭靻卌ﲎﮜ慠輦"),cboCode.Text));
 			}
 			catch (Exception ex)
 			{

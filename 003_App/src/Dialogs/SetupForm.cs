@@ -146,7 +146,7 @@ namespace App.Dialogs
             this.jobFolderLabel.Name = "ZZ";
             this.jobFolderLabel.Size = new System.Drawing.Size(70, 20);
             this.jobFolderLabel.TabIndex = 21;
-            this.jobFolderLabel.Text = "共通フォルダ";
+            this.jobFolderLabel.Text = "共通JOB";
             this.jobFolderLabel.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             // 
             // userLabel
@@ -233,7 +233,7 @@ namespace App.Dialogs
             this.commonFolderLabel.Name = "aal";
             this.commonFolderLabel.Size = new System.Drawing.Size(70, 20);
             this.commonFolderLabel.TabIndex = 20;
-            this.commonFolderLabel.Text = "共通JOB";
+            this.commonFolderLabel.Text = "共通フォルダ";
             this.commonFolderLabel.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             // 
             // addressTextBox

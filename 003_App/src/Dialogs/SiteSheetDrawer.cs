@@ -455,7 +455,7 @@ namespace App.Dialogs
                 float offsetX = (200f - this.origin.X) * this.drawScale;
                 float offsetY = (138.5f - this.origin.Y) * this.drawScale;
 
-                if (this.quote.RoofShape == "사각형")
+                if (this.quote.RoofShape == StringDecoder.Decode("镴撻嵣"))
                 {
                     panelBottomPoints = GetPanelBottomPoints();
                     panelSidePoints = GetPanelSidePoints(this.quote.ALength);
@@ -533,7 +533,7 @@ namespace App.Dialogs
                         }
                     }
                 }
-                else if (this.quote.RoofShape == "<형")
+                else if (this.quote.RoofShape == StringDecoder.Decode("史幣"))
                 {
                     PointF topLeft = new PointF(0f, this.quote.BLength);
                     PointF topRight = new PointF(this.quote.ALength, this.quote.BLength);
@@ -705,7 +705,7 @@ namespace App.Dialogs
                         }
                     }
                 }
-                else if (this.quote.RoofShape == "ㄱ자형")
+                else if (this.quote.RoofShape == StringDecoder.Decode("幹襅哓貽孤ԭ寢䤉㢈न"))
                 {
                     PointF zeroPoint = new PointF(0f, 0f);
                     PointF topRight = new PointF(this.quote.ALength + this.quote.CLength, this.quote.BLength);
@@ -791,7 +791,7 @@ namespace App.Dialogs
                         }
                     }
                 }
-                else if (this.quote.RoofShape == "역<자형")
+                else if (this.quote.RoofShape == StringDecoder.Decode("逅勲嵣"))
                 {
                     PointF zeroPoint = new PointF(0f, 0f);
                     PointF bottomRight = new PointF(this.quote.CLength, 0f);
