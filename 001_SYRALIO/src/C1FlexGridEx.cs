@@ -125,9 +125,12 @@ namespace SYRALIO
 			if (!this.Selection.IsValid || m_Clip == string.Empty)
 				return;
 
-			// Rows are split on '\r' only, so a '\n' after it stays at the start of the next row's
-			// first field.
-			string[] row = m_Clip.Split('\r');
+			// Line breaks become LF only and a trailing break is removed before the rows are
+			// split.
+			string clip = m_Clip.Replace("\r\n", "\n");
+			if (clip.EndsWith("\n"))
+				clip = clip.Remove(clip.Length - 1, 1);
+			string[] row = clip.Split('\n');
 			string[] col = row[0].Split('\t');
 			// The array width comes from the first row's field count.
 			string[,] paste = new string[row.Length, col.Length];
@@ -175,11 +178,11 @@ namespace SYRALIO
 							{
 								// An empty field leaves the cell as it is, so pasting can never
 								// blank a cell.
-								if (paste[r2, c2] != string.Empty)
+								if (paste[r2, c2] != null && paste[r2, c2] != string.Empty)
 									this[r, c] = paste[r2, c2];
 							}
 							c2 ++;
-							if (c2 > col.Length - 1)
+							if (c2 > paste.GetLength(1) - 1)
 								break;
 						}
 					}
@@ -277,7 +280,7 @@ namespace SYRALIO
 								}
 								c2 ++;
 
-								if (c2 > col_split.Length - 1)
+								if (c2 > cb_wk - 1)
 									break;
 							}
 						}
@@ -375,8 +378,8 @@ namespace SYRALIO
 				{
 					if (r >= top)
 					{
-						this.RemoveItem(r);
 						int row = this.Rows[r].DataIndex;
+						this.RemoveItem(r);
 						EndEdit(row);
 						count ++;
 					}

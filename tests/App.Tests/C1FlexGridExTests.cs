@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Globalization;
+using System.Linq;
 using System.Runtime.ExceptionServices;
 using System.Threading;
 using System.Windows.Forms;
@@ -81,6 +82,28 @@ namespace App.Tests
 			Assert.Equal(new object[] { "A", 10, 1234.5m, "x" }, table.Rows[0].ItemArray);
 			Assert.Equal(new object[] { "b", 20, 5m, "y" }, table.Rows[1].ItemArray);
 			Assert.Equal(new object[] { "c", 3, 10m, "z" }, table.Rows[2].ItemArray);
+
+			// A last row shorter than the first still leaves every column of the first row pasted.
+			grid.Select(1, 0, 2, 4);
+			RunSta(() =>
+			{
+				Clipboard.SetDataObject("F1\tB\t30\t7\r\nF2\tC", true);
+				grid.PasteClip();
+			});
+
+			Assert.Equal(new object[] { "B", 30, 7m, "x" }, table.Rows[0].ItemArray);
+			Assert.Equal(new object[] { "C", 20, 5m, "y" }, table.Rows[1].ItemArray);
+		}
+
+		[Fact]
+		public void RemoveItemExRemovesTheSelectedRowsDownToTheLast()
+		{
+			DataTable table = new DataTable();
+			C1FlexGridEx grid = NewGrid(table);
+			grid.Select(2, 1, 3, 4);
+
+			Assert.Equal(2, grid.RemoveItemEx());
+			Assert.Equal(new object[] { "a", 1, 1234.5m, "x" }, Assert.Single(table.Rows.Cast<DataRow>()).ItemArray);
 		}
 
 		[Fact]
