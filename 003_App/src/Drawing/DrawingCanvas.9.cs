@@ -404,7 +404,8 @@ namespace App.Drawing
             SolidBrush brush = new SolidBrush(labels.FontColor);
             Font font = labels.Font;
             // The label font size follows ScaleFactor; at 1 the shared font is used unchanged.
-            if (ScaleFactor != 1f)
+            bool ownsFont = ScaleFactor != 1f;
+            if (ownsFont)
                 font = new Font(font.Name, ScaleFactor * font.Size);
 
             for (int i = 0; i < labels.Count; i++)
@@ -478,6 +479,8 @@ namespace App.Drawing
 
             pen.Dispose();
             brush.Dispose();
+            if (ownsFont)
+                font.Dispose();
         }
     }
 }
