@@ -1,5 +1,5 @@
 // Stand-in for the commercial C1FlexGrid control, which cannot be had: a small working grid written
-// from this program's calls only (001_SYRALIO/src/C1FlexGridEx.cs and the 003_App dialogs), with just
+// from this program's calls only (SYRALIO.C1FlexGridEx/C1FlexGridEx.cs and the App dialogs), with just
 // the members they use. It keeps its own cells (fixed header row and column, subtotal rows) or shows
 // the rows of a bound DataTable/DataView, paints its cells, selects with the mouse and the arrow keys,
 // edits a cell by typing, adds Sum subtotal rows and prints its cells through a PrintDocument.

@@ -1,5 +1,5 @@
 // Stand-in for Excel, a host program that cannot be had here: a plain class library with only the
-// types and members that this program calls (003_App/src/Dialogs/EstimateForm.cs, the spec sheet).
+// types and members that this program calls (App/Dialogs/EstimateForm.cs, the spec sheet).
 // No Excel runs: the workbook work is handed to ClosedXML. Workbooks.Open loads the .xlsx,
 // Range.Value2 reads and writes a cell, SaveAs and Close(true, ...) write the .xlsx. As in Excel, the
 // file's name need not end in .xlsx: the workbook is read and written through streams.
