@@ -5,7 +5,7 @@ using System.Collections.Generic;
 /// </summary>
 public static class LookupTables
 {
-	public static Dictionary<string, int> LookupTable03;
-	public static Dictionary<string, int> LookupTable07;
-	public static Dictionary<string, int> LookupTable18;
+	public static Dictionary<string, int> MainFormStatusHints;
+	public static Dictionary<string, int> OrderFormStatusHints;
+	public static Dictionary<string, int> DxfSectionNames;
 }

@@ -22,15 +22,15 @@ namespace App.Dialogs
             string key = name;
             if (key != null)
             {
-                if (LookupTables.LookupTable03 == null)
+                if (LookupTables.MainFormStatusHints == null)
                 {
-                    LookupTables.LookupTable03 = new Dictionary<string, int>(102)
+                    LookupTables.MainFormStatusHints = new Dictionary<string, int>(102)
                     {
                         { StringDecoder.Decode(""), 0 }
                     };
                 }
                 int index;
-                if (LookupTables.LookupTable03.TryGetValue(key, out index))
+                if (LookupTables.MainFormStatusHints.TryGetValue(key, out index))
                 {
                     switch (index)
                     {

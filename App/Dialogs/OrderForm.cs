@@ -480,15 +480,15 @@ namespace App.Dialogs
 			string name = control.Name;
 			if (name != null)
 			{
-				if (LookupTables.LookupTable07 == null)
+				if (LookupTables.OrderFormStatusHints == null)
 				{
 					Dictionary<string, int> dictionary = new Dictionary<string, int>(13);
 					dictionary.Add(StringDecoder.Decode(""), 0);
 					dictionary.Add(StringDecoder.Decode("gŰɭ͍Ѫ"), 11);
-					LookupTables.LookupTable07 = dictionary;
+					LookupTables.OrderFormStatusHints = dictionary;
 				}
 				int index;
-				if (LookupTables.LookupTable07.TryGetValue(name, out index))
+				if (LookupTables.OrderFormStatusHints.TryGetValue(name, out index))
 				{
 					switch (index)
 					{

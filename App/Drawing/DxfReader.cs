@@ -260,7 +260,7 @@ namespace App.Drawing {
 
                         handled = true;
 
-                        sections = LookupTables.LookupTable18;
+                        sections = LookupTables.DxfSectionNames;
                         if (sections == null) {
                             sections = new System.Collections.Generic.Dictionary<string, int>(6);
                             sections.Add("HEADER", 0);
@@ -269,7 +269,7 @@ namespace App.Drawing {
                             sections.Add("BLOCKS", 3);
                             sections.Add("ENTITIES", 4);
                             sections.Add("OBJECTS", 5);
-                            LookupTables.LookupTable18 = sections;
+                            LookupTables.DxfSectionNames = sections;
                         }
 
                         if (sections.TryGetValue(value.ToUpper(), out sectionIndex)) {
