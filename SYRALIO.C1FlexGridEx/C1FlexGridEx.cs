@@ -42,7 +42,6 @@ namespace SYRALIO
 		public string SetClipEx(bool display)
 		{
 			StringBuilder ret = new StringBuilder(string.Empty);
-			;
 			if (!this.Selection.IsValid)
 				return(string.Empty);
 
@@ -137,8 +136,7 @@ namespace SYRALIO
 
 			for (int r = 0; r < row.Length; r ++)
 			{
-				string rowwk = row[r];
-				col = rowwk.Split('\t');
+				col = row[r].Split('\t');
 				for (int c = 0; c < col.Length; c ++)
 					paste[r, c] = col[c];
 			}
@@ -160,38 +158,37 @@ namespace SYRALIO
 			}
 			int top = GetTop();
 			int left = GetLeft();
-			int r2 = 0;
+			int pasteRow = 0;
 
 			for (int r = range.r1; r <= range.r2; r ++)
 			{
 				if (this.Rows[r].Visible)
 				{
-					int c2 =0;
+					int pasteCol =0;
 					for (int c = range.c1; c <= range.c2; c ++)
 					{
 						if (this.Cols[c].Visible)
 						{
-							// Fixed or non-editable cells are skipped, but c2 still advances so
+							// Fixed or non-editable cells are skipped, but pasteCol still advances so
 							// source fields stay lined up with visible columns.
 							if (r >= top && this.Rows[r].AllowEditing &&
 								c >= left && this.Cols[c].AllowEditing )
 							{
 								// An empty field leaves the cell as it is, so pasting can never
 								// blank a cell.
-								if (paste[r2, c2] != null && paste[r2, c2] != string.Empty)
-									this[r, c] = paste[r2, c2];
+								if (paste[pasteRow, pasteCol] != null && paste[pasteRow, pasteCol] != string.Empty)
+									this[r, c] = paste[pasteRow, pasteCol];
 							}
-							c2 ++;
-							if (c2 > paste.GetLength(1) - 1)
+							pasteCol ++;
+							if (pasteCol > paste.GetLength(1) - 1)
 								break;
 						}
 					}
 					// Commit the row to the bound DataTable or DataView once all its cells are
 					// set.
-					int row2 = this.Rows[r].DataIndex;
-					EndEdit(row2);
-					r2 ++;
-					if (r2 > row.Length - 1)
+					EndEdit(this.Rows[r].DataIndex);
+					pasteRow ++;
+					if (pasteRow > row.Length - 1)
 						break;
 				}
 			}
@@ -223,27 +220,25 @@ namespace SYRALIO
 
 				// The widest row sets the array width. Shorter rows are padded with empty strings,
 				// which leave their cells unchanged.
-				int cb_wk = int.MinValue;
+				int maxFields = int.MinValue;
 				for (int r = 0; r < row_split.Length; r ++)
 				{
-					string rowWk = row_split[r];
-					col_split = rowWk.Split('\t');
-					if (cb_wk < col_split.Length)
-						cb_wk = col_split.Length;
+					col_split = row_split[r].Split('\t');
+					if (maxFields < col_split.Length)
+						maxFields = col_split.Length;
 				}
 
 				col_split = row_split[0].Split('\t');
-				string[,] past = new string[row_split.Length, cb_wk];
+				string[,] paste = new string[row_split.Length, maxFields];
 				for (int r = 0; r < row_split.Length; r ++)
 				{
-					string rowWk = row_split[r];
-					col_split = rowWk.Split('\t');
-					for (int c = 0; c < cb_wk; c ++)
+					col_split = row_split[r].Split('\t');
+					for (int c = 0; c < maxFields; c ++)
 					{
 						if (c < col_split.Length)
-							past[r, c] = col_split[c];
+							paste[r, c] = col_split[c];
 						else
-							past[r, c] = string.Empty;
+							paste[r, c] = string.Empty;
 					}
 				}
 
@@ -261,12 +256,12 @@ namespace SYRALIO
 
 				int top = GetTop();
 				int left = GetLeft();
-				int r2 = 0;
+				int pasteRow = 0;
 				for (int r = range.r1; r <= range.r2; r ++)
 				{
 					if (this.Rows[r].Visible)
 					{
-						int c2 = 0;
+						int pasteCol = 0;
 						for (int c = range.c1; c <= range.c2; c ++)
 						{
 							if (this.Cols[c].Visible)
@@ -275,19 +270,18 @@ namespace SYRALIO
 								if (r >= top  && this.Rows[r].AllowEditing
 									&& c >= left && this.Cols[c].AllowEditing )
 								{
-									if (past[r2, c2] != string.Empty)
-										this[r, c] =  past[r2, c2];
+									if (paste[pasteRow, pasteCol] != string.Empty)
+										this[r, c] =  paste[pasteRow, pasteCol];
 								}
-								c2 ++;
+								pasteCol ++;
 
-								if (c2 > cb_wk - 1)
+								if (pasteCol > maxFields - 1)
 									break;
 							}
 						}
-						int row2 = this.Rows[r].DataIndex;
-						EndEdit(row2);
-						r2 ++;
-						if (r2 > row_split.Length - 1)
+						EndEdit(this.Rows[r].DataIndex);
+						pasteRow ++;
+						if (pasteRow > row_split.Length - 1)
 							break;
 					}
 				}
@@ -340,8 +334,7 @@ namespace SYRALIO
 						}
 					}
 				}
-				int row = this.Rows[r].DataIndex;
-				EndEdit(row);
+				EndEdit(this.Rows[r].DataIndex);
 			}
 			return;
 		}
