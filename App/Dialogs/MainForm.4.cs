@@ -30,7 +30,7 @@ namespace App.Dialogs
 
                     canvas.Mode = EditCommand.Neutral;
                     ApplyFontToButtons();
-                    canvas.ExportToFile(openDialog.FileName);
+                    canvas.OpenDocument(openDialog.FileName);
                     ApplyLayerChecks();
 
                     if (canvas.JobInfo.ContainsKey(EX.Decode("DFF47F6EFB1F512D9F124F9264063D5691D038CAA8CBF6260263E7C2C68D945170E07900465234"))) CurrentOrder.OrderDate = Convert.ToDateTime(canvas.JobInfo[EX.Decode("DFF47F6EFB1F512D9F124F9264063D5691D038CAA8CBF6260263E7C2C68D945170E07900465234")]);

@@ -557,7 +557,7 @@ namespace App.Dialogs
 					canvas.ExportTables(undoFilePath, false);
 					canvas.UndoStack.Push(undoFilePath);
 
-					canvas.RenderShapes();
+					canvas.RemoveSelectedShapes();
 				}
 			}
 
@@ -580,13 +580,13 @@ namespace App.Dialogs
 
 		private void OnMirrorHorizontalClick(object sender, System.EventArgs e)
 		{
-			canvas.Redo();
+			canvas.Undo();
 			ApplyLayerChecks();
 		}
 
 		private void OnMirrorVerticalClick(object sender, System.EventArgs e)
 		{
-			canvas.ApplyPendingEdit();
+			canvas.Redo();
 			ApplyLayerChecks();
 		}
 

@@ -140,7 +140,7 @@ namespace App.Dialogs {
 							//アンドゥスタックに記録 //
 							canvas.UndoStack.Push(undoFilePath);
 							//削除 //
-							canvas.RenderShapes();
+							canvas.RemoveSelectedShapes();
 						} else {
 							//処理中止//
 							e.Cancel = true;
@@ -389,7 +389,7 @@ namespace App.Dialogs {
 						canvas.ExportTables(undoFilePath, false);
 						canvas.UndoStack.Push(undoFilePath);
 						//削除 //
-						canvas.RenderShapes();
+						canvas.RemoveSelectedShapes();
 					} else {
 						e.Cancel = true;
 					}

@@ -13,15 +13,15 @@ namespace App.Drawing {
             // Stays -1 when the marker collection is hidden or disabled, when it is empty, or when
             // no marker lies within the tolerance.
             int index = -1;
-            if(Markers.Visible) {
-                if(Markers.Enabled) {
+            if(pointLayer.Visible) {
+                if(pointLayer.Enabled) {
                     // Set for any visible, enabled, highlighted item, even one outside the
                     // tolerance, so it only decides whether the second pass runs. It does not mean
                     // a highlighted item was hit.
                     bool hasHighlight = false;
                     float minDistance = float.MaxValue;
-                    for(int i = 0; i < Markers.Count; i++) {
-                        var item = Markers[i];
+                    for(int i = 0; i < pointLayer.Count; i++) {
+                        var item = pointLayer[i];
                         if(item.Visible) {
                             if(item.Enabled) {
                                 if(item.HighLight) {
@@ -49,8 +49,8 @@ namespace App.Drawing {
                         // ties can only be spotted against the final minimum. If nothing was
                         // within tolerance, minDistance is still float.MaxValue, no highlighted
                         // item matches, and the result stays -1.
-                        for(int i = 0; i < Markers.Count; i++) {
-                            var item = Markers[i];
+                        for(int i = 0; i < pointLayer.Count; i++) {
+                            var item = pointLayer[i];
                             if(item.Visible) {
                                 if(item.Enabled) {
                                     if(item.HighLight) {
@@ -77,14 +77,14 @@ namespace App.Drawing {
         /// <summary>
         /// Returns the index of the nearest visible and enabled line within the hit tolerance, or -1.
         /// </summary>
-        private int FindNearestUpperLineIndex(PointF point) {
+        private int FindNearestGridLineIndex(PointF point) {
             int index = -1;
-            if(Lines2.Visible) {
-                if(Lines2.Enabled) {
+            if(gridLineLayer.Visible) {
+                if(gridLineLayer.Enabled) {
                     bool hasHighlight = false;
                     float minDistance = float.MaxValue;
-                    for(int i = 0; i < Lines2.Count; i++) {
-                        var item = Lines2[i];
+                    for(int i = 0; i < gridLineLayer.Count; i++) {
+                        var item = gridLineLayer[i];
                         if(item.Visible) {
                             if(item.Enabled) {
                                 if(item.HighLight) {
@@ -102,8 +102,8 @@ namespace App.Drawing {
                     }
                     //a highlighted item at the same distance takes precedence
                     if(hasHighlight) {
-                        for(int i = 0; i < Lines2.Count; i++) {
-                            var item = Lines2[i];
+                        for(int i = 0; i < gridLineLayer.Count; i++) {
+                            var item = gridLineLayer[i];
                             if(item.Visible) {
                                 if(item.Enabled) {
                                     if(item.HighLight) {
@@ -126,14 +126,14 @@ namespace App.Drawing {
         /// <summary>
         /// Returns the index of the nearest visible and enabled label line within the hit tolerance, or -1.
         /// </summary>
-        private int FindNearestLowerLineIndex(PointF point) {
+        private int FindNearestBaseLineIndex(PointF point) {
             int index = -1;
-            if(labels.Visible) {
-                if(labels.Enabled) {
+            if(baseLineLayer.Visible) {
+                if(baseLineLayer.Enabled) {
                     bool hasHighlight = false;
                     float minDistance = float.MaxValue;
-                    for(int i = 0; i < labels.Count; i++) {
-                        var item = labels[i];
+                    for(int i = 0; i < baseLineLayer.Count; i++) {
+                        var item = baseLineLayer[i];
                         if(item.Visible) {
                             if(item.Enabled) {
                                 if(item.HighLight) {
@@ -151,8 +151,8 @@ namespace App.Drawing {
                     }
                     //a highlighted item at the same distance takes precedence
                     if(hasHighlight) {
-                        for(int i = 0; i < labels.Count; i++) {
-                            var item = labels[i];
+                        for(int i = 0; i < baseLineLayer.Count; i++) {
+                            var item = baseLineLayer[i];
                             if(item.Visible) {
                                 if(item.Enabled) {
                                     if(item.HighLight) {
@@ -176,21 +176,21 @@ namespace App.Drawing {
         /// Returns the nearest line element within the hit tolerance, or null.
         /// </summary>
         /// <param name="point">Position to test.</param>
-        /// <param name="includeLabels">Whether label lines are tested.</param>
-        /// <param name="includeLines">Whether lines are tested.</param>
-        /// <param name="includeShapes">Whether polylines, outlines, polygons and dimensions are tested.</param>
+        /// <param name="includeLabels">Whether base lines are tested.</param>
+        /// <param name="includeLines">Whether grid lines are tested.</param>
+        /// <param name="includeShapes">Whether polylines, polygons, rectangles and dimensions are tested.</param>
         /// <returns>The nearest element.</returns>
         private LineAnnotation HitTestNearestElement(PointF point, bool includeLabels, bool includeLines, bool includeShapes) {
             // This method has no highlight pass. Across all groups, a tie keeps whichever item was
-            // found first, so the order of the groups below sets their priority: segments, then
-            // labels, then lines, then polylines, outlines, polygons and dimensions.
+            // found first, so the order of the groups below sets their priority: lines, then
+            // base lines, then grid lines, then polylines, polygons, rectangles and dimensions.
             float minDistance = float.MaxValue;
             LineAnnotation nearest = null;
-            // Segments are always tested, whatever the include flags say.
-            if(Segments.Visible) {
-                if(Segments.Enabled) {
-                    for(int i = 0; i < Segments.Count; i++) {
-                        var item = Segments[i];
+            // Lines are always tested, whatever the include flags say.
+            if(lineLayer.Visible) {
+                if(lineLayer.Enabled) {
+                    for(int i = 0; i < lineLayer.Count; i++) {
+                        var item = lineLayer[i];
                         if(item.Visible) {
                             if(item.Enabled) {
                                 var distance = DistanceToSegment(point, item);
@@ -208,10 +208,10 @@ namespace App.Drawing {
                 }
             }
             if(includeLabels) {
-                if(labels.Visible) {
-                    if(labels.Enabled) {
-                        for(int i = 0; i < labels.Count; i++) {
-                            var item = labels[i];
+                if(baseLineLayer.Visible) {
+                    if(baseLineLayer.Enabled) {
+                        for(int i = 0; i < baseLineLayer.Count; i++) {
+                            var item = baseLineLayer[i];
                             if(item.Visible) {
                                 if(item.Enabled) {
                                     var distance = DistanceToSegment(point, item);
@@ -228,10 +228,10 @@ namespace App.Drawing {
                 }
             }
             if(includeLines) {
-                if(Lines2.Visible) {
-                    if(Lines2.Enabled) {
-                        for(int i = 0; i < Lines2.Count; i++) {
-                            var item = Lines2[i];
+                if(gridLineLayer.Visible) {
+                    if(gridLineLayer.Enabled) {
+                        for(int i = 0; i < gridLineLayer.Count; i++) {
+                            var item = gridLineLayer[i];
                             if(item.Visible) {
                                 if(item.Enabled) {
                                     var distance = DistanceToSegment(point, item);
@@ -252,13 +252,13 @@ namespace App.Drawing {
             if(!includeShapes) {
                 return nearest;
             }
-            if(Polylines2.Visible) {
-                if(Polylines2.Enabled) {
-                    for(int i = 0; i < Polylines2.Count; i++) {
-                        // Only the Polylines2 collection flags and each line's own flags are
+            if(polylineLayer.Visible) {
+                if(polylineLayer.Enabled) {
+                    for(int i = 0; i < polylineLayer.Count; i++) {
+                        // Only the polyline layer's flags and each line's own flags are
                         // checked. An individual polyline has no visibility check of its own here.
-                        for(int j = 0; j < Polylines2[i].Lines.Length; j++) {
-                            var item = Polylines2[i].Lines[j];
+                        for(int j = 0; j < polylineLayer[i].Lines.Length; j++) {
+                            var item = polylineLayer[i].Lines[j];
                             if(item.Visible) {
                                 if(item.Enabled) {
                                     var distance = DistanceToSegment(point, item);
@@ -274,11 +274,11 @@ namespace App.Drawing {
                     }
                 }
             }
-            if(Outlines.Visible) {
-                if(Outlines.Enabled) {
-                    for(int i = 0; i < Outlines.Count; i++) {
-                        for(int j = 0; j < Outlines[i].Side.Length; j++) {
-                            var item = Outlines[i].Side[j];
+            if(polygonLayer.Visible) {
+                if(polygonLayer.Enabled) {
+                    for(int i = 0; i < polygonLayer.Count; i++) {
+                        for(int j = 0; j < polygonLayer[i].Side.Length; j++) {
+                            var item = polygonLayer[i].Side[j];
                             if(item.Visible) {
                                 if(item.Enabled) {
                                     var distance = DistanceToSegment(point, item);
@@ -294,11 +294,11 @@ namespace App.Drawing {
                     }
                 }
             }
-            if(Polygons2.Visible) {
-                if(Polygons2.Enabled) {
-                    for(int i = 0; i < Polygons2.Count; i++) {
-                        for(int j = 0; j < Polygons2[i].Side.Length; j++) {
-                            var item = Polygons2[i].Side[j];
+            if(rectangleLayer.Visible) {
+                if(rectangleLayer.Enabled) {
+                    for(int i = 0; i < rectangleLayer.Count; i++) {
+                        for(int j = 0; j < rectangleLayer[i].Side.Length; j++) {
+                            var item = rectangleLayer[i].Side[j];
                             if(item.Visible) {
                                 if(item.Enabled) {
                                     float distance = DistanceToSegment(point, item);

@@ -23,15 +23,15 @@ namespace App.Drawing
         {
             int result = -1;
 
-            if( Segments.Visible == true && Segments.Enabled == true )
+            if( lineLayer.Visible == true && lineLayer.Enabled == true )
             {
                 bool hasHighLight = false;
                 float minDistance = float.MaxValue;
 
                 // Strict "<" keeps the earliest index when two segments are exactly equally close.
-                for( int i = 0 ; i < Segments.Count ; i++ )
+                for( int i = 0 ; i < lineLayer.Count ; i++ )
                 {
-                    LineAnnotation line = Segments[ i ];
+                    LineAnnotation line = lineLayer[ i ];
 
                     if( line.Visible == true && line.Enabled == true )
                     {
@@ -55,9 +55,9 @@ namespace App.Drawing
                 // wins.
                 if( hasHighLight )
                 {
-                    for( int i = 0 ; i < Segments.Count ; i++ )
+                    for( int i = 0 ; i < lineLayer.Count ; i++ )
                     {
-                        LineAnnotation line = Segments[ i ];
+                        LineAnnotation line = lineLayer[ i ];
 
                         if( line.Visible == true && line.Enabled == true && line.HighLight == true )
                         {
@@ -75,20 +75,20 @@ namespace App.Drawing
 
         /// <summary>
         /// Like HitSegment, but each polyline is tested by all of its lines. The result is the
-        /// polyline's index in Polylines2, not the index of the line that was hit.
+        /// polyline's index in polylineLayer, not the index of the line that was hit.
         /// </summary>
-        int HitLineShape( System.Drawing.PointF point )
+        int HitPolyline( System.Drawing.PointF point )
         {
             int result = -1;
 
-            if( Polylines2.Visible == true && Polylines2.Enabled == true )
+            if( polylineLayer.Visible == true && polylineLayer.Enabled == true )
             {
                 bool hasHighLight = false;
                 float minDistance = float.MaxValue;
 
-                for( int i = 0 ; i < Polylines2.Count ; i++ )
+                for( int i = 0 ; i < polylineLayer.Count ; i++ )
                 {
-                    Polyline polyline = Polylines2[ i ];
+                    Polyline polyline = polylineLayer[ i ];
 
                     if( polyline.Visible == true && polyline.Enabled == true )
                     {
@@ -112,9 +112,9 @@ namespace App.Drawing
 
                 if( hasHighLight )
                 {
-                    for( int i = 0 ; i < Polylines2.Count ; i++ )
+                    for( int i = 0 ; i < polylineLayer.Count ; i++ )
                     {
-                        Polyline polyline = Polylines2[ i ];
+                        Polyline polyline = polylineLayer[ i ];
 
                         if( polyline.Visible == true && polyline.Enabled == true && polyline.HighLight == true )
                         {
@@ -275,7 +275,7 @@ namespace App.Drawing
         /// Builds a segment of the given length that starts at the lines' crossing and points along
         /// the bisector of the two rays. Returns null when the lines do not intersect.
         /// </summary>
-        public LineAnnotation CreateArcSegment( LineAnnotation first, LineAnnotation second, float length )
+        public LineAnnotation CreateBisector( LineAnnotation first, LineAnnotation second, float length )
         {
             System.Drawing.PointF crossing = first.IntersectionPoint( second, true );
 
@@ -345,13 +345,13 @@ namespace App.Drawing
         {
             int result = -1;
 
-            if( Polygons2.Visible == true && Polygons2.Enabled == true )
+            if( rectangleLayer.Visible == true && rectangleLayer.Enabled == true )
             {
                 bool hasHighLight = false;
 
-                for( int i = 0 ; i < Polygons2.Count ; i++ )
+                for( int i = 0 ; i < rectangleLayer.Count ; i++ )
                 {
-                    AnnotationBox box = Polygons2[ i ];
+                    AnnotationBox box = rectangleLayer[ i ];
 
                     if( box.Visible == true && box.Enabled == true )
                     {
@@ -365,9 +365,9 @@ namespace App.Drawing
 
                 if( hasHighLight )
                 {
-                    for( int i = 0 ; i < Polygons2.Count ; i++ )
+                    for( int i = 0 ; i < rectangleLayer.Count ; i++ )
                     {
-                        AnnotationBox box = Polygons2[ i ];
+                        AnnotationBox box = rectangleLayer[ i ];
 
                         if( box.Visible == true && box.Enabled == true && box.HighLight == true )
                         {
@@ -388,13 +388,13 @@ namespace App.Drawing
         {
             int result = -1;
 
-            if( Outlines.Visible == true && Outlines.Enabled == true )
+            if( polygonLayer.Visible == true && polygonLayer.Enabled == true )
             {
                 bool hasHighLight = false;
 
-                for( int i = 0 ; i < Outlines.Count ; i++ )
+                for( int i = 0 ; i < polygonLayer.Count ; i++ )
                 {
-                    Polygon polygon = Outlines[ i ];
+                    Polygon polygon = polygonLayer[ i ];
 
                     if( polygon.Visible == true && polygon.Enabled == true )
                     {
@@ -408,9 +408,9 @@ namespace App.Drawing
 
                 if( hasHighLight )
                 {
-                    for( int i = 0 ; i < Outlines.Count ; i++ )
+                    for( int i = 0 ; i < polygonLayer.Count ; i++ )
                     {
-                        Polygon polygon = Outlines[ i ];
+                        Polygon polygon = polygonLayer[ i ];
 
                         if( polygon.Visible == true && polygon.Enabled == true && polygon.HighLight == true )
                         {
@@ -428,20 +428,20 @@ namespace App.Drawing
         /// Hit-tests text annotations against their measured bounds, using the same last-match and
         /// highlight precedence as the shape tests.
         /// </summary>
-        int HitRotatedShape( System.Drawing.PointF point )
+        int HitString( System.Drawing.PointF point )
         {
             int result = -1;
 
-            if( Images.Visible == true && Images.Enabled == true )
+            if( stringLayer.Visible == true && stringLayer.Enabled == true )
             {
                 bool hasHighLight = false;
                 // One Graphics is created for all measurements and disposed once at the end of the
                 // branch.
                 System.Drawing.Graphics graphics = this.CreateGraphics();
 
-                for( int i = 0 ; i < Images.Count ; i++ )
+                for( int i = 0 ; i < stringLayer.Count ; i++ )
                 {
-                    TextAnnotation text = Images[ i ];
+                    TextAnnotation text = stringLayer[ i ];
 
                     if( text.Visible == true && text.Enabled == true )
                     {
@@ -475,9 +475,9 @@ namespace App.Drawing
 
                 if( hasHighLight )
                 {
-                    for( int i = 0 ; i < Images.Count ; i++ )
+                    for( int i = 0 ; i < stringLayer.Count ; i++ )
                     {
-                        TextAnnotation text = Images[ i ];
+                        TextAnnotation text = stringLayer[ i ];
 
                         if( text.Visible == true && text.Enabled == true && text.HighLight == true )
                         {

@@ -13,7 +13,7 @@ namespace App.Drawing
 		public delegate void SelectedHandler(object sender, IndexCancelEventArgs e);
 		public delegate void TrimmingEventHandler(object sender, LineArcEventArgs e);
 		public delegate void MeasuringEventHandler(object sender, ResultEventArgs e);
-		private int FindNearestItem(PointF point)
+		private int FindNearestDimensionIndex(PointF point)
 		{
 			int nearest = -1;
 			if (!dimensions.Visible || !dimensions.Enabled)
@@ -92,87 +92,87 @@ namespace App.Drawing
 		public void ClearHighlights()
 		{
 			int index;
-			for (index = 0; index < labels.Count; index++)
+			for (index = 0; index < baseLineLayer.Count; index++)
 			{
-				if (labels[index].HighLight)
+				if (baseLineLayer[index].HighLight)
 				{
-					labels[index].HighLight = false;
+					baseLineLayer[index].HighLight = false;
 				}
 			}
-			for (index = 0; index < Markers.Count; index++)
+			for (index = 0; index < pointLayer.Count; index++)
 			{
-				if (Markers[index].HighLight)
+				if (pointLayer[index].HighLight)
 				{
-					Markers[index].HighLight = false;
+					pointLayer[index].HighLight = false;
 				}
 			}
-			for (index = 0; index < Segments.Count; index++)
+			for (index = 0; index < lineLayer.Count; index++)
 			{
-				if (Segments[index].HighLight)
+				if (lineLayer[index].HighLight)
 				{
-					Segments[index].HighLight = false;
+					lineLayer[index].HighLight = false;
 				}
 			}
-			for (index = 0; index < Circles2.Count; index++)
+			for (index = 0; index < circleLayer.Count; index++)
 			{
-				if (Circles2[index].HighLight)
+				if (circleLayer[index].HighLight)
 				{
-					Circles2[index].HighLight = false;
+					circleLayer[index].HighLight = false;
 				}
 			}
-			for (index = 0; index < Curves.Count; index++)
+			for (index = 0; index < arcLayer.Count; index++)
 			{
-				if (Curves[index].HighLight)
+				if (arcLayer[index].HighLight)
 				{
-					Curves[index].HighLight = false;
+					arcLayer[index].HighLight = false;
 				}
 			}
-			for (index = 0; index < Polygons2.Count; index++)
+			for (index = 0; index < rectangleLayer.Count; index++)
 			{
-				if (Polygons2[index].HighLight)
+				if (rectangleLayer[index].HighLight)
 				{
-					Polygons2[index].HighLight = false;
+					rectangleLayer[index].HighLight = false;
 				}
 			}
-			for (index = 0; index < Outlines.Count; index++)
+			for (index = 0; index < polygonLayer.Count; index++)
 			{
-				if (Outlines[index].HighLight)
+				if (polygonLayer[index].HighLight)
 				{
-					Outlines[index].HighLight = false;
+					polygonLayer[index].HighLight = false;
 				}
 			}
-			for (index = 0; index < Images.Count; index++)
+			for (index = 0; index < stringLayer.Count; index++)
 			{
-				if (Images[index].HighLight)
+				if (stringLayer[index].HighLight)
 				{
-					Images[index].HighLight = false;
+					stringLayer[index].HighLight = false;
 				}
 			}
 		}
 		private void ClearAllItems()
 		{
-			Lines2.Clear();
-			labels.Clear();
-			Markers.Clear();
-			Segments.Clear();
-			Polylines2.Clear();
-			Circles2.Clear();
-			Curves.Clear();
-			Polygons2.Clear();
-			Outlines.Clear();
-			Images.Clear();
+			gridLineLayer.Clear();
+			baseLineLayer.Clear();
+			pointLayer.Clear();
+			lineLayer.Clear();
+			polylineLayer.Clear();
+			circleLayer.Clear();
+			arcLayer.Clear();
+			rectangleLayer.Clear();
+			polygonLayer.Clear();
+			stringLayer.Clear();
 			dimensions.Clear();
 			selectedTexts.Clear();
 			selectedLines.Clear();
-			selectedArcs.Clear();
+			guideRectangles.Clear();
 			selectedCurves.Clear();
 		}
 		private void ClearHoverItems()
 		{
-			hoverTexts.Clear();
-			hoverLines.Clear();
-			hoverMarkers.Clear();
-			anchorItems.Clear();
+			pickedPoints.Clear();
+			pickedLines.Clear();
+			stringBuffer.Clear();
+			zoomCorners.Clear();
 		}
 	}
 }

@@ -11,39 +11,39 @@ namespace App.Drawing
         #region Layers and selections
         public ItemList Points
         {
-            get { return Markers; }
+            get { return pointLayer; }
         }
         public LineCollection Lines
         {
-            get { return Segments; }
+            get { return lineLayer; }
         }
         public RectangleCollection Rectangles
         {
-            get { return Polygons2; }
+            get { return rectangleLayer; }
         }
         public PolygonCollection Polygons
         {
-            get { return Outlines; }
+            get { return polygonLayer; }
         }
         public EntityCollection Strings
         {
-            get { return Images; }
+            get { return stringLayer; }
         }
         public CircleCollection Circles
         {
-            get { return Circles2; }
+            get { return circleLayer; }
         }
         public ShapeCollection Arcs
         {
-            get { return Curves; }
+            get { return arcLayer; }
         }
         public BaseLineShape BaseLines
         {
-            get { return labels; }
+            get { return baseLineLayer; }
         }
         public RectangleCollection GuideRectangles
         {
-            get { return selectedArcs; }
+            get { return guideRectangles; }
         }
         public DimensionCollection Dimensions
         {
@@ -51,34 +51,34 @@ namespace App.Drawing
         }
         public ItemList SelectedPoints
         {
-            get { return leaderHost; }
+            get { return pointSelection; }
         }
         public LineCollection SelectedLines
         {
-            get { return baseLines; }
+            get { return lineSelection; }
         }
         public RectangleCollection SelectedRectangles
         {
-            get { return markHost; }
+            get { return rectangleSelection; }
         }
         public PolygonCollection SelectedPolygons
         {
-            get { return polygonClipboard; }
+            get { return polygonSelection; }
         }
         public EntityCollection SelectedStrings
         {
-            get { return frameHost; }
+            get { return stringSelection; }
         }
         public DimensionCollection SelectedDimensions
         {
-            get { return gridLines; }
+            get { return dimensionSelection; }
         }
         /// <summary>
         /// The text waiting to be placed by DrawString.
         /// </summary>
         public EntityCollection StringBuffer
         {
-            get { return hoverMarkers; }
+            get { return stringBuffer; }
         }
         #endregion
 
@@ -96,15 +96,15 @@ namespace App.Drawing
         /// </summary>
         public bool Changed
         {
-            get { return dragging; }
-            set { dragging = value; }
+            get { return documentChanged; }
+            set { documentChanged = value; }
         }
         /// <summary>
         /// The job information saved and read with the job file.
         /// </summary>
         public DataChangedHashtable JobInfo
         {
-            get { return drawingState; }
+            get { return jobInfo; }
         }
         public int MaxUndo
         {
@@ -116,8 +116,8 @@ namespace App.Drawing
         /// </summary>
         public bool CheckApplicationName
         {
-            get { return SkipVersionCheck; }
-            set { SkipVersionCheck = value; }
+            get { return checkApplicationName; }
+            set { checkApplicationName = value; }
         }
         public bool RightAngleOnly
         {
@@ -150,17 +150,17 @@ namespace App.Drawing
         /// </summary>
         public void Deselect()
         {
-            gridClipboard.Clear();
-            baseClipboard.Clear();
-            leaderHost.Clear();
-            baseLines.Clear();
-            arrowHeadHost.Clear();
-            circleClipboard.Clear();
-            arcClipboard.Clear();
-            markHost.Clear();
-            polygonClipboard.Clear();
-            frameHost.Clear();
-            gridLines.Clear();
+            gridLineSelection.Clear();
+            baseLineSelection.Clear();
+            pointSelection.Clear();
+            lineSelection.Clear();
+            polylineSelection.Clear();
+            circleSelection.Clear();
+            arcSelection.Clear();
+            rectangleSelection.Clear();
+            polygonSelection.Clear();
+            stringSelection.Clear();
+            dimensionSelection.Clear();
         }
         public void ClearSelectedEntity()
         {
@@ -169,10 +169,10 @@ namespace App.Drawing
 
         /// <summary>
         /// Undoes the last change. The snapshot on top of the undo stack is handed to
-        /// ApplyPendingEdit as if it were a redo, with the undo and redo files swapped; what
-        /// ApplyPendingEdit then keeps for undo is moved on to the redo stack.
+        /// Redo, with the undo and redo files swapped; what
+        /// Redo then keeps for undo is moved on to the redo stack.
         /// </summary>
-        public void Redo()
+        public void Undo()
         {
             if (undoStack.Count == 0)
                 return;
@@ -181,7 +181,7 @@ namespace App.Drawing
             fileName2 = name;
             redoStack.Push(undoStack[undoStack.Count - 1]);
             undoStack.RemoveItemAt(undoStack.Count - 1);
-            ApplyPendingEdit();
+            Redo();
             fileName2 = fileName;
             fileName = name;
             redoStack.Push(undoStack[undoStack.Count - 1]);
@@ -193,20 +193,20 @@ namespace App.Drawing
         /// </summary>
         public void ClearDocument(bool clearHistory)
         {
-            gridLayer.EraseLine();
-            changeLog.EraseFrame();
+            lineRubberBand.EraseLine();
+            frameRubberBand.EraseFrame();
             ClearHoverItems();
             Deselect();
             ZoomAt(new Point(), 1);
             ClearAllItems();
-            drawingState.Clear();
+            jobInfo.Clear();
             BuildGrid();
             if (clearHistory)
             {
                 undoStack.Clear();
                 redoStack.Clear();
             }
-            dragging = false;
+            documentChanged = false;
             Invalidate();
         }
 
@@ -217,26 +217,26 @@ namespace App.Drawing
         private int SelectStretchItems(AnnotationBox box)
         {
             List<PointF> points = new List<PointF>();
-            for (int i = 0; i < Lines2.Count; i++)
-                points.AddRange(new PointF[] { Lines2[i].Start, Lines2[i].End });
-            for (int i = 0; i < labels.Count; i++)
-                points.AddRange(new PointF[] { labels[i].Start, labels[i].End });
-            for (int i = 0; i < Markers.Count; i++)
-                points.Add(Markers[i].Point);
-            for (int i = 0; i < Segments.Count; i++)
-                points.AddRange(new PointF[] { Segments[i].Start, Segments[i].End });
-            for (int i = 0; i < Polylines2.Count; i++)
-                points.AddRange(Polylines2[i].Points);
-            for (int i = 0; i < Circles2.Count; i++)
-                points.Add(Circles2[i].Center);
-            for (int i = 0; i < Curves.Count; i++)
-                points.Add(Curves[i].Center);
-            for (int i = 0; i < Polygons2.Count; i++)
-                points.AddRange(Polygons2[i].Points);
-            for (int i = 0; i < Outlines.Count; i++)
-                points.AddRange(Outlines[i].Points);
-            for (int i = 0; i < Images.Count; i++)
-                points.Add(Images[i].LeftTop);
+            for (int i = 0; i < gridLineLayer.Count; i++)
+                points.AddRange(new PointF[] { gridLineLayer[i].Start, gridLineLayer[i].End });
+            for (int i = 0; i < baseLineLayer.Count; i++)
+                points.AddRange(new PointF[] { baseLineLayer[i].Start, baseLineLayer[i].End });
+            for (int i = 0; i < pointLayer.Count; i++)
+                points.Add(pointLayer[i].Point);
+            for (int i = 0; i < lineLayer.Count; i++)
+                points.AddRange(new PointF[] { lineLayer[i].Start, lineLayer[i].End });
+            for (int i = 0; i < polylineLayer.Count; i++)
+                points.AddRange(polylineLayer[i].Points);
+            for (int i = 0; i < circleLayer.Count; i++)
+                points.Add(circleLayer[i].Center);
+            for (int i = 0; i < arcLayer.Count; i++)
+                points.Add(arcLayer[i].Center);
+            for (int i = 0; i < rectangleLayer.Count; i++)
+                points.AddRange(rectangleLayer[i].Points);
+            for (int i = 0; i < polygonLayer.Count; i++)
+                points.AddRange(polygonLayer[i].Points);
+            for (int i = 0; i < stringLayer.Count; i++)
+                points.Add(stringLayer[i].LeftTop);
             for (int i = 0; i < dimensions.Count; i++)
                 points.AddRange(new PointF[] { dimensions[i].Start, dimensions[i].End });
             Vertices.Clear();
@@ -260,12 +260,12 @@ namespace App.Drawing
             List<PointF> candidates = new List<PointF>();
             int index;
             if (SnapPointObject && (index = FindNearestPointIndex(model)) >= 0)
-                candidates.Add(Markers[index].Point);
+                candidates.Add(pointLayer[index].Point);
             if (SnapRectangleVertex && (index = HitRectangleShape(model)) >= 0)
-                candidates.AddRange(Polygons2[index].Points);
+                candidates.AddRange(rectangleLayer[index].Points);
             if (SnapPolygonVertex && (index = HitPolygonShape(model)) >= 0)
-                candidates.AddRange(Outlines[index].Points);
-            if (SnapDimensionEnd && (index = FindNearestItem(model)) >= 0)
+                candidates.AddRange(polygonLayer[index].Points);
+            if (SnapDimensionEnd && (index = FindNearestDimensionIndex(model)) >= 0)
                 candidates.AddRange(new PointF[] { dimensions[index].Start, dimensions[index].End });
             foreach (PointF candidate in candidates)
                 if (Distance(model, candidate) < Distance(model, point))
@@ -298,30 +298,30 @@ namespace App.Drawing
         // The layers are painted with each shape's own colour, width and style, so a highlighted
         // shape shows in its highlight colour; the selection and pick lists are painted over them
         // with the list's colour, width and style. Hidden lists and shapes are skipped.
-        private void DrawMarkers(Graphics g) { PaintPoints(g, Markers, true); }
-        private void DrawSegments(Graphics g) { PaintLines(g, Segments, true); }
-        private void DrawPolylines(Graphics g) { PaintPolylines(g, Polylines2, true); }
-        private void DrawCircles(Graphics g) { PaintCircles(g, Circles2, true); }
-        private void DrawCurves(Graphics g) { PaintArcs(g, Curves, true); }
-        private void DrawPolygons(Graphics g) { PaintRectangles(g, Polygons2, true); }
-        private void DrawOutlines(Graphics g) { PaintPolygons(g, Outlines, true); }
-        private void DrawImages(Graphics g) { PaintTexts(g, Images, true); }
+        private void DrawPoints(Graphics g) { PaintPoints(g, pointLayer, true); }
+        private void DrawLines(Graphics g) { PaintLines(g, lineLayer, true); }
+        private void DrawPolylines(Graphics g) { PaintPolylines(g, polylineLayer, true); }
+        private void DrawCircles(Graphics g) { PaintCircles(g, circleLayer, true); }
+        private void DrawArcs(Graphics g) { PaintArcs(g, arcLayer, true); }
+        private void DrawRectangles(Graphics g) { PaintRectangles(g, rectangleLayer, true); }
+        private void DrawPolygons(Graphics g) { PaintPolygons(g, polygonLayer, true); }
+        private void DrawStrings(Graphics g) { PaintTexts(g, stringLayer, true); }
         private void DrawDimensions(Graphics g) { PaintDimensions(g, dimensions, true); }
-        private void DrawGridSelection(Graphics g) { PaintLines(g, gridClipboard, false); }
-        private void DrawBaseSelection(Graphics g) { PaintLines(g, baseClipboard, false); }
-        private void DrawLeaders(Graphics g) { PaintPoints(g, leaderHost, false); }
-        private void DrawBaseLines(Graphics g) { PaintLines(g, baseLines, false); }
-        private void DrawArrowHeads(Graphics g) { PaintPolylines(g, arrowHeadHost, false); }
-        private void DrawCircleSelection(Graphics g) { PaintCircles(g, circleClipboard, false); }
-        private void DrawArcSelection(Graphics g) { PaintArcs(g, arcClipboard, false); }
-        private void DrawMarks(Graphics g) { PaintRectangles(g, markHost, false); }
-        private void DrawPolygonSelection(Graphics g) { PaintPolygons(g, polygonClipboard, false); }
-        private void DrawFrames(Graphics g) { PaintTexts(g, frameHost, false); }
-        private void DrawGridLines(Graphics g) { PaintDimensions(g, gridLines, false); }
-        private void DrawCursor(Graphics g) { PaintPoints(g, anchorItems, false); }
-        private void DrawRubberBand(Graphics g) { PaintLines(g, hoverLines, false); }
-        private void DrawSnapPoint(Graphics g) { PaintPoints(g, hoverTexts, false); }
-        private void DrawOverlay(Graphics g) { PaintRectangles(g, selectedArcs, false); }
+        private void DrawGridSelection(Graphics g) { PaintLines(g, gridLineSelection, false); }
+        private void DrawBaseSelection(Graphics g) { PaintLines(g, baseLineSelection, false); }
+        private void DrawPointSelection(Graphics g) { PaintPoints(g, pointSelection, false); }
+        private void DrawLineSelection(Graphics g) { PaintLines(g, lineSelection, false); }
+        private void DrawPolylineSelection(Graphics g) { PaintPolylines(g, polylineSelection, false); }
+        private void DrawCircleSelection(Graphics g) { PaintCircles(g, circleSelection, false); }
+        private void DrawArcSelection(Graphics g) { PaintArcs(g, arcSelection, false); }
+        private void DrawRectangleSelection(Graphics g) { PaintRectangles(g, rectangleSelection, false); }
+        private void DrawPolygonSelection(Graphics g) { PaintPolygons(g, polygonSelection, false); }
+        private void DrawStringSelection(Graphics g) { PaintTexts(g, stringSelection, false); }
+        private void DrawDimensionSelection(Graphics g) { PaintDimensions(g, dimensionSelection, false); }
+        private void DrawZoomCorners(Graphics g) { PaintPoints(g, zoomCorners, false); }
+        private void DrawPickedLines(Graphics g) { PaintLines(g, pickedLines, false); }
+        private void DrawPickedPoints(Graphics g) { PaintPoints(g, pickedPoints, false); }
+        private void DrawGuideRectangles(Graphics g) { PaintRectangles(g, guideRectangles, false); }
 
         private void PaintPoints(Graphics g, ItemList points, bool own)
         {
@@ -511,7 +511,7 @@ namespace App.Drawing
                 if (own)
                     brush.Color = text.Color;
                 // The text hangs from LeftTop and turns about it; a text at 90 degrees runs
-                // upwards from that point, as HitRotatedShape measures it.
+                // upwards from that point, as HitString measures it.
                 Point location = ToDevicePoint(text.LeftTop);
                 GraphicsState state = g.Save();
                 g.TranslateTransform(location.X, location.Y);

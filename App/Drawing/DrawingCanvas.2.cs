@@ -44,27 +44,27 @@ namespace App.Drawing
                 dataSet = new DataSet(StringDecoder.Decode("͙ϺӶӥءמѡݿΛءԛӝԁצړϣ櫮맸碰騌"));
                 systemInfoTable = BuildSystemInfoTable();
                 settingsTable = BuildSettingsTable();
-                linesTable = Lines2.ToDataTable();
-                labelsTable = labels.ToDataTable();
-                labelsInfoTable = labels.InfoToDataTable();
-                markersTable = Markers.ToDataTable();
-                markersInfoTable = Markers.InfoToDataTable();
-                segmentsTable = Segments.ToDataTable();
-                segmentsInfoTable = Segments.InfoToDataTable();
-                polylinesTable = Polylines2.ToDataTable();
-                polylinesDetailTable = Polylines2.PointsToDataTable();
-                polylinesInfoTable = Polylines2.InfoToDataTable();
-                circlesTable = Circles2.ToDataTable();
-                circlesInfoTable = Circles2.InfoToDataTable();
-                curvesTable = Curves.ToDataTable();
-                curvesInfoTable = Curves.InfoToDataTable();
-                polygonsTable = Polygons2.ToDataTable();
-                polygonsInfoTable = Polygons2.InfoToDataTable();
-                outlinesStyleTable = Outlines.ToStyleDataTable();
-                outlinesPointsTable = Outlines.ToPointsDataTable();
-                outlinesInfoTable = Outlines.ToInfoDataTable();
-                imagesTable = Images.ToDataTable();
-                imagesInfoTable = Images.ToDataTableWithInfo();
+                linesTable = gridLineLayer.ToDataTable();
+                labelsTable = baseLineLayer.ToDataTable();
+                labelsInfoTable = baseLineLayer.InfoToDataTable();
+                markersTable = pointLayer.ToDataTable();
+                markersInfoTable = pointLayer.InfoToDataTable();
+                segmentsTable = lineLayer.ToDataTable();
+                segmentsInfoTable = lineLayer.InfoToDataTable();
+                polylinesTable = polylineLayer.ToDataTable();
+                polylinesDetailTable = polylineLayer.PointsToDataTable();
+                polylinesInfoTable = polylineLayer.InfoToDataTable();
+                circlesTable = circleLayer.ToDataTable();
+                circlesInfoTable = circleLayer.InfoToDataTable();
+                curvesTable = arcLayer.ToDataTable();
+                curvesInfoTable = arcLayer.InfoToDataTable();
+                polygonsTable = rectangleLayer.ToDataTable();
+                polygonsInfoTable = rectangleLayer.InfoToDataTable();
+                outlinesStyleTable = polygonLayer.ToStyleDataTable();
+                outlinesPointsTable = polygonLayer.ToPointsDataTable();
+                outlinesInfoTable = polygonLayer.ToInfoDataTable();
+                imagesTable = stringLayer.ToDataTable();
+                imagesInfoTable = stringLayer.ToDataTableWithInfo();
                 dimensionsTable = dimensions.ToDataTable();
                 dimensionsInfoTable = dimensions.ToDataTableWithInfo();
                 dataSet.Tables.Add(systemInfoTable);
@@ -104,7 +104,7 @@ namespace App.Drawing
                     undoStack.Clear();
                     redoStack.Clear();
                 }
-                this.dragging = false;
+                this.documentChanged = false;
             }
             catch (Exception exception)
             {
@@ -223,7 +223,7 @@ namespace App.Drawing
                 }
             }
         }
-        public void ExportToFile(string fileName)
+        public void OpenDocument(string fileName)
         {
             this.LoadDocument(fileName, true);
         }

@@ -21,7 +21,7 @@ namespace App.Drawing
 
 			try
 			{
-				measuring = true;
+				suppressChangeEvents = true;
 				
 
 				stream = new FileStream(fileName,FileMode.Open);
@@ -50,7 +50,7 @@ namespace App.Drawing
 				if(dataSet.Tables.Contains(  StringDecoder.Decode("͙ϺӶӥءמѡݿΛءԛӝԁצړϣ櫮맸碰騌")))
 				{
 
-					if(SkipVersionCheck == true)
+					if(checkApplicationName == true)
 					{
 					if (dataSet.Tables[StringDecoder.Decode("͙ϺӶӥءמѡݿΛءԛӝԁצړϣ櫮맸碰騌")].Rows[0][ StringDecoder.Decode("͓ϾӶӢؚטѵܺΘتԉӗԋעڐϜ樥럾庼騿")] .ToString () != Application.ProductName )
 						throw new ApplicationException(StringDecoder.Decode("〷筬㼪篩劫唺⵰扲ㅺ髸悠醽讻歏糹黆殻踨"));
@@ -72,13 +72,13 @@ namespace App.Drawing
 					throw new ArgumentException(  StringDecoder.Decode("〬签㼰篳毊唬⵰扞ㅾ髫悄醯讥歟繡黦殫媂義蠇蒶"));
 				}
 				
-				gridLayer.EraseLine();
-				changeLog.EraseFrame();
+				lineRubberBand.EraseLine();
+				frameRubberBand.EraseFrame();
                 ClearHoverItems();
 				ZoomAt(new Point(), 1);
 				ClearAllItems();
 
-				drawingState.Clear();
+				jobInfo.Clear();
 
 				if(clearHistory == true)
 				{
@@ -92,7 +92,7 @@ namespace App.Drawing
 
 					for(int i=0;i<stateTable.Rows.Count;i++)
 					{
-						drawingState.Add(stateTable.Rows[i][StringDecoder.Decode("Hŧɸ")],stateTable.Rows[i][StringDecoder.Decode("͇ϲӱ")]);
+						jobInfo.Add(stateTable.Rows[i][StringDecoder.Decode("Hŧɸ")],stateTable.Rows[i][StringDecoder.Decode("͇ϲӱ")]);
 					}
 
 					stateTable.Dispose();
@@ -123,7 +123,7 @@ namespace App.Drawing
 							if(view[i][StringDecoder.Decode("͋ϺӸӄ")] != System.DBNull.Value)
 								line.Locked = Convert.ToBoolean(view[i][StringDecoder.Decode("͋ϺӸӄ")]);
 						}
-						Lines2.Add(line);
+						gridLineLayer.Add(line);
 
 						if(start.X > Min)
 							Min = start.X;
@@ -137,10 +137,10 @@ namespace App.Drawing
 					}
 
 
-					ZoomLevel = Min;
-					ZoomTarget = Max;
-					BaseScale = ZoomLevel;
-					TargetScale = ZoomTarget;
+					xMax = Min;
+					yMax = Max;
+					homeXMax = xMax;
+					homeYMax = yMax;
 					view.Dispose();
 				}
 
@@ -177,7 +177,7 @@ namespace App.Drawing
 							if(view[i][StringDecoder.Decode("͋ϺӸӄ")] != System.DBNull.Value)
 								line.Locked = Convert.ToBoolean(view[i][StringDecoder.Decode("͋ϺӸӄ")]);
 						}
-						labels.Add(line);
+						baseLineLayer.Add(line);
 				
 
 					}
@@ -186,7 +186,7 @@ namespace App.Drawing
 					{
 						DataTable infoTable = dataSet.Tables[StringDecoder.Decode("輶蘒跩踇過穻跣ⶵ贺")];
 
-						for(int i=0;i<labels.Count;i++)
+						for(int i=0;i<baseLineLayer.Count;i++)
 						{
 							string filter = StringDecoder.Decode("LŪɧͧѹ") + "=" +  i.ToString();
 
@@ -194,7 +194,7 @@ namespace App.Drawing
 
 							for(int j=0;j<rows.Length;j++)
 							{
-								labels[i].Info.Put(rows[j][StringDecoder.Decode("Hŧɸ")],rows[j][StringDecoder.Decode("͇ϲӱ")]);
+								baseLineLayer[i].Info.Put(rows[j][StringDecoder.Decode("Hŧɸ")],rows[j][StringDecoder.Decode("͇ϲӱ")]);
 							}
 						}
 
@@ -258,7 +258,7 @@ namespace App.Drawing
 							if(view[i][StringDecoder.Decode("͋ϺӸӄ")] != System.DBNull.Value)
 								point.Locked = Convert.ToBoolean(view[i][StringDecoder.Decode("͋ϺӸӄ")]);
 						}
-						Markers.Add(point);
+						pointLayer.Add(point);
 
 					}
 
@@ -266,7 +266,7 @@ namespace App.Drawing
 					{
 						DataTable infoTable = dataSet.Tables[StringDecoder.Decode("輶蘐跬賏难跣ⶵ贺")];
 
-						for(int i=0;i<Markers.Count;i++)
+						for(int i=0;i<pointLayer.Count;i++)
 						{
 							string filter = StringDecoder.Decode("LŪɧͧѹ") + "=" +  i.ToString();
 
@@ -274,7 +274,7 @@ namespace App.Drawing
 
 							for(int j=0;j<rows.Length;j++)
 							{
-								Markers[i].Info.Put(rows[j][StringDecoder.Decode("Hŧɸ")],rows[j][StringDecoder.Decode("͇ϲӱ")]);
+								pointLayer[i].Info.Put(rows[j][StringDecoder.Decode("Hŧɸ")],rows[j][StringDecoder.Decode("͇ϲӱ")]);
 							}
 						}
 
@@ -405,14 +405,14 @@ namespace App.Drawing
 							if(view[i][StringDecoder.Decode("͋ϺӸӄ")] != System.DBNull.Value)
 								line.Locked = Convert.ToBoolean(view[i][StringDecoder.Decode("͋ϺӸӄ")]);
 						}
-						Segments.Add(line);
+						lineLayer.Add(line);
 					}
 
 					if(dataSet.Tables.Contains(  StringDecoder.Decode("輶蘀赡賑难跣ⶵ贺")))
 					{
 						DataTable infoTable = dataSet.Tables[StringDecoder.Decode("輶蘀赡賑难跣ⶵ贺")];
 
-						for(int i=0;i<Segments.Count;i++)
+						for(int i=0;i<lineLayer.Count;i++)
 						{
 							string filter = StringDecoder.Decode("LŪɧͧѹ") + "=" +  i.ToString();
 
@@ -420,7 +420,7 @@ namespace App.Drawing
 
 							for(int j=0;j<rows.Length;j++)
 							{
-								Segments[i].Info.Put(rows[j][StringDecoder.Decode("Hŧɸ")],rows[j][StringDecoder.Decode("͇ϲӱ")]);
+								lineLayer[i].Info.Put(rows[j][StringDecoder.Decode("Hŧɸ")],rows[j][StringDecoder.Decode("͇ϲӱ")]);
 							}
 						}
 
@@ -544,14 +544,14 @@ namespace App.Drawing
 							if(view[i][StringDecoder.Decode("͋ϺӸӄ")] != System.DBNull.Value)
 								polyline.Locked = Convert.ToBoolean(view[i][ StringDecoder.Decode("͋ϺӸӄ")]);
 						}
-						Polylines2.Add(polyline);
+						polylineLayer.Add(polyline);
 					}
 
 					if(dataSet.Tables.Contains(  StringDecoder.Decode("輶蘊赶賵难跣ⶵ贺")))
 					{
 						DataTable infoTable = dataSet.Tables[StringDecoder.Decode("輶蘊赶賵难跣ⶵ贺")];
 
-						for(int i=0;i<Polylines2.Count;i++)
+						for(int i=0;i<polylineLayer.Count;i++)
 						{
 							string filter = StringDecoder.Decode("LŪɧͧѹ") + "=" +  i.ToString();
 
@@ -559,7 +559,7 @@ namespace App.Drawing
 
 							for(int j=0;j<rows.Length;j++)
 							{
-								Polylines2[i].Info.Put(rows[j][StringDecoder.Decode("Hŧɸ")],rows[j][StringDecoder.Decode("͇ϲӱ")]);
+								polylineLayer[i].Info.Put(rows[j][StringDecoder.Decode("Hŧɸ")],rows[j][StringDecoder.Decode("͇ϲӱ")]);
 							}
 						}
 
@@ -597,14 +597,14 @@ namespace App.Drawing
 							if(view[i][StringDecoder.Decode("͋ϺӸӄ")] != System.DBNull.Value)
 								circle.Locked = Convert.ToBoolean(view[i][ StringDecoder.Decode("͋ϺӸӄ")]);
 						}
-						Circles2.Add(circle);
+						circleLayer.Add(circle);
 					}
 
 					if(dataSet.Tables.Contains(  StringDecoder.Decode("輶ҍɶ牗鸢ఘࠄⅻ뀦欑辙㞉幦狕媁㠌☹錶")))
 					{
 						DataTable infoTable = dataSet.Tables[StringDecoder.Decode("輶ҍɶ牗鸢ఘࠄⅻ뀦欑辙㞉幦狕媁㠌☹錶")];
 
-						for(int i=0;i<Circles2.Count;i++)
+						for(int i=0;i<circleLayer.Count;i++)
 						{
 							string filter = StringDecoder.Decode("LŪɧͧѹ") + "=" +  i.ToString();
 
@@ -612,7 +612,7 @@ namespace App.Drawing
 
 							for(int j=0;j<rows.Length;j++)
 							{
-								Circles2[i].Info.Put(rows[j][StringDecoder.Decode("Hŧɸ")],rows[j][StringDecoder.Decode("͇ϲӱ")]);
+								circleLayer[i].Info.Put(rows[j][StringDecoder.Decode("Hŧɸ")],rows[j][StringDecoder.Decode("͇ϲӱ")]);
 							}
 						}
 
@@ -662,7 +662,7 @@ namespace App.Drawing
 							if(view[i][StringDecoder.Decode("͋ϺӸӄ")] != System.DBNull.Value)
 								arc.Locked = Convert.ToBoolean(view[i][ StringDecoder.Decode("͋ϺӸӄ")]);
 						}
-						Curves.AddShape(arc);
+						arcLayer.AddShape(arc);
 						
 					}
 
@@ -670,7 +670,7 @@ namespace App.Drawing
 					{
 						DataTable infoTable = dataSet.Tables[StringDecoder.Decode("輶ң鞨胦Բ۔欨賎赥迾")];
 
-						for(int i=0;i<Curves.Count;i++)
+						for(int i=0;i<arcLayer.Count;i++)
 						{
 							string filter = StringDecoder.Decode("LŪɧͧѹ") + "=" +  i.ToString();
 
@@ -678,7 +678,7 @@ namespace App.Drawing
 
 							for(int j=0;j<rows.Length;j++)
 							{
-								Curves[i].Info.Put(rows[j][StringDecoder.Decode("Hŧɸ")],rows[j][StringDecoder.Decode("͇ϲӱ")]);
+								arcLayer[i].Info.Put(rows[j][StringDecoder.Decode("Hŧɸ")],rows[j][StringDecoder.Decode("͇ϲӱ")]);
 							}
 						}
 
@@ -722,7 +722,7 @@ namespace App.Drawing
 							if(view[i][StringDecoder.Decode("͋ϺӸӄ")] != System.DBNull.Value)
 								box.Locked = Convert.ToBoolean(view[i][ StringDecoder.Decode("͋ϺӸӄ")]);
 						}
-						Polygons2.Add(box);
+						rectangleLayer.Add(box);
 
 					}
 
@@ -730,7 +730,7 @@ namespace App.Drawing
 					{
 						DataTable infoTable = dataSet.Tables[StringDecoder.Decode("輶粌梐遤跭跫ᦥ㲴㽒ヽ铓㹅鶆罤ᘦᆞ內ᛌ픴ἒ")];
 
-						for(int i=0;i<Polygons2.Count;i++)
+						for(int i=0;i<rectangleLayer.Count;i++)
 						{
 							string filter = StringDecoder.Decode("LŪɧͧѹ") + "=" +  i.ToString();
 
@@ -738,7 +738,7 @@ namespace App.Drawing
 
 							for(int j=0;j<rows.Length;j++)
 							{
-								Polygons2[i].Info.Put(rows[j][StringDecoder.Decode("Hŧɸ")],rows[j][StringDecoder.Decode("͇ϲӱ")]);
+								rectangleLayer[i].Info.Put(rows[j][StringDecoder.Decode("Hŧɸ")],rows[j][StringDecoder.Decode("͇ϲӱ")]);
 							}
 						}
 
@@ -785,14 +785,14 @@ namespace App.Drawing
 							if(view[i][StringDecoder.Decode("͋ϺӸӄ")] != System.DBNull.Value)
 								polygon.Locked = Convert.ToBoolean(view[i][ StringDecoder.Decode("͋ϺӸӄ")]);
 						}
-						Outlines.Add(polygon);
+						polygonLayer.Add(polygon);
 					}
 
 					if(dataSet.Tables.Contains(  StringDecoder.Decode("輶蘏赤賏难跣ⶵ贺")))
 					{
 						DataTable infoTable = dataSet.Tables[StringDecoder.Decode("輶蘏赤賏难跣ⶵ贺")];
 
-						for(int i=0;i<Outlines.Count;i++)
+						for(int i=0;i<polygonLayer.Count;i++)
 						{
 							string filter = StringDecoder.Decode("LŪɧͧѹ") + "=" +  i.ToString();
 
@@ -800,7 +800,7 @@ namespace App.Drawing
 
 							for(int j=0;j<rows.Length;j++)
 							{
-								Outlines[i].Info.Put(rows[j][StringDecoder.Decode("Hŧɸ")],rows[j][StringDecoder.Decode("͇ϲӱ")]);
+								polygonLayer[i].Info.Put(rows[j][StringDecoder.Decode("Hŧɸ")],rows[j][StringDecoder.Decode("͇ϲӱ")]);
 							}
 						}
 
@@ -843,14 +843,14 @@ namespace App.Drawing
 							if(view[i][StringDecoder.Decode("͋ϺӸӄ")] != System.DBNull.Value)
 								textItem.Locked = Convert.ToBoolean(view[i][ StringDecoder.Decode("͋ϺӸӄ")]);
 						}
-						Images.Add(textItem);
+						stringLayer.Add(textItem);
 					}
 
 					if(dataSet.Tables.Contains(  StringDecoder.Decode("輶蘓赑跬賾难跣ⶵ贺")))
 					{
 						DataTable infoTable = dataSet.Tables[StringDecoder.Decode("輶蘓赑跬賾难跣ⶵ贺")];
 
-						for(int i=0;i<Images.Count;i++)
+						for(int i=0;i<stringLayer.Count;i++)
 						{
 							string filter = StringDecoder.Decode("LŪɧͧѹ") + "=" +  i.ToString();
 
@@ -858,7 +858,7 @@ namespace App.Drawing
 
 							for(int j=0;j<rows.Length;j++)
 							{
-								Images[i].Info.Put(rows[j][StringDecoder.Decode("Hŧɸ")],rows[j][StringDecoder.Decode("͇ϲӱ")]);
+								stringLayer[i].Info.Put(rows[j][StringDecoder.Decode("Hŧɸ")],rows[j][StringDecoder.Decode("͇ϲӱ")]);
 							}
 						}
 
@@ -1006,9 +1006,9 @@ namespace App.Drawing
 				if(stream!=null)
 					stream.Close();
 
-				OffsetX2 = BaseOffsetX;
-				OffsetY2 = BaseOffsetY;
-				measuring = false;
+				viewOffsetX = BaseOffsetX;
+				viewOffsetY = BaseOffsetY;
+				suppressChangeEvents = false;
 
 				if(clearHistory == true)
 				{
@@ -1016,7 +1016,7 @@ namespace App.Drawing
 					redoStack.Clear();
 				}
 
-				dragging = false;
+				documentChanged = false;
 				this.Invalidate();
 			}
 		}

@@ -47,7 +47,7 @@ namespace App.Drawing
 				{
 
 					// プロダクト
-					if (SkipVersionCheck)
+					if (checkApplicationName)
 					{
 						if (dataSet.Tables["プリファレンス"].Rows[0]["プロダクト"].ToString() !=
 											Application.ProductName)
@@ -116,11 +116,11 @@ namespace App.Drawing
 				{
 					PointF point = Vertices[i];
 
-					if (Lines2.Visible && Lines2.Enabled)
+					if (gridLineLayer.Visible && gridLineLayer.Enabled)
 					{
-						for (int j = 0; j < Lines2.Count; ++j)
+						for (int j = 0; j < gridLineLayer.Count; ++j)
 						{
-							LineAnnotation annotation = Lines2[j];
+							LineAnnotation annotation = gridLineLayer[j];
 							if (annotation.Visible && annotation.Enabled)
 							{
 
@@ -137,11 +137,11 @@ namespace App.Drawing
 						}
 					}
 
-					if (labels.Visible && labels.Enabled)
+					if (baseLineLayer.Visible && baseLineLayer.Enabled)
 					{
-						for (int j = 0; j < labels.Count; ++j)
+						for (int j = 0; j < baseLineLayer.Count; ++j)
 						{
-							LineAnnotation label = labels[j];
+							LineAnnotation label = baseLineLayer[j];
 							if (label.Visible)
 							{
 								if (label.Enabled && label.Enabled)
@@ -163,11 +163,11 @@ namespace App.Drawing
 						}
 					}
 
-					if (Markers.Visible && Markers.Enabled)
+					if (pointLayer.Visible && pointLayer.Enabled)
 					{
-						for (int j = 0; j < Markers.Count; ++j)
+						for (int j = 0; j < pointLayer.Count; ++j)
 						{
-							PointItem marker = Markers[j];
+							PointItem marker = pointLayer[j];
 							if (marker.Visible)
 							{
 								if (marker.Enabled && marker.Enabled)
@@ -181,11 +181,11 @@ namespace App.Drawing
 					}
 
 					// 直線
-					if (Segments.Visible && Segments.Enabled)
+					if (lineLayer.Visible && lineLayer.Enabled)
 					{
-						for (int j = 0; j < Segments.Count; ++j)
+						for (int j = 0; j < lineLayer.Count; ++j)
 						{
-							LineAnnotation line = Segments[j];
+							LineAnnotation line = lineLayer[j];
 							if (line.Visible)
 							{
 								if (line.Enabled && line.Enabled)
@@ -206,11 +206,11 @@ namespace App.Drawing
 						}
 					}
 
-					if (Polylines2.Visible && Polylines2.Enabled)
+					if (polylineLayer.Visible && polylineLayer.Enabled)
 					{
-						for (int j = 0; j < Polylines2.Count; ++j)
+						for (int j = 0; j < polylineLayer.Count; ++j)
 						{
-							Polyline polyline = Polylines2[j];
+							Polyline polyline = polylineLayer[j];
 							if (polyline.Visible)
 							{
 								if (polyline.Enabled && polyline.Enabled)
@@ -232,11 +232,11 @@ namespace App.Drawing
 					}
 
 					// 円
-					if (Circles2.Visible && Circles2.Enabled)
+					if (circleLayer.Visible && circleLayer.Enabled)
 					{
-						for (int j = 0; j < Circles2.Count; ++j)
+						for (int j = 0; j < circleLayer.Count; ++j)
 						{
-							Circle circle = Circles2[j];
+							Circle circle = circleLayer[j];
 							if (circle.Visible)
 							{
 								if (circle.Enabled && circle.Enabled)
@@ -249,11 +249,11 @@ namespace App.Drawing
 						}
 					}
 
-					if (Curves.Visible && Curves.Enabled)
+					if (arcLayer.Visible && arcLayer.Enabled)
 					{
-						for (int j = 0; j < Curves.Count; ++j)
+						for (int j = 0; j < arcLayer.Count; ++j)
 						{
-							ArcShape arc = Curves[j];
+							ArcShape arc = arcLayer[j];
 							if (arc.Visible)
 							{
 								if (arc.Enabled && arc.Enabled)
@@ -272,11 +272,11 @@ namespace App.Drawing
 						}
 					}
 
-					if (Polygons2.Visible && Polygons2.Enabled)
+					if (rectangleLayer.Visible && rectangleLayer.Enabled)
 					{
-						for (int j = 0; j < Polygons2.Count; ++j)
+						for (int j = 0; j < rectangleLayer.Count; ++j)
 						{
-							AnnotationBox box = Polygons2[j];
+							AnnotationBox box = rectangleLayer[j];
 							if (box.Visible)
 							{
 								if (box.Enabled && box.Enabled)
@@ -303,11 +303,11 @@ namespace App.Drawing
 						}
 					}
 
-					if (Outlines.Visible && Outlines.Enabled)
+					if (polygonLayer.Visible && polygonLayer.Enabled)
 					{
-						for (int j = 0; j < Outlines.Count; ++j)
+						for (int j = 0; j < polygonLayer.Count; ++j)
 						{
-							Polygon polygon = Outlines[j];
+							Polygon polygon = polygonLayer[j];
 							if (polygon.Visible)
 							{
 								if (polygon.Enabled && polygon.Enabled)
@@ -326,11 +326,11 @@ namespace App.Drawing
 						}
 					}
 
-					if (Images.Visible && Images.Enabled)
+					if (stringLayer.Visible && stringLayer.Enabled)
 					{
-						for (int j = 0; j < Images.Count; ++j)
+						for (int j = 0; j < stringLayer.Count; ++j)
 						{
-							TextAnnotation text = Images[j];
+							TextAnnotation text = stringLayer[j];
 							if (text.Visible && text.Enabled)
 							{
 								if (text.LeftTop.Equals(point))
@@ -390,24 +390,24 @@ namespace App.Drawing
 			{
 				if (scaleChange == 1)
 				{
-					ZoomLevel = BaseScale;
-					ZoomTarget = TargetScale;
-					OffsetX2 = BaseOffsetX;
-					OffsetY2 = BaseOffsetY;
+					xMax = homeXMax;
+					yMax = homeYMax;
+					viewOffsetX = BaseOffsetX;
+					viewOffsetY = BaseOffsetY;
 					ScaleFactor = 1;
 				}
 				else
 				{
 					PointF image = ToModelPoint(pt);
-					ZoomLevel /= scaleChange;
-					ZoomTarget /= scaleChange;
-					if (ZoomLevel < 0.1f)
-						ZoomLevel = 0.1f;
-					if (ZoomLevel > 10000000)
-						ZoomLevel = 10000000;
-					OffsetX2 = image.X - ToModelLength(Width - MarginLeft - MarginRight) / 2f;
-					OffsetY2 = image.Y - ToModelLength(Height - MarginTop - MarginBottom) / 2f;
-					ScaleFactor = BaseScale / ZoomLevel;
+					xMax /= scaleChange;
+					yMax /= scaleChange;
+					if (xMax < 0.1f)
+						xMax = 0.1f;
+					if (xMax > 10000000)
+						xMax = 10000000;
+					viewOffsetX = image.X - ToModelLength(Width - MarginLeft - MarginRight) / 2f;
+					viewOffsetY = image.Y - ToModelLength(Height - MarginTop - MarginBottom) / 2f;
+					ScaleFactor = homeXMax / xMax;
 				}
 				Refresh();
 			}
@@ -422,8 +422,8 @@ namespace App.Drawing
 		// ************************************************************
 		public void Pan(float dX, float dY)
 		{
-			OffsetX2 += dX;
-			OffsetY2 += dY;
+			viewOffsetX += dX;
+			viewOffsetY += dY;
 			Refresh();
 		}
 
@@ -446,17 +446,17 @@ namespace App.Drawing
 				graphics.TextRenderingHint = TextRenderingHint.AntiAlias;
 			}
 
-			DrawStrokes(graphics);
-			DrawSegments(graphics);
-			DrawOutlines(graphics);
-			DrawLabels(graphics);
-			DrawCircles(graphics);
-			DrawCurves(graphics);
-			DrawPolylines(graphics);
+			DrawGridLines(graphics);
+			DrawLines(graphics);
 			DrawPolygons(graphics);
-			DrawMarkers(graphics);
+			DrawBaseLines(graphics);
+			DrawCircles(graphics);
+			DrawArcs(graphics);
+			DrawPolylines(graphics);
+			DrawRectangles(graphics);
+			DrawPoints(graphics);
 			DrawDimensions(graphics);
-			DrawImages(graphics);
+			DrawStrings(graphics);
 		}
 		#endregion
 	}

@@ -10,7 +10,7 @@ namespace App.Drawing
     public partial class DrawingCanvas : PictureBox
     {
         #region Constant
-        public void ApplyPendingEdit()
+        public void Redo()
         {
             if (redoStack.Count == 0)
                 return;
@@ -18,187 +18,187 @@ namespace App.Drawing
             // A copy of the snapshot is restored, so the handlers attached below are its only ones.
             switch (redoStack.GetKind(redoStack.Count - 1))
             {
-                case ObjectKind.GridLines: undoStack.Push(Lines2);
-                    Lines2 = (redoStack[redoStack.Count - 1] as GridLineSettings).Clone();
-                    if (Lines2 != null)
+                case ObjectKind.GridLines: undoStack.Push(gridLineLayer);
+                    gridLineLayer = (redoStack[redoStack.Count - 1] as GridLineSettings).Clone();
+                    if (gridLineLayer != null)
                     {
-                        Lines2.Color = (undoStack[undoStack.Count - 1] as GridLineSettings).Color;
-                        Lines2.ShadowColor = (undoStack[undoStack.Count - 1] as GridLineSettings).ShadowColor;
-                        Lines2.Width = (undoStack[undoStack.Count - 1] as GridLineSettings).Width;
-                        Lines2.Style = (undoStack[undoStack.Count - 1] as GridLineSettings).Style;
-                        Lines2.Visible = (undoStack[undoStack.Count - 1] as GridLineSettings).Visible;
-                        Lines2.Enabled = (undoStack[undoStack.Count - 1] as GridLineSettings).Enabled;
-                        Lines2.BeforeChange += new EventHandler(OnStrokesChanged);
-                        Lines2.Changed += new EventHandler(RedrawStrokes);
-                        Lines2.LayerStatusChanged += new EventHandler(RedrawCanvas);
+                        gridLineLayer.Color = (undoStack[undoStack.Count - 1] as GridLineSettings).Color;
+                        gridLineLayer.ShadowColor = (undoStack[undoStack.Count - 1] as GridLineSettings).ShadowColor;
+                        gridLineLayer.Width = (undoStack[undoStack.Count - 1] as GridLineSettings).Width;
+                        gridLineLayer.Style = (undoStack[undoStack.Count - 1] as GridLineSettings).Style;
+                        gridLineLayer.Visible = (undoStack[undoStack.Count - 1] as GridLineSettings).Visible;
+                        gridLineLayer.Enabled = (undoStack[undoStack.Count - 1] as GridLineSettings).Enabled;
+                        gridLineLayer.BeforeChange += new EventHandler(OnGridLinesChanging);
+                        gridLineLayer.Changed += new EventHandler(RedrawGridLines);
+                        gridLineLayer.LayerStatusChanged += new EventHandler(RedrawCanvas);
                     }
                     break;
-                case ObjectKind.BaseLines: undoStack.Push(labels);
-                    labels = (redoStack[redoStack.Count - 1] as BaseLineShape).Clone();
-                    if (labels != null)
+                case ObjectKind.BaseLines: undoStack.Push(baseLineLayer);
+                    baseLineLayer = (redoStack[redoStack.Count - 1] as BaseLineShape).Clone();
+                    if (baseLineLayer != null)
                     {
-                        labels.Color = (undoStack[undoStack.Count - 1] as BaseLineShape).Color;
-                        labels.Width = (undoStack[undoStack.Count - 1] as BaseLineShape).Width;
-                        labels.Style = (undoStack[undoStack.Count - 1] as BaseLineShape).Style;
-                        labels.Font = (undoStack[undoStack.Count - 1] as BaseLineShape).Font;
-                        labels.FontColor = (undoStack[undoStack.Count - 1] as BaseLineShape).FontColor;
-                        labels.Visible = (undoStack[undoStack.Count - 1] as BaseLineShape).Visible;
-                        labels.Enabled = (undoStack[undoStack.Count - 1] as BaseLineShape).Enabled;
-                        labels.ShowName = (undoStack[undoStack.Count - 1] as BaseLineShape).ShowName;
-                        labels.BeforeChange += new EventHandler(OnLabelsChanged);
-                        labels.Changed += new EventHandler(RedrawLabels);
-                        labels.LayerStatusChanged += new EventHandler(RedrawCanvas);
+                        baseLineLayer.Color = (undoStack[undoStack.Count - 1] as BaseLineShape).Color;
+                        baseLineLayer.Width = (undoStack[undoStack.Count - 1] as BaseLineShape).Width;
+                        baseLineLayer.Style = (undoStack[undoStack.Count - 1] as BaseLineShape).Style;
+                        baseLineLayer.Font = (undoStack[undoStack.Count - 1] as BaseLineShape).Font;
+                        baseLineLayer.FontColor = (undoStack[undoStack.Count - 1] as BaseLineShape).FontColor;
+                        baseLineLayer.Visible = (undoStack[undoStack.Count - 1] as BaseLineShape).Visible;
+                        baseLineLayer.Enabled = (undoStack[undoStack.Count - 1] as BaseLineShape).Enabled;
+                        baseLineLayer.ShowName = (undoStack[undoStack.Count - 1] as BaseLineShape).ShowName;
+                        baseLineLayer.BeforeChange += new EventHandler(OnBaseLinesChanging);
+                        baseLineLayer.Changed += new EventHandler(RedrawBaseLines);
+                        baseLineLayer.LayerStatusChanged += new EventHandler(RedrawCanvas);
                     }
                     break;
-                case ObjectKind.Points: undoStack.Push(Markers);
-                    Markers = (redoStack[redoStack.Count - 1] as ItemList).Clone();
-                    if (Markers != null)
+                case ObjectKind.Points: undoStack.Push(pointLayer);
+                    pointLayer = (redoStack[redoStack.Count - 1] as ItemList).Clone();
+                    if (pointLayer != null)
                     {
-                        Markers.Shape = (undoStack[undoStack.Count - 1] as ItemList).Shape;
-                        Markers.Size = (undoStack[undoStack.Count - 1] as ItemList).Size;
-                        Markers.Color = (undoStack[undoStack.Count - 1] as ItemList).Color;
-                        Markers.Width = (undoStack[undoStack.Count - 1] as ItemList).Width;
-                        Markers.Style = (undoStack[undoStack.Count - 1] as ItemList).Style;
-                        Markers.Style = (undoStack[undoStack.Count - 1] as ItemList).Style;
-                        Markers.IsFill = (undoStack[undoStack.Count - 1] as ItemList).IsFill;
-                        Markers.Visible = (undoStack[undoStack.Count - 1] as ItemList).Visible;
-                        Markers.Enabled = (undoStack[undoStack.Count - 1] as ItemList).Enabled;
-                        Markers.BeforeChange += new EventHandler(OnFramesChanged);
-                        Markers.Changed += new EventHandler(RedrawFrames);
-                        Markers.LayerStatusChanged += new EventHandler(RedrawCanvas);
+                        pointLayer.Shape = (undoStack[undoStack.Count - 1] as ItemList).Shape;
+                        pointLayer.Size = (undoStack[undoStack.Count - 1] as ItemList).Size;
+                        pointLayer.Color = (undoStack[undoStack.Count - 1] as ItemList).Color;
+                        pointLayer.Width = (undoStack[undoStack.Count - 1] as ItemList).Width;
+                        pointLayer.Style = (undoStack[undoStack.Count - 1] as ItemList).Style;
+                        pointLayer.Style = (undoStack[undoStack.Count - 1] as ItemList).Style;
+                        pointLayer.IsFill = (undoStack[undoStack.Count - 1] as ItemList).IsFill;
+                        pointLayer.Visible = (undoStack[undoStack.Count - 1] as ItemList).Visible;
+                        pointLayer.Enabled = (undoStack[undoStack.Count - 1] as ItemList).Enabled;
+                        pointLayer.BeforeChange += new EventHandler(OnPointsChanging);
+                        pointLayer.Changed += new EventHandler(RedrawPoints);
+                        pointLayer.LayerStatusChanged += new EventHandler(RedrawCanvas);
                     }
                     break;
-                case ObjectKind.Lines: undoStack.Push(Segments);
-                    Segments = (redoStack[redoStack.Count - 1] as LineCollection).Clone();
-                    if (Segments != null)
+                case ObjectKind.Lines: undoStack.Push(lineLayer);
+                    lineLayer = (redoStack[redoStack.Count - 1] as LineCollection).Clone();
+                    if (lineLayer != null)
                     {
-                        Segments.Color = (undoStack[undoStack.Count - 1] as LineCollection).Color;
-                        Segments.Width = (undoStack[undoStack.Count - 1] as LineCollection).Width;
-                        Segments.Style = (undoStack[undoStack.Count - 1] as LineCollection).Style;
-                        Segments.Layer = (undoStack[undoStack.Count - 1] as LineCollection).Layer;
-                        Segments.Visible = (undoStack[undoStack.Count - 1] as LineCollection).Visible;
-                        Segments.Enabled = (undoStack[undoStack.Count - 1] as LineCollection).Enabled;
-                        Segments.MaxLength = (undoStack[undoStack.Count - 1] as LineCollection).MaxLength;
-                        Segments.MinLength = (undoStack[undoStack.Count - 1] as LineCollection).MinLength;
-                        Segments.StartShape = (undoStack[undoStack.Count - 1] as LineCollection).StartShape;
-                        Segments.EndShape = (undoStack[undoStack.Count - 1] as LineCollection).EndShape;
-                        Segments.StartSize = (undoStack[undoStack.Count - 1] as LineCollection).StartSize;
-                        Segments.EndSize = (undoStack[undoStack.Count - 1] as LineCollection).EndSize;
-                        Segments.StartColor = (undoStack[undoStack.Count - 1] as LineCollection).StartColor;
-                        Segments.EndColor = (undoStack[undoStack.Count - 1] as LineCollection).EndColor;
-                        Segments.StartFill = (undoStack[undoStack.Count - 1] as LineCollection).StartFill;
-                        Segments.EndFill = (undoStack[undoStack.Count - 1] as LineCollection).EndFill;
-                        Segments.StartWidth = (undoStack[undoStack.Count - 1] as LineCollection).StartWidth;
-                        Segments.EndWidth = (undoStack[undoStack.Count - 1] as LineCollection).EndWidth;
-                        Segments.BeforeChange += new EventHandler(OnGuidesChanged);
-                        Segments.Changed += new EventHandler(RedrawGuides);
-                        Segments.LayerStatusChanged += new EventHandler(RedrawCanvas);
+                        lineLayer.Color = (undoStack[undoStack.Count - 1] as LineCollection).Color;
+                        lineLayer.Width = (undoStack[undoStack.Count - 1] as LineCollection).Width;
+                        lineLayer.Style = (undoStack[undoStack.Count - 1] as LineCollection).Style;
+                        lineLayer.Layer = (undoStack[undoStack.Count - 1] as LineCollection).Layer;
+                        lineLayer.Visible = (undoStack[undoStack.Count - 1] as LineCollection).Visible;
+                        lineLayer.Enabled = (undoStack[undoStack.Count - 1] as LineCollection).Enabled;
+                        lineLayer.MaxLength = (undoStack[undoStack.Count - 1] as LineCollection).MaxLength;
+                        lineLayer.MinLength = (undoStack[undoStack.Count - 1] as LineCollection).MinLength;
+                        lineLayer.StartShape = (undoStack[undoStack.Count - 1] as LineCollection).StartShape;
+                        lineLayer.EndShape = (undoStack[undoStack.Count - 1] as LineCollection).EndShape;
+                        lineLayer.StartSize = (undoStack[undoStack.Count - 1] as LineCollection).StartSize;
+                        lineLayer.EndSize = (undoStack[undoStack.Count - 1] as LineCollection).EndSize;
+                        lineLayer.StartColor = (undoStack[undoStack.Count - 1] as LineCollection).StartColor;
+                        lineLayer.EndColor = (undoStack[undoStack.Count - 1] as LineCollection).EndColor;
+                        lineLayer.StartFill = (undoStack[undoStack.Count - 1] as LineCollection).StartFill;
+                        lineLayer.EndFill = (undoStack[undoStack.Count - 1] as LineCollection).EndFill;
+                        lineLayer.StartWidth = (undoStack[undoStack.Count - 1] as LineCollection).StartWidth;
+                        lineLayer.EndWidth = (undoStack[undoStack.Count - 1] as LineCollection).EndWidth;
+                        lineLayer.BeforeChange += new EventHandler(OnLinesChanging);
+                        lineLayer.Changed += new EventHandler(RedrawLines);
+                        lineLayer.LayerStatusChanged += new EventHandler(RedrawCanvas);
                     }
                     break;
-                case ObjectKind.Polylines: undoStack.Push(Polylines2);
-                    Polylines2 = (redoStack[redoStack.Count - 1] as Block).Clone();
-                    if (Polylines2 != null)
+                case ObjectKind.Polylines: undoStack.Push(polylineLayer);
+                    polylineLayer = (redoStack[redoStack.Count - 1] as Block).Clone();
+                    if (polylineLayer != null)
                     {
-                        Polylines2.Color = (undoStack[undoStack.Count - 1] as Block).Color;
-                        Polylines2.Width = (undoStack[undoStack.Count - 1] as Block).Width;
-                        Polylines2.Style = (undoStack[undoStack.Count - 1] as Block).Style;
-                        Polylines2.Layer = (undoStack[undoStack.Count - 1] as Block).Layer;
-                        Polylines2.Visible = (undoStack[undoStack.Count - 1] as Block).Visible;
-                        Polylines2.Enabled = (undoStack[undoStack.Count - 1] as Block).Enabled;
-                        Polylines2.StartShape = (undoStack[undoStack.Count - 1] as Block).StartShape;
-                        Polylines2.EndShape = (undoStack[undoStack.Count - 1] as Block).EndShape;
-                        Polylines2.StartSize = (undoStack[undoStack.Count - 1] as Block).StartSize;
-                        Polylines2.EndSize = (undoStack[undoStack.Count - 1] as Block).EndSize;
-                        Polylines2.StartColor = (undoStack[undoStack.Count - 1] as Block).StartColor;
-                        Polylines2.EndColor = (undoStack[undoStack.Count - 1] as Block).EndColor;
-                        Polylines2.StartFill = (undoStack[undoStack.Count - 1] as Block).StartFill;
-                        Polylines2.EndFill = (undoStack[undoStack.Count - 1] as Block).EndFill;
-                        Polylines2.StartWidth = (undoStack[undoStack.Count - 1] as Block).StartWidth;
-                        Polylines2.EndWidth = (undoStack[undoStack.Count - 1] as Block).EndWidth;
-                        Polylines2.BeforeChange += new EventHandler(OnHighlightsChanged);
-                        Polylines2.Changed += new EventHandler(RedrawHighlights);
-                        Polylines2.LayerStatusChanged += new EventHandler(RedrawCanvas);
+                        polylineLayer.Color = (undoStack[undoStack.Count - 1] as Block).Color;
+                        polylineLayer.Width = (undoStack[undoStack.Count - 1] as Block).Width;
+                        polylineLayer.Style = (undoStack[undoStack.Count - 1] as Block).Style;
+                        polylineLayer.Layer = (undoStack[undoStack.Count - 1] as Block).Layer;
+                        polylineLayer.Visible = (undoStack[undoStack.Count - 1] as Block).Visible;
+                        polylineLayer.Enabled = (undoStack[undoStack.Count - 1] as Block).Enabled;
+                        polylineLayer.StartShape = (undoStack[undoStack.Count - 1] as Block).StartShape;
+                        polylineLayer.EndShape = (undoStack[undoStack.Count - 1] as Block).EndShape;
+                        polylineLayer.StartSize = (undoStack[undoStack.Count - 1] as Block).StartSize;
+                        polylineLayer.EndSize = (undoStack[undoStack.Count - 1] as Block).EndSize;
+                        polylineLayer.StartColor = (undoStack[undoStack.Count - 1] as Block).StartColor;
+                        polylineLayer.EndColor = (undoStack[undoStack.Count - 1] as Block).EndColor;
+                        polylineLayer.StartFill = (undoStack[undoStack.Count - 1] as Block).StartFill;
+                        polylineLayer.EndFill = (undoStack[undoStack.Count - 1] as Block).EndFill;
+                        polylineLayer.StartWidth = (undoStack[undoStack.Count - 1] as Block).StartWidth;
+                        polylineLayer.EndWidth = (undoStack[undoStack.Count - 1] as Block).EndWidth;
+                        polylineLayer.BeforeChange += new EventHandler(OnPolylinesChanging);
+                        polylineLayer.Changed += new EventHandler(RedrawPolylines);
+                        polylineLayer.LayerStatusChanged += new EventHandler(RedrawCanvas);
                     }
                     break;
-                case ObjectKind.Circles: undoStack.Push(Circles2);
-                    Circles2 = (redoStack[redoStack.Count - 1] as CircleCollection).Clone();
-                    if (Circles2 != null)
+                case ObjectKind.Circles: undoStack.Push(circleLayer);
+                    circleLayer = (redoStack[redoStack.Count - 1] as CircleCollection).Clone();
+                    if (circleLayer != null)
                     {
-                        Circles2.Color = (undoStack[undoStack.Count - 1] as CircleCollection).Color;
-                        Circles2.Width = (undoStack[undoStack.Count - 1] as CircleCollection).Width;
-                        Circles2.Style = (undoStack[undoStack.Count - 1] as CircleCollection).Style;
-                        Circles2.Layer = (undoStack[undoStack.Count - 1] as CircleCollection).Layer;
-                        Circles2.Visible = (undoStack[undoStack.Count - 1] as CircleCollection).Visible;
-                        Circles2.Enabled = (undoStack[undoStack.Count - 1] as CircleCollection).Enabled;
-                        Circles2.BeforeChange += new EventHandler(OnArrowsChanged);
-                        Circles2.Changed += new EventHandler(RedrawArrows);
-                        Circles2.LayerStatusChanged += new EventHandler(RedrawCanvas);
+                        circleLayer.Color = (undoStack[undoStack.Count - 1] as CircleCollection).Color;
+                        circleLayer.Width = (undoStack[undoStack.Count - 1] as CircleCollection).Width;
+                        circleLayer.Style = (undoStack[undoStack.Count - 1] as CircleCollection).Style;
+                        circleLayer.Layer = (undoStack[undoStack.Count - 1] as CircleCollection).Layer;
+                        circleLayer.Visible = (undoStack[undoStack.Count - 1] as CircleCollection).Visible;
+                        circleLayer.Enabled = (undoStack[undoStack.Count - 1] as CircleCollection).Enabled;
+                        circleLayer.BeforeChange += new EventHandler(OnCirclesChanging);
+                        circleLayer.Changed += new EventHandler(RedrawCircles);
+                        circleLayer.LayerStatusChanged += new EventHandler(RedrawCanvas);
                     }
                     break;
-                case ObjectKind.Arcs: undoStack.Push(Curves);
-                    Curves = (redoStack[redoStack.Count - 1] as ShapeCollection).Clone();
-                    if (Curves != null)
+                case ObjectKind.Arcs: undoStack.Push(arcLayer);
+                    arcLayer = (redoStack[redoStack.Count - 1] as ShapeCollection).Clone();
+                    if (arcLayer != null)
                     {
-                        Curves.Color = (undoStack[undoStack.Count - 1] as ShapeCollection).Color;
-                        Curves.Width = (undoStack[undoStack.Count - 1] as ShapeCollection).Width;
-                        Curves.Style = (undoStack[undoStack.Count - 1] as ShapeCollection).Style;
-                        Curves.Layer = (undoStack[undoStack.Count - 1] as ShapeCollection).Layer;
-                        Curves.Visible = (undoStack[undoStack.Count - 1] as ShapeCollection).Visible;
-                        Curves.Enabled = (undoStack[undoStack.Count - 1] as ShapeCollection).Enabled;
-                        Curves.BeforeChange += new EventHandler(OnShapesChanged);
-                        Curves.Changed += new EventHandler(RedrawShapes);
-                        Curves.LayerStatusChanged += new EventHandler(RedrawCanvas);
+                        arcLayer.Color = (undoStack[undoStack.Count - 1] as ShapeCollection).Color;
+                        arcLayer.Width = (undoStack[undoStack.Count - 1] as ShapeCollection).Width;
+                        arcLayer.Style = (undoStack[undoStack.Count - 1] as ShapeCollection).Style;
+                        arcLayer.Layer = (undoStack[undoStack.Count - 1] as ShapeCollection).Layer;
+                        arcLayer.Visible = (undoStack[undoStack.Count - 1] as ShapeCollection).Visible;
+                        arcLayer.Enabled = (undoStack[undoStack.Count - 1] as ShapeCollection).Enabled;
+                        arcLayer.BeforeChange += new EventHandler(OnArcsChanging);
+                        arcLayer.Changed += new EventHandler(RedrawArcs);
+                        arcLayer.LayerStatusChanged += new EventHandler(RedrawCanvas);
                     }
                     break;
-                case ObjectKind.Rectangles: undoStack.Push(Polygons2);
-                    Polygons2 = (redoStack[redoStack.Count - 1] as RectangleCollection).Clone();
-                    if (Polygons2 != null)
+                case ObjectKind.Rectangles: undoStack.Push(rectangleLayer);
+                    rectangleLayer = (redoStack[redoStack.Count - 1] as RectangleCollection).Clone();
+                    if (rectangleLayer != null)
                     {
-                        Polygons2.Color = (undoStack[undoStack.Count - 1] as RectangleCollection).Color;
-                        Polygons2.Width = (undoStack[undoStack.Count - 1] as RectangleCollection).Width;
-                        Polygons2.Style = (undoStack[undoStack.Count - 1] as RectangleCollection).Style;
-                        Polygons2.Layer = (undoStack[undoStack.Count - 1] as RectangleCollection).Layer;
-                        Polygons2.Visible = (undoStack[undoStack.Count - 1] as RectangleCollection).Visible;
-                        Polygons2.Enabled = (undoStack[undoStack.Count - 1] as RectangleCollection).Enabled;
-                        Polygons2.MaxSize = (undoStack[undoStack.Count - 1] as RectangleCollection).MaxSize;
-                        Polygons2.MinSize = (undoStack[undoStack.Count - 1] as RectangleCollection).MinSize;
-                        Polygons2.ShowCrossLine = (undoStack[undoStack.Count - 1] as RectangleCollection).ShowCrossLine;
-                        Polygons2.CrossColor = (undoStack[undoStack.Count - 1] as RectangleCollection).CrossColor;
-                        Polygons2.CrossWidth = (undoStack[undoStack.Count - 1] as RectangleCollection).CrossWidth;
-                        Polygons2.CrossStyle = (undoStack[undoStack.Count - 1] as RectangleCollection).CrossStyle;
-                        Polygons2.BeforeChange += new EventHandler(OnTextChanged);
-                        Polygons2.Changed += new EventHandler(RedrawText);
-                        Polygons2.LayerStatusChanged += new EventHandler(RedrawCanvas);
+                        rectangleLayer.Color = (undoStack[undoStack.Count - 1] as RectangleCollection).Color;
+                        rectangleLayer.Width = (undoStack[undoStack.Count - 1] as RectangleCollection).Width;
+                        rectangleLayer.Style = (undoStack[undoStack.Count - 1] as RectangleCollection).Style;
+                        rectangleLayer.Layer = (undoStack[undoStack.Count - 1] as RectangleCollection).Layer;
+                        rectangleLayer.Visible = (undoStack[undoStack.Count - 1] as RectangleCollection).Visible;
+                        rectangleLayer.Enabled = (undoStack[undoStack.Count - 1] as RectangleCollection).Enabled;
+                        rectangleLayer.MaxSize = (undoStack[undoStack.Count - 1] as RectangleCollection).MaxSize;
+                        rectangleLayer.MinSize = (undoStack[undoStack.Count - 1] as RectangleCollection).MinSize;
+                        rectangleLayer.ShowCrossLine = (undoStack[undoStack.Count - 1] as RectangleCollection).ShowCrossLine;
+                        rectangleLayer.CrossColor = (undoStack[undoStack.Count - 1] as RectangleCollection).CrossColor;
+                        rectangleLayer.CrossWidth = (undoStack[undoStack.Count - 1] as RectangleCollection).CrossWidth;
+                        rectangleLayer.CrossStyle = (undoStack[undoStack.Count - 1] as RectangleCollection).CrossStyle;
+                        rectangleLayer.BeforeChange += new EventHandler(OnRectanglesChanging);
+                        rectangleLayer.Changed += new EventHandler(RedrawRectangles);
+                        rectangleLayer.LayerStatusChanged += new EventHandler(RedrawCanvas);
                     }
                     break;
-                case ObjectKind.Polygons: undoStack.Push(Outlines);
-                    Outlines = (redoStack[redoStack.Count - 1] as PolygonCollection).Clone();
-                    if (Outlines != null)
+                case ObjectKind.Polygons: undoStack.Push(polygonLayer);
+                    polygonLayer = (redoStack[redoStack.Count - 1] as PolygonCollection).Clone();
+                    if (polygonLayer != null)
                     {
-                        Outlines.Color = (undoStack[undoStack.Count - 1] as PolygonCollection).Color;
-                        Outlines.Width = (undoStack[undoStack.Count - 1] as PolygonCollection).Width;
-                        Outlines.Style = (undoStack[undoStack.Count - 1] as PolygonCollection).Style;
-                        Outlines.Layer = (undoStack[undoStack.Count - 1] as PolygonCollection).Layer;
-                        Outlines.Visible = (undoStack[undoStack.Count - 1] as PolygonCollection).Visible;
-                        Outlines.Enabled = (undoStack[undoStack.Count - 1] as PolygonCollection).Enabled;
-                        Outlines.BeforeChange += new EventHandler(OnNotesChanged);
-                        Outlines.Changed += new EventHandler(RedrawNotes);
-                        Outlines.LayerStatusChanged += new EventHandler(RedrawCanvas);
+                        polygonLayer.Color = (undoStack[undoStack.Count - 1] as PolygonCollection).Color;
+                        polygonLayer.Width = (undoStack[undoStack.Count - 1] as PolygonCollection).Width;
+                        polygonLayer.Style = (undoStack[undoStack.Count - 1] as PolygonCollection).Style;
+                        polygonLayer.Layer = (undoStack[undoStack.Count - 1] as PolygonCollection).Layer;
+                        polygonLayer.Visible = (undoStack[undoStack.Count - 1] as PolygonCollection).Visible;
+                        polygonLayer.Enabled = (undoStack[undoStack.Count - 1] as PolygonCollection).Enabled;
+                        polygonLayer.BeforeChange += new EventHandler(OnPolygonsChanging);
+                        polygonLayer.Changed += new EventHandler(RedrawPolygons);
+                        polygonLayer.LayerStatusChanged += new EventHandler(RedrawCanvas);
                     }
                     break;
                 case ObjectKind.Strings:
-                    undoStack.Push(Images);
-                    Images = (redoStack[redoStack.Count - 1] as EntityCollection).Clone();
-                    if (Images != null)
+                    undoStack.Push(stringLayer);
+                    stringLayer = (redoStack[redoStack.Count - 1] as EntityCollection).Clone();
+                    if (stringLayer != null)
                     {
-                        Images.Font = (undoStack[undoStack.Count - 1] as EntityCollection).Font;
-                        Images.Color = (undoStack[undoStack.Count - 1] as EntityCollection).Color;
-                        Images.Layer = (undoStack[undoStack.Count - 1] as EntityCollection).Layer;
-                        Images.Visible = (undoStack[undoStack.Count - 1] as EntityCollection).Visible;
-                        Images.Enabled = (undoStack[undoStack.Count - 1] as EntityCollection).Enabled;
-                        Images.BeforeChange += new EventHandler(OnMarkersChanged);
-                        Images.Changed += new EventHandler(RedrawMarkers);
-                        Images.LayerStatusChanged += new EventHandler(RedrawCanvas);
+                        stringLayer.Font = (undoStack[undoStack.Count - 1] as EntityCollection).Font;
+                        stringLayer.Color = (undoStack[undoStack.Count - 1] as EntityCollection).Color;
+                        stringLayer.Layer = (undoStack[undoStack.Count - 1] as EntityCollection).Layer;
+                        stringLayer.Visible = (undoStack[undoStack.Count - 1] as EntityCollection).Visible;
+                        stringLayer.Enabled = (undoStack[undoStack.Count - 1] as EntityCollection).Enabled;
+                        stringLayer.BeforeChange += new EventHandler(OnStringsChanging);
+                        stringLayer.Changed += new EventHandler(RedrawStrings);
+                        stringLayer.LayerStatusChanged += new EventHandler(RedrawCanvas);
                     }
                     break;
                 case (ObjectKind.Dimensions):
@@ -222,8 +222,8 @@ namespace App.Drawing
                         dimensions.Format = (undoStack[undoStack.Count - 1] as DimensionCollection).Format;
                         dimensions.Visible = (undoStack[undoStack.Count - 1] as DimensionCollection).Visible;
                         dimensions.Enabled = (undoStack[undoStack.Count - 1] as DimensionCollection).Enabled;
-                        dimensions.BeforeChange += new EventHandler(OnSelectionChanged);
-                        dimensions.Changed += new EventHandler(RedrawSelection);
+                        dimensions.BeforeChange += new EventHandler(OnDimensionsChanging);
+                        dimensions.Changed += new EventHandler(RedrawDimensions);
                         dimensions.LayerStatusChanged += new EventHandler(RedrawCanvas);
                     }
                     break;
@@ -244,14 +244,14 @@ namespace App.Drawing
         #region ChangeUndoList
         public void ReplacePoints(PointItem item)
         {
-            leaderHost.Clear();
-            leaderHost.Add(item);
+            pointSelection.Clear();
+            pointSelection.Add(item);
             Invalidate();
         }
         public void ReplaceLines(LineAnnotation line)
         {
-            baseLines.Clear();
-            baseLines.Add(line);
+            lineSelection.Clear();
+            lineSelection.Add(line);
             Invalidate();
         }
         #endregion
@@ -259,20 +259,20 @@ namespace App.Drawing
         #region Undo & Redo
         public void RemoveLastPoint()
         {
-            if (hoverTexts.Count == 0)
+            if (pickedPoints.Count == 0)
                 return;
-            gridLayer.EraseLine();
-            changeLog.EraseFrame();
-            hoverTexts.RemoveAt(hoverTexts.Count - 1);
+            lineRubberBand.EraseLine();
+            frameRubberBand.EraseFrame();
+            pickedPoints.RemoveAt(pickedPoints.Count - 1);
             Invalidate();
         }
         public void RemoveLastString()
         {
-            if (hoverMarkers.Count == 0)
+            if (stringBuffer.Count == 0)
                 return;
-            gridLayer.EraseLine();
-            changeLog.EraseFrame();
-            hoverMarkers.Remove(hoverMarkers.Count - 1);
+            lineRubberBand.EraseLine();
+            frameRubberBand.EraseFrame();
+            stringBuffer.Remove(stringBuffer.Count - 1);
             Invalidate();
         }
         #endregion
@@ -331,7 +331,7 @@ namespace App.Drawing
                 table.Columns.Add(column);
                 column = new DataColumn(StringDecoder.Decode("͇ϲӱ"), typeof(object));
                 table.Columns.Add(column);
-                foreach (DictionaryEntry entry in drawingState)
+                foreach (DictionaryEntry entry in jobInfo)
                 {
                     DataRow row = table.NewRow();
                     row[StringDecoder.Decode("Hŧɸ")] = entry.Key;
@@ -356,40 +356,40 @@ namespace App.Drawing
         #region Import
         public void OffsetAll(float dx, float dy)
         {
-            for (int i = 0; i < gridClipboard.Count; i++)
+            for (int i = 0; i < gridLineSelection.Count; i++)
             {
-                LineAnnotation source = gridClipboard[i];
+                LineAnnotation source = gridLineSelection[i];
                 LineAnnotation copy = source.Clone();
                 copy.Start = new PointF(copy.Start.X + dx, copy.Start.Y + dy);
                 copy.End = new PointF(copy.End.X + dx, copy.End.Y + dy);
-                Lines2.Add(copy);
+                gridLineLayer.Add(copy);
             }
-            for (int i = 0; i < baseClipboard.Count; i++)
+            for (int i = 0; i < baseLineSelection.Count; i++)
             {
-                LineAnnotation source = baseClipboard[i];
+                LineAnnotation source = baseLineSelection[i];
                 LineAnnotation copy = source.Clone();
                 copy.Start = new PointF(copy.Start.X + dx, copy.Start.Y + dy);
                 copy.End = new PointF(copy.End.X + dx, copy.End.Y + dy);
-                labels.Add(copy);
+                baseLineLayer.Add(copy);
             }
-            for (int i = 0; i < leaderHost.Count; i++)
+            for (int i = 0; i < pointSelection.Count; i++)
             {
-                PointItem source = leaderHost[i];
+                PointItem source = pointSelection[i];
                 PointItem copy = source.Clone();
                 copy.Point = new PointF(copy.Point.X + dx, copy.Point.Y + dy);
-                Markers.Add(copy);
+                pointLayer.Add(copy);
             }
-            for (int i = 0; i < baseLines.Count; i++)
+            for (int i = 0; i < lineSelection.Count; i++)
             {
-                LineAnnotation source = baseLines[i];
+                LineAnnotation source = lineSelection[i];
                 LineAnnotation copy = source.Clone();
                 copy.Start = new PointF(copy.Start.X + dx, copy.Start.Y + dy);
                 copy.End = new PointF(copy.End.X + dx, copy.End.Y + dy);
-                Segments.Add(copy);
+                lineLayer.Add(copy);
             }
-            for (int i = 0; i < arrowHeadHost.Count; i++)
+            for (int i = 0; i < polylineSelection.Count; i++)
             {
-                Polyline source = arrowHeadHost[i];
+                Polyline source = polylineSelection[i];
                 Polyline copy = source.Clone();
                 PointF[] points = new PointF[source.Points.Length];
                 for (int j = 0; j < source.Points.Length; j++)
@@ -398,34 +398,34 @@ namespace App.Drawing
                     points[j].Y = source.Points[j].Y + dy;
                 }
                 copy.Points = points;
-                Polylines2.Add(copy);
+                polylineLayer.Add(copy);
             }
-            for (int i = 0; i < circleClipboard.Count; i++)
+            for (int i = 0; i < circleSelection.Count; i++)
             {
-                Circle source = circleClipboard[i];
+                Circle source = circleSelection[i];
                 Circle copy = source.Clone();
                 copy.Center = new PointF(copy.Center.X + dx, copy.Center.Y + dy);
-                Circles2.Add(copy);
+                circleLayer.Add(copy);
             }
-            for (int i = 0; i < arcClipboard.Count; i++)
+            for (int i = 0; i < arcSelection.Count; i++)
             {
-                ArcShape source = arcClipboard[i];
+                ArcShape source = arcSelection[i];
                 ArcShape copy = source.Clone();
                 copy.Center = new PointF(copy.Center.X + dx, copy.Center.Y + dy);
                 copy.Start = new PointF(source.StartX + dx, source.StartY + dy);
                 copy.End = new PointF(source.EndX + dx, source.EndY + dy);
-                Curves.AddShape(copy);
+                arcLayer.AddShape(copy);
             }
-            for (int i = 0; i < markHost.Count; i++)
+            for (int i = 0; i < rectangleSelection.Count; i++)
             {
-                AnnotationBox source = markHost[i];
+                AnnotationBox source = rectangleSelection[i];
                 AnnotationBox copy = source.Clone();
                 copy.LeftTop = new PointF(copy.LeftTop.X + dx, copy.LeftTop.Y + dy);
-                Polygons2.Add(copy);
+                rectangleLayer.Add(copy);
             }
-            for (int i = 0; i < polygonClipboard.Count; i++)
+            for (int i = 0; i < polygonSelection.Count; i++)
             {
-                Polygon source = polygonClipboard[i];
+                Polygon source = polygonSelection[i];
                 Polygon copy = source.Clone();
                 PointF[] points = new PointF[source.Points.Length];
                 for (int j = 0; j < source.Points.Length; j++)
@@ -434,18 +434,18 @@ namespace App.Drawing
                     points[j].Y = source.Points[j].Y + dy;
                 }
                 copy.Points = points;
-                Outlines.Add(copy);
+                polygonLayer.Add(copy);
             }
-            for (int i = 0; i < frameHost.Count; i++)
+            for (int i = 0; i < stringSelection.Count; i++)
             {
-                TextAnnotation source = frameHost[i];
+                TextAnnotation source = stringSelection[i];
                 TextAnnotation copy = source.Clone();
                 copy.LeftTop = new PointF(copy.LeftTop.X + dx, copy.LeftTop.Y + dy);
-                Images.Add(copy);
+                stringLayer.Add(copy);
             }
-            for (int i = 0; i < gridLines.Count; i++)
+            for (int i = 0; i < dimensionSelection.Count; i++)
             {
-                LineAnnotation2 source = gridLines[i];
+                LineAnnotation2 source = dimensionSelection[i];
                 LineAnnotation2 copy = source.Clone();
                 copy.Start = new PointF(copy.Start.X + dx, copy.Start.Y + dy);
                 copy.End = new PointF(copy.End.X + dx, copy.End.Y + dy);

@@ -17,37 +17,37 @@ namespace App.Drawing
 		/// collection is simply skipped.
 		/// </summary>
 		public void MoveShapes(float width,float height){
-			for (int i=0; i<=gridClipboard.Count-1;i++)
+			for (int i=0; i<=gridLineSelection.Count-1;i++)
 			{
-				LineAnnotation onePoint=gridClipboard[i];
+				LineAnnotation onePoint=gridLineSelection[i];
 				onePoint.Start=new PointF(onePoint.Start.X+width,onePoint.Start.Y+height);
 				onePoint.End=new PointF(onePoint.End.X+width,onePoint.End.Y+height);
 			}
 
-			for (int i=0; i<=baseClipboard.Count-1;i++)
+			for (int i=0; i<=baseLineSelection.Count-1;i++)
 			{
-				LineAnnotation onePoint=baseClipboard[i];
+				LineAnnotation onePoint=baseLineSelection[i];
 				onePoint.Start=new PointF(onePoint.Start.X+width,onePoint.Start.Y+height);
 				onePoint.End=new PointF(onePoint.End.X+width,onePoint.End.Y+height);
 			}
 			
-			for (int i=0; i<=leaderHost.Count-1;i++)
+			for (int i=0; i<=pointSelection.Count-1;i++)
 			{
-				PointItem onePoint=leaderHost[i];
+				PointItem onePoint=pointSelection[i];
 				onePoint.Point=new PointF(onePoint.X+width,onePoint.Y+height);
 			}
 
 			
-			for (int i=0; i<=baseLines.Count-1;i++)
+			for (int i=0; i<=lineSelection.Count-1;i++)
 			{
-				LineAnnotation onePoint=baseLines[i];
+				LineAnnotation onePoint=lineSelection[i];
 				onePoint.Start=new PointF(onePoint.Start.X+width,onePoint.Start.Y+height);
 				onePoint.End=new PointF(onePoint.End.X+width,onePoint.End.Y+height);
 			}
 			
-			for (int i=0; i<=arrowHeadHost.Count-1;i++)
+			for (int i=0; i<=polylineSelection.Count-1;i++)
 			{
-				Polyline onePoint=arrowHeadHost[i];
+				Polyline onePoint=polylineSelection[i];
 				// A shifted copy of the point array is assigned back, so the setter on Points runs
 				// and the undo snapshots, which share the old array, keep the old coordinates.
 				PointF[] pnts=(PointF[])onePoint.Points.Clone();
@@ -58,15 +58,15 @@ namespace App.Drawing
 				onePoint.Points=pnts;
 			}
 			
-			for (int i=0; i<=circleClipboard.Count-1;i++)
+			for (int i=0; i<=circleSelection.Count-1;i++)
 			{
-				Circle onePoint=circleClipboard[i];
+				Circle onePoint=circleSelection[i];
 				onePoint.Center=new PointF(onePoint.Center.X+width,onePoint.Center.Y+height);
 			}
 			
-			for (int i=0; i<=arcClipboard.Count-1;i++)
+			for (int i=0; i<=arcSelection.Count-1;i++)
 			{
-				ArcShape onePoint=arcClipboard[i];
+				ArcShape onePoint=arcSelection[i];
 				onePoint.Center=new PointF(onePoint.Center.X+width,onePoint.Center.Y+height);
 				// The arc moves its center and both end points by the same offset, so its radius
 				// and sweep stay the same.
@@ -74,17 +74,17 @@ namespace App.Drawing
 				onePoint.End=new PointF(onePoint.EndX+width,onePoint.EndY+height);
 			}
 			
-			for (int i=0; i<=markHost.Count-1;i++)
+			for (int i=0; i<=rectangleSelection.Count-1;i++)
 			{
-				AnnotationBox onePoint=markHost[i];
+				AnnotationBox onePoint=rectangleSelection[i];
 				// Boxes and text items are positioned by their top-left corner alone, so moving
 				// that corner moves the whole item.
 				onePoint.LeftTop=new PointF(onePoint.LeftTop.X+width,onePoint.LeftTop.Y+height);
 			}
 
-			for (int i=0; i<=polygonClipboard.Count-1;i++)
+			for (int i=0; i<=polygonSelection.Count-1;i++)
 			{
-				Polygon onePoint=polygonClipboard[i];
+				Polygon onePoint=polygonSelection[i];
 				PointF[] pnts=(PointF[])onePoint.Points.Clone();
 				for (int j=0;j<=pnts.Length-1; j++)
 				{
@@ -93,15 +93,15 @@ namespace App.Drawing
 				onePoint.Points=pnts;
 			}
 
-			for (int i=0; i<=frameHost.Count-1;i++)
+			for (int i=0; i<=stringSelection.Count-1;i++)
 			{
-				TextAnnotation onePoint=frameHost[i];
+				TextAnnotation onePoint=stringSelection[i];
 				onePoint.LeftTop=new PointF(onePoint.LeftTop.X+width,onePoint.LeftTop.Y+height);
 			}
 
-			for (int i=0; i<=gridLines.Count-1;i++)
+			for (int i=0; i<=dimensionSelection.Count-1;i++)
 			{
-				LineAnnotation2 onePoint=gridLines[i];
+				LineAnnotation2 onePoint=dimensionSelection[i];
 				onePoint.Start=new PointF(onePoint.Start.X+width,onePoint.Start.Y+height);
 				onePoint.End=new PointF(onePoint.End.X+width,onePoint.End.Y+height);
 			}
@@ -109,77 +109,77 @@ namespace App.Drawing
 
 		/// <summary>
 		/// Removes each held shape from the drawing list paired with its collection, for example
-		/// gridClipboard from Lines2 and gridLines from dimensions. The held collections
+		/// gridLineSelection from gridLineLayer and dimensionSelection from dimensions. The held collections
 		/// themselves are not cleared, so the same shapes can still be moved or added back later.
 		/// </summary>
-		public void RenderShapes(){
+		public void RemoveSelectedShapes(){
 			
-			for (int i=0; i<=gridClipboard.Count-1;i++)
+			for (int i=0; i<=gridLineSelection.Count-1;i++)
 			{
-				LineAnnotation onePoint=gridClipboard[i];
-				Lines2.Remove(onePoint);
+				LineAnnotation onePoint=gridLineSelection[i];
+				gridLineLayer.Remove(onePoint);
 			}
 
-			for (int i=0; i<=baseClipboard.Count-1;i++)
+			for (int i=0; i<=baseLineSelection.Count-1;i++)
 			{
-				LineAnnotation onePoint=baseClipboard[i];
-				labels.Remove(onePoint);
+				LineAnnotation onePoint=baseLineSelection[i];
+				baseLineLayer.Remove(onePoint);
 			}
 			
-			for (int i=0; i<=leaderHost.Count-1;i++)
+			for (int i=0; i<=pointSelection.Count-1;i++)
 			{
-				PointItem onePoint=leaderHost[i];
-				Markers.Remove(onePoint);
+				PointItem onePoint=pointSelection[i];
+				pointLayer.Remove(onePoint);
 			}
 
 			
-			for (int i=0; i<=baseLines.Count-1;i++)
+			for (int i=0; i<=lineSelection.Count-1;i++)
 			{
-				LineAnnotation onePoint=baseLines[i];
-				Segments.Remove(onePoint);
+				LineAnnotation onePoint=lineSelection[i];
+				lineLayer.Remove(onePoint);
 			}
 			
-			for (int i=0; i<=arrowHeadHost.Count-1;i++)
+			for (int i=0; i<=polylineSelection.Count-1;i++)
 			{
-				Polyline onePoint=arrowHeadHost[i];
-				Polylines2.Remove(onePoint);
+				Polyline onePoint=polylineSelection[i];
+				polylineLayer.Remove(onePoint);
 			}
 			
-			for (int i=0; i<=circleClipboard.Count-1;i++)
+			for (int i=0; i<=circleSelection.Count-1;i++)
 			{
-				Circle onePoint=circleClipboard[i];
-				Circles2.Remove(onePoint);
+				Circle onePoint=circleSelection[i];
+				circleLayer.Remove(onePoint);
 			}
 			
-			for (int i=0; i<=arcClipboard.Count-1;i++)
+			for (int i=0; i<=arcSelection.Count-1;i++)
 			{
-				ArcShape onePoint=arcClipboard[i];
-				// Arcs are taken out through Curves.RemoveShape, not through a Remove call like
+				ArcShape onePoint=arcSelection[i];
+				// Arcs are taken out through arcLayer.RemoveShape, not through a Remove call like
 				// the other lists.
-				Curves.RemoveShape(onePoint);
+				arcLayer.RemoveShape(onePoint);
 			}
 			
-			for (int i=0; i<=markHost.Count-1;i++)
+			for (int i=0; i<=rectangleSelection.Count-1;i++)
 			{
-				AnnotationBox onePoint=markHost[i];
-				Polygons2.Remove(onePoint);
+				AnnotationBox onePoint=rectangleSelection[i];
+				rectangleLayer.Remove(onePoint);
 			}
 
-			for (int i=0; i<=polygonClipboard.Count-1;i++)
+			for (int i=0; i<=polygonSelection.Count-1;i++)
 			{
-				Polygon onePoint=polygonClipboard[i];
-				Outlines.Remove(onePoint);
+				Polygon onePoint=polygonSelection[i];
+				polygonLayer.Remove(onePoint);
 			}
 
-			for (int i=0; i<=frameHost.Count-1;i++)
+			for (int i=0; i<=stringSelection.Count-1;i++)
 			{
-				TextAnnotation onePoint=frameHost[i];
-				Images.Remove(onePoint);
+				TextAnnotation onePoint=stringSelection[i];
+				stringLayer.Remove(onePoint);
 			}
 
-			for (int i=0; i<=gridLines.Count-1;i++)
+			for (int i=0; i<=dimensionSelection.Count-1;i++)
 			{
-				LineAnnotation2 onePoint=gridLines[i];
+				LineAnnotation2 onePoint=dimensionSelection[i];
 				dimensions.Remove(onePoint);
 			}
 
@@ -514,8 +514,8 @@ namespace App.Drawing
 			UpdateScale();
 			// Both caches are erased on every paint, so nothing saved from an earlier frame is
 			// reused in this one.
-			gridLayer.EraseLine();
-			changeLog.EraseFrame();
+			lineRubberBand.EraseLine();
+			frameRubberBand.EraseFrame();
 
 			// Any quality other than Default turns on antialiasing for both shapes and text; only
 			// Default keeps the plain system settings.
@@ -530,32 +530,32 @@ namespace App.Drawing
 			// Later calls paint over earlier ones, so the order of these calls sets what ends up
 			// on top: the cursor, rubber band, snap point and overlay are drawn near the end so
 			// they stay visible above the drawing layers.
-			DrawStrokes(e.Graphics);
-			DrawLabels(e.Graphics);
-			DrawCurves(e.Graphics);
+			DrawGridLines(e.Graphics);
+			DrawBaseLines(e.Graphics);
+			DrawArcs(e.Graphics);
 			DrawGridSelection(e.Graphics);
 			DrawDimensions(e.Graphics);
 			DrawCircles(e.Graphics);
-			DrawSegments(e.Graphics);
-			DrawLeaders(e.Graphics);
-			DrawImages(e.Graphics);
+			DrawLines(e.Graphics);
+			DrawPointSelection(e.Graphics);
+			DrawStrings(e.Graphics);
+			DrawRectangles(e.Graphics);
 			DrawPolygons(e.Graphics);
-			DrawOutlines(e.Graphics);
 			DrawPolylines(e.Graphics);
-			DrawMarkers(e.Graphics);
+			DrawPoints(e.Graphics);
 			DrawBaseSelection(e.Graphics);
-			DrawBaseLines(e.Graphics);
-			DrawArrowHeads(e.Graphics);
+			DrawLineSelection(e.Graphics);
+			DrawPolylineSelection(e.Graphics);
 			DrawCircleSelection(e.Graphics);
-			DrawCursor(e.Graphics);
-			DrawRubberBand(e.Graphics);
-			DrawFrames(e.Graphics);
-			DrawGridLines(e.Graphics);
+			DrawZoomCorners(e.Graphics);
+			DrawPickedLines(e.Graphics);
+			DrawStringSelection(e.Graphics);
+			DrawDimensionSelection(e.Graphics);
 			DrawPolygonSelection(e.Graphics);
-			DrawMarks(e.Graphics);
+			DrawRectangleSelection(e.Graphics);
 			DrawArcSelection(e.Graphics);
-			DrawSnapPoint(e.Graphics);
-			DrawOverlay(e.Graphics);
+			DrawPickedPoints(e.Graphics);
+			DrawGuideRectangles(e.Graphics);
 		}
 
 		protected override void OnResize(EventArgs e)
@@ -563,8 +563,8 @@ namespace App.Drawing
 			// A resize clears the same caches as OnPaint and then invalidates, so the control
 			// repaints right away at its new size.
 			base.OnResize(e);
-			gridLayer.EraseLine();
-			changeLog.EraseFrame();
+			lineRubberBand.EraseLine();
+			frameRubberBand.EraseFrame();
 			Invalidate();
 		}
 	}

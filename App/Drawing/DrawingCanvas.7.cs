@@ -21,10 +21,10 @@ namespace App.Drawing
       {
         // The zoom frame is anchored at the first picked point, converted to device coordinates so
         // it matches the mouse position.
-        if(anchorItems.Count > 0)
+        if(zoomCorners.Count > 0)
         {
-          start = ToDevicePoint(anchorItems[0].Point);
-          changeLog.DrawFrame(start, current);
+          start = ToDevicePoint(zoomCorners[0].Point);
+          frameRubberBand.DrawFrame(start, current);
         }
       }
       else
@@ -37,114 +37,114 @@ namespace App.Drawing
         case EditCommand.MoveEntities :
         case EditCommand.RemoveEntities :
         case EditCommand.CopyEntities :
-          if(hoverTexts.Count > 0)
+          if(pickedPoints.Count > 0)
           {
-            start = ToDevicePoint(hoverTexts[0].Point);
-            changeLog.DrawFrame(start, current);
+            start = ToDevicePoint(pickedPoints[0].Point);
+            frameRubberBand.DrawFrame(start, current);
           }
           break;
         case EditCommand.DrawLine :
         case EditCommand.MeasuringPtoP :
         case EditCommand.PCopyPoint :
-          if(hoverTexts.Count > 0)
+          if(pickedPoints.Count > 0)
           {
-            start = ToDevicePoint(hoverTexts[0].Point);
+            start = ToDevicePoint(pickedPoints[0].Point);
             if(isConstrained)
             {
               // find direction
               if (System.Math.Abs(current.X - start.X) > System.Math.Abs(current.Y - start.Y))
               {
                 Point end = new Point(current.X,start.Y);
-                gridLayer.DrawLine(start, end);
+                lineRubberBand.DrawLine(start, end);
               }
               else
               {
                 Point end = new Point(start.X,current.Y);
-                gridLayer.DrawLine(start, end);
+                lineRubberBand.DrawLine(start, end);
               }
             }
             else
             {
-              gridLayer.DrawLine(start, current);
+              lineRubberBand.DrawLine(start, current);
             }
           }
           break;
         case EditCommand.PMoveLine :
         case EditCommand.DrawPolyline :
         case EditCommand.PCopyLine :
-          if(hoverTexts.Count > 0)
+          if(pickedPoints.Count > 0)
           {
             // These commands continue from the last picked point rather than the first, so each
             // new segment starts where the previous one ended.
-            start = ToDevicePoint(hoverTexts[hoverTexts.Count-1].Point);
+            start = ToDevicePoint(pickedPoints[pickedPoints.Count-1].Point);
             if(isConstrained)
             {
               // find direction
               if (System.Math.Abs(current.X - start.X) > System.Math.Abs(current.Y - start.Y))
               {
                 Point end = new Point(current.X,start.Y);
-                gridLayer.DrawLine(start, end);
+                lineRubberBand.DrawLine(start, end);
               }
               else
               {
                 Point end = new Point(start.X,current.Y);
-                gridLayer.DrawLine(start, end);
+                lineRubberBand.DrawLine(start, end);
               }
             }
             else
             {
-              gridLayer.DrawLine(start, current);
+              lineRubberBand.DrawLine(start, current);
             }
           }
           break;
         case EditCommand.DrawRectangle :
         case EditCommand.Stretch :
-          if(hoverTexts.Count > 0)
+          if(pickedPoints.Count > 0)
           {
-            start = ToDevicePoint(hoverTexts[0].Point);
-            changeLog.DrawFrame(start, current);
+            start = ToDevicePoint(pickedPoints[0].Point);
+            frameRubberBand.DrawFrame(start, current);
           }
           break;
         case EditCommand.DrawPolygon :
-          if(hoverTexts.Count > 0)
+          if(pickedPoints.Count > 0)
           {
-            start = ToDevicePoint(hoverTexts[hoverTexts.Count-1].Point);
+            start = ToDevicePoint(pickedPoints[pickedPoints.Count-1].Point);
             if(isConstrained)
             {
               int deltaX = System.Math.Abs(current.X - start.X);
               if (deltaX > System.Math.Abs(current.Y - start.Y))
               {
                 Point end = new Point(current.X,start.Y);
-                gridLayer.DrawLine(start, end);
+                lineRubberBand.DrawLine(start, end);
               }
               else
               {
                 Point end = new Point(start.X,current.Y);
-                gridLayer.DrawLine(start, end);
+                lineRubberBand.DrawLine(start, end);
               }
             }
             else
             {
-              gridLayer.DrawLine(start, current);
+              lineRubberBand.DrawLine(start, current);
             }
           }
           break;
         case EditCommand.CopyString :
         case EditCommand.MoveString :
         case EditCommand.DrawString :
-          if(hoverMarkers.Count > 0)
+          if(stringBuffer.Count > 0)
           {
             // The text is measured on a graphics object created for this control and disposed at
             // once, so the outline uses the control's own scaling.
             Graphics graphics = this.CreateGraphics();
-            SizeF textSize = graphics.MeasureString(hoverMarkers[0].Text, hoverMarkers[0].Font);
+            SizeF textSize = graphics.MeasureString(stringBuffer[0].Text, stringBuffer[0].Font);
             graphics.Dispose();
             Size size;
             Point location;
             // Any angle other than zero is treated as rotated text. Width and height are swapped,
             // and the frame is lifted by its height so that the cursor marks its lower left
             // corner.
-            if (hoverMarkers[0].Angle == 0)
+            if (stringBuffer[0].Angle == 0)
             {
               size = new Size((int) textSize.Width ,(int)textSize.Height);
               location = new Point(current.X, current.Y);
@@ -155,7 +155,7 @@ namespace App.Drawing
               location = new Point(current.X, current.Y-(int) size.Height);
             }
             Rectangle frame = new Rectangle(location,size);
-            changeLog.DrawFrame(frame);
+            frameRubberBand.DrawFrame(frame);
           }
           break;
         }

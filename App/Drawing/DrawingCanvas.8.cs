@@ -3,7 +3,7 @@ namespace App.Drawing {
 		/// <summary>
 		/// Left release advances or completes the active tool's pending action; any other button
 		/// cancels area zoom or drops the pending move/copy state. Most tools gather clicks across
-		/// calls in hoverTexts, hoverLines, leaderHost, baseLines or hoverMarkers and act only once
+		/// calls in pickedPoints, pickedLines, pointSelection, lineSelection or stringBuffer and act only once
 		/// enough have been collected.
 		/// </summary>
 		protected override void OnMouseUp( System.Windows.Forms.MouseEventArgs Argument ) {
@@ -23,18 +23,18 @@ namespace App.Drawing {
 
 				if ( areaZoomEnabled ) {
 					// First click of an area zoom only records the first corner.
-					if ( anchorItems.Count == 0 ) {
-						anchorItems.Add( STemp );
+					if ( zoomCorners.Count == 0 ) {
+						zoomCorners.Add( STemp );
 						return;
 					}
 
-					anchorItems.Add( STemp );
-					System.Drawing.Point Corner1 = ToDevicePoint( anchorItems[0].Point );
-					System.Drawing.Point Corner2 = ToDevicePoint( anchorItems[1].Point );
+					zoomCorners.Add( STemp );
+					System.Drawing.Point Corner1 = ToDevicePoint( zoomCorners[0].Point );
+					System.Drawing.Point Corner2 = ToDevicePoint( zoomCorners[1].Point );
 					System.Drawing.Rectangle Area = GetRectangle( Corner1 , Corner2 );
 
-					changeLog.EraseFrame();
-					anchorItems.Clear();
+					frameRubberBand.EraseFrame();
+					zoomCorners.Clear();
 					// A zero-width or zero-height box would divide by zero in the scale; area
 					// zoom then ends without zooming.
 					if ( Area.Width != 0 && Area.Height != 0 ) {
@@ -70,10 +70,10 @@ namespace App.Drawing {
 							PointItem grPoint = Object as PointItem;
 							if ( grPoint != null ) {
 								IsFound = true;
-								if ( leaderHost.Contains( grPoint ) ) {
-									leaderHost.Remove( grPoint );
+								if ( pointSelection.Contains( grPoint ) ) {
+									pointSelection.Remove( grPoint );
 								} else {
-									leaderHost.Add( grPoint );
+									pointSelection.Add( grPoint );
 								}
 							}
 
@@ -81,23 +81,23 @@ namespace App.Drawing {
 								LineAnnotation grLine = Object as LineAnnotation;
 								if ( grLine != null ) {
 									IsFound = true;
-									if ( grLine.Layer == Lines2.Layer ) {
-										if ( gridClipboard.Contains( grLine ) ) {
-											gridClipboard.Remove( grLine );
+									if ( grLine.Layer == gridLineLayer.Layer ) {
+										if ( gridLineSelection.Contains( grLine ) ) {
+											gridLineSelection.Remove( grLine );
 										} else {
-											gridClipboard.Add( grLine );
+											gridLineSelection.Add( grLine );
 										}
-									} else if ( grLine.Layer == labels.Layer ) {
-										if ( baseClipboard.Contains( grLine ) ) {
-											baseClipboard.Remove( grLine );
+									} else if ( grLine.Layer == baseLineLayer.Layer ) {
+										if ( baseLineSelection.Contains( grLine ) ) {
+											baseLineSelection.Remove( grLine );
 										} else {
-											baseClipboard.Add( grLine );
+											baseLineSelection.Add( grLine );
 										}
 									} else {
-										if ( baseLines.Contains( grLine ) ) {
-											baseLines.Remove( grLine );
+										if ( lineSelection.Contains( grLine ) ) {
+											lineSelection.Remove( grLine );
 										} else {
-											baseLines.Add( grLine );
+											lineSelection.Add( grLine );
 										}
 									}
 								}
@@ -107,10 +107,10 @@ namespace App.Drawing {
 								Polyline grPolyline = Object as Polyline;
 								if ( grPolyline != null ) {
 									IsFound = true;
-									if ( arrowHeadHost.Contains( grPolyline ) ) {
-										arrowHeadHost.Remove( grPolyline );
+									if ( polylineSelection.Contains( grPolyline ) ) {
+										polylineSelection.Remove( grPolyline );
 									} else {
-										arrowHeadHost.Add( grPolyline );
+										polylineSelection.Add( grPolyline );
 									}
 								}
 							}
@@ -119,10 +119,10 @@ namespace App.Drawing {
 								Circle grCircle = Object as Circle;
 								if ( grCircle != null ) {
 									IsFound = true;
-									if ( circleClipboard.Contains( grCircle ) ) {
-										circleClipboard.Remove( grCircle );
+									if ( circleSelection.Contains( grCircle ) ) {
+										circleSelection.Remove( grCircle );
 									} else {
-										circleClipboard.Add( grCircle );
+										circleSelection.Add( grCircle );
 									}
 								}
 							}
@@ -131,10 +131,10 @@ namespace App.Drawing {
 								ArcShape grArc = Object as ArcShape;
 								if ( grArc != null ) {
 									IsFound = true;
-									if ( arcClipboard.Contains( grArc ) ) {
-										arcClipboard.RemoveShape( grArc );
+									if ( arcSelection.Contains( grArc ) ) {
+										arcSelection.RemoveShape( grArc );
 									} else {
-										arcClipboard.AddShape( grArc );
+										arcSelection.AddShape( grArc );
 									}
 								}
 							}
@@ -143,10 +143,10 @@ namespace App.Drawing {
 								AnnotationBox grBox = Object as AnnotationBox;
 								if ( grBox != null ) {
 									IsFound = true;
-									if ( markHost.Contains( grBox ) ) {
-										markHost.Remove( grBox );
+									if ( rectangleSelection.Contains( grBox ) ) {
+										rectangleSelection.Remove( grBox );
 									} else {
-										markHost.Add( grBox );
+										rectangleSelection.Add( grBox );
 									}
 								}
 							}
@@ -155,10 +155,10 @@ namespace App.Drawing {
 								Polygon grPoly = Object as Polygon;
 								if ( grPoly != null ) {
 									IsFound = true;
-									if ( polygonClipboard.Contains( grPoly ) ) {
-										polygonClipboard.Remove( grPoly );
+									if ( polygonSelection.Contains( grPoly ) ) {
+										polygonSelection.Remove( grPoly );
 									} else {
-										polygonClipboard.Add( grPoly );
+										polygonSelection.Add( grPoly );
 									}
 								}
 							}
@@ -167,10 +167,10 @@ namespace App.Drawing {
 								TextAnnotation grText = Object as TextAnnotation;
 								if ( grText != null ) {
 									IsFound = true;
-									if ( frameHost.Contains( grText ) ) {
-										frameHost.Remove( grText );
+									if ( stringSelection.Contains( grText ) ) {
+										stringSelection.Remove( grText );
 									} else {
-										frameHost.Add( grText );
+										stringSelection.Add( grText );
 									}
 								}
 							}
@@ -178,10 +178,10 @@ namespace App.Drawing {
 							if ( IsFound == false ) {
 								LineAnnotation2 grDimension = Object as LineAnnotation2;
 								if ( grDimension != null ) {
-									if ( gridLines.Contains( grDimension ) ) {
-										gridLines.Remove( grDimension );
+									if ( dimensionSelection.Contains( grDimension ) ) {
+										dimensionSelection.Remove( grDimension );
 									} else {
-										gridLines.Add( grDimension );
+										dimensionSelection.Add( grDimension );
 									}
 								}
 							}
@@ -191,23 +191,23 @@ namespace App.Drawing {
 					} else {
 						// In single mode two clicks span a selection box; the second is ignored if
 						// it shares an X or Y with the first, since that gives a degenerate box.
-						if ( hoverTexts.Count == 0 ) {
-							hoverTexts.Add( STemp );
+						if ( pickedPoints.Count == 0 ) {
+							pickedPoints.Add( STemp );
 						} else {
 							// The check compares the snapped point against the stored raw point.
-							if ( WTemp.Equals( hoverTexts[0].Point ) || WTemp.X == hoverTexts[0].Point.X || WTemp.Y == hoverTexts[0].Point.Y ) {
+							if ( WTemp.Equals( pickedPoints[0].Point ) || WTemp.X == pickedPoints[0].Point.X || WTemp.Y == pickedPoints[0].Point.Y ) {
 								return;
 							}
 
-							changeLog.EraseFrame();
-							hoverTexts.Add( STemp );
+							frameRubberBand.EraseFrame();
+							pickedPoints.Add( STemp );
 
-							System.Drawing.RectangleF Rect = GetRectangleF( hoverTexts[0].Point , hoverTexts[1].Point );
+							System.Drawing.RectangleF Rect = GetRectangleF( pickedPoints[0].Point , pickedPoints[1].Point );
 							AnnotationBox CRect = new AnnotationBox( Rect.Location , Rect.Size );
 
-							int Result = CountVisibleItems( CRect );
+							int Result = SelectItemsInBox( CRect );
 							this.Invalidate();
-							hoverTexts.Clear();
+							pickedPoints.Clear();
 
 							if ( Result > 0 ) {
 								OnObjectSelected();
@@ -224,24 +224,24 @@ namespace App.Drawing {
 
 					// RestrainChange is held for the whole two-click sequence and released at the
 					// end of the handler.
-					hoverTexts.RestrainChange = true;
-					hoverLines.RestrainChange = true;
+					pickedPoints.RestrainChange = true;
+					pickedLines.RestrainChange = true;
 
 					// First pick only stores the line and pick point; the trim runs on the second
 					// pick.
-					if ( hoverLines.Count == 0 ) {
-						hoverTexts.Add( STemp );
-						hoverLines.Add( Picked );
+					if ( pickedLines.Count == 0 ) {
+						pickedPoints.Add( STemp );
+						pickedLines.Add( Picked );
 						break;
 					}
 
-					hoverTexts.Add( STemp );
-					System.Drawing.PointF Pick1 = hoverTexts[0].Point;
-					System.Drawing.PointF Pick2 = hoverTexts[1].Point;
+					pickedPoints.Add( STemp );
+					System.Drawing.PointF Pick1 = pickedPoints[0].Point;
+					System.Drawing.PointF Pick2 = pickedPoints[1].Point;
 
-					hoverLines.Add( Picked );
-					LineAnnotation T1 = hoverLines[0];
-					LineAnnotation T2 = hoverLines[1];
+					pickedLines.Add( Picked );
+					LineAnnotation T1 = pickedLines[0];
+					LineAnnotation T2 = pickedLines[1];
 
 					// The intersection is taken on the extended lines; a NaN X means the lines are
 					// parallel and nothing is trimmed.
@@ -303,8 +303,8 @@ namespace App.Drawing {
 					}
 
 					this.Invalidate();
-					hoverTexts.Clear();
-					hoverLines.Clear();
+					pickedPoints.Clear();
+					pickedLines.Clear();
 					break;
 				}
 
@@ -314,22 +314,22 @@ namespace App.Drawing {
 						return;
 					}
 
-					hoverTexts.RestrainChange = true;
-					hoverLines.RestrainChange = true;
+					pickedPoints.RestrainChange = true;
+					pickedLines.RestrainChange = true;
 
-					if ( hoverLines.Count == 0 ) {
-						hoverTexts.Add( STemp );
-						hoverLines.Add( Picked );
+					if ( pickedLines.Count == 0 ) {
+						pickedPoints.Add( STemp );
+						pickedLines.Add( Picked );
 						break;
 					}
 
-					hoverTexts.Add( STemp );
-					System.Drawing.PointF Pick1 = hoverTexts[0].Point;
-					System.Drawing.PointF Pick2 = hoverTexts[1].Point;
+					pickedPoints.Add( STemp );
+					System.Drawing.PointF Pick1 = pickedPoints[0].Point;
+					System.Drawing.PointF Pick2 = pickedPoints[1].Point;
 
-					hoverLines.Add( Picked );
-					LineAnnotation T1 = hoverLines[0];
-					LineAnnotation T2 = hoverLines[1];
+					pickedLines.Add( Picked );
+					LineAnnotation T1 = pickedLines[0];
+					LineAnnotation T2 = pickedLines[1];
 
 					System.Drawing.PointF Cross = T1.IntersectionPoint( T2 , true );
 
@@ -452,46 +452,46 @@ namespace App.Drawing {
 						mAng.Layer = T1.Layer;
 						mAng.Start = SP;
 						mAng.End = EP;
-						Curves.AddShape( mAng );
+						arcLayer.AddShape( mAng );
 
 						// A line whose tangent point landed exactly on its kept end has zero
-						// length and is removed from Segments.
+						// length and is removed from lineLayer.
 						if ( T1.Start.Equals( T1.End ) ) {
-							Segments.Remove( T1 );
+							lineLayer.Remove( T1 );
 						}
 						if ( T2.Start.Equals( T2.End ) ) {
-							Segments.Remove( T2 );
+							lineLayer.Remove( T2 );
 						}
 
 						OnFinishTrimming( T1 , T2 , mAng );
 					}
 
 					this.Invalidate();
-					hoverTexts.Clear();
-					hoverLines.Clear();
+					pickedPoints.Clear();
+					pickedLines.Clear();
 					break;
 				}
 
 				case EditCommand.Stretch: {
-					hoverTexts.RestrainChange = true;
+					pickedPoints.RestrainChange = true;
 
-					if ( hoverTexts.Count == 0 ) {
-						hoverTexts.Add( STemp );
+					if ( pickedPoints.Count == 0 ) {
+						pickedPoints.Add( STemp );
 						break;
 					}
 
-					if ( WTemp.Equals( hoverTexts[0].Point ) || WTemp.X == hoverTexts[0].Point.X || WTemp.Y == hoverTexts[0].Point.Y ) {
+					if ( WTemp.Equals( pickedPoints[0].Point ) || WTemp.X == pickedPoints[0].Point.X || WTemp.Y == pickedPoints[0].Point.Y ) {
 						return;
 					}
 
-					changeLog.EraseFrame();
-					hoverTexts.Add( STemp );
+					frameRubberBand.EraseFrame();
+					pickedPoints.Add( STemp );
 
-					System.Drawing.RectangleF Rect = GetRectangleF( hoverTexts[0].Point , hoverTexts[1].Point );
+					System.Drawing.RectangleF Rect = GetRectangleF( pickedPoints[0].Point , pickedPoints[1].Point );
 					AnnotationBox CRect = new AnnotationBox( Rect.Location , Rect.Size );
 					int Result = SelectStretchItems( CRect );
 					this.Invalidate();
-					hoverTexts.Clear();
+					pickedPoints.Clear();
 
 					if ( Result > 0 ) {
 						OnObjectSelected();
@@ -500,21 +500,21 @@ namespace App.Drawing {
 				}
 
 				case EditCommand.MeasuringPtoP: {
-					// Point-to-point measuring only accepts clicks that land on a snap point.
+					// Point-to-point suppressChangeEvents only accepts clicks that land on a snap point.
 					if ( Offset > hitTolerance ) {
 						return;
 					}
-					hoverTexts.RestrainChange = true;
-					if ( hoverTexts.Count == 0 ) {
-						hoverTexts.Add( WTemp );
+					pickedPoints.RestrainChange = true;
+					if ( pickedPoints.Count == 0 ) {
+						pickedPoints.Add( WTemp );
 					} else {
-						gridLayer.EraseLine();
-						hoverTexts.Add( WTemp );
-						System.Drawing.PointF Point1 = hoverTexts[0].Point;
-						System.Drawing.PointF Point2 = hoverTexts[1].Point;
+						lineRubberBand.EraseLine();
+						pickedPoints.Add( WTemp );
+						System.Drawing.PointF Point1 = pickedPoints[0].Point;
+						System.Drawing.PointF Point2 = pickedPoints[1].Point;
 						float Measured = Distance( Point1 , Point2 );
 
-						hoverTexts.Clear();
+						pickedPoints.Clear();
 						OnFinishMeasuring( Measured );
 					}
 					break;
@@ -525,17 +525,17 @@ namespace App.Drawing {
 					if ( Picked == null ) {
 						return;
 					}
-					hoverLines.RestrainChange = true;
-					if ( hoverLines.Count == 0 ) {
-						hoverLines.Add( Picked );
+					pickedLines.RestrainChange = true;
+					if ( pickedLines.Count == 0 ) {
+						pickedLines.Add( Picked );
 					} else {
-						hoverLines.Add( Picked );
-						LineAnnotation T1 = hoverLines[0];
-						LineAnnotation T2 = hoverLines[1];
+						pickedLines.Add( Picked );
+						LineAnnotation T1 = pickedLines[0];
+						LineAnnotation T2 = pickedLines[1];
 
 						float Measured = ProjectedDistance( T1 , T2 );
 
-						hoverLines.Clear();
+						pickedLines.Clear();
 						OnFinishMeasuring( Measured );
 					}
 					break;
@@ -547,22 +547,22 @@ namespace App.Drawing {
 						return;
 					}
 
-					hoverTexts.RestrainChange = true;
-					hoverLines.RestrainChange = true;
+					pickedPoints.RestrainChange = true;
+					pickedLines.RestrainChange = true;
 
-					if ( hoverLines.Count == 0 ) {
-						hoverTexts.Add( STemp );
-						hoverLines.Add( Picked );
+					if ( pickedLines.Count == 0 ) {
+						pickedPoints.Add( STemp );
+						pickedLines.Add( Picked );
 						break;
 					}
 
-					hoverTexts.Add( STemp );
-					System.Drawing.PointF Pick1 = hoverTexts[0].Point;
-					System.Drawing.PointF Pick2 = hoverTexts[1].Point;
+					pickedPoints.Add( STemp );
+					System.Drawing.PointF Pick1 = pickedPoints[0].Point;
+					System.Drawing.PointF Pick2 = pickedPoints[1].Point;
 
-					hoverLines.Add( Picked );
-					LineAnnotation T1 = hoverLines[0];
-					LineAnnotation T2 = hoverLines[1];
+					pickedLines.Add( Picked );
+					LineAnnotation T1 = pickedLines[0];
+					LineAnnotation T2 = pickedLines[1];
 
 					System.Drawing.PointF Cross = T1.IntersectionPoint( T2 , true );
 					float Measured = 0f;
@@ -599,8 +599,8 @@ namespace App.Drawing {
 						Measured = AngleBetween( T1 , T2 , Cut1 , Cut2 );
 					}
 
-					hoverTexts.Clear();
-					hoverLines.Clear();
+					pickedPoints.Clear();
+					pickedLines.Clear();
 					OnFinishMeasuring( Measured );
 					break;
 				}
@@ -616,19 +616,19 @@ namespace App.Drawing {
 				case EditCommand.MoveGridLine:
 				case EditCommand.CopyGridLine:
 				case EditCommand.RemoveGridLine: {
-					if ( Lines2.Visible == false || Lines2.Enabled == false ) {
+					if ( gridLineLayer.Visible == false || gridLineLayer.Enabled == false ) {
 						return;
 					}
-					if ( ( Index = FindNearestUpperLineIndex( STemp ) ) < 0 ) {
+					if ( ( Index = FindNearestGridLineIndex( STemp ) ) < 0 ) {
 						break;
 					}
 
 					// Clicking an already selected grid line deselects it.
-					int BufIndex = gridClipboard.IndexOf( Lines2[ Index ] );
+					int BufIndex = gridLineSelection.IndexOf( gridLineLayer[ Index ] );
 					if ( BufIndex == -1 ) {
-						gridClipboard.Add( Lines2[ Index ] );
+						gridLineSelection.Add( gridLineLayer[ Index ] );
 					} else {
-						gridClipboard.RemoveAt( BufIndex );
+						gridLineSelection.RemoveAt( BufIndex );
 					}
 
 					this.Invalidate();
@@ -639,52 +639,52 @@ namespace App.Drawing {
 				}
 
 				case EditCommand.AssignBaseLine:
-					if ( labels.Visible == false || labels.Enabled == false || Lines2.Visible == false || Lines2.Enabled == false ) {
+					if ( baseLineLayer.Visible == false || baseLineLayer.Enabled == false || gridLineLayer.Visible == false || gridLineLayer.Enabled == false ) {
 						return;
 					}
-					if ( ( Index = FindNearestUpperLineIndex( STemp ) ) < 0 ) {
+					if ( ( Index = FindNearestGridLineIndex( STemp ) ) < 0 ) {
 						break;
 					}
-					baseClipboard.Add( Lines2[ Index ] );
+					baseLineSelection.Add( gridLineLayer[ Index ] );
 					this.Invalidate();
 
 					OnGridLineSelected( Index );
 					break;
 
 				case EditCommand.DrawBaseLine: {
-					if ( labels.Visible == false || labels.Enabled == false ) {
+					if ( baseLineLayer.Visible == false || baseLineLayer.Enabled == false ) {
 						return;
 					}
 					if ( Offset > hitTolerance ) {
 						return;
 					}
-					if ( hoverTexts.Count == 0 ) {
-						hoverTexts.Add( WTemp );
+					if ( pickedPoints.Count == 0 ) {
+						pickedPoints.Add( WTemp );
 						break;
 					}
 					// With constraint on, the end point is forced horizontal or vertical,
 					// whichever direction the pointer moved further.
 					if ( isConstrained ) {
-						if ( System.Math.Abs( WTemp.X - hoverTexts[0].Point.X ) > System.Math.Abs( WTemp.Y - hoverTexts[0].Point.Y ) ) {
-							WTemp.Y = hoverTexts[0].Point.Y;
+						if ( System.Math.Abs( WTemp.X - pickedPoints[0].Point.X ) > System.Math.Abs( WTemp.Y - pickedPoints[0].Point.Y ) ) {
+							WTemp.Y = pickedPoints[0].Point.Y;
 						} else {
-							WTemp.X = hoverTexts[0].Point.X;
+							WTemp.X = pickedPoints[0].Point.X;
 						}
 					}
 
 					// A zero-length base line is refused.
-					if ( WTemp.Equals( hoverTexts[0].Point ) ) {
+					if ( WTemp.Equals( pickedPoints[0].Point ) ) {
 						return;
 					}
 
-					gridLayer.EraseLine();
-					hoverTexts.Add( WTemp );
-					System.Drawing.PointF a1 = hoverTexts[0].Point;
-					System.Drawing.PointF a2 = hoverTexts[1].Point;
-					hoverTexts.Clear();
+					lineRubberBand.EraseLine();
+					pickedPoints.Add( WTemp );
+					System.Drawing.PointF a1 = pickedPoints[0].Point;
+					System.Drawing.PointF a2 = pickedPoints[1].Point;
+					pickedPoints.Clear();
 
-					labels.Add( a1 , a2 , string.Empty );
-					OnBaseLineDrawn( labels.Count - 1 );
+					baseLineLayer.Add( a1 , a2 , string.Empty );
+					OnBaseLineDrawn( baseLineLayer.Count - 1 );
 					break;
 				}
 
@@ -692,18 +692,18 @@ namespace App.Drawing {
 				case EditCommand.MoveBaseLine:
 				case EditCommand.CopyBaseLine:
 				case EditCommand.RemoveBaseLine: {
-					if ( labels.Visible == false || labels.Enabled == false ) {
+					if ( baseLineLayer.Visible == false || baseLineLayer.Enabled == false ) {
 						return;
 					}
-					if ( ( Index = FindNearestLowerLineIndex( STemp ) ) < 0 ) {
+					if ( ( Index = FindNearestBaseLineIndex( STemp ) ) < 0 ) {
 						break;
 					}
 
-					int BufIndex = baseClipboard.IndexOf( labels[ Index ] );
+					int BufIndex = baseLineSelection.IndexOf( baseLineLayer[ Index ] );
 					if ( BufIndex == -1 ) {
-						baseClipboard.Add( labels[ Index ] );
+						baseLineSelection.Add( baseLineLayer[ Index ] );
 					} else {
-						baseClipboard.RemoveAt( BufIndex );
+						baseLineSelection.RemoveAt( BufIndex );
 					}
 
 					this.Invalidate();
@@ -714,67 +714,67 @@ namespace App.Drawing {
 				}
 
 				case EditCommand.DrawPoint: {
-					bool CanDraw = Markers.Visible && Markers.Enabled && ( ( Lines2.Visible && Lines2.Enabled ) || ( labels.Visible && labels.Enabled ) );
+					bool CanDraw = pointLayer.Visible && pointLayer.Enabled && ( ( gridLineLayer.Visible && gridLineLayer.Enabled ) || ( baseLineLayer.Visible && baseLineLayer.Enabled ) );
 					if ( CanDraw == false ) {
 						return;
 					}
 					if ( Offset > hitTolerance ) {
 						return;
 					}
-					Markers.Add( WTemp );
-					OnPointDrawn( Markers.Count - 1 );
+					pointLayer.Add( WTemp );
+					OnPointDrawn( pointLayer.Count - 1 );
 					break;
 				}
 
 				case EditCommand.PMovePoint:
-					if ( Markers.Visible == false || Markers.Enabled == false ) {
+					if ( pointLayer.Visible == false || pointLayer.Enabled == false ) {
 						return;
 					}
 					// Two-step move: the first click picks the point, the second places it on a
 					// snapped position.
-					if ( leaderHost.Count == 0 ) {
+					if ( pointSelection.Count == 0 ) {
 						if ( ( Index = FindNearestPointIndex( STemp ) ) < 0 ) {
 							break;
 						}
 
-						hoverTexts.Add( WTemp );
-						int BufIndex = leaderHost.IndexOf( Markers[ Index ] );
+						pickedPoints.Add( WTemp );
+						int BufIndex = pointSelection.IndexOf( pointLayer[ Index ] );
 						if ( BufIndex == -1 ) {
-							leaderHost.Add( Markers[ Index ] );
+							pointSelection.Add( pointLayer[ Index ] );
 						} else {
-							leaderHost.RemoveAt( BufIndex );
+							pointSelection.RemoveAt( BufIndex );
 						}
 						this.Invalidate();
 					} else {
 						if ( Offset > hitTolerance ) {
 							return;
 						}
-						PointItem Polegend = leaderHost[ 0 ];
+						PointItem Polegend = pointSelection[ 0 ];
 						Polegend.Point = WTemp;
 
-						hoverTexts.Clear();
-						leaderHost.Clear();
+						pickedPoints.Clear();
+						pointSelection.Clear();
 
 						this.Invalidate();
-						OnPointMoved( Markers.IndexOf( Polegend ) );
+						OnPointMoved( pointLayer.IndexOf( Polegend ) );
 					}
 					break;
 
 				case EditCommand.PCopyPoint:
-					if ( Markers.Visible == false || Markers.Enabled == false ) {
+					if ( pointLayer.Visible == false || pointLayer.Enabled == false ) {
 						return;
 					}
-					if ( leaderHost.Count == 0 ) {
+					if ( pointSelection.Count == 0 ) {
 						if ( ( Index = FindNearestPointIndex( STemp ) ) < 0 ) {
 							break;
 						}
 
-						hoverTexts.Add( WTemp );
-						int BufIndex = leaderHost.IndexOf( Markers[ Index ] );
+						pickedPoints.Add( WTemp );
+						int BufIndex = pointSelection.IndexOf( pointLayer[ Index ] );
 						if ( BufIndex == -1 ) {
-							leaderHost.Add( Markers[ Index ] );
+							pointSelection.Add( pointLayer[ Index ] );
 						} else {
-							leaderHost.RemoveAt( BufIndex );
+							pointSelection.RemoveAt( BufIndex );
 						}
 						this.Invalidate();
 					} else {
@@ -783,12 +783,12 @@ namespace App.Drawing {
 						}
 						// Copy keeps the source point selected, so further clicks place more
 						// copies.
-						PointItem Polegend = leaderHost[ 0 ].Clone();
+						PointItem Polegend = pointSelection[ 0 ].Clone();
 						Polegend.Point = WTemp;
 
-						Markers.Add( Polegend );
+						pointLayer.Add( Polegend );
 						this.Invalidate();
-						OnPointCopied( Markers.IndexOf( Polegend ) );
+						OnPointCopied( pointLayer.IndexOf( Polegend ) );
 					}
 					break;
 
@@ -796,18 +796,18 @@ namespace App.Drawing {
 				case EditCommand.MovePoint:
 				case EditCommand.CopyPoint:
 				case EditCommand.RemovePoint: {
-					if ( Markers.Visible == false || Markers.Enabled == false ) {
+					if ( pointLayer.Visible == false || pointLayer.Enabled == false ) {
 						return;
 					}
 					if ( ( Index = FindNearestPointIndex( STemp ) ) < 0 ) {
 						break;
 					}
 
-					int BufIndex = leaderHost.IndexOf( Markers[ Index ] );
+					int BufIndex = pointSelection.IndexOf( pointLayer[ Index ] );
 					if ( BufIndex == -1 ) {
-						leaderHost.Add( Markers[ Index ] );
+						pointSelection.Add( pointLayer[ Index ] );
 					} else {
-						leaderHost.RemoveAt( BufIndex );
+						pointSelection.RemoveAt( BufIndex );
 					}
 
 					this.Invalidate();
@@ -822,121 +822,121 @@ namespace App.Drawing {
 					break;
 
 				case EditCommand.DrawLine: {
-					bool CanDraw = Segments.Visible && Segments.Enabled && ( ( Lines2.Visible && Lines2.Enabled ) || ( labels.Visible && labels.Enabled ) );
+					bool CanDraw = lineLayer.Visible && lineLayer.Enabled && ( ( gridLineLayer.Visible && gridLineLayer.Enabled ) || ( baseLineLayer.Visible && baseLineLayer.Enabled ) );
 					if ( CanDraw == false ) {
 						return;
 					}
 					if ( Offset > hitTolerance ) {
 						return;
 					}
-					if ( hoverTexts.Count == 0 ) {
-						hoverTexts.Add( WTemp );
+					if ( pickedPoints.Count == 0 ) {
+						pickedPoints.Add( WTemp );
 						break;
 					}
 					if ( isConstrained ) {
-						if ( System.Math.Abs( WTemp.X - hoverTexts[0].Point.X ) > System.Math.Abs( WTemp.Y - hoverTexts[0].Point.Y ) ) {
-							WTemp.Y = hoverTexts[0].Point.Y;
+						if ( System.Math.Abs( WTemp.X - pickedPoints[0].Point.X ) > System.Math.Abs( WTemp.Y - pickedPoints[0].Point.Y ) ) {
+							WTemp.Y = pickedPoints[0].Point.Y;
 						} else {
-							WTemp.X = hoverTexts[0].Point.X;
+							WTemp.X = pickedPoints[0].Point.X;
 						}
 					}
 
-					if ( WTemp.Equals( hoverTexts[0].Point ) ) {
+					if ( WTemp.Equals( pickedPoints[0].Point ) ) {
 						return;
 					}
 
 					// Lines outside the collection's length limits are refused and the first point
 					// stays pending.
-					float Length = GetDistance( hoverTexts[0].Point , WTemp );
-					if ( Length > Segments.MaxLength || Length < Segments.MinLength ) {
+					float Length = GetDistance( pickedPoints[0].Point , WTemp );
+					if ( Length > lineLayer.MaxLength || Length < lineLayer.MinLength ) {
 						return;
 					}
 
-					gridLayer.EraseLine();
-					hoverTexts.Add( WTemp );
-					System.Drawing.PointF Point1 = hoverTexts[0].Point;
-					System.Drawing.PointF Point2 = hoverTexts[1].Point;
-					hoverTexts.Clear();
+					lineRubberBand.EraseLine();
+					pickedPoints.Add( WTemp );
+					System.Drawing.PointF Point1 = pickedPoints[0].Point;
+					System.Drawing.PointF Point2 = pickedPoints[1].Point;
+					pickedPoints.Clear();
 
-					Segments.Add( Point1 , Point2 , string.Empty );
-					OnLineDrawn( Segments.Count - 1 );
+					lineLayer.Add( Point1 , Point2 , string.Empty );
+					OnLineDrawn( lineLayer.Count - 1 );
 					break;
 				}
 
 				case EditCommand.DrawCrossLine: {
-					bool CanDraw = Segments.Visible && Segments.Enabled && ( ( Lines2.Visible && Lines2.Enabled ) || ( labels.Visible && labels.Enabled ) );
+					bool CanDraw = lineLayer.Visible && lineLayer.Enabled && ( ( gridLineLayer.Visible && gridLineLayer.Enabled ) || ( baseLineLayer.Visible && baseLineLayer.Enabled ) );
 					if ( CanDraw == false ) {
 						return;
 					}
 					if ( Offset > hitTolerance ) {
 						return;
 					}
-					if ( hoverTexts.Count == 0 ) {
-						hoverTexts.Add( WTemp );
+					if ( pickedPoints.Count == 0 ) {
+						pickedPoints.Add( WTemp );
 						break;
 					}
 
-					if ( WTemp.Equals( hoverTexts[0].Point ) || WTemp.X == hoverTexts[0].Point.X || WTemp.Y == hoverTexts[0].Point.Y ) {
+					if ( WTemp.Equals( pickedPoints[0].Point ) || WTemp.X == pickedPoints[0].Point.X || WTemp.Y == pickedPoints[0].Point.Y ) {
 						return;
 					}
 
-					changeLog.EraseFrame();
-					hoverTexts.Add( WTemp );
+					frameRubberBand.EraseFrame();
+					pickedPoints.Add( WTemp );
 
-					System.Drawing.RectangleF Rect = GetRectangleF( hoverTexts[0].Point , WTemp );
+					System.Drawing.RectangleF Rect = GetRectangleF( pickedPoints[0].Point , WTemp );
 					// The two diagonals of the box are offset up by its height.
 					System.Drawing.PointF Start1 = new System.Drawing.PointF( Rect.Left , Rect.Top - Rect.Height );
 					System.Drawing.PointF End1 = new System.Drawing.PointF( Rect.Right , Rect.Bottom - Rect.Height );
 					System.Drawing.PointF Start2 = new System.Drawing.PointF( Rect.Left , Rect.Bottom - Rect.Height );
 					System.Drawing.PointF End2 = new System.Drawing.PointF( Rect.Right , Rect.Top - Rect.Height );
-					hoverTexts.Clear();
+					pickedPoints.Clear();
 
-					Segments.Add( Start1 , End1 , string.Empty );
-					Segments.Add( Start2 , End2 , string.Empty );
+					lineLayer.Add( Start1 , End1 , string.Empty );
+					lineLayer.Add( Start2 , End2 , string.Empty );
 					// Only the index of the second diagonal is reported.
-					OnLineDrawn( Segments.Count - 1 );
+					OnLineDrawn( lineLayer.Count - 1 );
 					break;
 				}
 
 				case EditCommand.DrawPolyline: {
-					bool CanDraw = Polylines2.Visible && Polylines2.Enabled && ( ( Lines2.Visible && Lines2.Enabled ) || ( labels.Visible && labels.Enabled ) );
+					bool CanDraw = polylineLayer.Visible && polylineLayer.Enabled && ( ( gridLineLayer.Visible && gridLineLayer.Enabled ) || ( baseLineLayer.Visible && baseLineLayer.Enabled ) );
 					if ( CanDraw == false ) {
 						return;
 					}
 					if ( Offset > hitTolerance ) {
 						return;
 					}
-					if ( hoverTexts.Count == 0 ) {
-						hoverTexts.Add( WTemp );
+					if ( pickedPoints.Count == 0 ) {
+						pickedPoints.Add( WTemp );
 						break;
 					}
 					if ( isConstrained ) {
-						if ( System.Math.Abs( WTemp.X - hoverTexts[hoverTexts.Count - 1].Point.X ) > System.Math.Abs( WTemp.Y - hoverTexts[hoverTexts.Count - 1].Point.Y ) ) {
-							WTemp.Y = hoverTexts[hoverTexts.Count - 1].Point.Y;
+						if ( System.Math.Abs( WTemp.X - pickedPoints[pickedPoints.Count - 1].Point.X ) > System.Math.Abs( WTemp.Y - pickedPoints[pickedPoints.Count - 1].Point.Y ) ) {
+							WTemp.Y = pickedPoints[pickedPoints.Count - 1].Point.Y;
 						} else {
-							WTemp.X = hoverTexts[hoverTexts.Count - 1].Point.X;
+							WTemp.X = pickedPoints[pickedPoints.Count - 1].Point.X;
 						}
 					}
 
 					// A click on a new position adds a vertex and draws that segment directly on
 					// screen; clicking the last vertex again finishes the polyline when it has at
 					// least two points.
-					if ( WTemp.Equals( hoverTexts[hoverTexts.Count - 1].Point ) == false ) {
-						gridLayer.EraseLine();
-						hoverTexts.Add( WTemp );
+					if ( WTemp.Equals( pickedPoints[pickedPoints.Count - 1].Point ) == false ) {
+						lineRubberBand.EraseLine();
+						pickedPoints.Add( WTemp );
 						System.Drawing.Graphics Graphics = this.CreateGraphics();
-						System.Drawing.Pen Pen = new System.Drawing.Pen( Polylines2.Color , Polylines2.Width );
-						Pen.DashStyle = Polylines2.Style;
-						Graphics.DrawLine( Pen , ToDevicePoint( hoverTexts[hoverTexts.Count - 2].Point ) , ToDevicePoint( hoverTexts[hoverTexts.Count - 1].Point ) );
+						System.Drawing.Pen Pen = new System.Drawing.Pen( polylineLayer.Color , polylineLayer.Width );
+						Pen.DashStyle = polylineLayer.Style;
+						Graphics.DrawLine( Pen , ToDevicePoint( pickedPoints[pickedPoints.Count - 2].Point ) , ToDevicePoint( pickedPoints[pickedPoints.Count - 1].Point ) );
 						Graphics.Dispose();
 						Pen.Dispose();
-					} else if ( hoverTexts.Count > 1 ) {
-						gridLayer.EraseLine();
+					} else if ( pickedPoints.Count > 1 ) {
+						lineRubberBand.EraseLine();
 
-						System.Drawing.PointF[] Points = hoverTexts.ToPointArray();
-						Polylines2.Add( Points );
-						hoverTexts.Clear();
-						OnPolylineDrawn( Polylines2.Count - 1 );
+						System.Drawing.PointF[] Points = pickedPoints.ToPointArray();
+						polylineLayer.Add( Points );
+						pickedPoints.Clear();
+						OnPolylineDrawn( polylineLayer.Count - 1 );
 					}
 					break;
 				}
@@ -945,21 +945,21 @@ namespace App.Drawing {
 				case EditCommand.MoveLine:
 				case EditCommand.CopyLine:
 				case EditCommand.RemoveLine: {
-					if ( Segments.Visible == false || Segments.Enabled == false ) {
+					if ( lineLayer.Visible == false || lineLayer.Enabled == false ) {
 						return;
 					}
 					if ( ( Index = HitSegment( STemp ) ) < 0 ) {
 						break;
 					}
-					if ( Segments[ Index ].Visible == false || Segments[ Index ].Enabled == false ) {
+					if ( lineLayer[ Index ].Visible == false || lineLayer[ Index ].Enabled == false ) {
 						break;
 					}
 
-					int BufIndex = baseLines.IndexOf( Segments[ Index ] );
+					int BufIndex = lineSelection.IndexOf( lineLayer[ Index ] );
 					if ( BufIndex == -1 ) {
-						baseLines.Add( Segments[ Index ] );
+						lineSelection.Add( lineLayer[ Index ] );
 					} else {
-						baseLines.RemoveAt( BufIndex );
+						lineSelection.RemoveAt( BufIndex );
 					}
 
 					this.Invalidate();
@@ -970,87 +970,87 @@ namespace App.Drawing {
 				}
 
 				case EditCommand.PMoveLine:
-					if ( Segments.Visible == false || Segments.Enabled == false ) {
+					if ( lineLayer.Visible == false || lineLayer.Enabled == false ) {
 						return;
 					}
-					if ( baseLines.Count == 0 ) {
+					if ( lineSelection.Count == 0 ) {
 						if ( ( Index = HitSegment( STemp ) ) < 0 ) {
 							break;
 						}
-						if ( Segments[ Index ].Visible == false || Segments[ Index ].Enabled == false ) {
+						if ( lineLayer[ Index ].Visible == false || lineLayer[ Index ].Enabled == false ) {
 							break;
 						}
 
 						// The line's left end is stored as the reference; the second click sets
 						// the new start and the third the new end.
-						hoverTexts.Add( Segments[ Index ].Left );
-						int BufIndex = baseLines.IndexOf( Segments[ Index ] );
+						pickedPoints.Add( lineLayer[ Index ].Left );
+						int BufIndex = lineSelection.IndexOf( lineLayer[ Index ] );
 						if ( BufIndex == -1 ) {
-							baseLines.Add( Segments[ Index ] );
+							lineSelection.Add( lineLayer[ Index ] );
 						} else {
-							baseLines.RemoveAt( BufIndex );
+							lineSelection.RemoveAt( BufIndex );
 						}
 						this.Invalidate();
 					} else {
 						if ( Offset > hitTolerance ) {
 							return;
 						}
-						if ( hoverTexts.Count == 1 ) {
-							hoverTexts.Add( WTemp );
-						} else if ( hoverTexts.Count == 2 ) {
-							LineAnnotation Line = baseLines[ 0 ];
-							Line.Start = hoverTexts[1].Point;
+						if ( pickedPoints.Count == 1 ) {
+							pickedPoints.Add( WTemp );
+						} else if ( pickedPoints.Count == 2 ) {
+							LineAnnotation Line = lineSelection[ 0 ];
+							Line.Start = pickedPoints[1].Point;
 							Line.End = WTemp;
 
-							hoverTexts.Clear();
-							baseLines.Clear();
+							pickedPoints.Clear();
+							lineSelection.Clear();
 							this.Invalidate();
 
 							// Reversed tells listeners that the new start is not the left end.
 							bool Reversed = Line.Start != Line.Left;
-							OnLineMoved( Segments.IndexOf( Line ) , Reversed );
+							OnLineMoved( lineLayer.IndexOf( Line ) , Reversed );
 						}
 					}
 					break;
 
 				case EditCommand.PCopyLine:
-					if ( Segments.Visible == false || Segments.Enabled == false ) {
+					if ( lineLayer.Visible == false || lineLayer.Enabled == false ) {
 						return;
 					}
-					if ( baseLines.Count == 0 ) {
+					if ( lineSelection.Count == 0 ) {
 						if ( ( Index = HitSegment( STemp ) ) < 0 ) {
 							break;
 						}
-						if ( Segments[ Index ].Visible == false || Segments[ Index ].Enabled == false ) {
+						if ( lineLayer[ Index ].Visible == false || lineLayer[ Index ].Enabled == false ) {
 							break;
 						}
 
-						hoverTexts.Add( Segments[ Index ].Left );
-						int BufIndex = baseLines.IndexOf( Segments[ Index ] );
+						pickedPoints.Add( lineLayer[ Index ].Left );
+						int BufIndex = lineSelection.IndexOf( lineLayer[ Index ] );
 						if ( BufIndex == -1 ) {
-							baseLines.Add( Segments[ Index ] );
+							lineSelection.Add( lineLayer[ Index ] );
 						} else {
-							baseLines.RemoveAt( BufIndex );
+							lineSelection.RemoveAt( BufIndex );
 						}
 						this.Invalidate();
 					} else {
 						if ( Offset > hitTolerance ) {
 							return;
 						}
-						if ( hoverTexts.Count == 1 ) {
-							hoverTexts.Add( WTemp );
-						} else if ( hoverTexts.Count == 2 ) {
-							LineAnnotation Line = baseLines[ 0 ].Clone();
-							Line.Start = hoverTexts[1].Point;
+						if ( pickedPoints.Count == 1 ) {
+							pickedPoints.Add( WTemp );
+						} else if ( pickedPoints.Count == 2 ) {
+							LineAnnotation Line = lineSelection[ 0 ].Clone();
+							Line.Start = pickedPoints[1].Point;
 							Line.End = WTemp;
-							Segments.Add( Line );
+							lineLayer.Add( Line );
 							// Copy drops only the placed start, so further clicks keep adding
 							// copies of the same line.
-							hoverTexts.RemoveAt( 1 );
+							pickedPoints.RemoveAt( 1 );
 							this.Invalidate();
 
 							bool Reversed = Line.Start != Line.Left;
-							OnLineCopied( Segments.IndexOf( Line ) , Reversed );
+							OnLineCopied( lineLayer.IndexOf( Line ) , Reversed );
 						}
 					}
 					break;
@@ -1059,163 +1059,163 @@ namespace App.Drawing {
 				case EditCommand.MovePolyline:
 				case EditCommand.CopyPolyline:
 				case EditCommand.RemovePolyline:
-					if ( Polylines2.Visible == false || Polylines2.Enabled == false ) {
+					if ( polylineLayer.Visible == false || polylineLayer.Enabled == false ) {
 						return;
 					}
-					if ( ( Index = HitLineShape( STemp ) ) < 0 ) {
+					if ( ( Index = HitPolyline( STemp ) ) < 0 ) {
 						break;
 					}
-					if ( Polylines2[ Index ].Visible == false || Polylines2[ Index ].Enabled == false ) {
+					if ( polylineLayer[ Index ].Visible == false || polylineLayer[ Index ].Enabled == false ) {
 						break;
 					}
-					arrowHeadHost.Add( Polylines2[ Index ] );
+					polylineSelection.Add( polylineLayer[ Index ] );
 					this.Invalidate();
 					OnPolylineSelected( Index );
 					break;
 
 				case EditCommand.DrawRectangle: {
-					bool CanDraw = Polygons2.Visible && Polygons2.Enabled && ( ( Lines2.Visible && Lines2.Enabled ) || ( labels.Visible && labels.Enabled ) );
+					bool CanDraw = rectangleLayer.Visible && rectangleLayer.Enabled && ( ( gridLineLayer.Visible && gridLineLayer.Enabled ) || ( baseLineLayer.Visible && baseLineLayer.Enabled ) );
 					if ( CanDraw == false ) {
 						return;
 					}
 					if ( Offset > hitTolerance ) {
 						return;
 					}
-					if ( hoverTexts.Count == 0 ) {
-						hoverTexts.Add( WTemp );
+					if ( pickedPoints.Count == 0 ) {
+						pickedPoints.Add( WTemp );
 						break;
 					}
 
-					if ( WTemp.Equals( hoverTexts[0].Point ) || WTemp.X == hoverTexts[0].Point.X || WTemp.Y == hoverTexts[0].Point.Y ) {
+					if ( WTemp.Equals( pickedPoints[0].Point ) || WTemp.X == pickedPoints[0].Point.X || WTemp.Y == pickedPoints[0].Point.Y ) {
 						return;
 					}
 
-					System.Drawing.RectangleF TempRect = GetRectangleF( hoverTexts[0].Point , WTemp );
+					System.Drawing.RectangleF TempRect = GetRectangleF( pickedPoints[0].Point , WTemp );
 
 					// Size limits are compared orientation-free: the box's longer side is checked
 					// against the limit's longer side and the shorter against the shorter.
 					if ( TempRect.Width > TempRect.Height ) {
-						if ( Polygons2.MaxSize.Width > Polygons2.MaxSize.Height ) {
-							if ( TempRect.Width > Polygons2.MaxSize.Width || TempRect.Height > Polygons2.MaxSize.Height ) {
+						if ( rectangleLayer.MaxSize.Width > rectangleLayer.MaxSize.Height ) {
+							if ( TempRect.Width > rectangleLayer.MaxSize.Width || TempRect.Height > rectangleLayer.MaxSize.Height ) {
 								return;
 							}
 						} else {
-							if ( TempRect.Width > Polygons2.MaxSize.Height || TempRect.Height > Polygons2.MaxSize.Width ) {
+							if ( TempRect.Width > rectangleLayer.MaxSize.Height || TempRect.Height > rectangleLayer.MaxSize.Width ) {
 								return;
 							}
 						}
 
-						if ( Polygons2.MinSize.Width > Polygons2.MinSize.Height ) {
-							if ( TempRect.Width < Polygons2.MinSize.Width || TempRect.Height < Polygons2.MinSize.Height ) {
+						if ( rectangleLayer.MinSize.Width > rectangleLayer.MinSize.Height ) {
+							if ( TempRect.Width < rectangleLayer.MinSize.Width || TempRect.Height < rectangleLayer.MinSize.Height ) {
 								return;
 							}
 						} else {
-							if ( TempRect.Width < Polygons2.MinSize.Height || TempRect.Height < Polygons2.MinSize.Width ) {
+							if ( TempRect.Width < rectangleLayer.MinSize.Height || TempRect.Height < rectangleLayer.MinSize.Width ) {
 								return;
 							}
 						}
 					} else {
-						if ( Polygons2.MaxSize.Width > Polygons2.MaxSize.Height ) {
-							if ( TempRect.Height > Polygons2.MaxSize.Width || TempRect.Width > Polygons2.MaxSize.Height ) {
+						if ( rectangleLayer.MaxSize.Width > rectangleLayer.MaxSize.Height ) {
+							if ( TempRect.Height > rectangleLayer.MaxSize.Width || TempRect.Width > rectangleLayer.MaxSize.Height ) {
 								return;
 							}
 						} else {
-							if ( TempRect.Height > Polygons2.MaxSize.Height || TempRect.Width > Polygons2.MaxSize.Width ) {
+							if ( TempRect.Height > rectangleLayer.MaxSize.Height || TempRect.Width > rectangleLayer.MaxSize.Width ) {
 								return;
 							}
 						}
 
-						if ( Polygons2.MinSize.Width > Polygons2.MinSize.Height ) {
-							if ( TempRect.Height < Polygons2.MinSize.Width || TempRect.Width < Polygons2.MinSize.Height ) {
+						if ( rectangleLayer.MinSize.Width > rectangleLayer.MinSize.Height ) {
+							if ( TempRect.Height < rectangleLayer.MinSize.Width || TempRect.Width < rectangleLayer.MinSize.Height ) {
 								return;
 							}
 						} else {
-							if ( TempRect.Height < Polygons2.MinSize.Height || TempRect.Width < Polygons2.MinSize.Width ) {
+							if ( TempRect.Height < rectangleLayer.MinSize.Height || TempRect.Width < rectangleLayer.MinSize.Width ) {
 								return;
 							}
 						}
 					}
 
-					changeLog.EraseFrame();
-					hoverTexts.Add( WTemp );
+					frameRubberBand.EraseFrame();
+					pickedPoints.Add( WTemp );
 
-					System.Drawing.RectangleF Rect = GetRectangleF( hoverTexts[0].Point , hoverTexts[1].Point );
+					System.Drawing.RectangleF Rect = GetRectangleF( pickedPoints[0].Point , pickedPoints[1].Point );
 
-					this.Polygons2.Add( Rect );
-					hoverTexts.Clear();
-					OnRectangleDrawn( Polygons2.Count - 1 );
+					this.rectangleLayer.Add( Rect );
+					pickedPoints.Clear();
+					OnRectangleDrawn( rectangleLayer.Count - 1 );
 					break;
 				}
 
 				case EditCommand.DrawPolygon: {
-					bool CanDraw = Outlines.Visible && Outlines.Enabled && ( ( Lines2.Visible && Lines2.Enabled ) || ( labels.Visible && labels.Enabled ) );
+					bool CanDraw = polygonLayer.Visible && polygonLayer.Enabled && ( ( gridLineLayer.Visible && gridLineLayer.Enabled ) || ( baseLineLayer.Visible && baseLineLayer.Enabled ) );
 					if ( CanDraw == false ) {
 						return;
 					}
 					if ( Offset > hitTolerance ) {
 						return;
 					}
-					if ( hoverTexts.Count == 0 ) {
-						hoverTexts.Add( WTemp );
+					if ( pickedPoints.Count == 0 ) {
+						pickedPoints.Add( WTemp );
 						break;
 					}
 					if ( isConstrained ) {
-						if ( System.Math.Abs( WTemp.X - hoverTexts[hoverTexts.Count - 1].Point.X ) > System.Math.Abs( WTemp.Y - hoverTexts[hoverTexts.Count - 1].Point.Y ) ) {
-							WTemp.Y = hoverTexts[hoverTexts.Count - 1].Point.Y;
+						if ( System.Math.Abs( WTemp.X - pickedPoints[pickedPoints.Count - 1].Point.X ) > System.Math.Abs( WTemp.Y - pickedPoints[pickedPoints.Count - 1].Point.Y ) ) {
+							WTemp.Y = pickedPoints[pickedPoints.Count - 1].Point.Y;
 						} else {
-							WTemp.X = hoverTexts[hoverTexts.Count - 1].Point.X;
+							WTemp.X = pickedPoints[pickedPoints.Count - 1].Point.X;
 						}
 					}
 
-					if ( WTemp.Equals( hoverTexts[hoverTexts.Count - 1].Point ) == false ) {
-						gridLayer.EraseLine();
-						hoverTexts.Add( WTemp );
+					if ( WTemp.Equals( pickedPoints[pickedPoints.Count - 1].Point ) == false ) {
+						lineRubberBand.EraseLine();
+						pickedPoints.Add( WTemp );
 						System.Drawing.Graphics Graphics = this.CreateGraphics();
-						System.Drawing.Pen Pen = new System.Drawing.Pen( Outlines.Color , Outlines.Width );
-						Pen.DashStyle = Outlines.Style;
-						Graphics.DrawLine( Pen , ToDevicePoint( hoverTexts[hoverTexts.Count - 2].Point ) , ToDevicePoint( hoverTexts[hoverTexts.Count - 1].Point ) );
+						System.Drawing.Pen Pen = new System.Drawing.Pen( polygonLayer.Color , polygonLayer.Width );
+						Pen.DashStyle = polygonLayer.Style;
+						Graphics.DrawLine( Pen , ToDevicePoint( pickedPoints[pickedPoints.Count - 2].Point ) , ToDevicePoint( pickedPoints[pickedPoints.Count - 1].Point ) );
 						Graphics.Dispose();
 						Pen.Dispose();
 
 						// Clicking back on the first vertex closes the polygon; the duplicate
 						// closing vertex is removed before storing.
-						if ( hoverTexts[hoverTexts.Count - 1].Point.Equals( hoverTexts[0].Point ) ) {
-							hoverTexts.RemoveAt( hoverTexts.Count - 1 );
-							System.Drawing.PointF[] Points = hoverTexts.ToPointArray();
-							Outlines.Add( Points );
-							hoverTexts.Clear();
-							OnPolygonDrawn( Outlines.Count - 1 );
+						if ( pickedPoints[pickedPoints.Count - 1].Point.Equals( pickedPoints[0].Point ) ) {
+							pickedPoints.RemoveAt( pickedPoints.Count - 1 );
+							System.Drawing.PointF[] Points = pickedPoints.ToPointArray();
+							polygonLayer.Add( Points );
+							pickedPoints.Clear();
+							OnPolygonDrawn( polygonLayer.Count - 1 );
 						}
 					}
 					break;
 				}
 
 				case EditCommand.SelectRectangle:
-					if ( Polygons2.Visible == false || Polygons2.Enabled == false ) {
+					if ( rectangleLayer.Visible == false || rectangleLayer.Enabled == false ) {
 						return;
 					}
 					if ( ( Index = HitRectangleShape( STemp ) ) < 0 ) {
 						break;
 					}
-					if ( Polygons2[ Index ].Visible == false || Polygons2[ Index ].Enabled == false ) {
+					if ( rectangleLayer[ Index ].Visible == false || rectangleLayer[ Index ].Enabled == false ) {
 						break;
 					}
-					markHost.Add( Polygons2[ Index ] );
+					rectangleSelection.Add( rectangleLayer[ Index ] );
 					this.Invalidate();
 					OnRectangleSelected( Index );
 					break;
 
 				case EditCommand.SelectPolygon:
-					if ( Outlines.Visible == false || Outlines.Enabled == false ) {
+					if ( polygonLayer.Visible == false || polygonLayer.Enabled == false ) {
 						return;
 					}
 					if ( ( Index = HitPolygonShape( STemp ) ) < 0 ) {
 						break;
 					}
-					if ( Outlines[ Index ].Visible == false || Outlines[ Index ].Enabled == false ) {
+					if ( polygonLayer[ Index ].Visible == false || polygonLayer[ Index ].Enabled == false ) {
 						break;
 					}
-					polygonClipboard.Add( Outlines[ Index ] );
+					polygonSelection.Add( polygonLayer[ Index ] );
 					this.Invalidate();
 					OnPolygonSelected( Index );
 					break;
@@ -1225,17 +1225,17 @@ namespace App.Drawing {
 				case EditCommand.CopyArea:
 				case EditCommand.RemoveArea:
 					// Rectangles are hit-tested before polygons; a rectangle hit ends the search.
-					if ( Polygons2.Visible && Polygons2.Enabled ) {
-						if ( ( Index = HitRectangleShape( STemp ) ) >= 0 && Polygons2[ Index ].Visible && Polygons2[ Index ].Enabled ) {
-							markHost.Add( Polygons2[ Index ] );
+					if ( rectangleLayer.Visible && rectangleLayer.Enabled ) {
+						if ( ( Index = HitRectangleShape( STemp ) ) >= 0 && rectangleLayer[ Index ].Visible && rectangleLayer[ Index ].Enabled ) {
+							rectangleSelection.Add( rectangleLayer[ Index ] );
 							this.Invalidate();
 							OnRectangleSelected( Index );
 							break;
 						}
 					}
-					if ( Outlines.Visible && Outlines.Enabled ) {
-						if ( ( Index = HitPolygonShape( STemp ) ) >= 0 && Outlines[ Index ].Visible && Outlines[ Index ].Enabled ) {
-							polygonClipboard.Add( Outlines[ Index ] );
+					if ( polygonLayer.Visible && polygonLayer.Enabled ) {
+						if ( ( Index = HitPolygonShape( STemp ) ) >= 0 && polygonLayer[ Index ].Visible && polygonLayer[ Index ].Enabled ) {
+							polygonSelection.Add( polygonLayer[ Index ] );
 							this.Invalidate();
 							OnPolygonSelected( Index );
 						}
@@ -1245,16 +1245,16 @@ namespace App.Drawing {
 				case EditCommand.MoveRectangle:
 				case EditCommand.CopyRectangle:
 				case EditCommand.RemoveRectangle:
-					if ( Polygons2.Visible == false || Polygons2.Enabled == false ) {
+					if ( rectangleLayer.Visible == false || rectangleLayer.Enabled == false ) {
 						return;
 					}
 					if ( ( Index = HitRectangleShape( STemp ) ) < 0 ) {
 						break;
 					}
-					if ( Polygons2[ Index ].Visible == false || Polygons2[ Index ].Enabled == false ) {
+					if ( rectangleLayer[ Index ].Visible == false || rectangleLayer[ Index ].Enabled == false ) {
 						break;
 					}
-					markHost.Add( Polygons2[ Index ] );
+					rectangleSelection.Add( rectangleLayer[ Index ] );
 					this.Invalidate();
 					OnRectangleSelected( Index );
 					break;
@@ -1262,101 +1262,101 @@ namespace App.Drawing {
 				case EditCommand.MovePolygon:
 				case EditCommand.CopyPolygon:
 				case EditCommand.RemovePolygon:
-					if ( Outlines.Visible == false || Outlines.Enabled == false ) {
+					if ( polygonLayer.Visible == false || polygonLayer.Enabled == false ) {
 						return;
 					}
 					if ( ( Index = HitPolygonShape( STemp ) ) < 0 ) {
 						break;
 					}
-					if ( Outlines[ Index ].Visible == false || Outlines[ Index ].Enabled == false ) {
+					if ( polygonLayer[ Index ].Visible == false || polygonLayer[ Index ].Enabled == false ) {
 						break;
 					}
-					polygonClipboard.Add( Outlines[ Index ] );
+					polygonSelection.Add( polygonLayer[ Index ] );
 					this.Invalidate();
 					OnPolygonSelected( Index );
 					break;
 
 				case EditCommand.DrawString:
-					if ( Images.Visible == false || Images.Enabled == false ) {
+					if ( stringLayer.Visible == false || stringLayer.Enabled == false ) {
 						return;
 					}
-					if ( hoverMarkers.Count > 0 ) {
-						TextAnnotation Text = hoverMarkers[ 0 ];
+					if ( stringBuffer.Count > 0 ) {
+						TextAnnotation Text = stringBuffer[ 0 ];
 						Text.LeftTop = STemp;
-						Text.Layer = Images.Layer;
-						Images.Add( Text );
-						hoverMarkers.Clear();
-						OnStringDrawn( Images.Count - 1 );
+						Text.Layer = stringLayer.Layer;
+						stringLayer.Add( Text );
+						stringBuffer.Clear();
+						OnStringDrawn( stringLayer.Count - 1 );
 					}
 					break;
 
 				case EditCommand.MoveString:
-					if ( Images.Visible == false || Images.Enabled == false ) {
+					if ( stringLayer.Visible == false || stringLayer.Enabled == false ) {
 						return;
 					}
-					if ( hoverMarkers.Count == 0 ) {
-						if ( ( Index = HitRotatedShape( STemp ) ) < 0 ) {
+					if ( stringBuffer.Count == 0 ) {
+						if ( ( Index = HitString( STemp ) ) < 0 ) {
 							break;
 						}
-						if ( Images[ Index ].Visible == false || Images[ Index ].Enabled == false ) {
+						if ( stringLayer[ Index ].Visible == false || stringLayer[ Index ].Enabled == false ) {
 							break;
 						}
-						this.frameHost.Add( Images[ Index ] );
-						this.hoverMarkers.Add( Images[ Index ] );
+						this.stringSelection.Add( stringLayer[ Index ] );
+						this.stringBuffer.Add( stringLayer[ Index ] );
 						this.Invalidate();
 
 						OnStringSelected( Index );
 					} else {
 						// The stored text is found by Equals in the collection so the moved item
 						// is the one held there.
-						for ( int i = 0 ; i < Images.Count ; i++ ) {
-							if ( Images[ i ].Equals( hoverMarkers[ 0 ] ) ) {
-								Images[ i ].LeftTop = STemp;
+						for ( int i = 0 ; i < stringLayer.Count ; i++ ) {
+							if ( stringLayer[ i ].Equals( stringBuffer[ 0 ] ) ) {
+								stringLayer[ i ].LeftTop = STemp;
 								break;
 							}
 						}
-						hoverMarkers.Clear();
+						stringBuffer.Clear();
 					}
 					break;
 
 				case EditCommand.CopyString:
-					if ( Images.Visible == false || Images.Enabled == false ) {
+					if ( stringLayer.Visible == false || stringLayer.Enabled == false ) {
 						return;
 					}
-					if ( hoverMarkers.Count == 0 ) {
-						if ( ( Index = HitRotatedShape( STemp ) ) < 0 ) {
+					if ( stringBuffer.Count == 0 ) {
+						if ( ( Index = HitString( STemp ) ) < 0 ) {
 							break;
 						}
-						if ( Images[ Index ].Visible == false || Images[ Index ].Enabled == false ) {
+						if ( stringLayer[ Index ].Visible == false || stringLayer[ Index ].Enabled == false ) {
 							break;
 						}
-						this.frameHost.Add( Images[ Index ] );
-						this.hoverMarkers.Add( Images[ Index ] );
+						this.stringSelection.Add( stringLayer[ Index ] );
+						this.stringBuffer.Add( stringLayer[ Index ] );
 						this.Invalidate();
 
 						OnStringSelected( Index );
 					} else {
-						// Copy leaves the source in hoverMarkers, so each click places another
+						// Copy leaves the source in stringBuffer, so each click places another
 						// clone.
-						TextAnnotation Text = hoverMarkers[ 0 ].Clone();
+						TextAnnotation Text = stringBuffer[ 0 ].Clone();
 						Text.LeftTop = STemp;
-						Images.Add( Text );
+						stringLayer.Add( Text );
 					}
 					break;
 
 				case EditCommand.SelectString:
 				case EditCommand.RemoveString:
-					if ( Images.Visible == false || Images.Enabled == false ) {
+					if ( stringLayer.Visible == false || stringLayer.Enabled == false ) {
 						return;
 					}
-					if ( ( Index = HitRotatedShape( STemp ) ) < 0 ) {
+					if ( ( Index = HitString( STemp ) ) < 0 ) {
 						break;
 					}
-					if ( Images[ Index ].Visible == false || Images[ Index ].Enabled == false ) {
+					if ( stringLayer[ Index ].Visible == false || stringLayer[ Index ].Enabled == false ) {
 						break;
 					}
 
-					this.frameHost.Add( Images[ Index ] );
+					this.stringSelection.Add( stringLayer[ Index ] );
 					this.Invalidate();
 
 					OnStringSelected( Index );
@@ -1377,8 +1377,8 @@ namespace App.Drawing {
 				}
 			} else {
 				if ( areaZoomEnabled ) {
-					anchorItems.Clear();
-					changeLog.EraseFrame();
+					zoomCorners.Clear();
+					frameRubberBand.EraseFrame();
 					areaZoomEnabled = false;
 					this.Invalidate();
 
@@ -1392,17 +1392,17 @@ namespace App.Drawing {
 					if ( selectMode == SelectionMode.Multi ) {
 						// Right release ends multi-select for move, copy or delete, reporting only
 						// when something is selected.
-						int Count = gridClipboard.Count;
-						Count += baseClipboard.Count;
-						Count += leaderHost.Count;
-						Count += baseLines.Count;
-						Count += arrowHeadHost.Count;
-						Count += circleClipboard.Count;
-						Count += arcClipboard.Count;
-						Count += markHost.Count;
-						Count += polygonClipboard.Count;
-						Count += frameHost.Count;
-						Count += gridLines.Count;
+						int Count = gridLineSelection.Count;
+						Count += baseLineSelection.Count;
+						Count += pointSelection.Count;
+						Count += lineSelection.Count;
+						Count += polylineSelection.Count;
+						Count += circleSelection.Count;
+						Count += arcSelection.Count;
+						Count += rectangleSelection.Count;
+						Count += polygonSelection.Count;
+						Count += stringSelection.Count;
+						Count += dimensionSelection.Count;
 
 						if ( Count > 0 ) {
 							OnObjectSelected();
@@ -1412,25 +1412,25 @@ namespace App.Drawing {
 
 				case EditCommand.PMovePoint:
 				case EditCommand.PCopyPoint:
-					hoverTexts.Clear();
-					leaderHost.Clear();
-					gridLayer.EraseLine();
+					pickedPoints.Clear();
+					pointSelection.Clear();
+					lineRubberBand.EraseLine();
 					this.Invalidate();
 					break;
 
 				case EditCommand.PMoveLine:
 				case EditCommand.PCopyLine:
-					hoverTexts.Clear();
-					baseLines.Clear();
-					gridLayer.EraseLine();
+					pickedPoints.Clear();
+					lineSelection.Clear();
+					lineRubberBand.EraseLine();
 					this.Invalidate();
 					break;
 
 				case EditCommand.MoveString:
 				case EditCommand.CopyString:
-					hoverMarkers.Clear();
-					frameHost.Clear();
-					changeLog.EraseFrame();
+					stringBuffer.Clear();
+					stringSelection.Clear();
+					frameRubberBand.EraseFrame();
 					this.Invalidate();
 					break;
 
@@ -1443,8 +1443,8 @@ namespace App.Drawing {
 
 			// Reached only when the handler falls through; early returns leave RestrainChange as
 			// it was set.
-			hoverTexts.RestrainChange = false;
-			hoverLines.RestrainChange = false;
+			pickedPoints.RestrainChange = false;
+			pickedLines.RestrainChange = false;
 		}
 
 	}

@@ -11,15 +11,15 @@ namespace App.Drawing
     {
         /// <summary>
         /// Every *Changed handler below follows the same undo rule: nothing is recorded until both
-        /// stacks exist, or while measuring or avoidUndoFlag is set. A new edit made after an undo
+        /// stacks exist, or while suppressChangeEvents or avoidUndoFlag is set. A new edit made after an undo
         /// clears both stacks, so the old redo branch is dropped and the history starts over from
         /// this snapshot.
         /// </summary>
-        private void OnStrokesChanged(object sender, EventArgs e)
+        private void OnGridLinesChanging(object sender, EventArgs e)
         {
             if (redoStack == null || undoStack == null)
                 return;
-            if (measuring || avoidUndoFlag)
+            if (suppressChangeEvents || avoidUndoFlag)
                 return;
             if (redoStack.Count > 0)
             {
@@ -28,150 +28,150 @@ namespace App.Drawing
             }
             // A clone is pushed rather than the live collection, so later edits do not change
             // entries already in the history.
-            GridLineSettings snapshot = Lines2.Clone();
+            GridLineSettings snapshot = gridLineLayer.Clone();
             undoStack.Push(snapshot);
         }
 
-        private void OnLabelsChanged(object sender, EventArgs e)
+        private void OnBaseLinesChanging(object sender, EventArgs e)
         {
             if (redoStack == null || undoStack == null)
                 return;
-            if (measuring || avoidUndoFlag)
+            if (suppressChangeEvents || avoidUndoFlag)
                 return;
             if (redoStack.Count > 0)
             {
                 undoStack.Clear();
                 redoStack.Clear();
             }
-            BaseLineShape snapshot = labels.Clone();
+            BaseLineShape snapshot = baseLineLayer.Clone();
             undoStack.Push(snapshot);
         }
 
-        private void OnFramesChanged(object sender, EventArgs e)
+        private void OnPointsChanging(object sender, EventArgs e)
         {
             if (redoStack == null || undoStack == null)
                 return;
-            if (measuring || avoidUndoFlag)
+            if (suppressChangeEvents || avoidUndoFlag)
                 return;
             if (redoStack.Count > 0)
             {
                 undoStack.Clear();
                 redoStack.Clear();
             }
-            ItemList snapshot = Markers.Clone();
+            ItemList snapshot = pointLayer.Clone();
             undoStack.Push(snapshot);
         }
 
-        private void OnGuidesChanged(object sender, EventArgs e)
+        private void OnLinesChanging(object sender, EventArgs e)
         {
             if (redoStack == null || undoStack == null)
                 return;
-            if (measuring || avoidUndoFlag)
+            if (suppressChangeEvents || avoidUndoFlag)
                 return;
             if (redoStack.Count > 0)
             {
                 undoStack.Clear();
                 redoStack.Clear();
             }
-            LineCollection snapshot = Segments.Clone();
+            LineCollection snapshot = lineLayer.Clone();
             undoStack.Push(snapshot);
         }
 
-        private void OnHighlightsChanged(object sender, EventArgs e)
+        private void OnPolylinesChanging(object sender, EventArgs e)
         {
             if (redoStack == null || undoStack == null)
                 return;
-            if (measuring || avoidUndoFlag)
+            if (suppressChangeEvents || avoidUndoFlag)
                 return;
             if (redoStack.Count > 0)
             {
                 undoStack.Clear();
                 redoStack.Clear();
             }
-            Block snapshot = Polylines2.Clone();
+            Block snapshot = polylineLayer.Clone();
             undoStack.Push(snapshot);
         }
 
-        private void OnArrowsChanged(object sender, EventArgs e)
+        private void OnCirclesChanging(object sender, EventArgs e)
         {
             if (redoStack == null || undoStack == null)
                 return;
-            if (measuring || avoidUndoFlag)
+            if (suppressChangeEvents || avoidUndoFlag)
                 return;
             if (redoStack.Count > 0)
             {
                 undoStack.Clear();
                 redoStack.Clear();
             }
-            CircleCollection snapshot = Circles2.Clone();
+            CircleCollection snapshot = circleLayer.Clone();
             undoStack.Push(snapshot);
         }
 
-        private void OnShapesChanged(object sender, EventArgs e)
+        private void OnArcsChanging(object sender, EventArgs e)
         {
             if (redoStack == null || undoStack == null)
                 return;
-            if (measuring || avoidUndoFlag)
+            if (suppressChangeEvents || avoidUndoFlag)
                 return;
             if (redoStack.Count > 0)
             {
                 undoStack.Clear();
                 redoStack.Clear();
             }
-            ShapeCollection snapshot = Curves.Clone();
+            ShapeCollection snapshot = arcLayer.Clone();
             undoStack.Push(snapshot);
         }
 
-        private void OnTextChanged(object sender, EventArgs e)
+        private void OnRectanglesChanging(object sender, EventArgs e)
         {
             if (redoStack == null || undoStack == null)
                 return;
-            if (measuring || avoidUndoFlag)
+            if (suppressChangeEvents || avoidUndoFlag)
                 return;
             if (redoStack.Count > 0)
             {
                 undoStack.Clear();
                 redoStack.Clear();
             }
-            RectangleCollection snapshot = Polygons2.Clone();
+            RectangleCollection snapshot = rectangleLayer.Clone();
             undoStack.Push(snapshot);
         }
 
-        private void OnNotesChanged(object sender, EventArgs e)
+        private void OnPolygonsChanging(object sender, EventArgs e)
         {
             if (redoStack == null || undoStack == null)
                 return;
-            if (measuring || avoidUndoFlag)
+            if (suppressChangeEvents || avoidUndoFlag)
                 return;
             if (redoStack.Count > 0)
             {
                 undoStack.Clear();
                 redoStack.Clear();
             }
-            PolygonCollection snapshot = Outlines.Clone();
+            PolygonCollection snapshot = polygonLayer.Clone();
             undoStack.Push(snapshot);
         }
 
-        private void OnMarkersChanged(object sender, EventArgs e)
+        private void OnStringsChanging(object sender, EventArgs e)
         {
             if (redoStack == null || undoStack == null)
                 return;
-            if (measuring || avoidUndoFlag)
+            if (suppressChangeEvents || avoidUndoFlag)
                 return;
             if (redoStack.Count > 0)
             {
                 undoStack.Clear();
                 redoStack.Clear();
             }
-            EntityCollection snapshot = Images.Clone();
+            EntityCollection snapshot = stringLayer.Clone();
             undoStack.Push(snapshot);
         }
 
-        private void OnSelectionChanged(object sender, EventArgs e)
+        private void OnDimensionsChanging(object sender, EventArgs e)
         {
             if (redoStack == null || undoStack == null)
                 return;
-            if (measuring || avoidUndoFlag)
+            if (suppressChangeEvents || avoidUndoFlag)
                 return;
             if (redoStack.Count > 0)
             {
@@ -183,124 +183,124 @@ namespace App.Drawing
         }
 
         /// <summary>
-        /// The Redraw* handlers repaint on the next paint cycle and set dragging, but do nothing
-        /// while measuring, so a bulk rebuild does not cause one repaint per line.
+        /// The Redraw* handlers repaint on the next paint cycle and set documentChanged, but do nothing
+        /// while suppressChangeEvents, so a bulk rebuild does not cause one repaint per line.
         /// </summary>
-        private void RedrawStrokes(object sender, EventArgs e)
+        private void RedrawGridLines(object sender, EventArgs e)
         {
-            if (measuring)
+            if (suppressChangeEvents)
                 return;
             this.Invalidate();
-            dragging = true;
+            documentChanged = true;
         }
 
-        private void RedrawLabels(object sender, EventArgs e)
+        private void RedrawBaseLines(object sender, EventArgs e)
         {
-            if (measuring)
+            if (suppressChangeEvents)
                 return;
             this.Invalidate();
-            dragging = true;
+            documentChanged = true;
         }
 
-        private void RedrawFrames(object sender, EventArgs e)
+        private void RedrawPoints(object sender, EventArgs e)
         {
-            if (measuring)
+            if (suppressChangeEvents)
                 return;
             this.Invalidate();
-            dragging = true;
+            documentChanged = true;
         }
 
-        private void RedrawGuides(object sender, EventArgs e)
+        private void RedrawLines(object sender, EventArgs e)
         {
-            if (measuring)
+            if (suppressChangeEvents)
                 return;
             this.Invalidate();
-            dragging = true;
+            documentChanged = true;
         }
 
-        private void RedrawHighlights(object sender, EventArgs e)
+        private void RedrawPolylines(object sender, EventArgs e)
         {
-            if (measuring)
+            if (suppressChangeEvents)
                 return;
             this.Invalidate();
-            dragging = true;
+            documentChanged = true;
         }
 
-        private void RedrawArrows(object sender, EventArgs e)
+        private void RedrawCircles(object sender, EventArgs e)
         {
-            if (measuring)
+            if (suppressChangeEvents)
                 return;
             this.Invalidate();
-            dragging = true;
+            documentChanged = true;
         }
 
-        private void RedrawShapes(object sender, EventArgs e)
+        private void RedrawArcs(object sender, EventArgs e)
         {
-            if (measuring)
+            if (suppressChangeEvents)
                 return;
             this.Invalidate();
-            dragging = true;
+            documentChanged = true;
         }
 
-        private void RedrawText(object sender, EventArgs e)
+        private void RedrawRectangles(object sender, EventArgs e)
         {
-            if (measuring)
+            if (suppressChangeEvents)
                 return;
             this.Invalidate();
-            dragging = true;
+            documentChanged = true;
         }
 
-        private void RedrawNotes(object sender, EventArgs e)
+        private void RedrawPolygons(object sender, EventArgs e)
         {
-            if (measuring)
+            if (suppressChangeEvents)
                 return;
             this.Invalidate();
-            dragging = true;
+            documentChanged = true;
         }
 
-        private void RedrawMarkers(object sender, EventArgs e)
+        private void RedrawStrings(object sender, EventArgs e)
         {
-            if (measuring)
+            if (suppressChangeEvents)
                 return;
             this.Invalidate();
-            dragging = true;
+            documentChanged = true;
         }
 
-        private void RedrawSelection(object sender, EventArgs e)
+        private void RedrawDimensions(object sender, EventArgs e)
         {
-            if (measuring)
+            if (suppressChangeEvents)
                 return;
             this.Invalidate();
-            dragging = true;
+            documentChanged = true;
         }
 
         private void NotifyUndoAvailable(object sender, EventArgs e)
         {
-            if (measuring)
+            if (suppressChangeEvents)
                 return;
             OnUndoStackChanged();
         }
 
         private void NotifyUndoChanged(object sender, EventArgs e)
         {
-            if (measuring)
+            if (suppressChangeEvents)
                 return;
             OnUndoStackChanged();
         }
 
         private void NotifyRedoChanged(object sender, EventArgs e)
         {
-            if (measuring)
+            if (suppressChangeEvents)
                 return;
             OnRedoStackChanged();
         }
 
         /// <summary>
-        /// Unlike the other redraw handlers, this one leaves dragging unchanged.
+        /// Unlike the other redraw handlers, this one leaves documentChanged unchanged.
         /// </summary>
         private void RedrawCanvas(object sender, EventArgs e)
         {
-            if (measuring)
+            if (suppressChangeEvents)
                 return;
             this.Invalidate();
         }
@@ -313,11 +313,11 @@ namespace App.Drawing
         /// </summary>
         private void BuildGrid()
         {
-            // measuring stays true for the whole rebuild so that every change raised by Clear and
+            // suppressChangeEvents stays true for the whole rebuild so that every change raised by Clear and
             // AddLine skips the undo snapshot, the redraw and the stack notifications; it must be
             // reset at the end, or every later edit is ignored.
-            measuring = true;
-            Lines2.Clear();
+            suppressChangeEvents = true;
+            gridLineLayer.Clear();
             PointF start = default(PointF);
             PointF end = default(PointF);
             for (int row = 0; row <= rowCount; row++)
@@ -326,7 +326,7 @@ namespace App.Drawing
                 start.Y = row * cellHeight;
                 end.X = columnCount * cellWidth;
                 end.Y = start.Y;
-                Lines2.AddLine(start, end);
+                gridLineLayer.AddLine(start, end);
             }
             for (int column = 0; column <= columnCount; column++)
             {
@@ -334,42 +334,42 @@ namespace App.Drawing
                 start.Y = 0f;
                 end.X = start.X;
                 end.Y = rowCount * cellHeight;
-                Lines2.AddLine(start, end);
+                gridLineLayer.AddLine(start, end);
             }
-            // ZoomLevel and ZoomTarget receive the grid's full width and height; for example, 4
+            // xMax and yMax receive the grid's full width and height; for example, 4
             // columns of width 25 give 100.
-            ZoomLevel = columnCount * cellWidth;
-            ZoomTarget = rowCount * cellHeight;
-            measuring = false;
+            xMax = columnCount * cellWidth;
+            yMax = rowCount * cellHeight;
+            suppressChangeEvents = false;
         }
 
         /// <summary>
         /// Draws only grid lines that start on the X = 0 or Y = 0 edge; any line starting elsewhere
         /// is skipped, because neither branch applies to it.
         /// </summary>
-        private void DrawStrokes(Graphics g)
+        private void DrawGridLines(Graphics g)
         {
-            if (Lines2.Count == 0 || !Lines2.Visible)
+            if (gridLineLayer.Count == 0 || !gridLineLayer.Visible)
                 return;
 
             Point start = default(Point);
             Point end = default(Point);
-            Pen pen = new Pen(Lines2.Color, Lines2.Width);
+            Pen pen = new Pen(gridLineLayer.Color, gridLineLayer.Width);
             pen.DashStyle = gridDashStyle;
-            Pen shadowPen = new Pen(Lines2.ShadowColor, Lines2.Width);
+            Pen shadowPen = new Pen(gridLineLayer.ShadowColor, gridLineLayer.Width);
             shadowPen.DashStyle = gridDashStyle;
 
-            for (int i = 0; i < Lines2.Count; i++)
+            for (int i = 0; i < gridLineLayer.Count; i++)
             {
-                if (!Lines2[i].Visible)
+                if (!gridLineLayer[i].Visible)
                     continue;
 
-                start = ToDevicePoint(Lines2[i].Start);
-                end = ToDevicePoint(Lines2[i].End);
+                start = ToDevicePoint(gridLineLayer[i].Start);
+                end = ToDevicePoint(gridLineLayer[i].End);
                 // Horizontal grid lines all begin at X = 0, so this branch draws them: the main
                 // pen is shifted one pixel down and the shadow pen is drawn over the exact
                 // position.
-                if (Lines2[i].Start.X == 0f)
+                if (gridLineLayer[i].Start.X == 0f)
                 {
                     g.DrawLine(pen, start.X, start.Y + 1, end.X, end.Y + 1);
                     g.DrawLine(shadowPen, start, end);
@@ -377,7 +377,7 @@ namespace App.Drawing
                 // Vertical grid lines all begin at Y = 0, so this branch draws them with a
                 // one-pixel shift to the right. The line starting at (0, 0) matches both tests and
                 // is drawn twice.
-                if (Lines2[i].Start.Y == 0f)
+                if (gridLineLayer[i].Start.Y == 0f)
                 {
                     g.DrawLine(pen, start.X + 1, start.Y, end.X + 1, end.Y);
                     g.DrawLine(shadowPen, start, end);
@@ -392,28 +392,28 @@ namespace App.Drawing
         /// Draws each visible reference line in its own colour, width and dash style, then places
         /// its name according to the line's direction.
         /// </summary>
-        private void DrawLabels(Graphics g)
+        private void DrawBaseLines(Graphics g)
         {
-            if (labels.Count == 0 || !labels.Visible)
+            if (baseLineLayer.Count == 0 || !baseLineLayer.Visible)
                 return;
 
             Point start = default(Point);
             Point end = default(Point);
-            Pen pen = new Pen(labels.Color, labels.Width);
-            pen.DashStyle = labels.Style;
-            SolidBrush brush = new SolidBrush(labels.FontColor);
-            Font font = labels.Font;
+            Pen pen = new Pen(baseLineLayer.Color, baseLineLayer.Width);
+            pen.DashStyle = baseLineLayer.Style;
+            SolidBrush brush = new SolidBrush(baseLineLayer.FontColor);
+            Font font = baseLineLayer.Font;
             // The label font size follows ScaleFactor; at 1 the shared font is used unchanged.
             bool ownsFont = ScaleFactor != 1f;
             if (ownsFont)
                 font = new Font(font.Name, ScaleFactor * font.Size);
 
-            for (int i = 0; i < labels.Count; i++)
+            for (int i = 0; i < baseLineLayer.Count; i++)
             {
-                if (!labels[i].Visible)
+                if (!baseLineLayer[i].Visible)
                     continue;
 
-                LineAnnotation line = labels[i];
+                LineAnnotation line = baseLineLayer[i];
                 start = ToDevicePoint(line.Left);
                 end = ToDevicePoint(line.Right);
                 pen.Color = line.Color;
@@ -422,10 +422,10 @@ namespace App.Drawing
                 g.DrawLine(pen, start, end);
 
                 // Names are shown only when both the collection and the individual line allow it.
-                if (!labels.ShowName || !line.ShowName)
+                if (!baseLineLayer.ShowName || !line.ShowName)
                     continue;
 
-                string text = labels[i].Name;
+                string text = baseLineLayer[i].Name;
                 SizeF size = g.MeasureString(text, font);
                 Point location = default(Point);
                 // Offsets are fractions of the measured text size, so labels keep their position

@@ -11,10 +11,10 @@ namespace App.Drawing
             UpdateScale();
             // Each conversion refreshes the scale first, because the control size or zoom may have
             // changed since the last call.
-            int x = MarginLeft + (int)(ratio * (d.Left - OffsetX2));
+            int x = MarginLeft + (int)(ratio * (d.Left - viewOffsetX));
             // Screen Y grows downward while drawing Y grows upward, so Y is measured up from the
             // bottom margin. d.Top is therefore the highest drawing Y of the rectangle.
-            int y = Height - MarginBottom - (int)(ratio * (d.Top - OffsetY2));
+            int y = Height - MarginBottom - (int)(ratio * (d.Top - viewOffsetY));
             int w = (int)(ratio * d.Width);
             int h = (int)(ratio * d.Height);
             // The casts truncate toward zero, so a tiny nonzero extent can become 0. The extent is
@@ -28,8 +28,8 @@ namespace App.Drawing
         public Point ToDevicePoint(PointF d)
         {
             UpdateScale();
-            int x = MarginLeft + (int)(ratio * (d.X - OffsetX2));
-            int y = Height - MarginBottom - (int)(ratio * (d.Y - OffsetY2));
+            int x = MarginLeft + (int)(ratio * (d.X - viewOffsetX));
+            int y = Height - MarginBottom - (int)(ratio * (d.Y - viewOffsetY));
             return new Point(x, y);
         }
         public Size ToDeviceSize(SizeF d)
@@ -54,8 +54,8 @@ namespace App.Drawing
             UpdateScale();
             // This is the inverse of the device mapping: the margin is removed, the result is
             // divided by the scale, the offset is added back, and Y is flipped.
-            float x = (s.X - MarginLeft) / ratio + OffsetX2;
-            float y = (Height - MarginBottom - s.Y) / ratio + OffsetY2;
+            float x = (s.X - MarginLeft) / ratio + viewOffsetX;
+            float y = (Height - MarginBottom - s.Y) / ratio + viewOffsetY;
             PointF r = new PointF(x, y);
             return r;
         }
@@ -70,13 +70,13 @@ namespace App.Drawing
         /// <summary>
         /// Picks one scale, in pixels per drawing unit, for both axes: the smaller of the two axis
         /// fits, so the drawing fits inside the margins both ways. For example, a width of 800 with
-        /// margins 50 and 50 and a ZoomLevel of 100 gives 7. A height of 600 with margins 40 and 60
-        /// and a ZoomTarget of 100 gives 5. The ratio is then 5.
+        /// margins 50 and 50 and a xMax of 100 gives 7. A height of 600 with margins 40 and 60
+        /// and a yMax of 100 gives 5. The ratio is then 5.
         /// </summary>
         private void UpdateScale()
         {
-            float w = (Width - MarginLeft - MarginRight) / ZoomLevel;
-            float h = (Height - MarginTop - MarginBottom) / ZoomTarget;
+            float w = (Width - MarginLeft - MarginRight) / xMax;
+            float h = (Height - MarginTop - MarginBottom) / yMax;
             if (h < w)
                 ratio = h;
             else
@@ -115,21 +115,21 @@ namespace App.Drawing
         private object HitTest(PointF pt)
         {
             int i = -1;
-            // The pick tolerance is a third of the smaller cell side. Markers, segments,
-            // dimensions and lines must lie within it. The other shape kinds are returned as soon
+            // The pick tolerance is a third of the smaller cell side. Points, lines,
+            // dimensions and grid lines must lie within it. The other shape kinds are returned as soon
             // as their own hit test matches.
             float minDist = cellWidth;
             if (cellHeight < cellWidth)
                 minDist = cellHeight;
-            i = HitRotatedShape(pt);
+            i = HitString(pt);
             if (i != -1)
             {
-                return Images[i];
+                return stringLayer[i];
             }
             i = FindNearestPointIndex(pt);
             if (i != -1)
             {
-                PointItem p = Markers[i];
+                PointItem p = pointLayer[i];
                 float d = Distance(pt, p.Point);
                 if (d < minDist / 3)
                     return p;
@@ -137,30 +137,30 @@ namespace App.Drawing
             i = HitSegment(pt);
             if (i != -1)
             {
-                LineAnnotation l = Segments[i];
+                LineAnnotation l = lineLayer[i];
                 float d = DistanceToSegment(pt, l);
                 if (d < minDist / 3)
                     return l;
             }
-            i = HitLineShape(pt);
+            i = HitPolyline(pt);
             if (i != -1)
             {
-                Polyline l = Polylines2[i];
+                Polyline l = polylineLayer[i];
                 return l;
             }
             i = HitRectangleShape(pt);
             if (i != -1)
             {
-                AnnotationBox r = Polygons2[i];
+                AnnotationBox r = rectangleLayer[i];
                 return r;
             }
             i = HitPolygonShape(pt);
             if (i != -1)
             {
-                Polygon g = Outlines[i];
+                Polygon g = polygonLayer[i];
                 return g;
             }
-            i = FindNearestItem(pt);
+            i = FindNearestDimensionIndex(pt);
             if (i != -1)
             {
                 LineAnnotation2 dim = Dimensions[i];
@@ -168,18 +168,18 @@ namespace App.Drawing
                 if (d < minDist / 3)
                     return dim;
             }
-            i = FindNearestLowerLineIndex(pt);
+            i = FindNearestBaseLineIndex(pt);
             if (i != -1)
             {
-                LineAnnotation l = labels[i];
+                LineAnnotation l = baseLineLayer[i];
                 float d = DistanceToSegment(pt, l);
                 if (d < minDist / 3)
                     return l;
             }
-            i = FindNearestUpperLineIndex(pt);
+            i = FindNearestGridLineIndex(pt);
             if (i != -1)
             {
-                LineAnnotation l = Lines2[i];
+                LineAnnotation l = gridLineLayer[i];
                 float d = DistanceToSegment(pt, l);
                 if (d < minDist / 3)
                     return l;
@@ -192,84 +192,84 @@ namespace App.Drawing
         /// is added to its per-type collection as well as counted, so the call has side effects
         /// beyond the returned total.
         /// </summary>
-        private int CountVisibleItems(AnnotationBox p)
+        private int SelectItemsInBox(AnnotationBox p)
         {
             int c = 0;
-            if (Lines2.Visible && Lines2.Enabled)
-                for (int i = 0; i < Lines2.Count; i++)
-                    if (Lines2[i].Visible && Lines2[i].Enabled && p.ContainsSegment(Lines2[i]))
+            if (gridLineLayer.Visible && gridLineLayer.Enabled)
+                for (int i = 0; i < gridLineLayer.Count; i++)
+                    if (gridLineLayer[i].Visible && gridLineLayer[i].Enabled && p.ContainsSegment(gridLineLayer[i]))
                     {
-                        gridClipboard.Add(Lines2[i]);
+                        gridLineSelection.Add(gridLineLayer[i]);
                         c++;
                     }
-            if (labels.Visible && labels.Enabled)
-                for (int i = 0; i < labels.Count; i++)
-                    if (labels[i].Visible && labels[i].Enabled && p.ContainsSegment(labels[i]))
+            if (baseLineLayer.Visible && baseLineLayer.Enabled)
+                for (int i = 0; i < baseLineLayer.Count; i++)
+                    if (baseLineLayer[i].Visible && baseLineLayer[i].Enabled && p.ContainsSegment(baseLineLayer[i]))
                     {
-                        baseClipboard.Add(labels[i]);
+                        baseLineSelection.Add(baseLineLayer[i]);
                         c++;
                     }
-            if (Markers.Visible && Markers.Enabled)
-                for (int i = 0; i < Markers.Count; i++)
-                    if (Markers[i].Visible && Markers[i].Enabled && p.ContainsMarker(Markers[i]))
+            if (pointLayer.Visible && pointLayer.Enabled)
+                for (int i = 0; i < pointLayer.Count; i++)
+                    if (pointLayer[i].Visible && pointLayer[i].Enabled && p.ContainsMarker(pointLayer[i]))
                     {
-                        leaderHost.Add(Markers[i]);
+                        pointSelection.Add(pointLayer[i]);
                         c++;
                     }
-            if (Segments.Visible && Segments.Enabled)
-                for (int i = 0; i < Segments.Count; i++)
-                    if (Segments[i].Visible && Segments[i].Enabled && p.ContainsSegment(Segments[i]))
+            if (lineLayer.Visible && lineLayer.Enabled)
+                for (int i = 0; i < lineLayer.Count; i++)
+                    if (lineLayer[i].Visible && lineLayer[i].Enabled && p.ContainsSegment(lineLayer[i]))
                     {
-                        baseLines.Add(Segments[i]);
+                        lineSelection.Add(lineLayer[i]);
                         c++;
                     }
-            if (Polylines2.Visible && Polylines2.Enabled)
-                for (int i = 0; i < Polylines2.Count; i++)
-                    if (Polylines2[i].Visible && Polylines2[i].Enabled && p.ContainsLineGroup(Polylines2[i]))
+            if (polylineLayer.Visible && polylineLayer.Enabled)
+                for (int i = 0; i < polylineLayer.Count; i++)
+                    if (polylineLayer[i].Visible && polylineLayer[i].Enabled && p.ContainsLineGroup(polylineLayer[i]))
                     {
-                        arrowHeadHost.Add(Polylines2[i]);
+                        polylineSelection.Add(polylineLayer[i]);
                         c++;
                     }
-            if (Circles2.Visible && Circles2.Enabled)
-                for (int i = 0; i < Circles2.Count; i++)
-                    if (Circles2[i].Visible && Circles2[i].Enabled && p.ContainsCircle(Circles2[i]))
+            if (circleLayer.Visible && circleLayer.Enabled)
+                for (int i = 0; i < circleLayer.Count; i++)
+                    if (circleLayer[i].Visible && circleLayer[i].Enabled && p.ContainsCircle(circleLayer[i]))
                     {
-                        circleClipboard.Add(Circles2[i]);
+                        circleSelection.Add(circleLayer[i]);
                         c++;
                     }
-            if (Curves.Visible && Curves.Enabled)
-                for (int i = 0; i < Curves.Count; i++)
-                    if (Curves[i].Visible && Curves[i].Enabled && p.ContainsEllipse(Curves[i]))
+            if (arcLayer.Visible && arcLayer.Enabled)
+                for (int i = 0; i < arcLayer.Count; i++)
+                    if (arcLayer[i].Visible && arcLayer[i].Enabled && p.ContainsEllipse(arcLayer[i]))
                     {
-                        arcClipboard.AddShape(Curves[i]);
+                        arcSelection.AddShape(arcLayer[i]);
                         c++;
                     }
-            if (Polygons2.Visible && Polygons2.Enabled)
-                for (int i = 0; i < Polygons2.Count; i++)
-                    if (Polygons2[i].Visible && Polygons2[i].Enabled && p.ContainsAllSides(Polygons2[i]))
+            if (rectangleLayer.Visible && rectangleLayer.Enabled)
+                for (int i = 0; i < rectangleLayer.Count; i++)
+                    if (rectangleLayer[i].Visible && rectangleLayer[i].Enabled && p.ContainsAllSides(rectangleLayer[i]))
                     {
-                        markHost.Add(Polygons2[i]);
+                        rectangleSelection.Add(rectangleLayer[i]);
                         c++;
                     }
-            if (Outlines.Visible && Outlines.Enabled)
-                for (int i = 0; i < Outlines.Count; i++)
-                    if (Outlines[i].Visible && Outlines[i].Enabled && p.ContainsPolygon(Outlines[i]))
+            if (polygonLayer.Visible && polygonLayer.Enabled)
+                for (int i = 0; i < polygonLayer.Count; i++)
+                    if (polygonLayer[i].Visible && polygonLayer[i].Enabled && p.ContainsPolygon(polygonLayer[i]))
                     {
-                        polygonClipboard.Add(Outlines[i]);
+                        polygonSelection.Add(polygonLayer[i]);
                         c++;
                     }
-            if (Images.Visible && Images.Enabled)
-                for (int i = 0; i < Images.Count; i++)
-                    if (Images[i].Visible && Images[i].Enabled)
+            if (stringLayer.Visible && stringLayer.Enabled)
+                for (int i = 0; i < stringLayer.Count; i++)
+                    if (stringLayer[i].Visible && stringLayer[i].Enabled)
                     {
                         // The text extent is measured in pixels and converted to drawing units.
                         // This lets the box anchored at LeftTop be compared with p in the same
                         // units.
-                        SizeF s = ToModelSize(Images[i].MeasureText(CreateGraphics()));
-                        AnnotationBox rt = new AnnotationBox(Images[i].LeftTop, s);
+                        SizeF s = ToModelSize(stringLayer[i].MeasureText(CreateGraphics()));
+                        AnnotationBox rt = new AnnotationBox(stringLayer[i].LeftTop, s);
                         if (p.ContainsAllSides(rt))
                         {
-                            frameHost.Add(Images[i]);
+                            stringSelection.Add(stringLayer[i]);
                             c++;
                         }
                     }
@@ -281,7 +281,7 @@ namespace App.Drawing
                         && p.ContainsSegment(Dimensions[i].DimLeg1)
                         && p.ContainsSegment(Dimensions[i].DimLeg2))
                     {
-                        gridLines.Add(Dimensions[i]);
+                        dimensionSelection.Add(Dimensions[i]);
                         c++;
                     }
             return c;

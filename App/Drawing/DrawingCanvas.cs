@@ -46,40 +46,40 @@ namespace App.Drawing
         private EventHandler undoStackChangedHandler;
         private EventHandler redoStackChangedHandler;
 
-        private LineRubberBand gridLayer;
-        private FrameRubberBand changeLog;
-        private GridLineSettings Lines2;
-        private BaseLineShape labels;
-        private ItemList Markers;
+        private LineRubberBand lineRubberBand;
+        private FrameRubberBand frameRubberBand;
+        private GridLineSettings gridLineLayer;
+        private BaseLineShape baseLineLayer;
+        private ItemList pointLayer;
         private ItemList selectedTexts;
-        private LineCollection Segments;
+        private LineCollection lineLayer;
         private LineCollection selectedLines;
-        private Block Polylines2;
-        private CircleCollection Circles2;
-        private ShapeCollection Curves;
-        private RectangleCollection Polygons2;
-        private RectangleCollection selectedArcs;
-        private PolygonCollection Outlines;
+        private Block polylineLayer;
+        private CircleCollection circleLayer;
+        private ShapeCollection arcLayer;
+        private RectangleCollection rectangleLayer;
+        private RectangleCollection guideRectangles;
+        private PolygonCollection polygonLayer;
         private PolygonCollection selectedCurves;
-        private EntityCollection Images;
+        private EntityCollection stringLayer;
         private DimensionCollection dimensions;
-        private ItemList leaderHost;
-        private LineCollection gridClipboard;
-        private LineCollection baseClipboard;
-        private LineCollection baseLines;
-        private Block arrowHeadHost;
-        private CircleCollection circleClipboard;
-        private ShapeCollection arcClipboard;
-        private RectangleCollection markHost;
-        private PolygonCollection polygonClipboard;
-        private EntityCollection frameHost;
-        private DimensionCollection gridLines;
+        private ItemList pointSelection;
+        private LineCollection gridLineSelection;
+        private LineCollection baseLineSelection;
+        private LineCollection lineSelection;
+        private Block polylineSelection;
+        private CircleCollection circleSelection;
+        private ShapeCollection arcSelection;
+        private RectangleCollection rectangleSelection;
+        private PolygonCollection polygonSelection;
+        private EntityCollection stringSelection;
+        private DimensionCollection dimensionSelection;
         private List<PointF> Vertices;
-        private ItemList hoverTexts;
-        private LineCollection hoverLines;
-        private EntityCollection hoverMarkers;
-        private ItemList anchorItems;
-        private DataChangedHashtable drawingState;
+        private ItemList pickedPoints;
+        private LineCollection pickedLines;
+        private EntityCollection stringBuffer;
+        private ItemList zoomCorners;
+        private DataChangedHashtable jobInfo;
         private UndoStack undoStack;
         private RedoStack redoStack;
 
@@ -93,8 +93,8 @@ namespace App.Drawing
         private float ratio = 1.0f;
         private float BaseOffsetX = 0;
         private float BaseOffsetY = 0;
-        private float OffsetX2 = 0;
-        private float OffsetY2 = 0;
+        private float viewOffsetX = 0;
+        private float viewOffsetY = 0;
         private bool areaZoomEnabled = false;
         private float ScaleFactor = 1;
         private EditCommand currentTool = EditCommand.Neutral;
@@ -103,13 +103,13 @@ namespace App.Drawing
         private string fileName = string.Empty;
         private string fileName2 = string.Empty;
         private int xGridCount = 100;
-        private int yGridCount = 100;
+        private int defaultMaxUndo = 100;
         private Color defaultColor = Color.Yellow;
         private float defaultWidth = 2;
         private bool avoidUndoFlag = false;
         private bool isConstrained = false;
-        private bool dragging = false;
-        private bool measuring = false;
+        private bool documentChanged = false;
+        private bool suppressChangeEvents = false;
         private bool snapEnabled = true;
         private bool trimming = false;
         private bool modified = false;
@@ -118,17 +118,17 @@ namespace App.Drawing
         private bool lineFlag = false;
         private bool polyFlag = false;
         private bool textFlag = false;
-        private bool SkipVersionCheck = false;
+        private bool checkApplicationName = false;
         private Color gridBackColor = SystemColors.Control;
         private FrameStyle gridFrameStyle = FrameStyle.Dashed;
         private int columnCount = 24;
         private int rowCount = 24;
         private float cellWidth = 455;
         private float cellHeight = 455;
-        private float ZoomLevel = 10920;
-        private float ZoomTarget = 10920;
-        private float BaseScale = 10920;
-        private float TargetScale = 10920;
+        private float xMax = 10920;
+        private float yMax = 10920;
+        private float homeXMax = 10920;
+        private float homeYMax = 10920;
         private Color gridLineColor = Color.White;
         private Color gridShadowColor = Color.DarkGray;
         private float gridLineWidth = 1;
@@ -169,119 +169,119 @@ namespace App.Drawing
         private float angleArcRadius = 500;
         public DrawingCanvas()
         {
-            gridLayer = new LineRubberBand(this, gridBackColor);
-            changeLog = new FrameRubberBand(this, gridBackColor, gridFrameStyle);
-            Lines2 = new GridLineSettings(gridLineColor, gridShadowColor, gridLineWidth, gridDashStyle);
-            labels = new BaseLineShape(pointColor, pointWidth, pointStyle);
-            Markers = new ItemList(pointShape, pointSize, circleColor, circleWidth, circleStyle);
+            lineRubberBand = new LineRubberBand(this, gridBackColor);
+            frameRubberBand = new FrameRubberBand(this, gridBackColor, gridFrameStyle);
+            gridLineLayer = new GridLineSettings(gridLineColor, gridShadowColor, gridLineWidth, gridDashStyle);
+            baseLineLayer = new BaseLineShape(pointColor, pointWidth, pointStyle);
+            pointLayer = new ItemList(pointShape, pointSize, circleColor, circleWidth, circleStyle);
             selectedTexts = new ItemList(pointShape, pointSize, selectedColor, selectedWidth, selectedStyle);
-            Segments = new LineCollection(lineColor, lineWidth, lineStyle);
-            Polylines2 = new Block(polylineColor, polylineWidth, polylineStyle);
+            lineLayer = new LineCollection(lineColor, lineWidth, lineStyle);
+            polylineLayer = new Block(polylineColor, polylineWidth, polylineStyle);
             selectedLines = new LineCollection(selectedColor, selectedWidth, selectedStyle);
-            Circles2 = new CircleCollection(circleLineColor, circleLineWidth, circleLineStyle);
-            Curves = new ShapeCollection(shapeColor, shapeWidth, shapeStyle);
-            Polygons2 = new RectangleCollection(rectangleColor, rectangleWidth, rectangleStyle);
-            selectedArcs = new RectangleCollection(selectedColor, selectedWidth, selectedStyle);
-            Outlines = new PolygonCollection(polygonColor, polygonWidth, polygonStyle);
+            circleLayer = new CircleCollection(circleLineColor, circleLineWidth, circleLineStyle);
+            arcLayer = new ShapeCollection(shapeColor, shapeWidth, shapeStyle);
+            rectangleLayer = new RectangleCollection(rectangleColor, rectangleWidth, rectangleStyle);
+            guideRectangles = new RectangleCollection(selectedColor, selectedWidth, selectedStyle);
+            polygonLayer = new PolygonCollection(polygonColor, polygonWidth, polygonStyle);
             selectedCurves = new PolygonCollection(selectedColor, selectedWidth, selectedStyle);
-            Images = new EntityCollection();
+            stringLayer = new EntityCollection();
             dimensions = new DimensionCollection();
-            leaderHost = new ItemList();
-            leaderHost.Color = defaultColor;
-            leaderHost.Width = defaultWidth;
-            gridClipboard = new LineCollection(defaultColor, defaultWidth, gridDashStyle);
-            baseClipboard = new LineCollection(defaultColor, defaultWidth, pointStyle);
-            baseLines = new LineCollection(defaultColor, defaultWidth, lineStyle);
-            arrowHeadHost = new Block(defaultColor, defaultWidth, polylineStyle);
-            circleClipboard = new CircleCollection(defaultColor, defaultWidth, circleLineStyle);
-            arcClipboard = new ShapeCollection(defaultColor, defaultWidth, shapeStyle);
-            markHost = new RectangleCollection(defaultColor, defaultWidth, rectangleStyle);
-            polygonClipboard = new PolygonCollection(defaultColor, defaultWidth, polygonStyle);
-            frameHost = new EntityCollection();
-            gridLines = new DimensionCollection();
+            pointSelection = new ItemList();
+            pointSelection.Color = defaultColor;
+            pointSelection.Width = defaultWidth;
+            gridLineSelection = new LineCollection(defaultColor, defaultWidth, gridDashStyle);
+            baseLineSelection = new LineCollection(defaultColor, defaultWidth, pointStyle);
+            lineSelection = new LineCollection(defaultColor, defaultWidth, lineStyle);
+            polylineSelection = new Block(defaultColor, defaultWidth, polylineStyle);
+            circleSelection = new CircleCollection(defaultColor, defaultWidth, circleLineStyle);
+            arcSelection = new ShapeCollection(defaultColor, defaultWidth, shapeStyle);
+            rectangleSelection = new RectangleCollection(defaultColor, defaultWidth, rectangleStyle);
+            polygonSelection = new PolygonCollection(defaultColor, defaultWidth, polygonStyle);
+            stringSelection = new EntityCollection();
+            dimensionSelection = new DimensionCollection();
             Vertices = new List<PointF>();
-            hoverTexts = new ItemList();
-            hoverLines = new LineCollection();
-            hoverMarkers = new EntityCollection();
-            anchorItems = new ItemList();
-            undoStack = new UndoStack(yGridCount);
+            pickedPoints = new ItemList();
+            pickedLines = new LineCollection();
+            stringBuffer = new EntityCollection();
+            zoomCorners = new ItemList();
+            undoStack = new UndoStack(defaultMaxUndo);
             redoStack = new RedoStack();
-            drawingState = new DataChangedHashtable();
+            jobInfo = new DataChangedHashtable();
             BuildGrid();
             undoStack.Clear();
-            Lines2.BeforeChange += new System.EventHandler(OnStrokesChanged);
-            labels.BeforeChange += new System.EventHandler(OnLabelsChanged);
-            Markers.BeforeChange += new System.EventHandler(OnFramesChanged);
-            Segments.BeforeChange += new System.EventHandler(OnGuidesChanged);
-            Polylines2.BeforeChange += new System.EventHandler(OnHighlightsChanged);
-            Circles2.BeforeChange += new System.EventHandler(OnArrowsChanged);
-            Curves.BeforeChange += new System.EventHandler(OnShapesChanged);
-            Polygons2.BeforeChange += new System.EventHandler(OnTextChanged);
-            Outlines.BeforeChange += new System.EventHandler(OnNotesChanged);
-            Images.BeforeChange += new System.EventHandler(OnMarkersChanged);
-            Dimensions.BeforeChange += new System.EventHandler(OnSelectionChanged);
-            Lines2.Changed += new System.EventHandler(RedrawStrokes);
-            labels.Changed += new System.EventHandler(RedrawLabels);
-            Markers.Changed += new System.EventHandler(RedrawFrames);
-            Segments.Changed += new System.EventHandler(RedrawGuides);
-            Polylines2.Changed += new System.EventHandler(RedrawHighlights);
-            Circles2.Changed += new System.EventHandler(RedrawArrows);
-            Curves.Changed += new System.EventHandler(RedrawShapes);
-            Polygons2.Changed += new System.EventHandler(RedrawText);
-            Outlines.Changed += new System.EventHandler(RedrawNotes);
-            Images.Changed += new System.EventHandler(RedrawMarkers);
-            Dimensions.Changed += new System.EventHandler(RedrawSelection);
-            hoverTexts.Changed += new System.EventHandler(NotifyUndoAvailable);
+            gridLineLayer.BeforeChange += new System.EventHandler(OnGridLinesChanging);
+            baseLineLayer.BeforeChange += new System.EventHandler(OnBaseLinesChanging);
+            pointLayer.BeforeChange += new System.EventHandler(OnPointsChanging);
+            lineLayer.BeforeChange += new System.EventHandler(OnLinesChanging);
+            polylineLayer.BeforeChange += new System.EventHandler(OnPolylinesChanging);
+            circleLayer.BeforeChange += new System.EventHandler(OnCirclesChanging);
+            arcLayer.BeforeChange += new System.EventHandler(OnArcsChanging);
+            rectangleLayer.BeforeChange += new System.EventHandler(OnRectanglesChanging);
+            polygonLayer.BeforeChange += new System.EventHandler(OnPolygonsChanging);
+            stringLayer.BeforeChange += new System.EventHandler(OnStringsChanging);
+            Dimensions.BeforeChange += new System.EventHandler(OnDimensionsChanging);
+            gridLineLayer.Changed += new System.EventHandler(RedrawGridLines);
+            baseLineLayer.Changed += new System.EventHandler(RedrawBaseLines);
+            pointLayer.Changed += new System.EventHandler(RedrawPoints);
+            lineLayer.Changed += new System.EventHandler(RedrawLines);
+            polylineLayer.Changed += new System.EventHandler(RedrawPolylines);
+            circleLayer.Changed += new System.EventHandler(RedrawCircles);
+            arcLayer.Changed += new System.EventHandler(RedrawArcs);
+            rectangleLayer.Changed += new System.EventHandler(RedrawRectangles);
+            polygonLayer.Changed += new System.EventHandler(RedrawPolygons);
+            stringLayer.Changed += new System.EventHandler(RedrawStrings);
+            Dimensions.Changed += new System.EventHandler(RedrawDimensions);
+            pickedPoints.Changed += new System.EventHandler(NotifyUndoAvailable);
             undoStack.Changed += new System.EventHandler(NotifyUndoChanged);
             redoStack.Changed += new System.EventHandler(NotifyRedoChanged);
-            Lines2.LayerStatusChanged += new System.EventHandler(RedrawCanvas);
-            labels.LayerStatusChanged += new System.EventHandler(RedrawCanvas);
-            Markers.LayerStatusChanged += new System.EventHandler(RedrawCanvas);
-            Segments.LayerStatusChanged += new System.EventHandler(RedrawCanvas);
-            Polylines2.LayerStatusChanged += new System.EventHandler(RedrawCanvas);
-            Circles2.LayerStatusChanged += new System.EventHandler(RedrawCanvas);
-            Curves.LayerStatusChanged += new System.EventHandler(RedrawCanvas);
-            Polygons2.LayerStatusChanged += new System.EventHandler(RedrawCanvas);
-            Outlines.LayerStatusChanged += new System.EventHandler(RedrawCanvas);
-            Images.LayerStatusChanged += new System.EventHandler(RedrawCanvas);
+            gridLineLayer.LayerStatusChanged += new System.EventHandler(RedrawCanvas);
+            baseLineLayer.LayerStatusChanged += new System.EventHandler(RedrawCanvas);
+            pointLayer.LayerStatusChanged += new System.EventHandler(RedrawCanvas);
+            lineLayer.LayerStatusChanged += new System.EventHandler(RedrawCanvas);
+            polylineLayer.LayerStatusChanged += new System.EventHandler(RedrawCanvas);
+            circleLayer.LayerStatusChanged += new System.EventHandler(RedrawCanvas);
+            arcLayer.LayerStatusChanged += new System.EventHandler(RedrawCanvas);
+            rectangleLayer.LayerStatusChanged += new System.EventHandler(RedrawCanvas);
+            polygonLayer.LayerStatusChanged += new System.EventHandler(RedrawCanvas);
+            stringLayer.LayerStatusChanged += new System.EventHandler(RedrawCanvas);
             Dimensions.LayerStatusChanged += new System.EventHandler(RedrawCanvas);
         }
         protected override void Dispose(bool disposing)
         {
             base.Dispose(disposing);
-            gridLayer = null;
-            changeLog = null;
-            Lines2 = null;
-            labels = null;
-            Markers = null;
-            Segments = null;
-            Polylines2 = null;
-            Circles2 = null;
-            Curves = null;
-            Polygons2 = null;
-            Outlines = null;
-            Images = null;
+            lineRubberBand = null;
+            frameRubberBand = null;
+            gridLineLayer = null;
+            baseLineLayer = null;
+            pointLayer = null;
+            lineLayer = null;
+            polylineLayer = null;
+            circleLayer = null;
+            arcLayer = null;
+            rectangleLayer = null;
+            polygonLayer = null;
+            stringLayer = null;
             dimensions = null;
             selectedTexts = null;
             selectedLines = null;
-            selectedArcs = null;
+            guideRectangles = null;
             selectedCurves = null;
-            gridClipboard = null;
-            baseClipboard = null;
-            leaderHost = null;
-            baseLines = null;
-            arrowHeadHost = null;
-            circleClipboard = null;
-            arcClipboard = null;
-            markHost = null;
-            polygonClipboard = null;
-            frameHost = null;
-            gridLines = null;
+            gridLineSelection = null;
+            baseLineSelection = null;
+            pointSelection = null;
+            lineSelection = null;
+            polylineSelection = null;
+            circleSelection = null;
+            arcSelection = null;
+            rectangleSelection = null;
+            polygonSelection = null;
+            stringSelection = null;
+            dimensionSelection = null;
             Vertices = null;
-            hoverTexts = null;
-            hoverLines = null;
-            hoverMarkers = null;
-            anchorItems = null;
+            pickedPoints = null;
+            pickedLines = null;
+            stringBuffer = null;
+            zoomCorners = null;
             undoStack = null;
             redoStack = null;
         }
@@ -542,8 +542,8 @@ namespace App.Drawing
             {
                 Deselect();
                 ClearHoverItems();
-                gridLayer.EraseLine();
-                changeLog.EraseFrame();
+                lineRubberBand.EraseLine();
+                frameRubberBand.EraseFrame();
                 this.Invalidate();
                 areaZoomEnabled = false;
                 currentTool = value;
@@ -680,7 +680,7 @@ namespace App.Drawing
             set
             {
                 BaseOffsetX = value;
-                OffsetX2 = BaseOffsetX;
+                viewOffsetX = BaseOffsetX;
             }
         }
         public float OffsetY
@@ -692,7 +692,7 @@ namespace App.Drawing
             set
             {
                 BaseOffsetY = value;
-                OffsetY2 = BaseOffsetY;
+                viewOffsetY = BaseOffsetY;
             }
         }
         [Category("ｸﾞﾘｯﾄﾞ")]
@@ -707,8 +707,8 @@ namespace App.Drawing
             set
             {
                 columnCount = value;
-                ZoomLevel = columnCount * cellWidth;
-                BaseScale = ZoomLevel;
+                xMax = columnCount * cellWidth;
+                homeXMax = xMax;
                 BuildGrid();
                 this.Refresh();
             }
@@ -726,8 +726,8 @@ namespace App.Drawing
             set
             {
                 rowCount = value;
-                ZoomTarget = rowCount * cellHeight;
-                TargetScale = ZoomTarget;
+                yMax = rowCount * cellHeight;
+                homeYMax = yMax;
                 BuildGrid();
                 this.Refresh();
             }
@@ -745,8 +745,8 @@ namespace App.Drawing
             set
             {
                 cellWidth = value;
-                ZoomLevel = columnCount * cellWidth;
-                BaseScale = ZoomLevel;
+                xMax = columnCount * cellWidth;
+                homeXMax = xMax;
                 BuildGrid();
                 this.Refresh();
             }
@@ -764,8 +764,8 @@ namespace App.Drawing
             set
             {
                 cellHeight = value;
-                ZoomTarget = rowCount * cellHeight;
-                TargetScale = ZoomTarget;
+                yMax = rowCount * cellHeight;
+                homeYMax = yMax;
                 BuildGrid();
                 this.Refresh();
             }
@@ -774,22 +774,22 @@ namespace App.Drawing
         {
             get
             {
-                return ZoomLevel;
+                return xMax;
             }
             set
             {
-                ZoomLevel = value;
+                xMax = value;
             }
         }
         public float YMax
         {
             get
             {
-                return ZoomTarget;
+                return yMax;
             }
             set
             {
-                ZoomTarget = value;
+                yMax = value;
             }
         }
         public float Ratio
@@ -862,11 +862,11 @@ namespace App.Drawing
         {
             get
             {
-                return Lines2.Visible;
+                return gridLineLayer.Visible;
             }
             set
             {
-                Lines2.Visible = value;
+                gridLineLayer.Visible = value;
             }
         }
         [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]

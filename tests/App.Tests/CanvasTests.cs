@@ -156,9 +156,9 @@ namespace App.Tests
 			DrawingCanvas canvas = NewCanvas();
 			canvas.Dimensions.Add(new LineAnnotation2(new PointF(0, 0), new PointF(900, 0), "900", LabelSide.Above, LabelPlacement.Above, 100, 50, "Dimension"));
 
-			canvas.Redo();
+			canvas.Undo();
 			Assert.Empty(canvas.Dimensions);
-			canvas.ApplyPendingEdit();
+			canvas.Redo();
 			Assert.Single(canvas.Dimensions);
 			Assert.Empty(canvas.RedoStack);
 			// After the round trip one more change still leaves exactly one snapshot.

@@ -53,16 +53,15 @@ namespace App.Tests
 				canvas.Click(point.X, point.Y);
 			Assert.Equal(new[] { new PointF(4550, 910), new PointF(6370, 910), new PointF(6370, 2730) }, canvas.Polygons[0].Points);
 
-			// Redo() is the main window's undo, ApplyPendingEdit its redo.
-			canvas.Redo();
+			canvas.Undo();
 			Assert.Empty(canvas.Polygons);
-			canvas.Redo();
+			canvas.Undo();
 			Assert.Empty(canvas.Rectangles);
 			// Only the last MaxUndo changes are kept.
-			canvas.Redo();
+			canvas.Undo();
 			Assert.Single(canvas.Lines);
-			canvas.ApplyPendingEdit();
-			canvas.ApplyPendingEdit();
+			canvas.Redo();
+			canvas.Redo();
 			Assert.Equal(new[] { 1, 1, 1 }, new[] { canvas.Lines.Count, canvas.Rectangles.Count, canvas.Polygons.Count });
 		}
 
@@ -146,14 +145,14 @@ namespace App.Tests
 				canvas.Click(2900, 300);
 				Assert.Equal(new[] { new PointF(1365, 455), new PointF(2275, 2275) }, new[] { canvas.Lines[0].Start, canvas.Rectangles[0].LeftTop });
 
-				canvas.Redo();
+				canvas.Undo();
 				Assert.Equal(new[] { new PointF(910, 910), new PointF(1820, 2730) }, new[] { canvas.Lines[0].Start, canvas.Rectangles[0].LeftTop });
-				canvas.ApplyPendingEdit();
+				canvas.Redo();
 				Assert.Equal(new[] { new PointF(1365, 455), new PointF(2275, 2275), new PointF(2275, 0) }, new[] { canvas.Lines[0].Start, canvas.Rectangles[0].LeftTop, canvas.Polygons[0].Points[0] });
 
 				// The snapshot taken when the second outline was added still has the first where it was.
-				canvas.Redo();
-				canvas.Redo();
+				canvas.Undo();
+				canvas.Undo();
 				Assert.Single(canvas.Polygons);
 				Assert.Equal(new PointF(1820, 455), canvas.Polygons[0].Points[0]);
 			}
@@ -175,7 +174,7 @@ namespace App.Tests
 				if (canvas.Mode == EditCommand.CopyEntities)
 					canvas.OffsetAll(1365, 0);
 				else
-					canvas.RenderShapes();
+					canvas.RemoveSelectedShapes();
 			};
 
 			canvas.SelectMode = App.Drawing.SelectionMode.Multi;
@@ -254,7 +253,7 @@ namespace App.Tests
 
 			// Each change of a shape is one undo step.
 			while (canvas.UndoStack.Count > before)
-				canvas.Redo();
+				canvas.Undo();
 			Assert.Equal(new[] { new PointF(1820, 910), new PointF(1820, 910), new PointF(2730, 910), new PointF(2730, 910) },
 				new[] { canvas.Lines[0].End, canvas.Lines[1].Start, canvas.Lines[1].End, canvas.Polygons[0].Points[0] });
 		}
