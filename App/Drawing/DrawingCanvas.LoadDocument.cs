@@ -101,8 +101,8 @@ namespace App.Drawing
 				if(dataSet.Tables.Contains(  StringDecoder.Decode("͙ϺӶӥءמѡݿΛءԛӝԁצړϣ樬")))
 				{
 
-					float Min=-99999f;
-					float Max=-99999f;
+					float maxX=-99999f;
+					float maxY=-99999f;
 
 					DataView view = new  DataView(dataSet.Tables[StringDecoder.Decode("͙ϺӶӥءמѡݿΛءԛӝԁצړϣ樬")],  string.Empty , StringDecoder.Decode("LŪɧͧѹ"), DataViewRowState.CurrentRows);
 					for(int i=0;i<view.Count;i++)
@@ -125,20 +125,20 @@ namespace App.Drawing
 						}
 						gridLineLayer.Add(line);
 
-						if(start.X > Min)
-							Min = start.X;
-						if(end.X > Min)
-							Min = end.X;
+						if(start.X > maxX)
+							maxX = start.X;
+						if(end.X > maxX)
+							maxX = end.X;
 
-						if(start.Y > Max)
-							Max = start.Y;
-						if(end.Y > Max)
-							Max = end.Y;
+						if(start.Y > maxY)
+							maxY = start.Y;
+						if(end.Y > maxY)
+							maxY = end.Y;
 					}
 
 
-					xMax = Min;
-					yMax = Max;
+					xMax = maxX;
+					yMax = maxY;
 					homeXMax = xMax;
 					homeYMax = yMax;
 					view.Dispose();
