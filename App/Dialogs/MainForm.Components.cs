@@ -27,13 +27,13 @@ namespace App.Dialogs
 			this.components = new System.ComponentModel.Container();
 			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(MainForm));
 			this.infoToolTip = new System.Windows.Forms.ToolTip(this.components);
-			this.radioUnitsImperial = new System.Windows.Forms.RadioButton();
-			this.GridCheck = new System.Windows.Forms.CheckBox();
-			this.radioUnitsMetric = new System.Windows.Forms.RadioButton();
+			this.subLineRadio = new System.Windows.Forms.RadioButton();
+			this.baseLineLayerCheck = new System.Windows.Forms.CheckBox();
+			this.outlineRadio = new System.Windows.Forms.RadioButton();
+			this.panelRadio = new System.Windows.Forms.RadioButton();
 			this.hardwareRadio = new System.Windows.Forms.RadioButton();
-			this.radioOriginTop = new System.Windows.Forms.RadioButton();
-			this.radioScaleHalf = new System.Windows.Forms.RadioButton();
-			this.radioScaleFull = new System.Windows.Forms.RadioButton();
+			this.railRadio = new System.Windows.Forms.RadioButton();
+			this.textRadio = new System.Windows.Forms.RadioButton();
 			this.DeleteButton = new System.Windows.Forms.Button();
 			this.CopyButton = new System.Windows.Forms.Button();
 			this.MoveButton = new System.Windows.Forms.Button();
@@ -44,117 +44,117 @@ namespace App.Dialogs
 			this.validation = new System.Windows.Forms.ErrorProvider(this.components);
 			this.menuBar = new System.Windows.Forms.MenuStrip();
 			this.fileMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-			this.fileExportItem = new System.Windows.Forms.ToolStripMenuItem();
-			this.fileImportItem = new System.Windows.Forms.ToolStripMenuItem();
-			this.fileCloseItem = new System.Windows.Forms.ToolStripMenuItem();
-			this.fileRecentItem = new System.Windows.Forms.ToolStripMenuItem();
-			this.viewMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-			this.viewZoomItem = new System.Windows.Forms.ToolStripMenuItem();
-			this.alignMenuTopItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.newMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.openMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.saveAsMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.saveMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.printMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.orderInfoMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.roofInfoMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.viewMenuSeparator = new System.Windows.Forms.ToolStripSeparator();
-			this.fileSaveAsItem = new System.Windows.Forms.ToolStripMenuItem();
-			this.toolsMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-			this.alignMenuRightItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.licenseMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.companySetupMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.productCatalogMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.toolsMenuSeparator = new System.Windows.Forms.ToolStripSeparator();
-			this.helpMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-			this.exportPdfItem = new System.Windows.Forms.ToolStripMenuItem();
-			this.exportSvgItem = new System.Windows.Forms.ToolStripMenuItem();
-			this.exportDxfItem = new System.Windows.Forms.ToolStripMenuItem();
-			this.exportPngItem = new System.Windows.Forms.ToolStripMenuItem();
-			this.printPreviewItem = new System.Windows.Forms.ToolStripMenuItem();
-			this.printSetupItem = new System.Windows.Forms.ToolStripMenuItem();
-			this.pageSizeItem = new System.Windows.Forms.ToolStripMenuItem();
-			this.pageOrientationItem = new System.Windows.Forms.ToolStripMenuItem();
-			this.pageMarginItem = new System.Windows.Forms.ToolStripMenuItem();
-			this.helpAboutItem = new System.Windows.Forms.ToolStripMenuItem();
-			this.helpOnlineItem = new System.Windows.Forms.ToolStripMenuItem();
-			this.helpUpdateItem = new System.Windows.Forms.ToolStripMenuItem();
-			this.helpLicenseItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.exitMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.editMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.areaSelectMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.areaMoveMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.areaCopyMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.areaDeleteMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.multiSelectMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.multiMoveMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.multiCopyMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.multiDeleteMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.allVisibleMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.moveOffsetMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.copyOffsetMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.deleteAllMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.helpSeparator = new System.Windows.Forms.ToolStripSeparator();
-			this.languageMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-			this.languageEnglishItem = new System.Windows.Forms.ToolStripMenuItem();
-			this.toolMenuPolygonItem = new System.Windows.Forms.ToolStripMenuItem();
-			this.showRulerItem = new System.Windows.Forms.ToolStripMenuItem();
-			this.showGuidesItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.undoMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.redoMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.layersMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.showAllLayersMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.hideAllLayersMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.statusSeparator = new System.Windows.Forms.ToolStripSeparator();
-			this.MenuGrid = new System.Windows.Forms.ToolStripMenuItem();
-			this.MenuLabels = new System.Windows.Forms.ToolStripMenuItem();
-			this.MenuHatch = new System.Windows.Forms.ToolStripMenuItem();
-			this.MenuDimensions = new System.Windows.Forms.ToolStripMenuItem();
-			this.MenuOutline = new System.Windows.Forms.ToolStripMenuItem();
-			this.MenuSnap = new System.Windows.Forms.ToolStripMenuItem();
-			this.MenuAnnotations = new System.Windows.Forms.ToolStripMenuItem();
-			this.toolMenuSelectItem = new System.Windows.Forms.ToolStripMenuItem();
-			this.helpQuickItem = new System.Windows.Forms.ToolStripMenuItem();
-			this.toolMenuLineItem = new System.Windows.Forms.ToolStripMenuItem();
-			this.toolMenuRectItem = new System.Windows.Forms.ToolStripMenuItem();
-			this.layerMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-			this.layerAddItem = new System.Windows.Forms.ToolStripMenuItem();
-			this.layerRemoveItem = new System.Windows.Forms.ToolStripMenuItem();
-			this.layerMoveUpItem = new System.Windows.Forms.ToolStripMenuItem();
-			this.layerMoveDownItem = new System.Windows.Forms.ToolStripMenuItem();
-			this.gridMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-			this.gridShowItem = new System.Windows.Forms.ToolStripMenuItem();
-			this.gridSnapItem = new System.Windows.Forms.ToolStripMenuItem();
-			this.zoomMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-			this.zoomFitItem = new System.Windows.Forms.ToolStripMenuItem();
-			this.toolMenuCircleItem = new System.Windows.Forms.ToolStripMenuItem();
-			this.toolMenuArcItem = new System.Windows.Forms.ToolStripMenuItem();
-			this.filePageSetupItem = new System.Windows.Forms.ToolStripMenuItem();
-			this.toolMenuTextItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.baseLineLayerMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.outlineLayerMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.panelLayerMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.railLayerMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.hardwareLayerMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.textLayerMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.dimensionLayerMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.documentsMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.panelListMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.estimateMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.siteDrawingMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.supportMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.measureMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.measurePointMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.measureLineMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.measureAngleMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.zoomAndPickMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.areaZoomMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.nearestPointMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.nearestLineMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.cursorPointMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.systemMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.helpFileMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.aboutMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.versionDetailsMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.fileSeparator = new System.Windows.Forms.ToolStripSeparator();
-			this.fileExitItem = new System.Windows.Forms.ToolStripMenuItem();
-			this.filePrintItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.helpDialogMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.websiteMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.mainToolStrip = new System.Windows.Forms.ToolStrip();
 			this.mainToolButtonNew = new System.Windows.Forms.ToolStripButton();
 			this.mainToolButtonOpen = new System.Windows.Forms.ToolStripButton();
-			this.mainToolButtonSave = new System.Windows.Forms.ToolStripButton();
-			this.mainToolButtonPrint = new System.Windows.Forms.ToolStripButton();
-			this.mainToolButtonUndo = new System.Windows.Forms.ToolStripButton();
-			this.mainToolButtonRedo = new System.Windows.Forms.ToolStripButton();
-			this.toolButtonZoom = new System.Windows.Forms.ToolStripButton();
+			this.saveAsToolButton = new System.Windows.Forms.ToolStripButton();
+			this.saveToolButton = new System.Windows.Forms.ToolStripButton();
+			this.printToolButton = new System.Windows.Forms.ToolStripButton();
+			this.orderInfoToolButton = new System.Windows.Forms.ToolStripButton();
+			this.roofInfoToolButton = new System.Windows.Forms.ToolStripButton();
 			this.mainToolSeparatorA = new System.Windows.Forms.ToolStripSeparator();
-			this.toolDropDownUnits = new System.Windows.Forms.ToolStripDropDownButton();
-			this.unitsMillimeterItem = new System.Windows.Forms.ToolStripMenuItem();
-			this.unitsInchItem = new System.Windows.Forms.ToolStripMenuItem();
-			this.unitsPixelItem = new System.Windows.Forms.ToolStripMenuItem();
-			this.toolDropDownScale = new System.Windows.Forms.ToolStripDropDownButton();
-			this.scaleFitItem = new System.Windows.Forms.ToolStripMenuItem();
-			this.scale100Item = new System.Windows.Forms.ToolStripMenuItem();
-			this.scaleCustomItem = new System.Windows.Forms.ToolStripMenuItem();
-			this.toolDropDownGrid = new System.Windows.Forms.ToolStripDropDownButton();
-			this.gridSmallItem = new System.Windows.Forms.ToolStripMenuItem();
-			this.gridMediumItem = new System.Windows.Forms.ToolStripMenuItem();
-			this.gridLargeItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.areaSelectDropDown = new System.Windows.Forms.ToolStripDropDownButton();
+			this.areaMoveToolItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.areaCopyToolItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.areaDeleteToolItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.multiSelectDropDown = new System.Windows.Forms.ToolStripDropDownButton();
+			this.multiMoveToolItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.multiCopyToolItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.multiDeleteToolItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.allVisibleDropDown = new System.Windows.Forms.ToolStripDropDownButton();
+			this.moveOffsetToolItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.copyOffsetToolItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.deleteAllToolItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.toolSeparatorC = new System.Windows.Forms.ToolStripSeparator();
-			this.toolButtonHelp = new System.Windows.Forms.ToolStripButton();
-			this.toolButtonSelect = new System.Windows.Forms.ToolStripButton();
-			this.toolButtonDraw = new System.Windows.Forms.ToolStripButton();
+			this.panelListToolButton = new System.Windows.Forms.ToolStripButton();
+			this.estimateToolButton = new System.Windows.Forms.ToolStripButton();
+			this.siteDrawingToolButton = new System.Windows.Forms.ToolStripButton();
 			this.mainToolSeparatorB = new System.Windows.Forms.ToolStripSeparator();
-			this.fileDropDown = new System.Windows.Forms.ToolStripDropDownButton();
-			this.fileNewItem = new System.Windows.Forms.ToolStripMenuItem();
-			this.fileOpenItem = new System.Windows.Forms.ToolStripMenuItem();
-			this.fileSaveItem = new System.Windows.Forms.ToolStripMenuItem();
-			this.editDropDown = new System.Windows.Forms.ToolStripDropDownButton();
-			this.editUndoItem = new System.Windows.Forms.ToolStripMenuItem();
-			this.editRedoItem = new System.Windows.Forms.ToolStripMenuItem();
-			this.editCutItem = new System.Windows.Forms.ToolStripMenuItem();
-			this.editCopyItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.measureDropDown = new System.Windows.Forms.ToolStripDropDownButton();
+			this.measurePointToolItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.measureLineToolItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.measureAngleToolItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.zoomAndPickDropDown = new System.Windows.Forms.ToolStripDropDownButton();
+			this.areaZoomToolItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.nearestPointToolItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.nearestLineToolItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.cursorPointToolItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.editMenuSeparator = new System.Windows.Forms.ToolStripSeparator();
-			this.toolButtonLayers = new System.Windows.Forms.ToolStripButton();
+			this.undoToolButton = new System.Windows.Forms.ToolStripButton();
 			this.redoButton = new System.Windows.Forms.ToolStripButton();
 			this.coordinatesLabel = new System.Windows.Forms.ToolStripLabel();
 			this.ViewTabs = new System.Windows.Forms.TabControl();
 			this.drawingTab = new System.Windows.Forms.TabPage();
 			this.settingsTab = new System.Windows.Forms.TabPage();
-			this.refreshTimer = new System.Windows.Forms.Timer(this.components);
+			this.tooltipTimer = new System.Windows.Forms.Timer(this.components);
 			this.modeGroup = new System.Windows.Forms.GroupBox();
-			this.DimensionCheck = new System.Windows.Forms.CheckBox();
-			this.HatchOption = new System.Windows.Forms.CheckBox();
-			this.SnapOption = new System.Windows.Forms.CheckBox();
-			this.GridOption = new System.Windows.Forms.CheckBox();
-			this.LabelOption = new System.Windows.Forms.CheckBox();
-			this.DimensionOption = new System.Windows.Forms.CheckBox();
+			this.railLayerCheck = new System.Windows.Forms.CheckBox();
+			this.panelLayerCheck = new System.Windows.Forms.CheckBox();
+			this.dimensionLayerCheck = new System.Windows.Forms.CheckBox();
+			this.textLayerCheck = new System.Windows.Forms.CheckBox();
+			this.hardwareLayerCheck = new System.Windows.Forms.CheckBox();
+			this.outlineLayerCheck = new System.Windows.Forms.CheckBox();
 			this.buttonGroup = new System.Windows.Forms.GroupBox();
 			this.StatusBar = new System.Windows.Forms.StatusStrip();
 			this.statusMessageLabel = new System.Windows.Forms.ToolStripStatusLabel();
@@ -174,98 +174,98 @@ namespace App.Dialogs
 			((System.ComponentModel.ISupportInitialize)(this.canvas)).BeginInit();
 			this.SuspendLayout();
 			// 
-			// radioUnitsImperial
+			// subLineRadio
 			// 
-			this.radioUnitsImperial.Appearance = System.Windows.Forms.Appearance.Button;
-			this.radioUnitsImperial.Checked = true;
-			this.radioUnitsImperial.FlatStyle = System.Windows.Forms.FlatStyle.System;
-			this.radioUnitsImperial.Location = new System.Drawing.Point(5, 20);
-			this.radioUnitsImperial.Name = StringDecoder.Decode("囜囌団因図囅囏団囓囒因圜圞囃囒囆囅圕囏囅囋囏図囅圞囅団因図囅圮圬圵圦囎四圕四団団囌囒囓");
-			this.radioUnitsImperial.Size = new System.Drawing.Size(70, 24);
-			this.radioUnitsImperial.TabIndex = 22;
-			this.radioUnitsImperial.TabStop = true;
-			this.radioUnitsImperial.Text = "RDPt_1";
-			this.radioUnitsImperial.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
-			this.infoToolTip.SetToolTip(this.radioUnitsImperial, "マウスを単独で移動可");
-			this.radioUnitsImperial.UseVisualStyleBackColor = true;
+			this.subLineRadio.Appearance = System.Windows.Forms.Appearance.Button;
+			this.subLineRadio.Checked = true;
+			this.subLineRadio.FlatStyle = System.Windows.Forms.FlatStyle.System;
+			this.subLineRadio.Location = new System.Drawing.Point(5, 20);
+			this.subLineRadio.Name = StringDecoder.Decode("囜囌団因図囅囏団囓囒因圜圞囃囒囆囅圕囏囅囋囏図囅圞囅団因図囅圮圬圵圦囎四圕四団団囌囒囓");
+			this.subLineRadio.Size = new System.Drawing.Size(70, 24);
+			this.subLineRadio.TabIndex = 22;
+			this.subLineRadio.TabStop = true;
+			this.subLineRadio.Text = "RDPt_1";
+			this.subLineRadio.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+			this.infoToolTip.SetToolTip(this.subLineRadio, "マウスを単独で移動可");
+			this.subLineRadio.UseVisualStyleBackColor = true;
 			// 
-			// GridCheck
+			// baseLineLayerCheck
 			// 
-			this.GridCheck.Checked = true;
-			this.GridCheck.CheckState = System.Windows.Forms.CheckState.Checked;
-			this.GridCheck.Location = new System.Drawing.Point(80, 25);
-			this.GridCheck.Name = "CHK_1";
-			this.GridCheck.Size = new System.Drawing.Size(15, 15);
-			this.GridCheck.TabIndex = 24;
-			this.infoToolTip.SetToolTip(this.GridCheck, "RDを使用");
-			this.GridCheck.UseVisualStyleBackColor = true;
+			this.baseLineLayerCheck.Checked = true;
+			this.baseLineLayerCheck.CheckState = System.Windows.Forms.CheckState.Checked;
+			this.baseLineLayerCheck.Location = new System.Drawing.Point(80, 25);
+			this.baseLineLayerCheck.Name = "CHK_1";
+			this.baseLineLayerCheck.Size = new System.Drawing.Size(15, 15);
+			this.baseLineLayerCheck.TabIndex = 24;
+			this.infoToolTip.SetToolTip(this.baseLineLayerCheck, "RDを使用");
+			this.baseLineLayerCheck.UseVisualStyleBackColor = true;
 			// 
-			// radioUnitsMetric
+			// outlineRadio
 			// 
-			this.radioUnitsMetric.Appearance = System.Windows.Forms.Appearance.Button;
-			this.radioUnitsMetric.FlatStyle = System.Windows.Forms.FlatStyle.System;
-			this.radioUnitsMetric.Location = new System.Drawing.Point(5, 45);
-			this.radioUnitsMetric.Name = StringDecoder.Decode("倲倰倿倳倻俉倳倧倉俇俅俙倰俈倻倿倻俅俙");
-			this.radioUnitsMetric.Size = new System.Drawing.Size(70, 24);
-			this.radioUnitsMetric.TabIndex = 25;
-			this.radioUnitsMetric.Text = "RDPt_0";
-			this.radioUnitsMetric.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
-			this.infoToolTip.SetToolTip(this.radioUnitsMetric, "Ａ線のみを移動可能");
-			this.radioUnitsMetric.UseVisualStyleBackColor = true;
+			this.outlineRadio.Appearance = System.Windows.Forms.Appearance.Button;
+			this.outlineRadio.FlatStyle = System.Windows.Forms.FlatStyle.System;
+			this.outlineRadio.Location = new System.Drawing.Point(5, 45);
+			this.outlineRadio.Name = StringDecoder.Decode("倲倰倿倳倻俉倳倧倉俇俅俙倰俈倻倿倻俅俙");
+			this.outlineRadio.Size = new System.Drawing.Size(70, 24);
+			this.outlineRadio.TabIndex = 25;
+			this.outlineRadio.Text = "RDPt_0";
+			this.outlineRadio.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+			this.infoToolTip.SetToolTip(this.outlineRadio, "Ａ線のみを移動可能");
+			this.outlineRadio.UseVisualStyleBackColor = true;
+			// 
+			// panelRadio
+			// 
+			this.panelRadio.Appearance = System.Windows.Forms.Appearance.Button;
+			this.panelRadio.FlatStyle = System.Windows.Forms.FlatStyle.System;
+			this.panelRadio.Location = new System.Drawing.Point(5, 70);
+			this.panelRadio.Name = StringDecoder.Decode("倲倰倿倳倻俉倳倧倉俇俅俙倰俈倻倿倻俅俙偟倻偊倉倻倈偊偝偐傆傃值像偡偝偞偐倶偓偑偟倻偅倿傅傀偱");
+			this.panelRadio.Size = new System.Drawing.Size(70, 24);
+			this.panelRadio.TabIndex = 26;
+			this.panelRadio.Text = "RDPt_3";
+			this.panelRadio.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+			this.infoToolTip.SetToolTip(this.panelRadio, "寸法が固定で位置変更不可");
+			this.panelRadio.UseVisualStyleBackColor = true;
 			// 
 			// hardwareRadio
 			// 
 			this.hardwareRadio.Appearance = System.Windows.Forms.Appearance.Button;
+			this.hardwareRadio.Enabled = false;
 			this.hardwareRadio.FlatStyle = System.Windows.Forms.FlatStyle.System;
-			this.hardwareRadio.Location = new System.Drawing.Point(5, 70);
-			this.hardwareRadio.Name = StringDecoder.Decode("倲倰倿倳倻俉倳倧倉俇俅俙倰俈倻倿倻俅俙偟倻偊倉倻倈偊偝偐傆傃值像偡偝偞偐倶偓偑偟倻偅倿傅傀偱");
+			this.hardwareRadio.Location = new System.Drawing.Point(5, 120);
+			this.hardwareRadio.Name = StringDecoder.Decode("倲倰倿倳倻俉倳倧倉俇俅俙倰俈倻倿倻俅俙偟倻偊倉倻倈偊偝偐傆傃值像偡偕偐偳倻偙倳偟倻偓倻傆傎傅傈");
 			this.hardwareRadio.Size = new System.Drawing.Size(70, 24);
-			this.hardwareRadio.TabIndex = 26;
-			this.hardwareRadio.Text = "RDPt_3";
+			this.hardwareRadio.TabIndex = 27;
+			this.hardwareRadio.Text = "RDPt_4";
 			this.hardwareRadio.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
-			this.infoToolTip.SetToolTip(this.hardwareRadio, "寸法が固定で位置変更不可");
+			this.infoToolTip.SetToolTip(this.hardwareRadio, "Ｌ寸法のみ移動可");
 			this.hardwareRadio.UseVisualStyleBackColor = true;
 			// 
-			// radioOriginTop
+			// railRadio
 			// 
-			this.radioOriginTop.Appearance = System.Windows.Forms.Appearance.Button;
-			this.radioOriginTop.Enabled = false;
-			this.radioOriginTop.FlatStyle = System.Windows.Forms.FlatStyle.System;
-			this.radioOriginTop.Location = new System.Drawing.Point(5, 120);
-			this.radioOriginTop.Name = StringDecoder.Decode("倲倰倿倳倻俉倳倧倉俇俅俙倰俈倻倿倻俅俙偟倻偊倉倻倈偊偝偐傆傃值像偡偕偐偳倻偙倳偟倻偓倻傆傎傅傈");
-			this.radioOriginTop.Size = new System.Drawing.Size(70, 24);
-			this.radioOriginTop.TabIndex = 27;
-			this.radioOriginTop.Text = "RDPt_4";
-			this.radioOriginTop.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
-			this.infoToolTip.SetToolTip(this.radioOriginTop, "Ｌ寸法のみ移動可");
-			this.radioOriginTop.UseVisualStyleBackColor = true;
+			this.railRadio.Appearance = System.Windows.Forms.Appearance.Button;
+			this.railRadio.Enabled = false;
+			this.railRadio.FlatStyle = System.Windows.Forms.FlatStyle.System;
+			this.railRadio.Location = new System.Drawing.Point(5, 95);
+			this.railRadio.Name = StringDecoder.Decode("倲倰倿倳倻俉倳倧倉俇俅俙倰俈倻倿倻俅俙偟倻偊倉倻倈偊偝偐傆傃值像偮偱倻傅傁倿倻傇傃傅偉倻傈傄傅偐傐偝");
+			this.railRadio.Size = new System.Drawing.Size(70, 24);
+			this.railRadio.TabIndex = 29;
+			this.railRadio.Text = "RDPt_2";
+			this.railRadio.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+			this.infoToolTip.SetToolTip(this.railRadio, "Ｒ寸法のみ移動可");
+			this.railRadio.UseVisualStyleBackColor = true;
 			// 
-			// radioScaleHalf
+			// textRadio
 			// 
-			this.radioScaleHalf.Appearance = System.Windows.Forms.Appearance.Button;
-			this.radioScaleHalf.Enabled = false;
-			this.radioScaleHalf.FlatStyle = System.Windows.Forms.FlatStyle.System;
-			this.radioScaleHalf.Location = new System.Drawing.Point(5, 95);
-			this.radioScaleHalf.Name = StringDecoder.Decode("倲倰倿倳倻俉倳倧倉俇俅俙倰俈倻倿倻俅俙偟倻偊倉倻倈偊偝偐傆傃值像偮偱倻傅傁倿倻傇傃傅偉倻傈傄傅偐傐偝");
-			this.radioScaleHalf.Size = new System.Drawing.Size(70, 24);
-			this.radioScaleHalf.TabIndex = 29;
-			this.radioScaleHalf.Text = "RDPt_2";
-			this.radioScaleHalf.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
-			this.infoToolTip.SetToolTip(this.radioScaleHalf, "Ｒ寸法のみ移動可");
-			this.radioScaleHalf.UseVisualStyleBackColor = true;
-			// 
-			// radioScaleFull
-			// 
-			this.radioScaleFull.Appearance = System.Windows.Forms.Appearance.Button;
-			this.radioScaleFull.FlatStyle = System.Windows.Forms.FlatStyle.System;
-			this.radioScaleFull.Location = new System.Drawing.Point(5, 145);
-			this.radioScaleFull.Name = StringDecoder.Decode("倲倰倿倳倻俉倳倧倉俇俅俙倰俈倻倿倻俅俙偟倻偊倉倻倈偊偝偐傆傃值像偮偐偝偐偭");
-			this.radioScaleFull.Size = new System.Drawing.Size(70, 24);
-			this.radioScaleFull.TabIndex = 30;
-			this.radioScaleFull.Text = "RDPt_5";
-			this.radioScaleFull.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
-			this.infoToolTip.SetToolTip(this.radioScaleFull, "ヨ寸法の移動不可な選択誌");
-			this.radioScaleFull.UseVisualStyleBackColor = true;
+			this.textRadio.Appearance = System.Windows.Forms.Appearance.Button;
+			this.textRadio.FlatStyle = System.Windows.Forms.FlatStyle.System;
+			this.textRadio.Location = new System.Drawing.Point(5, 145);
+			this.textRadio.Name = StringDecoder.Decode("倲倰倿倳倻俉倳倧倉俇俅俙倰俈倻倿倻俅俙偟倻偊倉倻倈偊偝偐傆傃值像偮偐偝偐偭");
+			this.textRadio.Size = new System.Drawing.Size(70, 24);
+			this.textRadio.TabIndex = 30;
+			this.textRadio.Text = "RDPt_5";
+			this.textRadio.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+			this.infoToolTip.SetToolTip(this.textRadio, "ヨ寸法の移動不可な選択誌");
+			this.textRadio.UseVisualStyleBackColor = true;
 			// 
 			// DeleteButton
 			// 
@@ -348,11 +348,11 @@ namespace App.Dialogs
 			this.menuBar.BackColor = System.Drawing.Color.AliceBlue;
 			this.menuBar.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.fileMenuItem,
-            this.exportPdfItem,
-            this.toolMenuPolygonItem,
-            this.toolMenuSelectItem,
-            this.layerMenuItem,
-            this.toolMenuCircleItem});
+            this.editMenuItem,
+            this.layersMenuItem,
+            this.documentsMenuItem,
+            this.supportMenuItem,
+            this.systemMenuItem});
 			this.menuBar.Location = new System.Drawing.Point(0, 0);
 			this.menuBar.Name = "mm1";
 			this.menuBar.RenderMode = System.Windows.Forms.ToolStripRenderMode.System;
@@ -363,602 +363,602 @@ namespace App.Dialogs
 			// fileMenuItem
 			// 
 			this.fileMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.fileExportItem,
-            this.fileImportItem,
-            this.fileCloseItem,
-            this.fileRecentItem,
-            this.viewMenuItem,
-            this.viewZoomItem,
-            this.alignMenuTopItem,
+            this.newMenuItem,
+            this.openMenuItem,
+            this.saveAsMenuItem,
+            this.saveMenuItem,
+            this.printMenuItem,
+            this.orderInfoMenuItem,
+            this.roofInfoMenuItem,
             this.viewMenuSeparator,
-            this.fileSaveAsItem,
-            this.toolsMenuItem,
-            this.alignMenuRightItem,
+            this.licenseMenuItem,
+            this.companySetupMenuItem,
+            this.productCatalogMenuItem,
             this.toolsMenuSeparator,
-            this.helpMenuItem});
+            this.exitMenuItem});
 			this.fileMenuItem.Name = "MnuM1";
 			this.fileMenuItem.Size = new System.Drawing.Size(60, 20);
 			this.fileMenuItem.Text = "ファイル";
 			// 
-			// fileExportItem
+			// newMenuItem
 			// 
-			this.fileExportItem.AutoToolTip = true;
-			this.fileExportItem.Image = ((System.Drawing.Image)(resources.GetObject("MnuM1_FOpen.Image")));
-			this.fileExportItem.Name = "MnuM1_FOpen";
-			this.fileExportItem.Size = new System.Drawing.Size(180, 22);
-			this.fileExportItem.Text = "読込み";
-			this.fileExportItem.ToolTipText = "元データ反映";
+			this.newMenuItem.AutoToolTip = true;
+			this.newMenuItem.Image = ((System.Drawing.Image)(resources.GetObject("MnuM1_FOpen.Image")));
+			this.newMenuItem.Name = "MnuM1_FOpen";
+			this.newMenuItem.Size = new System.Drawing.Size(180, 22);
+			this.newMenuItem.Text = "読込み";
+			this.newMenuItem.ToolTipText = "元データ反映";
 			// 
-			// fileImportItem
+			// openMenuItem
 			// 
-			this.fileImportItem.AutoToolTip = true;
-			this.fileImportItem.Image = ((System.Drawing.Image)(resources.GetObject("MnuM1_Save.Image")));
-			this.fileImportItem.Name = "MnuM1_Save";
-			this.fileImportItem.Size = new System.Drawing.Size(180, 22);
-			this.fileImportItem.Text = "保存";
-			this.fileImportItem.ToolTipText = "保存";
+			this.openMenuItem.AutoToolTip = true;
+			this.openMenuItem.Image = ((System.Drawing.Image)(resources.GetObject("MnuM1_Save.Image")));
+			this.openMenuItem.Name = "MnuM1_Save";
+			this.openMenuItem.Size = new System.Drawing.Size(180, 22);
+			this.openMenuItem.Text = "保存";
+			this.openMenuItem.ToolTipText = "保存";
 			// 
-			// fileCloseItem
+			// saveAsMenuItem
 			// 
-			this.fileCloseItem.AutoToolTip = true;
-			this.fileCloseItem.Image = ((System.Drawing.Image)(resources.GetObject("MnuM1_SaveAs.Image")));
-			this.fileCloseItem.Name = "MnuM1_SaveAs";
-			this.fileCloseItem.Size = new System.Drawing.Size(180, 22);
-			this.fileCloseItem.Text = "名前を付けて保存";
-			this.fileCloseItem.ToolTipText = "別名保存";
+			this.saveAsMenuItem.AutoToolTip = true;
+			this.saveAsMenuItem.Image = ((System.Drawing.Image)(resources.GetObject("MnuM1_SaveAs.Image")));
+			this.saveAsMenuItem.Name = "MnuM1_SaveAs";
+			this.saveAsMenuItem.Size = new System.Drawing.Size(180, 22);
+			this.saveAsMenuItem.Text = "名前を付けて保存";
+			this.saveAsMenuItem.ToolTipText = "別名保存";
 			// 
-			// fileRecentItem
+			// saveMenuItem
 			// 
-			this.fileRecentItem.AutoToolTip = true;
-			this.fileRecentItem.Image = ((System.Drawing.Image)(resources.GetObject("MnuM1_InputInsert.Image")));
-			this.fileRecentItem.Name = "MnuM1_InputInsert";
-			this.fileRecentItem.Size = new System.Drawing.Size(180, 22);
-			this.fileRecentItem.Text = "入力取込み";
-			this.fileRecentItem.ToolTipText = "入力欄に新規データ取込み";
+			this.saveMenuItem.AutoToolTip = true;
+			this.saveMenuItem.Image = ((System.Drawing.Image)(resources.GetObject("MnuM1_InputInsert.Image")));
+			this.saveMenuItem.Name = "MnuM1_InputInsert";
+			this.saveMenuItem.Size = new System.Drawing.Size(180, 22);
+			this.saveMenuItem.Text = "入力取込み";
+			this.saveMenuItem.ToolTipText = "入力欄に新規データ取込み";
 			// 
-			// viewMenuItem
+			// printMenuItem
 			// 
-			this.viewMenuItem.AutoToolTip = true;
-			this.viewMenuItem.Image = ((System.Drawing.Image)(resources.GetObject("MnuM1_InputDelete.Image")));
-			this.viewMenuItem.Name = "MnuM1_InputDelete";
-			this.viewMenuItem.Size = new System.Drawing.Size(180, 22);
-			this.viewMenuItem.Text = "取消し";
-			this.viewMenuItem.ToolTipText = "入力欄に新規データ取消し";
+			this.printMenuItem.AutoToolTip = true;
+			this.printMenuItem.Image = ((System.Drawing.Image)(resources.GetObject("MnuM1_InputDelete.Image")));
+			this.printMenuItem.Name = "MnuM1_InputDelete";
+			this.printMenuItem.Size = new System.Drawing.Size(180, 22);
+			this.printMenuItem.Text = "取消し";
+			this.printMenuItem.ToolTipText = "入力欄に新規データ取消し";
 			// 
-			// viewZoomItem
+			// orderInfoMenuItem
 			// 
-			this.viewZoomItem.AutoToolTip = true;
-			this.viewZoomItem.Image = ((System.Drawing.Image)(resources.GetObject("MnuM1_InputCorrect.Image")));
-			this.viewZoomItem.Name = "MnuM1_InputCorrect";
-			this.viewZoomItem.Size = new System.Drawing.Size(180, 22);
-			this.viewZoomItem.Text = "入力ﾃﾞｰﾀ演算";
-			this.viewZoomItem.ToolTipText = "入力されている製品誌を修正";
+			this.orderInfoMenuItem.AutoToolTip = true;
+			this.orderInfoMenuItem.Image = ((System.Drawing.Image)(resources.GetObject("MnuM1_InputCorrect.Image")));
+			this.orderInfoMenuItem.Name = "MnuM1_InputCorrect";
+			this.orderInfoMenuItem.Size = new System.Drawing.Size(180, 22);
+			this.orderInfoMenuItem.Text = "入力ﾃﾞｰﾀ演算";
+			this.orderInfoMenuItem.ToolTipText = "入力されている製品誌を修正";
 			// 
-			// alignMenuTopItem
+			// roofInfoMenuItem
 			// 
-			this.alignMenuTopItem.AutoToolTip = true;
-			this.alignMenuTopItem.Image = ((System.Drawing.Image)(resources.GetObject("MnuM1_InputDsoku.Image")));
-			this.alignMenuTopItem.Name = "MnuM1_InputDsoku";
-			this.alignMenuTopItem.Size = new System.Drawing.Size(180, 22);
-			this.alignMenuTopItem.Text = "入力ﾃﾞｰﾀ寸法変更";
-			this.alignMenuTopItem.ToolTipText = "入力ﾃﾞｰﾀの寸法を変更";
+			this.roofInfoMenuItem.AutoToolTip = true;
+			this.roofInfoMenuItem.Image = ((System.Drawing.Image)(resources.GetObject("MnuM1_InputDsoku.Image")));
+			this.roofInfoMenuItem.Name = "MnuM1_InputDsoku";
+			this.roofInfoMenuItem.Size = new System.Drawing.Size(180, 22);
+			this.roofInfoMenuItem.Text = "入力ﾃﾞｰﾀ寸法変更";
+			this.roofInfoMenuItem.ToolTipText = "入力ﾃﾞｰﾀの寸法を変更";
 			// 
 			// viewMenuSeparator
 			// 
 			this.viewMenuSeparator.Name = "toolStripSeparator28";
 			this.viewMenuSeparator.Size = new System.Drawing.Size(177, 6);
 			// 
-			// fileSaveAsItem
+			// licenseMenuItem
 			// 
-			this.fileSaveAsItem.AutoToolTip = true;
-			this.fileSaveAsItem.Image = ((System.Drawing.Image)(resources.GetObject("MnuM1_ToPrint.Image")));
-			this.fileSaveAsItem.Name = "MnuM1_ToPrint";
-			this.fileSaveAsItem.Size = new System.Drawing.Size(180, 22);
-			this.fileSaveAsItem.Text = "印刷ﾌｧｲﾙ作成";
-			this.fileSaveAsItem.ToolTipText = "印刷ﾌｧｲﾙ作成";
+			this.licenseMenuItem.AutoToolTip = true;
+			this.licenseMenuItem.Image = ((System.Drawing.Image)(resources.GetObject("MnuM1_ToPrint.Image")));
+			this.licenseMenuItem.Name = "MnuM1_ToPrint";
+			this.licenseMenuItem.Size = new System.Drawing.Size(180, 22);
+			this.licenseMenuItem.Text = "印刷ﾌｧｲﾙ作成";
+			this.licenseMenuItem.ToolTipText = "印刷ﾌｧｲﾙ作成";
 			// 
-			// toolsMenuItem
+			// companySetupMenuItem
 			// 
-			this.toolsMenuItem.AutoToolTip = true;
-			this.toolsMenuItem.Image = ((System.Drawing.Image)(resources.GetObject("MnuM1_Print.Image")));
-			this.toolsMenuItem.Name = "MnuM1_Print";
-			this.toolsMenuItem.Size = new System.Drawing.Size(180, 22);
-			this.toolsMenuItem.Text = "印刷";
-			this.toolsMenuItem.ToolTipText = "シート印刷工程";
+			this.companySetupMenuItem.AutoToolTip = true;
+			this.companySetupMenuItem.Image = ((System.Drawing.Image)(resources.GetObject("MnuM1_Print.Image")));
+			this.companySetupMenuItem.Name = "MnuM1_Print";
+			this.companySetupMenuItem.Size = new System.Drawing.Size(180, 22);
+			this.companySetupMenuItem.Text = "印刷";
+			this.companySetupMenuItem.ToolTipText = "シート印刷工程";
 			// 
-			// alignMenuRightItem
+			// productCatalogMenuItem
 			// 
-			this.alignMenuRightItem.AutoToolTip = true;
-			this.alignMenuRightItem.Image = ((System.Drawing.Image)(resources.GetObject("MnuM1_QuitExcel.Image")));
-			this.alignMenuRightItem.Name = "MnuM1_QuitExcel";
-			this.alignMenuRightItem.Size = new System.Drawing.Size(180, 22);
-			this.alignMenuRightItem.Text = "Excel終了";
-			this.alignMenuRightItem.ToolTipText = "Excel終了";
+			this.productCatalogMenuItem.AutoToolTip = true;
+			this.productCatalogMenuItem.Image = ((System.Drawing.Image)(resources.GetObject("MnuM1_QuitExcel.Image")));
+			this.productCatalogMenuItem.Name = "MnuM1_QuitExcel";
+			this.productCatalogMenuItem.Size = new System.Drawing.Size(180, 22);
+			this.productCatalogMenuItem.Text = "Excel終了";
+			this.productCatalogMenuItem.ToolTipText = "Excel終了";
 			// 
 			// toolsMenuSeparator
 			// 
 			this.toolsMenuSeparator.Name = "toolStripSeparator30";
 			this.toolsMenuSeparator.Size = new System.Drawing.Size(177, 6);
 			// 
-			// helpMenuItem
+			// exitMenuItem
 			// 
-			this.helpMenuItem.AutoToolTip = true;
-			this.helpMenuItem.Image = ((System.Drawing.Image)(resources.GetObject("MnuM1_Quit.Image")));
-			this.helpMenuItem.Name = "MnuM1_Quit";
-			this.helpMenuItem.Size = new System.Drawing.Size(180, 22);
-			this.helpMenuItem.Text = "終了";
-			this.helpMenuItem.ToolTipText = "終了";
+			this.exitMenuItem.AutoToolTip = true;
+			this.exitMenuItem.Image = ((System.Drawing.Image)(resources.GetObject("MnuM1_Quit.Image")));
+			this.exitMenuItem.Name = "MnuM1_Quit";
+			this.exitMenuItem.Size = new System.Drawing.Size(180, 22);
+			this.exitMenuItem.Text = "終了";
+			this.exitMenuItem.ToolTipText = "終了";
 			// 
-			// exportPdfItem
+			// editMenuItem
 			// 
-			this.exportPdfItem.AutoToolTip = true;
-			this.exportPdfItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.exportSvgItem,
-            this.printSetupItem,
-            this.helpAboutItem,
+			this.editMenuItem.AutoToolTip = true;
+			this.editMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.areaSelectMenuItem,
+            this.multiSelectMenuItem,
+            this.allVisibleMenuItem,
             this.helpSeparator,
-            this.languageMenuItem,
-            this.languageEnglishItem});
-			this.exportPdfItem.Name = "exportPdfItem";
-			this.exportPdfItem.Size = new System.Drawing.Size(60, 20);
-			this.exportPdfItem.Text = "exportPdfItem";
-			this.exportPdfItem.ToolTipText = "exportPdfItem";
+            this.undoMenuItem,
+            this.redoMenuItem});
+			this.editMenuItem.Name = "exportPdfItem";
+			this.editMenuItem.Size = new System.Drawing.Size(60, 20);
+			this.editMenuItem.Text = "exportPdfItem";
+			this.editMenuItem.ToolTipText = "exportPdfItem";
 			// 
-			// exportSvgItem
+			// areaSelectMenuItem
 			// 
-			this.exportSvgItem.AutoToolTip = true;
-			this.exportSvgItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.exportDxfItem,
-            this.exportPngItem,
-            this.printPreviewItem});
-			this.exportSvgItem.Image = ((System.Drawing.Image)(resources.GetObject("exportSvgItem.Image")));
-			this.exportSvgItem.Name = "exportSvgItem";
-			this.exportSvgItem.Size = new System.Drawing.Size(152, 22);
-			this.exportSvgItem.Text = "exportSvgItem";
-			this.exportSvgItem.ToolTipText = "exportSvgItem";
+			this.areaSelectMenuItem.AutoToolTip = true;
+			this.areaSelectMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.areaMoveMenuItem,
+            this.areaCopyMenuItem,
+            this.areaDeleteMenuItem});
+			this.areaSelectMenuItem.Image = ((System.Drawing.Image)(resources.GetObject("exportSvgItem.Image")));
+			this.areaSelectMenuItem.Name = "exportSvgItem";
+			this.areaSelectMenuItem.Size = new System.Drawing.Size(152, 22);
+			this.areaSelectMenuItem.Text = "exportSvgItem";
+			this.areaSelectMenuItem.ToolTipText = "exportSvgItem";
 			// 
-			// exportDxfItem
+			// areaMoveMenuItem
 			// 
-			this.exportDxfItem.AutoToolTip = true;
-			this.exportDxfItem.Image = ((System.Drawing.Image)(resources.GetObject("exportDxfItem.Image")));
-			this.exportDxfItem.Name = "exportDxfItem";
-			this.exportDxfItem.Size = new System.Drawing.Size(152, 22);
-			this.exportDxfItem.Text = "exportDxfItem";
-			this.exportDxfItem.ToolTipText = "exportDxfItem";
+			this.areaMoveMenuItem.AutoToolTip = true;
+			this.areaMoveMenuItem.Image = ((System.Drawing.Image)(resources.GetObject("exportDxfItem.Image")));
+			this.areaMoveMenuItem.Name = "exportDxfItem";
+			this.areaMoveMenuItem.Size = new System.Drawing.Size(152, 22);
+			this.areaMoveMenuItem.Text = "exportDxfItem";
+			this.areaMoveMenuItem.ToolTipText = "exportDxfItem";
 			// 
-			// exportPngItem
+			// areaCopyMenuItem
 			// 
-			this.exportPngItem.AutoToolTip = true;
-			this.exportPngItem.Image = ((System.Drawing.Image)(resources.GetObject("exportPngItem.Image")));
-			this.exportPngItem.Name = "exportPngItem";
-			this.exportPngItem.Size = new System.Drawing.Size(152, 22);
-			this.exportPngItem.Text = "exportPngItem";
-			this.exportPngItem.ToolTipText = "exportPngItem";
+			this.areaCopyMenuItem.AutoToolTip = true;
+			this.areaCopyMenuItem.Image = ((System.Drawing.Image)(resources.GetObject("exportPngItem.Image")));
+			this.areaCopyMenuItem.Name = "exportPngItem";
+			this.areaCopyMenuItem.Size = new System.Drawing.Size(152, 22);
+			this.areaCopyMenuItem.Text = "exportPngItem";
+			this.areaCopyMenuItem.ToolTipText = "exportPngItem";
 			// 
-			// printPreviewItem
+			// areaDeleteMenuItem
 			// 
-			this.printPreviewItem.AutoToolTip = true;
-			this.printPreviewItem.Image = ((System.Drawing.Image)(resources.GetObject("printPreviewItem.Image")));
-			this.printPreviewItem.Name = "printPreviewItem";
-			this.printPreviewItem.Size = new System.Drawing.Size(152, 22);
-			this.printPreviewItem.Text = "printPreviewItem";
-			this.printPreviewItem.ToolTipText = "printPreviewItem";
+			this.areaDeleteMenuItem.AutoToolTip = true;
+			this.areaDeleteMenuItem.Image = ((System.Drawing.Image)(resources.GetObject("printPreviewItem.Image")));
+			this.areaDeleteMenuItem.Name = "printPreviewItem";
+			this.areaDeleteMenuItem.Size = new System.Drawing.Size(152, 22);
+			this.areaDeleteMenuItem.Text = "printPreviewItem";
+			this.areaDeleteMenuItem.ToolTipText = "printPreviewItem";
 			// 
-			// printSetupItem
+			// multiSelectMenuItem
 			// 
-			this.printSetupItem.AutoToolTip = true;
-			this.printSetupItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.pageSizeItem,
-            this.pageOrientationItem,
-            this.pageMarginItem});
-			this.printSetupItem.Image = ((System.Drawing.Image)(resources.GetObject("printSetupItem.Image")));
-			this.printSetupItem.Name = "printSetupItem";
-			this.printSetupItem.Size = new System.Drawing.Size(152, 22);
-			this.printSetupItem.Text = "printSetupItem";
-			this.printSetupItem.ToolTipText = "printSetupItem";
+			this.multiSelectMenuItem.AutoToolTip = true;
+			this.multiSelectMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.multiMoveMenuItem,
+            this.multiCopyMenuItem,
+            this.multiDeleteMenuItem});
+			this.multiSelectMenuItem.Image = ((System.Drawing.Image)(resources.GetObject("printSetupItem.Image")));
+			this.multiSelectMenuItem.Name = "printSetupItem";
+			this.multiSelectMenuItem.Size = new System.Drawing.Size(152, 22);
+			this.multiSelectMenuItem.Text = "printSetupItem";
+			this.multiSelectMenuItem.ToolTipText = "printSetupItem";
 			// 
-			// pageSizeItem
+			// multiMoveMenuItem
 			// 
-			this.pageSizeItem.AutoToolTip = true;
-			this.pageSizeItem.Image = ((System.Drawing.Image)(resources.GetObject("pageSizeItem.Image")));
-			this.pageSizeItem.Name = "pageSizeItem";
-			this.pageSizeItem.Size = new System.Drawing.Size(152, 22);
-			this.pageSizeItem.Text = "pageSizeItem";
-			this.pageSizeItem.ToolTipText = "pageSizeItem";
+			this.multiMoveMenuItem.AutoToolTip = true;
+			this.multiMoveMenuItem.Image = ((System.Drawing.Image)(resources.GetObject("pageSizeItem.Image")));
+			this.multiMoveMenuItem.Name = "pageSizeItem";
+			this.multiMoveMenuItem.Size = new System.Drawing.Size(152, 22);
+			this.multiMoveMenuItem.Text = "pageSizeItem";
+			this.multiMoveMenuItem.ToolTipText = "pageSizeItem";
 			// 
-			// pageOrientationItem
+			// multiCopyMenuItem
 			// 
-			this.pageOrientationItem.AutoToolTip = true;
-			this.pageOrientationItem.Image = ((System.Drawing.Image)(resources.GetObject("pageOrientationItem.Image")));
-			this.pageOrientationItem.Name = "pageOrientationItem";
-			this.pageOrientationItem.Size = new System.Drawing.Size(152, 22);
-			this.pageOrientationItem.Text = "pageOrientationItem";
-			this.pageOrientationItem.ToolTipText = "pageOrientationItem";
+			this.multiCopyMenuItem.AutoToolTip = true;
+			this.multiCopyMenuItem.Image = ((System.Drawing.Image)(resources.GetObject("pageOrientationItem.Image")));
+			this.multiCopyMenuItem.Name = "pageOrientationItem";
+			this.multiCopyMenuItem.Size = new System.Drawing.Size(152, 22);
+			this.multiCopyMenuItem.Text = "pageOrientationItem";
+			this.multiCopyMenuItem.ToolTipText = "pageOrientationItem";
 			// 
-			// pageMarginItem
+			// multiDeleteMenuItem
 			// 
-			this.pageMarginItem.AutoToolTip = true;
-			this.pageMarginItem.Image = ((System.Drawing.Image)(resources.GetObject("pageMarginItem.Image")));
-			this.pageMarginItem.Name = "pageMarginItem";
-			this.pageMarginItem.Size = new System.Drawing.Size(152, 22);
-			this.pageMarginItem.Text = "pageMarginItem";
-			this.pageMarginItem.ToolTipText = "pageMarginItem";
+			this.multiDeleteMenuItem.AutoToolTip = true;
+			this.multiDeleteMenuItem.Image = ((System.Drawing.Image)(resources.GetObject("pageMarginItem.Image")));
+			this.multiDeleteMenuItem.Name = "pageMarginItem";
+			this.multiDeleteMenuItem.Size = new System.Drawing.Size(152, 22);
+			this.multiDeleteMenuItem.Text = "pageMarginItem";
+			this.multiDeleteMenuItem.ToolTipText = "pageMarginItem";
 			// 
-			// helpAboutItem
+			// allVisibleMenuItem
 			// 
-			this.helpAboutItem.AutoToolTip = true;
-			this.helpAboutItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.helpOnlineItem,
-            this.helpUpdateItem,
-            this.helpLicenseItem});
-			this.helpAboutItem.Image = ((System.Drawing.Image)(resources.GetObject("helpAboutItem.Image")));
-			this.helpAboutItem.Name = "helpAboutItem";
-			this.helpAboutItem.Size = new System.Drawing.Size(152, 22);
-			this.helpAboutItem.Text = "helpAboutItem";
-			this.helpAboutItem.ToolTipText = "helpAboutItem";
+			this.allVisibleMenuItem.AutoToolTip = true;
+			this.allVisibleMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.moveOffsetMenuItem,
+            this.copyOffsetMenuItem,
+            this.deleteAllMenuItem});
+			this.allVisibleMenuItem.Image = ((System.Drawing.Image)(resources.GetObject("helpAboutItem.Image")));
+			this.allVisibleMenuItem.Name = "helpAboutItem";
+			this.allVisibleMenuItem.Size = new System.Drawing.Size(152, 22);
+			this.allVisibleMenuItem.Text = "helpAboutItem";
+			this.allVisibleMenuItem.ToolTipText = "helpAboutItem";
 			// 
-			// helpOnlineItem
+			// moveOffsetMenuItem
 			// 
-			this.helpOnlineItem.AutoToolTip = true;
-			this.helpOnlineItem.Image = ((System.Drawing.Image)(resources.GetObject("helpOnlineItem.Image")));
-			this.helpOnlineItem.Name = "helpOnlineItem";
-			this.helpOnlineItem.Size = new System.Drawing.Size(152, 22);
-			this.helpOnlineItem.Text = "helpOnlineItem";
-			this.helpOnlineItem.ToolTipText = "helpOnlineItem";
+			this.moveOffsetMenuItem.AutoToolTip = true;
+			this.moveOffsetMenuItem.Image = ((System.Drawing.Image)(resources.GetObject("helpOnlineItem.Image")));
+			this.moveOffsetMenuItem.Name = "helpOnlineItem";
+			this.moveOffsetMenuItem.Size = new System.Drawing.Size(152, 22);
+			this.moveOffsetMenuItem.Text = "helpOnlineItem";
+			this.moveOffsetMenuItem.ToolTipText = "helpOnlineItem";
 			// 
-			// helpUpdateItem
+			// copyOffsetMenuItem
 			// 
-			this.helpUpdateItem.AutoToolTip = true;
-			this.helpUpdateItem.Image = ((System.Drawing.Image)(resources.GetObject("helpUpdateItem.Image")));
-			this.helpUpdateItem.Name = "helpUpdateItem";
-			this.helpUpdateItem.Size = new System.Drawing.Size(152, 22);
-			this.helpUpdateItem.Text = "helpUpdateItem";
-			this.helpUpdateItem.ToolTipText = "helpUpdateItem";
+			this.copyOffsetMenuItem.AutoToolTip = true;
+			this.copyOffsetMenuItem.Image = ((System.Drawing.Image)(resources.GetObject("helpUpdateItem.Image")));
+			this.copyOffsetMenuItem.Name = "helpUpdateItem";
+			this.copyOffsetMenuItem.Size = new System.Drawing.Size(152, 22);
+			this.copyOffsetMenuItem.Text = "helpUpdateItem";
+			this.copyOffsetMenuItem.ToolTipText = "helpUpdateItem";
 			// 
-			// helpLicenseItem
+			// deleteAllMenuItem
 			// 
-			this.helpLicenseItem.AutoToolTip = true;
-			this.helpLicenseItem.Image = ((System.Drawing.Image)(resources.GetObject("helpLicenseItem.Image")));
-			this.helpLicenseItem.Name = "helpLicenseItem";
-			this.helpLicenseItem.Size = new System.Drawing.Size(152, 22);
-			this.helpLicenseItem.Text = "helpLicenseItem";
-			this.helpLicenseItem.ToolTipText = "helpLicenseItem";
+			this.deleteAllMenuItem.AutoToolTip = true;
+			this.deleteAllMenuItem.Image = ((System.Drawing.Image)(resources.GetObject("helpLicenseItem.Image")));
+			this.deleteAllMenuItem.Name = "helpLicenseItem";
+			this.deleteAllMenuItem.Size = new System.Drawing.Size(152, 22);
+			this.deleteAllMenuItem.Text = "helpLicenseItem";
+			this.deleteAllMenuItem.ToolTipText = "helpLicenseItem";
 			// 
 			// helpSeparator
 			// 
 			this.helpSeparator.Name = "toolStripSeparator26";
 			this.helpSeparator.Size = new System.Drawing.Size(149, 6);
 			// 
-			// languageMenuItem
+			// undoMenuItem
 			// 
-			this.languageMenuItem.AutoToolTip = true;
-			this.languageMenuItem.Enabled = false;
-			this.languageMenuItem.Image = ((System.Drawing.Image)(resources.GetObject("MnuM2_AutoAdjust.Image")));
-			this.languageMenuItem.Name = "MnuM2_AutoAdjust";
-			this.languageMenuItem.ShortcutKeys = System.Windows.Forms.Keys.F2;
-			this.languageMenuItem.Size = new System.Drawing.Size(152, 22);
-			this.languageMenuItem.Text = "自動調整";
-			this.languageMenuItem.ToolTipText = "自動調整";
+			this.undoMenuItem.AutoToolTip = true;
+			this.undoMenuItem.Enabled = false;
+			this.undoMenuItem.Image = ((System.Drawing.Image)(resources.GetObject("MnuM2_AutoAdjust.Image")));
+			this.undoMenuItem.Name = "MnuM2_AutoAdjust";
+			this.undoMenuItem.ShortcutKeys = System.Windows.Forms.Keys.F2;
+			this.undoMenuItem.Size = new System.Drawing.Size(152, 22);
+			this.undoMenuItem.Text = "自動調整";
+			this.undoMenuItem.ToolTipText = "自動調整";
 			// 
-			// languageEnglishItem
+			// redoMenuItem
 			// 
-			this.languageEnglishItem.Enabled = false;
-			this.languageEnglishItem.Image = ((System.Drawing.Image)(resources.GetObject("MnuM2_ProductionOutput.Image")));
-			this.languageEnglishItem.Name = "MnuM2_ProductionOutput";
-			this.languageEnglishItem.ShortcutKeys = System.Windows.Forms.Keys.F3;
-			this.languageEnglishItem.Size = new System.Drawing.Size(152, 22);
-			this.languageEnglishItem.Text = "生産指示書作成";
-			this.languageEnglishItem.ToolTipText = "生産指示書作成";
+			this.redoMenuItem.Enabled = false;
+			this.redoMenuItem.Image = ((System.Drawing.Image)(resources.GetObject("MnuM2_ProductionOutput.Image")));
+			this.redoMenuItem.Name = "MnuM2_ProductionOutput";
+			this.redoMenuItem.ShortcutKeys = System.Windows.Forms.Keys.F3;
+			this.redoMenuItem.Size = new System.Drawing.Size(152, 22);
+			this.redoMenuItem.Text = "生産指示書作成";
+			this.redoMenuItem.ToolTipText = "生産指示書作成";
 			// 
-			// toolMenuPolygonItem
+			// layersMenuItem
 			// 
-			this.toolMenuPolygonItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.showRulerItem,
-            this.showGuidesItem,
+			this.layersMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.showAllLayersMenuItem,
+            this.hideAllLayersMenuItem,
             this.statusSeparator,
-            this.MenuGrid,
-            this.MenuLabels,
-            this.MenuHatch,
-            this.MenuDimensions,
-            this.MenuOutline,
-            this.MenuSnap,
-            this.MenuAnnotations});
-			this.toolMenuPolygonItem.Name = "MnuM2";
-			this.toolMenuPolygonItem.Size = new System.Drawing.Size(61, 20);
-			this.toolMenuPolygonItem.Text = "編集";
+            this.baseLineLayerMenuItem,
+            this.outlineLayerMenuItem,
+            this.panelLayerMenuItem,
+            this.railLayerMenuItem,
+            this.hardwareLayerMenuItem,
+            this.textLayerMenuItem,
+            this.dimensionLayerMenuItem});
+			this.layersMenuItem.Name = "MnuM2";
+			this.layersMenuItem.Size = new System.Drawing.Size(61, 20);
+			this.layersMenuItem.Text = "編集";
 			// 
-			// showRulerItem
+			// showAllLayersMenuItem
 			// 
-			this.showRulerItem.AutoToolTip = true;
-			this.showRulerItem.Image = ((System.Drawing.Image)(resources.GetObject("MnuM2_UndoInput.Image")));
-			this.showRulerItem.Name = "MnuM2_UndoInput";
-			this.showRulerItem.Size = new System.Drawing.Size(152, 22);
-			this.showRulerItem.Text = "元へ戻す";
-			this.showRulerItem.ToolTipText = "直前の入力をキャンセル";
+			this.showAllLayersMenuItem.AutoToolTip = true;
+			this.showAllLayersMenuItem.Image = ((System.Drawing.Image)(resources.GetObject("MnuM2_UndoInput.Image")));
+			this.showAllLayersMenuItem.Name = "MnuM2_UndoInput";
+			this.showAllLayersMenuItem.Size = new System.Drawing.Size(152, 22);
+			this.showAllLayersMenuItem.Text = "元へ戻す";
+			this.showAllLayersMenuItem.ToolTipText = "直前の入力をキャンセル";
 			// 
-			// showGuidesItem
+			// hideAllLayersMenuItem
 			// 
-			this.showGuidesItem.AutoToolTip = true;
-			this.showGuidesItem.Image = ((System.Drawing.Image)(resources.GetObject("MnuM2_RedoInput.Image")));
-			this.showGuidesItem.Name = "MnuM2_RedoInput";
-			this.showGuidesItem.Size = new System.Drawing.Size(152, 22);
-			this.showGuidesItem.Text = "やり直す";
-			this.showGuidesItem.ToolTipText = "前のアンドゥをキャンセル";
+			this.hideAllLayersMenuItem.AutoToolTip = true;
+			this.hideAllLayersMenuItem.Image = ((System.Drawing.Image)(resources.GetObject("MnuM2_RedoInput.Image")));
+			this.hideAllLayersMenuItem.Name = "MnuM2_RedoInput";
+			this.hideAllLayersMenuItem.Size = new System.Drawing.Size(152, 22);
+			this.hideAllLayersMenuItem.Text = "やり直す";
+			this.hideAllLayersMenuItem.ToolTipText = "前のアンドゥをキャンセル";
 			// 
 			// statusSeparator
 			// 
 			this.statusSeparator.Name = "toolStripMenuItem6";
 			this.statusSeparator.Size = new System.Drawing.Size(149, 6);
 			// 
-			// MenuGrid
+			// baseLineLayerMenuItem
 			// 
-			this.MenuGrid.AutoToolTip = true;
-			this.MenuGrid.Checked = true;
-			this.MenuGrid.CheckState = System.Windows.Forms.CheckState.Checked;
-			this.MenuGrid.Name = "MnuM2_LocUp";
-			this.MenuGrid.Size = new System.Drawing.Size(152, 22);
-			this.MenuGrid.Text = "寸法値増加";
-			this.MenuGrid.ToolTipText = "寸法値増加";
+			this.baseLineLayerMenuItem.AutoToolTip = true;
+			this.baseLineLayerMenuItem.Checked = true;
+			this.baseLineLayerMenuItem.CheckState = System.Windows.Forms.CheckState.Checked;
+			this.baseLineLayerMenuItem.Name = "MnuM2_LocUp";
+			this.baseLineLayerMenuItem.Size = new System.Drawing.Size(152, 22);
+			this.baseLineLayerMenuItem.Text = "寸法値増加";
+			this.baseLineLayerMenuItem.ToolTipText = "寸法値増加";
 			// 
-			// MenuLabels
+			// outlineLayerMenuItem
 			// 
-			this.MenuLabels.AutoToolTip = true;
-			this.MenuLabels.Checked = true;
-			this.MenuLabels.CheckState = System.Windows.Forms.CheckState.Checked;
-			this.MenuLabels.Name = "MnuM2_LocDown";
-			this.MenuLabels.Size = new System.Drawing.Size(152, 22);
-			this.MenuLabels.Text = "寸法値減少";
-			this.MenuLabels.ToolTipText = "寸法値減少";
+			this.outlineLayerMenuItem.AutoToolTip = true;
+			this.outlineLayerMenuItem.Checked = true;
+			this.outlineLayerMenuItem.CheckState = System.Windows.Forms.CheckState.Checked;
+			this.outlineLayerMenuItem.Name = "MnuM2_LocDown";
+			this.outlineLayerMenuItem.Size = new System.Drawing.Size(152, 22);
+			this.outlineLayerMenuItem.Text = "寸法値減少";
+			this.outlineLayerMenuItem.ToolTipText = "寸法値減少";
 			// 
-			// MenuHatch
+			// panelLayerMenuItem
 			// 
-			this.MenuHatch.AutoToolTip = true;
-			this.MenuHatch.Checked = true;
-			this.MenuHatch.CheckState = System.Windows.Forms.CheckState.Checked;
-			this.MenuHatch.Name = "MnuM2_Oshi5";
-			this.MenuHatch.Size = new System.Drawing.Size(152, 22);
-			this.MenuHatch.Text = "押寸法５０手前";
-			this.MenuHatch.ToolTipText = "押寸法５０手前";
+			this.panelLayerMenuItem.AutoToolTip = true;
+			this.panelLayerMenuItem.Checked = true;
+			this.panelLayerMenuItem.CheckState = System.Windows.Forms.CheckState.Checked;
+			this.panelLayerMenuItem.Name = "MnuM2_Oshi5";
+			this.panelLayerMenuItem.Size = new System.Drawing.Size(152, 22);
+			this.panelLayerMenuItem.Text = "押寸法５０手前";
+			this.panelLayerMenuItem.ToolTipText = "押寸法５０手前";
 			// 
-			// MenuDimensions
+			// railLayerMenuItem
 			// 
-			this.MenuDimensions.AutoToolTip = true;
-			this.MenuDimensions.Name = "MnuM2_Round";
-			this.MenuDimensions.Size = new System.Drawing.Size(152, 22);
-			this.MenuDimensions.Text = "隣りの値合わす";
-			this.MenuDimensions.ToolTipText = "隣りの値合わす";
+			this.railLayerMenuItem.AutoToolTip = true;
+			this.railLayerMenuItem.Name = "MnuM2_Round";
+			this.railLayerMenuItem.Size = new System.Drawing.Size(152, 22);
+			this.railLayerMenuItem.Text = "隣りの値合わす";
+			this.railLayerMenuItem.ToolTipText = "隣りの値合わす";
 			// 
-			// MenuOutline
+			// hardwareLayerMenuItem
 			// 
-			this.MenuOutline.AutoToolTip = true;
-			this.MenuOutline.Name = "MnuM2_TenUp";
-			this.MenuOutline.Size = new System.Drawing.Size(152, 22);
-			this.MenuOutline.Text = "点数増加";
-			this.MenuOutline.ToolTipText = "点数増加";
+			this.hardwareLayerMenuItem.AutoToolTip = true;
+			this.hardwareLayerMenuItem.Name = "MnuM2_TenUp";
+			this.hardwareLayerMenuItem.Size = new System.Drawing.Size(152, 22);
+			this.hardwareLayerMenuItem.Text = "点数増加";
+			this.hardwareLayerMenuItem.ToolTipText = "点数増加";
 			// 
-			// MenuSnap
+			// textLayerMenuItem
 			// 
-			this.MenuSnap.AutoToolTip = true;
-			this.MenuSnap.Checked = true;
-			this.MenuSnap.CheckState = System.Windows.Forms.CheckState.Checked;
-			this.MenuSnap.Name = "MnuM2_TenDown";
-			this.MenuSnap.Size = new System.Drawing.Size(152, 22);
-			this.MenuSnap.Text = "点数減少";
-			this.MenuSnap.ToolTipText = "点数減少";
+			this.textLayerMenuItem.AutoToolTip = true;
+			this.textLayerMenuItem.Checked = true;
+			this.textLayerMenuItem.CheckState = System.Windows.Forms.CheckState.Checked;
+			this.textLayerMenuItem.Name = "MnuM2_TenDown";
+			this.textLayerMenuItem.Size = new System.Drawing.Size(152, 22);
+			this.textLayerMenuItem.Text = "点数減少";
+			this.textLayerMenuItem.ToolTipText = "点数減少";
 			// 
-			// MenuAnnotations
+			// dimensionLayerMenuItem
 			// 
-			this.MenuAnnotations.AutoToolTip = true;
-			this.MenuAnnotations.Checked = true;
-			this.MenuAnnotations.CheckState = System.Windows.Forms.CheckState.Checked;
-			this.MenuAnnotations.Name = "MnuM2_Reverse";
-			this.MenuAnnotations.Size = new System.Drawing.Size(152, 22);
-			this.MenuAnnotations.Text = "寸法値切替";
-			this.MenuAnnotations.ToolTipText = "Ｌ寸法とＨ・Ｄｉの寸法切替";
+			this.dimensionLayerMenuItem.AutoToolTip = true;
+			this.dimensionLayerMenuItem.Checked = true;
+			this.dimensionLayerMenuItem.CheckState = System.Windows.Forms.CheckState.Checked;
+			this.dimensionLayerMenuItem.Name = "MnuM2_Reverse";
+			this.dimensionLayerMenuItem.Size = new System.Drawing.Size(152, 22);
+			this.dimensionLayerMenuItem.Text = "寸法値切替";
+			this.dimensionLayerMenuItem.ToolTipText = "Ｌ寸法とＨ・Ｄｉの寸法切替";
 			// 
-			// toolMenuSelectItem
+			// documentsMenuItem
 			// 
-			this.toolMenuSelectItem.AutoToolTip = true;
-			this.toolMenuSelectItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.helpQuickItem,
-            this.toolMenuLineItem,
-            this.toolMenuRectItem});
-			this.toolMenuSelectItem.Name = "toolMenuSelectItem";
-			this.toolMenuSelectItem.Size = new System.Drawing.Size(62, 20);
-			this.toolMenuSelectItem.Text = "toolMenuSelectItem";
-			this.toolMenuSelectItem.ToolTipText = "toolMenuSelectItem";
+			this.documentsMenuItem.AutoToolTip = true;
+			this.documentsMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.panelListMenuItem,
+            this.estimateMenuItem,
+            this.siteDrawingMenuItem});
+			this.documentsMenuItem.Name = "toolMenuSelectItem";
+			this.documentsMenuItem.Size = new System.Drawing.Size(62, 20);
+			this.documentsMenuItem.Text = "toolMenuSelectItem";
+			this.documentsMenuItem.ToolTipText = "toolMenuSelectItem";
 			// 
-			// helpQuickItem
+			// panelListMenuItem
 			// 
-			this.helpQuickItem.AutoToolTip = true;
-			this.helpQuickItem.Image = ((System.Drawing.Image)(resources.GetObject("MnuM2_GroupUp.Image")));
-			this.helpQuickItem.Name = "MnuM2_GroupUp";
-			this.helpQuickItem.Size = new System.Drawing.Size(152, 22);
-			this.helpQuickItem.Text = "グループ上へ";
-			this.helpQuickItem.ToolTipText = "グループ間を入れ替え↑";
+			this.panelListMenuItem.AutoToolTip = true;
+			this.panelListMenuItem.Image = ((System.Drawing.Image)(resources.GetObject("MnuM2_GroupUp.Image")));
+			this.panelListMenuItem.Name = "MnuM2_GroupUp";
+			this.panelListMenuItem.Size = new System.Drawing.Size(152, 22);
+			this.panelListMenuItem.Text = "グループ上へ";
+			this.panelListMenuItem.ToolTipText = "グループ間を入れ替え↑";
 			// 
-			// toolMenuLineItem
+			// estimateMenuItem
 			// 
-			this.toolMenuLineItem.AutoToolTip = true;
-			this.toolMenuLineItem.Image = ((System.Drawing.Image)(resources.GetObject("MnuM2_GroupDown.Image")));
-			this.toolMenuLineItem.Name = "MnuM2_GroupDown";
-			this.toolMenuLineItem.Size = new System.Drawing.Size(152, 22);
-			this.toolMenuLineItem.Text = "グループ下へ";
-			this.toolMenuLineItem.ToolTipText = "グループ間を入れ替え↓";
+			this.estimateMenuItem.AutoToolTip = true;
+			this.estimateMenuItem.Image = ((System.Drawing.Image)(resources.GetObject("MnuM2_GroupDown.Image")));
+			this.estimateMenuItem.Name = "MnuM2_GroupDown";
+			this.estimateMenuItem.Size = new System.Drawing.Size(152, 22);
+			this.estimateMenuItem.Text = "グループ下へ";
+			this.estimateMenuItem.ToolTipText = "グループ間を入れ替え↓";
 			// 
-			// toolMenuRectItem
+			// siteDrawingMenuItem
 			// 
-			this.toolMenuRectItem.AutoToolTip = true;
-			this.toolMenuRectItem.Image = ((System.Drawing.Image)(resources.GetObject("MnuM2_GroupSwap.Image")));
-			this.toolMenuRectItem.Name = "MnuM2_GroupSwap";
-			this.toolMenuRectItem.Size = new System.Drawing.Size(139, 22);
-			this.toolMenuRectItem.Text = "グループ交換";
-			this.toolMenuRectItem.ToolTipText = "グループ間を交換";
+			this.siteDrawingMenuItem.AutoToolTip = true;
+			this.siteDrawingMenuItem.Image = ((System.Drawing.Image)(resources.GetObject("MnuM2_GroupSwap.Image")));
+			this.siteDrawingMenuItem.Name = "MnuM2_GroupSwap";
+			this.siteDrawingMenuItem.Size = new System.Drawing.Size(139, 22);
+			this.siteDrawingMenuItem.Text = "グループ交換";
+			this.siteDrawingMenuItem.ToolTipText = "グループ間を交換";
 			// 
-			// layerMenuItem
+			// supportMenuItem
 			// 
-			this.layerMenuItem.AutoToolTip = true;
-			this.layerMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.layerAddItem,
-            this.gridMenuItem});
-			this.layerMenuItem.Name = "MnuM3";
-			this.layerMenuItem.Size = new System.Drawing.Size(55, 20);
-			this.layerMenuItem.Text = "メニュー";
-			this.layerMenuItem.ToolTipText = "MnuM3";
+			this.supportMenuItem.AutoToolTip = true;
+			this.supportMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.measureMenuItem,
+            this.zoomAndPickMenuItem});
+			this.supportMenuItem.Name = "MnuM3";
+			this.supportMenuItem.Size = new System.Drawing.Size(55, 20);
+			this.supportMenuItem.Text = "メニュー";
+			this.supportMenuItem.ToolTipText = "MnuM3";
 			// 
-			// layerAddItem
+			// measureMenuItem
 			// 
-			this.layerAddItem.AutoToolTip = true;
-			this.layerAddItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.layerRemoveItem,
-            this.layerMoveUpItem,
-            this.layerMoveDownItem});
-			this.layerAddItem.Image = ((System.Drawing.Image)(resources.GetObject("MnuM3_HenkouChk.Image")));
-			this.layerAddItem.Name = "MnuM3_HenkouChk";
-			this.layerAddItem.Size = new System.Drawing.Size(118, 22);
-			this.layerAddItem.Text = "変更チェック";
-			this.layerAddItem.ToolTipText = "変更チェック";
+			this.measureMenuItem.AutoToolTip = true;
+			this.measureMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.measurePointMenuItem,
+            this.measureLineMenuItem,
+            this.measureAngleMenuItem});
+			this.measureMenuItem.Image = ((System.Drawing.Image)(resources.GetObject("MnuM3_HenkouChk.Image")));
+			this.measureMenuItem.Name = "MnuM3_HenkouChk";
+			this.measureMenuItem.Size = new System.Drawing.Size(118, 22);
+			this.measureMenuItem.Text = "変更チェック";
+			this.measureMenuItem.ToolTipText = "変更チェック";
 			// 
-			// layerRemoveItem
+			// measurePointMenuItem
 			// 
-			this.layerRemoveItem.AutoToolTip = true;
-			this.layerRemoveItem.Image = ((System.Drawing.Image)(resources.GetObject("MnuM3_HenkouChk01.Image")));
-			this.layerRemoveItem.Name = "MnuM3_HenkouChk01";
-			this.layerRemoveItem.Size = new System.Drawing.Size(147, 22);
-			this.layerRemoveItem.Text = "MnuM3_HenkouChk01";
-			this.layerRemoveItem.ToolTipText = "MnuM3_HenkouChk01";
+			this.measurePointMenuItem.AutoToolTip = true;
+			this.measurePointMenuItem.Image = ((System.Drawing.Image)(resources.GetObject("MnuM3_HenkouChk01.Image")));
+			this.measurePointMenuItem.Name = "MnuM3_HenkouChk01";
+			this.measurePointMenuItem.Size = new System.Drawing.Size(147, 22);
+			this.measurePointMenuItem.Text = "MnuM3_HenkouChk01";
+			this.measurePointMenuItem.ToolTipText = "MnuM3_HenkouChk01";
 			// 
-			// layerMoveUpItem
+			// measureLineMenuItem
 			// 
-			this.layerMoveUpItem.AutoToolTip = true;
-			this.layerMoveUpItem.Image = ((System.Drawing.Image)(resources.GetObject("MnuM3_HenkouChkSel.Image")));
-			this.layerMoveUpItem.Name = "MnuM3_HenkouChkSel";
-			this.layerMoveUpItem.Size = new System.Drawing.Size(147, 22);
-			this.layerMoveUpItem.Text = "MnuM3_HenkouChkSel";
-			this.layerMoveUpItem.ToolTipText = "MnuM3_HenkouChkSel";
+			this.measureLineMenuItem.AutoToolTip = true;
+			this.measureLineMenuItem.Image = ((System.Drawing.Image)(resources.GetObject("MnuM3_HenkouChkSel.Image")));
+			this.measureLineMenuItem.Name = "MnuM3_HenkouChkSel";
+			this.measureLineMenuItem.Size = new System.Drawing.Size(147, 22);
+			this.measureLineMenuItem.Text = "MnuM3_HenkouChkSel";
+			this.measureLineMenuItem.ToolTipText = "MnuM3_HenkouChkSel";
 			// 
-			// layerMoveDownItem
+			// measureAngleMenuItem
 			// 
-			this.layerMoveDownItem.AutoToolTip = true;
-			this.layerMoveDownItem.Image = ((System.Drawing.Image)(resources.GetObject("MnuM3_HenkouChkRef.Image")));
-			this.layerMoveDownItem.Name = "MnuM3_HenkouChkRef";
-			this.layerMoveDownItem.Size = new System.Drawing.Size(147, 22);
-			this.layerMoveDownItem.Text = "MnuM3_HenkouChkRef";
-			this.layerMoveDownItem.ToolTipText = "MnuM3_HenkouChkRef";
+			this.measureAngleMenuItem.AutoToolTip = true;
+			this.measureAngleMenuItem.Image = ((System.Drawing.Image)(resources.GetObject("MnuM3_HenkouChkRef.Image")));
+			this.measureAngleMenuItem.Name = "MnuM3_HenkouChkRef";
+			this.measureAngleMenuItem.Size = new System.Drawing.Size(147, 22);
+			this.measureAngleMenuItem.Text = "MnuM3_HenkouChkRef";
+			this.measureAngleMenuItem.ToolTipText = "MnuM3_HenkouChkRef";
 			// 
-			// gridMenuItem
+			// zoomAndPickMenuItem
 			// 
-			this.gridMenuItem.AutoToolTip = true;
-			this.gridMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.gridShowItem,
-            this.gridSnapItem,
-            this.zoomMenuItem,
-            this.zoomFitItem});
-			this.gridMenuItem.Image = ((System.Drawing.Image)(resources.GetObject("descMenu.Image")));
-			this.gridMenuItem.Name = "descMenu";
-			this.gridMenuItem.Size = new System.Drawing.Size(118, 22);
-			this.gridMenuItem.Text = "入力サポート";
-			this.gridMenuItem.ToolTipText = "入力サポート";
+			this.zoomAndPickMenuItem.AutoToolTip = true;
+			this.zoomAndPickMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.areaZoomMenuItem,
+            this.nearestPointMenuItem,
+            this.nearestLineMenuItem,
+            this.cursorPointMenuItem});
+			this.zoomAndPickMenuItem.Image = ((System.Drawing.Image)(resources.GetObject("descMenu.Image")));
+			this.zoomAndPickMenuItem.Name = "descMenu";
+			this.zoomAndPickMenuItem.Size = new System.Drawing.Size(118, 22);
+			this.zoomAndPickMenuItem.Text = "入力サポート";
+			this.zoomAndPickMenuItem.ToolTipText = "入力サポート";
 			// 
-			// gridShowItem
+			// areaZoomMenuItem
 			// 
-			this.gridShowItem.AutoToolTip = true;
-			this.gridShowItem.Image = ((System.Drawing.Image)(resources.GetObject("descMenu01.Image")));
-			this.gridShowItem.Name = "descMenu01";
-			this.gridShowItem.Size = new System.Drawing.Size(135, 22);
-			this.gridShowItem.Text = "descMenu01";
-			this.gridShowItem.ToolTipText = "descMenu01";
+			this.areaZoomMenuItem.AutoToolTip = true;
+			this.areaZoomMenuItem.Image = ((System.Drawing.Image)(resources.GetObject("descMenu01.Image")));
+			this.areaZoomMenuItem.Name = "descMenu01";
+			this.areaZoomMenuItem.Size = new System.Drawing.Size(135, 22);
+			this.areaZoomMenuItem.Text = "descMenu01";
+			this.areaZoomMenuItem.ToolTipText = "descMenu01";
 			// 
-			// gridSnapItem
+			// nearestPointMenuItem
 			// 
-			this.gridSnapItem.AutoToolTip = true;
-			this.gridSnapItem.Image = ((System.Drawing.Image)(resources.GetObject("descMenu02.Image")));
-			this.gridSnapItem.Name = "descMenu02";
-			this.gridSnapItem.Size = new System.Drawing.Size(135, 22);
-			this.gridSnapItem.Text = "descMenu02";
-			this.gridSnapItem.ToolTipText = "descMenu02";
+			this.nearestPointMenuItem.AutoToolTip = true;
+			this.nearestPointMenuItem.Image = ((System.Drawing.Image)(resources.GetObject("descMenu02.Image")));
+			this.nearestPointMenuItem.Name = "descMenu02";
+			this.nearestPointMenuItem.Size = new System.Drawing.Size(135, 22);
+			this.nearestPointMenuItem.Text = "descMenu02";
+			this.nearestPointMenuItem.ToolTipText = "descMenu02";
 			// 
-			// zoomMenuItem
+			// nearestLineMenuItem
 			// 
-			this.zoomMenuItem.AutoToolTip = true;
-			this.zoomMenuItem.Image = ((System.Drawing.Image)(resources.GetObject("descMenu03.Image")));
-			this.zoomMenuItem.Name = "descMenu03";
-			this.zoomMenuItem.Size = new System.Drawing.Size(135, 22);
-			this.zoomMenuItem.Text = "descMenu03";
-			this.zoomMenuItem.ToolTipText = "descMenu03";
+			this.nearestLineMenuItem.AutoToolTip = true;
+			this.nearestLineMenuItem.Image = ((System.Drawing.Image)(resources.GetObject("descMenu03.Image")));
+			this.nearestLineMenuItem.Name = "descMenu03";
+			this.nearestLineMenuItem.Size = new System.Drawing.Size(135, 22);
+			this.nearestLineMenuItem.Text = "descMenu03";
+			this.nearestLineMenuItem.ToolTipText = "descMenu03";
 			// 
-			// zoomFitItem
+			// cursorPointMenuItem
 			// 
-			this.zoomFitItem.AutoToolTip = true;
-			this.zoomFitItem.Image = ((System.Drawing.Image)(resources.GetObject("descMenu04.Image")));
-			this.zoomFitItem.Name = "descMenu04";
-			this.zoomFitItem.Size = new System.Drawing.Size(135, 22);
-			this.zoomFitItem.Text = "descMenu04";
-			this.zoomFitItem.ToolTipText = "descMenu04";
+			this.cursorPointMenuItem.AutoToolTip = true;
+			this.cursorPointMenuItem.Image = ((System.Drawing.Image)(resources.GetObject("descMenu04.Image")));
+			this.cursorPointMenuItem.Name = "descMenu04";
+			this.cursorPointMenuItem.Size = new System.Drawing.Size(135, 22);
+			this.cursorPointMenuItem.Text = "descMenu04";
+			this.cursorPointMenuItem.ToolTipText = "descMenu04";
 			// 
-			// toolMenuCircleItem
+			// systemMenuItem
 			// 
-			this.toolMenuCircleItem.AutoToolTip = true;
-			this.toolMenuCircleItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.toolMenuArcItem,
-            this.filePageSetupItem,
-            this.toolMenuTextItem,
+			this.systemMenuItem.AutoToolTip = true;
+			this.systemMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.helpFileMenuItem,
+            this.aboutMenuItem,
+            this.versionDetailsMenuItem,
             this.fileSeparator,
-            this.fileExitItem,
-            this.filePrintItem});
-			this.toolMenuCircleItem.Name = "MnuM4";
-			this.toolMenuCircleItem.Size = new System.Drawing.Size(62, 20);
-			this.toolMenuCircleItem.Text = "システム";
-			this.toolMenuCircleItem.ToolTipText = "MnuM4";
+            this.helpDialogMenuItem,
+            this.websiteMenuItem});
+			this.systemMenuItem.Name = "MnuM4";
+			this.systemMenuItem.Size = new System.Drawing.Size(62, 20);
+			this.systemMenuItem.Text = "システム";
+			this.systemMenuItem.ToolTipText = "MnuM4";
 			// 
-			// toolMenuArcItem
+			// helpFileMenuItem
 			// 
-			this.toolMenuArcItem.AutoToolTip = true;
-			this.toolMenuArcItem.Image = ((System.Drawing.Image)(resources.GetObject("MnuM4_Help.Image")));
-			this.toolMenuArcItem.Name = "MnuM4_Help";
-			this.toolMenuArcItem.ShortcutKeys = System.Windows.Forms.Keys.F1;
-			this.toolMenuArcItem.Size = new System.Drawing.Size(165, 22);
-			this.toolMenuArcItem.Text = "ヘルプ";
-			this.toolMenuArcItem.ToolTipText = "ヘルプ";
+			this.helpFileMenuItem.AutoToolTip = true;
+			this.helpFileMenuItem.Image = ((System.Drawing.Image)(resources.GetObject("MnuM4_Help.Image")));
+			this.helpFileMenuItem.Name = "MnuM4_Help";
+			this.helpFileMenuItem.ShortcutKeys = System.Windows.Forms.Keys.F1;
+			this.helpFileMenuItem.Size = new System.Drawing.Size(165, 22);
+			this.helpFileMenuItem.Text = "ヘルプ";
+			this.helpFileMenuItem.ToolTipText = "ヘルプ";
 			// 
-			// filePageSetupItem
+			// aboutMenuItem
 			// 
-			this.filePageSetupItem.AutoToolTip = true;
-			this.filePageSetupItem.Image = ((System.Drawing.Image)(resources.GetObject("MnuM4_Check.Image")));
-			this.filePageSetupItem.Name = "MnuM4_Check";
-			this.filePageSetupItem.Size = new System.Drawing.Size(165, 22);
-			this.filePageSetupItem.Text = "製品検査";
-			this.filePageSetupItem.ToolTipText = "製品検査";
+			this.aboutMenuItem.AutoToolTip = true;
+			this.aboutMenuItem.Image = ((System.Drawing.Image)(resources.GetObject("MnuM4_Check.Image")));
+			this.aboutMenuItem.Name = "MnuM4_Check";
+			this.aboutMenuItem.Size = new System.Drawing.Size(165, 22);
+			this.aboutMenuItem.Text = "製品検査";
+			this.aboutMenuItem.ToolTipText = "製品検査";
 			// 
-			// toolMenuTextItem
+			// versionDetailsMenuItem
 			// 
-			this.toolMenuTextItem.AutoToolTip = true;
-			this.toolMenuTextItem.Image = ((System.Drawing.Image)(resources.GetObject("MnuM4_DayChk.Image")));
-			this.toolMenuTextItem.Name = "MnuM4_DayChk";
-			this.toolMenuTextItem.Size = new System.Drawing.Size(165, 22);
-			this.toolMenuTextItem.Text = "当日出荷検査";
-			this.toolMenuTextItem.ToolTipText = "当日出荷検査";
+			this.versionDetailsMenuItem.AutoToolTip = true;
+			this.versionDetailsMenuItem.Image = ((System.Drawing.Image)(resources.GetObject("MnuM4_DayChk.Image")));
+			this.versionDetailsMenuItem.Name = "MnuM4_DayChk";
+			this.versionDetailsMenuItem.Size = new System.Drawing.Size(165, 22);
+			this.versionDetailsMenuItem.Text = "当日出荷検査";
+			this.versionDetailsMenuItem.ToolTipText = "当日出荷検査";
 			// 
 			// fileSeparator
 			// 
 			this.fileSeparator.Name = "toolStripSeparator31";
 			this.fileSeparator.Size = new System.Drawing.Size(162, 6);
 			// 
-			// fileExitItem
+			// helpDialogMenuItem
 			// 
-			this.fileExitItem.AutoToolTip = true;
-			this.fileExitItem.Name = "MnuM4_Debug";
-			this.fileExitItem.Size = new System.Drawing.Size(165, 22);
-			this.fileExitItem.Text = "デバッグ";
-			this.fileExitItem.ToolTipText = "デバッグ";
+			this.helpDialogMenuItem.AutoToolTip = true;
+			this.helpDialogMenuItem.Name = "MnuM4_Debug";
+			this.helpDialogMenuItem.Size = new System.Drawing.Size(165, 22);
+			this.helpDialogMenuItem.Text = "デバッグ";
+			this.helpDialogMenuItem.ToolTipText = "デバッグ";
 			// 
-			// filePrintItem
+			// websiteMenuItem
 			// 
-			this.filePrintItem.AutoToolTip = true;
-			this.filePrintItem.Name = "MnuM4_DtSaveAs";
-			this.filePrintItem.Size = new System.Drawing.Size(165, 22);
-			this.filePrintItem.Text = "単専集計データ出力";
-			this.filePrintItem.ToolTipText = "単専集計データ出力";
+			this.websiteMenuItem.AutoToolTip = true;
+			this.websiteMenuItem.Name = "MnuM4_DtSaveAs";
+			this.websiteMenuItem.Size = new System.Drawing.Size(165, 22);
+			this.websiteMenuItem.Text = "単専集計データ出力";
+			this.websiteMenuItem.ToolTipText = "単専集計データ出力";
 			// 
 			// mainToolStrip
 			// 
@@ -968,24 +968,24 @@ namespace App.Dialogs
 			this.mainToolStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.mainToolButtonNew,
             this.mainToolButtonOpen,
-            this.mainToolButtonSave,
-            this.mainToolButtonPrint,
-            this.mainToolButtonUndo,
-            this.mainToolButtonRedo,
-            this.toolButtonZoom,
+            this.saveAsToolButton,
+            this.saveToolButton,
+            this.printToolButton,
+            this.orderInfoToolButton,
+            this.roofInfoToolButton,
             this.mainToolSeparatorA,
-            this.toolDropDownUnits,
-            this.toolDropDownScale,
-            this.toolDropDownGrid,
+            this.areaSelectDropDown,
+            this.multiSelectDropDown,
+            this.allVisibleDropDown,
             this.toolSeparatorC,
-            this.toolButtonHelp,
-            this.toolButtonSelect,
-            this.toolButtonDraw,
+            this.panelListToolButton,
+            this.estimateToolButton,
+            this.siteDrawingToolButton,
             this.mainToolSeparatorB,
-            this.fileDropDown,
-            this.editDropDown,
+            this.measureDropDown,
+            this.zoomAndPickDropDown,
             this.editMenuSeparator,
-            this.toolButtonLayers,
+            this.undoToolButton,
             this.redoButton,
             this.coordinatesLabel});
 			this.mainToolStrip.Location = new System.Drawing.Point(0, 24);
@@ -1014,332 +1014,332 @@ namespace App.Dialogs
 			this.mainToolButtonOpen.Size = new System.Drawing.Size(40, 40);
 			this.mainToolButtonOpen.Text = "読込み";
 			// 
-			// mainToolButtonSave
+			// saveAsToolButton
 			// 
-			this.mainToolButtonSave.AutoSize = false;
-			this.mainToolButtonSave.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-			this.mainToolButtonSave.Image = ((System.Drawing.Image)(resources.GetObject("toolBtnFileSave.Image")));
-			this.mainToolButtonSave.ImageTransparentColor = System.Drawing.Color.Magenta;
-			this.mainToolButtonSave.Name = "toolBtnFileSave";
-			this.mainToolButtonSave.Size = new System.Drawing.Size(40, 40);
-			this.mainToolButtonSave.Text = "保存";
+			this.saveAsToolButton.AutoSize = false;
+			this.saveAsToolButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+			this.saveAsToolButton.Image = ((System.Drawing.Image)(resources.GetObject("toolBtnFileSave.Image")));
+			this.saveAsToolButton.ImageTransparentColor = System.Drawing.Color.Magenta;
+			this.saveAsToolButton.Name = "toolBtnFileSave";
+			this.saveAsToolButton.Size = new System.Drawing.Size(40, 40);
+			this.saveAsToolButton.Text = "保存";
 			// 
-			// mainToolButtonPrint
+			// saveToolButton
 			// 
-			this.mainToolButtonPrint.AutoSize = false;
-			this.mainToolButtonPrint.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-			this.mainToolButtonPrint.Image = ((System.Drawing.Image)(resources.GetObject("toolBtnSaveAs.Image")));
-			this.mainToolButtonPrint.ImageTransparentColor = System.Drawing.Color.Magenta;
-			this.mainToolButtonPrint.Name = "toolBtnSaveAs";
-			this.mainToolButtonPrint.Size = new System.Drawing.Size(40, 40);
-			this.mainToolButtonPrint.Text = "別名保存";
+			this.saveToolButton.AutoSize = false;
+			this.saveToolButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+			this.saveToolButton.Image = ((System.Drawing.Image)(resources.GetObject("toolBtnSaveAs.Image")));
+			this.saveToolButton.ImageTransparentColor = System.Drawing.Color.Magenta;
+			this.saveToolButton.Name = "toolBtnSaveAs";
+			this.saveToolButton.Size = new System.Drawing.Size(40, 40);
+			this.saveToolButton.Text = "別名保存";
 			// 
-			// mainToolButtonUndo
+			// printToolButton
 			// 
-			this.mainToolButtonUndo.AutoSize = false;
-			this.mainToolButtonUndo.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-			this.mainToolButtonUndo.Image = ((System.Drawing.Image)(resources.GetObject("toolBtnPrint.Image")));
-			this.mainToolButtonUndo.ImageTransparentColor = System.Drawing.Color.Magenta;
-			this.mainToolButtonUndo.Name = "toolBtnPrint";
-			this.mainToolButtonUndo.Size = new System.Drawing.Size(40, 40);
-			this.mainToolButtonUndo.Text = "印刷";
+			this.printToolButton.AutoSize = false;
+			this.printToolButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+			this.printToolButton.Image = ((System.Drawing.Image)(resources.GetObject("toolBtnPrint.Image")));
+			this.printToolButton.ImageTransparentColor = System.Drawing.Color.Magenta;
+			this.printToolButton.Name = "toolBtnPrint";
+			this.printToolButton.Size = new System.Drawing.Size(40, 40);
+			this.printToolButton.Text = "印刷";
 			// 
-			// mainToolButtonRedo
+			// orderInfoToolButton
 			// 
-			this.mainToolButtonRedo.AutoSize = false;
-			this.mainToolButtonRedo.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-			this.mainToolButtonRedo.Image = ((System.Drawing.Image)(resources.GetObject("toolBtnPrintPrev.Image")));
-			this.mainToolButtonRedo.ImageTransparentColor = System.Drawing.Color.Magenta;
-			this.mainToolButtonRedo.Name = "toolBtnPrintPrev";
-			this.mainToolButtonRedo.Size = new System.Drawing.Size(40, 40);
-			this.mainToolButtonRedo.Text = "印刷プレビュー";
+			this.orderInfoToolButton.AutoSize = false;
+			this.orderInfoToolButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+			this.orderInfoToolButton.Image = ((System.Drawing.Image)(resources.GetObject("toolBtnPrintPrev.Image")));
+			this.orderInfoToolButton.ImageTransparentColor = System.Drawing.Color.Magenta;
+			this.orderInfoToolButton.Name = "toolBtnPrintPrev";
+			this.orderInfoToolButton.Size = new System.Drawing.Size(40, 40);
+			this.orderInfoToolButton.Text = "印刷プレビュー";
 			// 
-			// toolButtonZoom
+			// roofInfoToolButton
 			// 
-			this.toolButtonZoom.AutoSize = false;
-			this.toolButtonZoom.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-			this.toolButtonZoom.Image = ((System.Drawing.Image)(resources.GetObject("toolBtnPrintSet.Image")));
-			this.toolButtonZoom.ImageTransparentColor = System.Drawing.Color.Magenta;
-			this.toolButtonZoom.Name = "toolBtnPrintSet";
-			this.toolButtonZoom.Size = new System.Drawing.Size(40, 40);
-			this.toolButtonZoom.ToolTipText = "印刷時の設定";
+			this.roofInfoToolButton.AutoSize = false;
+			this.roofInfoToolButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+			this.roofInfoToolButton.Image = ((System.Drawing.Image)(resources.GetObject("toolBtnPrintSet.Image")));
+			this.roofInfoToolButton.ImageTransparentColor = System.Drawing.Color.Magenta;
+			this.roofInfoToolButton.Name = "toolBtnPrintSet";
+			this.roofInfoToolButton.Size = new System.Drawing.Size(40, 40);
+			this.roofInfoToolButton.ToolTipText = "印刷時の設定";
 			// 
 			// mainToolSeparatorA
 			// 
 			this.mainToolSeparatorA.Name = "toolStripSeparator1";
 			this.mainToolSeparatorA.Size = new System.Drawing.Size(6, 40);
 			// 
-			// toolDropDownUnits
+			// areaSelectDropDown
 			// 
-			this.toolDropDownUnits.AutoSize = false;
-			this.toolDropDownUnits.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-			this.toolDropDownUnits.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.unitsMillimeterItem,
-            this.unitsInchItem,
-            this.unitsPixelItem});
-			this.toolDropDownUnits.Image = ((System.Drawing.Image)(resources.GetObject("toolBtnJump.Image")));
-			this.toolDropDownUnits.ImageTransparentColor = System.Drawing.Color.Magenta;
-			this.toolDropDownUnits.Name = "toolBtnJump";
-			this.toolDropDownUnits.Size = new System.Drawing.Size(40, 35);
-			this.toolDropDownUnits.ToolTipText = "ジャンプ";
+			this.areaSelectDropDown.AutoSize = false;
+			this.areaSelectDropDown.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+			this.areaSelectDropDown.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.areaMoveToolItem,
+            this.areaCopyToolItem,
+            this.areaDeleteToolItem});
+			this.areaSelectDropDown.Image = ((System.Drawing.Image)(resources.GetObject("toolBtnJump.Image")));
+			this.areaSelectDropDown.ImageTransparentColor = System.Drawing.Color.Magenta;
+			this.areaSelectDropDown.Name = "toolBtnJump";
+			this.areaSelectDropDown.Size = new System.Drawing.Size(40, 35);
+			this.areaSelectDropDown.ToolTipText = "ジャンプ";
 			// 
-			// unitsMillimeterItem
+			// areaMoveToolItem
 			// 
-			this.unitsMillimeterItem.AutoToolTip = true;
-			this.unitsMillimeterItem.Image = ((System.Drawing.Image)(resources.GetObject("toolBtnJump01.Image")));
-			this.unitsMillimeterItem.Name = "toolBtnJump01";
-			this.unitsMillimeterItem.Size = new System.Drawing.Size(126, 30);
-			this.unitsMillimeterItem.Text = "Fオン位置";
-			this.unitsMillimeterItem.ToolTipText = "Fオン位置へジャンプ";
+			this.areaMoveToolItem.AutoToolTip = true;
+			this.areaMoveToolItem.Image = ((System.Drawing.Image)(resources.GetObject("toolBtnJump01.Image")));
+			this.areaMoveToolItem.Name = "toolBtnJump01";
+			this.areaMoveToolItem.Size = new System.Drawing.Size(126, 30);
+			this.areaMoveToolItem.Text = "Fオン位置";
+			this.areaMoveToolItem.ToolTipText = "Fオン位置へジャンプ";
 			// 
-			// unitsInchItem
+			// areaCopyToolItem
 			// 
-			this.unitsInchItem.AutoToolTip = true;
-			this.unitsInchItem.Image = ((System.Drawing.Image)(resources.GetObject("toolBtnJump02.Image")));
-			this.unitsInchItem.Name = "toolBtnJump02";
-			this.unitsInchItem.Size = new System.Drawing.Size(126, 30);
-			this.unitsInchItem.Text = "Sオン位置";
-			this.unitsInchItem.ToolTipText = "Sオン位置へジャンプ";
+			this.areaCopyToolItem.AutoToolTip = true;
+			this.areaCopyToolItem.Image = ((System.Drawing.Image)(resources.GetObject("toolBtnJump02.Image")));
+			this.areaCopyToolItem.Name = "toolBtnJump02";
+			this.areaCopyToolItem.Size = new System.Drawing.Size(126, 30);
+			this.areaCopyToolItem.Text = "Sオン位置";
+			this.areaCopyToolItem.ToolTipText = "Sオン位置へジャンプ";
 			// 
-			// unitsPixelItem
+			// areaDeleteToolItem
 			// 
-			this.unitsPixelItem.AutoToolTip = true;
-			this.unitsPixelItem.Image = ((System.Drawing.Image)(resources.GetObject("toolBtnJumpUser.Image")));
-			this.unitsPixelItem.Name = "toolBtnJumpUser";
-			this.unitsPixelItem.Size = new System.Drawing.Size(126, 30);
-			this.unitsPixelItem.Text = "任意位置";
-			this.unitsPixelItem.ToolTipText = "任意の位置へジャンプ";
+			this.areaDeleteToolItem.AutoToolTip = true;
+			this.areaDeleteToolItem.Image = ((System.Drawing.Image)(resources.GetObject("toolBtnJumpUser.Image")));
+			this.areaDeleteToolItem.Name = "toolBtnJumpUser";
+			this.areaDeleteToolItem.Size = new System.Drawing.Size(126, 30);
+			this.areaDeleteToolItem.Text = "任意位置";
+			this.areaDeleteToolItem.ToolTipText = "任意の位置へジャンプ";
 			// 
-			// toolDropDownScale
+			// multiSelectDropDown
 			// 
-			this.toolDropDownScale.AutoSize = false;
-			this.toolDropDownScale.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-			this.toolDropDownScale.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.scaleFitItem,
-            this.scale100Item,
-            this.scaleCustomItem});
-			this.toolDropDownScale.Image = ((System.Drawing.Image)(resources.GetObject("toolBtnGroup.Image")));
-			this.toolDropDownScale.ImageTransparentColor = System.Drawing.Color.Magenta;
-			this.toolDropDownScale.Name = "toolBtnGroup";
-			this.toolDropDownScale.Size = new System.Drawing.Size(40, 35);
-			this.toolDropDownScale.ToolTipText = "グループ間";
+			this.multiSelectDropDown.AutoSize = false;
+			this.multiSelectDropDown.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+			this.multiSelectDropDown.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.multiMoveToolItem,
+            this.multiCopyToolItem,
+            this.multiDeleteToolItem});
+			this.multiSelectDropDown.Image = ((System.Drawing.Image)(resources.GetObject("toolBtnGroup.Image")));
+			this.multiSelectDropDown.ImageTransparentColor = System.Drawing.Color.Magenta;
+			this.multiSelectDropDown.Name = "toolBtnGroup";
+			this.multiSelectDropDown.Size = new System.Drawing.Size(40, 35);
+			this.multiSelectDropDown.ToolTipText = "グループ間";
 			// 
-			// scaleFitItem
+			// multiMoveToolItem
 			// 
-			this.scaleFitItem.AutoToolTip = true;
-			this.scaleFitItem.Image = ((System.Drawing.Image)(resources.GetObject("toolBtnEditInsert.Image")));
-			this.scaleFitItem.Name = "toolBtnEditInsert";
-			this.scaleFitItem.Size = new System.Drawing.Size(126, 30);
-			this.scaleFitItem.Text = "取込";
-			this.scaleFitItem.ToolTipText = "取込み";
+			this.multiMoveToolItem.AutoToolTip = true;
+			this.multiMoveToolItem.Image = ((System.Drawing.Image)(resources.GetObject("toolBtnEditInsert.Image")));
+			this.multiMoveToolItem.Name = "toolBtnEditInsert";
+			this.multiMoveToolItem.Size = new System.Drawing.Size(126, 30);
+			this.multiMoveToolItem.Text = "取込";
+			this.multiMoveToolItem.ToolTipText = "取込み";
 			// 
-			// scale100Item
+			// multiCopyToolItem
 			// 
-			this.scale100Item.AutoToolTip = true;
-			this.scale100Item.Image = ((System.Drawing.Image)(resources.GetObject("toolBtnEditDelete.Image")));
-			this.scale100Item.Name = "toolBtnEditDelete";
-			this.scale100Item.Size = new System.Drawing.Size(126, 30);
-			this.scale100Item.Text = "取消";
-			this.scale100Item.ToolTipText = "取消し";
+			this.multiCopyToolItem.AutoToolTip = true;
+			this.multiCopyToolItem.Image = ((System.Drawing.Image)(resources.GetObject("toolBtnEditDelete.Image")));
+			this.multiCopyToolItem.Name = "toolBtnEditDelete";
+			this.multiCopyToolItem.Size = new System.Drawing.Size(126, 30);
+			this.multiCopyToolItem.Text = "取消";
+			this.multiCopyToolItem.ToolTipText = "取消し";
 			// 
-			// scaleCustomItem
+			// multiDeleteToolItem
 			// 
-			this.scaleCustomItem.AutoToolTip = true;
-			this.scaleCustomItem.Image = ((System.Drawing.Image)(resources.GetObject("toolBtnEditComment.Image")));
-			this.scaleCustomItem.Name = "toolBtnEditComment";
-			this.scaleCustomItem.Size = new System.Drawing.Size(126, 30);
-			this.scaleCustomItem.Text = "備考";
-			this.scaleCustomItem.ToolTipText = "備考";
+			this.multiDeleteToolItem.AutoToolTip = true;
+			this.multiDeleteToolItem.Image = ((System.Drawing.Image)(resources.GetObject("toolBtnEditComment.Image")));
+			this.multiDeleteToolItem.Name = "toolBtnEditComment";
+			this.multiDeleteToolItem.Size = new System.Drawing.Size(126, 30);
+			this.multiDeleteToolItem.Text = "備考";
+			this.multiDeleteToolItem.ToolTipText = "備考";
 			// 
-			// toolDropDownGrid
+			// allVisibleDropDown
 			// 
-			this.toolDropDownGrid.AutoSize = false;
-			this.toolDropDownGrid.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-			this.toolDropDownGrid.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.gridSmallItem,
-            this.gridMediumItem,
-            this.gridLargeItem});
-			this.toolDropDownGrid.Image = ((System.Drawing.Image)(resources.GetObject("toolBtnInputInfSel.Image")));
-			this.toolDropDownGrid.ImageTransparentColor = System.Drawing.Color.Magenta;
-			this.toolDropDownGrid.Name = "toolBtnInputInfSel";
-			this.toolDropDownGrid.Size = new System.Drawing.Size(40, 35);
-			this.toolDropDownGrid.ToolTipText = "入力誌情報";
+			this.allVisibleDropDown.AutoSize = false;
+			this.allVisibleDropDown.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+			this.allVisibleDropDown.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.moveOffsetToolItem,
+            this.copyOffsetToolItem,
+            this.deleteAllToolItem});
+			this.allVisibleDropDown.Image = ((System.Drawing.Image)(resources.GetObject("toolBtnInputInfSel.Image")));
+			this.allVisibleDropDown.ImageTransparentColor = System.Drawing.Color.Magenta;
+			this.allVisibleDropDown.Name = "toolBtnInputInfSel";
+			this.allVisibleDropDown.Size = new System.Drawing.Size(40, 35);
+			this.allVisibleDropDown.ToolTipText = "入力誌情報";
 			// 
-			// gridSmallItem
+			// moveOffsetToolItem
 			// 
-			this.gridSmallItem.AutoToolTip = true;
-			this.gridSmallItem.Image = ((System.Drawing.Image)(resources.GetObject("toolBtnItemSel01.Image")));
-			this.gridSmallItem.Name = "toolBtnItemSel01";
-			this.gridSmallItem.Size = new System.Drawing.Size(126, 30);
-			this.gridSmallItem.Text = "玉突検査ﾃﾞｰﾀ選択";
-			this.gridSmallItem.ToolTipText = "玉突検査ﾃﾞｰﾀ選択";
+			this.moveOffsetToolItem.AutoToolTip = true;
+			this.moveOffsetToolItem.Image = ((System.Drawing.Image)(resources.GetObject("toolBtnItemSel01.Image")));
+			this.moveOffsetToolItem.Name = "toolBtnItemSel01";
+			this.moveOffsetToolItem.Size = new System.Drawing.Size(126, 30);
+			this.moveOffsetToolItem.Text = "玉突検査ﾃﾞｰﾀ選択";
+			this.moveOffsetToolItem.ToolTipText = "玉突検査ﾃﾞｰﾀ選択";
 			// 
-			// gridMediumItem
+			// copyOffsetToolItem
 			// 
-			this.gridMediumItem.AutoToolTip = true;
-			this.gridMediumItem.Image = ((System.Drawing.Image)(resources.GetObject("toolBtnItemSel02.Image")));
-			this.gridMediumItem.Name = "toolBtnItemSel02";
-			this.gridMediumItem.Size = new System.Drawing.Size(126, 30);
-			this.gridMediumItem.Text = "流動ﾃﾞｰﾀ選択";
-			this.gridMediumItem.ToolTipText = "流動ﾃﾞｰﾀ選択";
+			this.copyOffsetToolItem.AutoToolTip = true;
+			this.copyOffsetToolItem.Image = ((System.Drawing.Image)(resources.GetObject("toolBtnItemSel02.Image")));
+			this.copyOffsetToolItem.Name = "toolBtnItemSel02";
+			this.copyOffsetToolItem.Size = new System.Drawing.Size(126, 30);
+			this.copyOffsetToolItem.Text = "流動ﾃﾞｰﾀ選択";
+			this.copyOffsetToolItem.ToolTipText = "流動ﾃﾞｰﾀ選択";
 			// 
-			// gridLargeItem
+			// deleteAllToolItem
 			// 
-			this.gridLargeItem.AutoToolTip = true;
-			this.gridLargeItem.Image = ((System.Drawing.Image)(resources.GetObject("toolBtnItemSel03.Image")));
-			this.gridLargeItem.Name = "toolBtnItemSel03";
-			this.gridLargeItem.Size = new System.Drawing.Size(126, 30);
-			this.gridLargeItem.Text = "基本情報ﾃﾞｰﾀ選択";
-			this.gridLargeItem.ToolTipText = "基本情報ﾃﾞｰﾀ選択";
+			this.deleteAllToolItem.AutoToolTip = true;
+			this.deleteAllToolItem.Image = ((System.Drawing.Image)(resources.GetObject("toolBtnItemSel03.Image")));
+			this.deleteAllToolItem.Name = "toolBtnItemSel03";
+			this.deleteAllToolItem.Size = new System.Drawing.Size(126, 30);
+			this.deleteAllToolItem.Text = "基本情報ﾃﾞｰﾀ選択";
+			this.deleteAllToolItem.ToolTipText = "基本情報ﾃﾞｰﾀ選択";
 			// 
 			// toolSeparatorC
 			// 
 			this.toolSeparatorC.Name = "toolStripSeparator2";
 			this.toolSeparatorC.Size = new System.Drawing.Size(6, 40);
 			// 
-			// toolButtonHelp
+			// panelListToolButton
 			// 
-			this.toolButtonHelp.AutoSize = false;
-			this.toolButtonHelp.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-			this.toolButtonHelp.Image = ((System.Drawing.Image)(resources.GetObject("toolBtnTtnAsSaveL.Image")));
-			this.toolButtonHelp.ImageTransparentColor = System.Drawing.Color.Magenta;
-			this.toolButtonHelp.Name = "toolBtnTtnAsSaveL";
-			this.toolButtonHelp.Size = new System.Drawing.Size(40, 40);
-			this.toolButtonHelp.ToolTipText = "外形寸法の読み込み";
+			this.panelListToolButton.AutoSize = false;
+			this.panelListToolButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+			this.panelListToolButton.Image = ((System.Drawing.Image)(resources.GetObject("toolBtnTtnAsSaveL.Image")));
+			this.panelListToolButton.ImageTransparentColor = System.Drawing.Color.Magenta;
+			this.panelListToolButton.Name = "toolBtnTtnAsSaveL";
+			this.panelListToolButton.Size = new System.Drawing.Size(40, 40);
+			this.panelListToolButton.ToolTipText = "外形寸法の読み込み";
 			// 
-			// toolButtonSelect
+			// estimateToolButton
 			// 
-			this.toolButtonSelect.AutoSize = false;
-			this.toolButtonSelect.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-			this.toolButtonSelect.Image = ((System.Drawing.Image)(resources.GetObject("toolBtnTtnAsReadL.Image")));
-			this.toolButtonSelect.ImageTransparentColor = System.Drawing.Color.Magenta;
-			this.toolButtonSelect.Name = "toolBtnTtnAsReadL";
-			this.toolButtonSelect.Size = new System.Drawing.Size(40, 40);
-			this.toolButtonSelect.Text = "toolBtnTtnAsReadL";
-			this.toolButtonSelect.ToolTipText = "外形寸法の保存";
+			this.estimateToolButton.AutoSize = false;
+			this.estimateToolButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+			this.estimateToolButton.Image = ((System.Drawing.Image)(resources.GetObject("toolBtnTtnAsReadL.Image")));
+			this.estimateToolButton.ImageTransparentColor = System.Drawing.Color.Magenta;
+			this.estimateToolButton.Name = "toolBtnTtnAsReadL";
+			this.estimateToolButton.Size = new System.Drawing.Size(40, 40);
+			this.estimateToolButton.Text = "toolBtnTtnAsReadL";
+			this.estimateToolButton.ToolTipText = "外形寸法の保存";
 			// 
-			// toolButtonDraw
+			// siteDrawingToolButton
 			// 
-			this.toolButtonDraw.AutoSize = false;
-			this.toolButtonDraw.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-			this.toolButtonDraw.Image = ((System.Drawing.Image)(resources.GetObject("toolBtnZeroCut.Image")));
-			this.toolButtonDraw.ImageTransparentColor = System.Drawing.Color.Magenta;
-			this.toolButtonDraw.Name = "toolBtnZeroCut";
-			this.toolButtonDraw.Size = new System.Drawing.Size(40, 40);
-			this.toolButtonDraw.ToolTipText = "自動調整";
+			this.siteDrawingToolButton.AutoSize = false;
+			this.siteDrawingToolButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+			this.siteDrawingToolButton.Image = ((System.Drawing.Image)(resources.GetObject("toolBtnZeroCut.Image")));
+			this.siteDrawingToolButton.ImageTransparentColor = System.Drawing.Color.Magenta;
+			this.siteDrawingToolButton.Name = "toolBtnZeroCut";
+			this.siteDrawingToolButton.Size = new System.Drawing.Size(40, 40);
+			this.siteDrawingToolButton.ToolTipText = "自動調整";
 			// 
 			// mainToolSeparatorB
 			// 
 			this.mainToolSeparatorB.Name = "toolStripSeparator3";
 			this.mainToolSeparatorB.Size = new System.Drawing.Size(6, 40);
 			// 
-			// fileDropDown
+			// measureDropDown
 			// 
-			this.fileDropDown.AutoSize = false;
-			this.fileDropDown.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-			this.fileDropDown.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.fileNewItem,
-            this.fileOpenItem,
-            this.fileSaveItem});
-			this.fileDropDown.Image = ((System.Drawing.Image)(resources.GetObject("toolBtnInkeyOption.Image")));
-			this.fileDropDown.ImageTransparentColor = System.Drawing.Color.Magenta;
-			this.fileDropDown.Name = "toolBtnInkeyOption";
-			this.fileDropDown.Size = new System.Drawing.Size(50, 40);
-			this.fileDropDown.Text = "キー入力";
+			this.measureDropDown.AutoSize = false;
+			this.measureDropDown.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+			this.measureDropDown.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.measurePointToolItem,
+            this.measureLineToolItem,
+            this.measureAngleToolItem});
+			this.measureDropDown.Image = ((System.Drawing.Image)(resources.GetObject("toolBtnInkeyOption.Image")));
+			this.measureDropDown.ImageTransparentColor = System.Drawing.Color.Magenta;
+			this.measureDropDown.Name = "toolBtnInkeyOption";
+			this.measureDropDown.Size = new System.Drawing.Size(50, 40);
+			this.measureDropDown.Text = "キー入力";
 			// 
-			// fileNewItem
+			// measurePointToolItem
 			// 
-			this.fileNewItem.AutoToolTip = true;
-			this.fileNewItem.Image = ((System.Drawing.Image)(resources.GetObject("toolBtnInOpt01.Image")));
-			this.fileNewItem.Name = "toolBtnInOpt01";
-			this.fileNewItem.Size = new System.Drawing.Size(155, 30);
-			this.fileNewItem.Text = "現在値";
-			this.fileNewItem.ToolTipText = "現在値";
+			this.measurePointToolItem.AutoToolTip = true;
+			this.measurePointToolItem.Image = ((System.Drawing.Image)(resources.GetObject("toolBtnInOpt01.Image")));
+			this.measurePointToolItem.Name = "toolBtnInOpt01";
+			this.measurePointToolItem.Size = new System.Drawing.Size(155, 30);
+			this.measurePointToolItem.Text = "現在値";
+			this.measurePointToolItem.ToolTipText = "現在値";
 			// 
-			// fileOpenItem
+			// measureLineToolItem
 			// 
-			this.fileOpenItem.AutoToolTip = true;
-			this.fileOpenItem.Image = ((System.Drawing.Image)(resources.GetObject("toolBtnInOpt02.Image")));
-			this.fileOpenItem.Name = "toolBtnInOpt02";
-			this.fileOpenItem.Size = new System.Drawing.Size(155, 30);
-			this.fileOpenItem.Text = "前回値";
-			this.fileOpenItem.ToolTipText = "前回値";
+			this.measureLineToolItem.AutoToolTip = true;
+			this.measureLineToolItem.Image = ((System.Drawing.Image)(resources.GetObject("toolBtnInOpt02.Image")));
+			this.measureLineToolItem.Name = "toolBtnInOpt02";
+			this.measureLineToolItem.Size = new System.Drawing.Size(155, 30);
+			this.measureLineToolItem.Text = "前回値";
+			this.measureLineToolItem.ToolTipText = "前回値";
 			// 
-			// fileSaveItem
+			// measureAngleToolItem
 			// 
-			this.fileSaveItem.AutoToolTip = true;
-			this.fileSaveItem.Image = ((System.Drawing.Image)(resources.GetObject("toolBtnInOpt03.Image")));
-			this.fileSaveItem.Name = "toolBtnInOpt03";
-			this.fileSaveItem.Size = new System.Drawing.Size(155, 30);
-			this.fileSaveItem.Text = "無し";
-			this.fileSaveItem.ToolTipText = "無し";
+			this.measureAngleToolItem.AutoToolTip = true;
+			this.measureAngleToolItem.Image = ((System.Drawing.Image)(resources.GetObject("toolBtnInOpt03.Image")));
+			this.measureAngleToolItem.Name = "toolBtnInOpt03";
+			this.measureAngleToolItem.Size = new System.Drawing.Size(155, 30);
+			this.measureAngleToolItem.Text = "無し";
+			this.measureAngleToolItem.ToolTipText = "無し";
 			// 
-			// editDropDown
+			// zoomAndPickDropDown
 			// 
-			this.editDropDown.AutoSize = false;
-			this.editDropDown.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-			this.editDropDown.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.editUndoItem,
-            this.editRedoItem,
-            this.editCutItem,
-            this.editCopyItem});
-			this.editDropDown.Image = ((System.Drawing.Image)(resources.GetObject("toolBtnInOptSel.Image")));
-			this.editDropDown.ImageTransparentColor = System.Drawing.Color.Magenta;
-			this.editDropDown.Name = "toolBtnInOptSel";
-			this.editDropDown.Size = new System.Drawing.Size(50, 40);
-			this.editDropDown.Text = "toolBtnInOptSel";
+			this.zoomAndPickDropDown.AutoSize = false;
+			this.zoomAndPickDropDown.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+			this.zoomAndPickDropDown.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.areaZoomToolItem,
+            this.nearestPointToolItem,
+            this.nearestLineToolItem,
+            this.cursorPointToolItem});
+			this.zoomAndPickDropDown.Image = ((System.Drawing.Image)(resources.GetObject("toolBtnInOptSel.Image")));
+			this.zoomAndPickDropDown.ImageTransparentColor = System.Drawing.Color.Magenta;
+			this.zoomAndPickDropDown.Name = "toolBtnInOptSel";
+			this.zoomAndPickDropDown.Size = new System.Drawing.Size(50, 40);
+			this.zoomAndPickDropDown.Text = "toolBtnInOptSel";
 			// 
-			// editUndoItem
+			// areaZoomToolItem
 			// 
-			this.editUndoItem.AutoToolTip = true;
-			this.editUndoItem.Image = ((System.Drawing.Image)(resources.GetObject("toolBtnInOptSel01.Image")));
-			this.editUndoItem.Name = "toolBtnInOptSel01";
-			this.editUndoItem.Size = new System.Drawing.Size(143, 30);
-			this.editUndoItem.Text = "新規";
-			this.editUndoItem.ToolTipText = "新規";
+			this.areaZoomToolItem.AutoToolTip = true;
+			this.areaZoomToolItem.Image = ((System.Drawing.Image)(resources.GetObject("toolBtnInOptSel01.Image")));
+			this.areaZoomToolItem.Name = "toolBtnInOptSel01";
+			this.areaZoomToolItem.Size = new System.Drawing.Size(143, 30);
+			this.areaZoomToolItem.Text = "新規";
+			this.areaZoomToolItem.ToolTipText = "新規";
 			// 
-			// editRedoItem
+			// nearestPointToolItem
 			// 
-			this.editRedoItem.AutoToolTip = true;
-			this.editRedoItem.Image = ((System.Drawing.Image)(resources.GetObject("toolBtnInOptSel02.Image")));
-			this.editRedoItem.Name = "toolBtnInOptSel02";
-			this.editRedoItem.Size = new System.Drawing.Size(143, 30);
-			this.editRedoItem.Text = "再計算";
-			this.editRedoItem.ToolTipText = "再計算";
+			this.nearestPointToolItem.AutoToolTip = true;
+			this.nearestPointToolItem.Image = ((System.Drawing.Image)(resources.GetObject("toolBtnInOptSel02.Image")));
+			this.nearestPointToolItem.Name = "toolBtnInOptSel02";
+			this.nearestPointToolItem.Size = new System.Drawing.Size(143, 30);
+			this.nearestPointToolItem.Text = "再計算";
+			this.nearestPointToolItem.ToolTipText = "再計算";
 			// 
-			// editCutItem
+			// nearestLineToolItem
 			// 
-			this.editCutItem.AutoToolTip = true;
-			this.editCutItem.Image = ((System.Drawing.Image)(resources.GetObject("toolBtnInOptSel03.Image")));
-			this.editCutItem.Name = "toolBtnInOptSel03";
-			this.editCutItem.Size = new System.Drawing.Size(143, 30);
-			this.editCutItem.Text = "管理値.入力値";
-			this.editCutItem.ToolTipText = "管理値.入力値";
+			this.nearestLineToolItem.AutoToolTip = true;
+			this.nearestLineToolItem.Image = ((System.Drawing.Image)(resources.GetObject("toolBtnInOptSel03.Image")));
+			this.nearestLineToolItem.Name = "toolBtnInOptSel03";
+			this.nearestLineToolItem.Size = new System.Drawing.Size(143, 30);
+			this.nearestLineToolItem.Text = "管理値.入力値";
+			this.nearestLineToolItem.ToolTipText = "管理値.入力値";
 			// 
-			// editCopyItem
+			// cursorPointToolItem
 			// 
-			this.editCopyItem.AutoToolTip = true;
-			this.editCopyItem.Image = ((System.Drawing.Image)(resources.GetObject("toolBtnInOptSel04.Image")));
-			this.editCopyItem.Name = "toolBtnInOptSel04";
-			this.editCopyItem.Size = new System.Drawing.Size(143, 30);
-			this.editCopyItem.Text = "自動実行";
-			this.editCopyItem.ToolTipText = "管理値.自動実行";
+			this.cursorPointToolItem.AutoToolTip = true;
+			this.cursorPointToolItem.Image = ((System.Drawing.Image)(resources.GetObject("toolBtnInOptSel04.Image")));
+			this.cursorPointToolItem.Name = "toolBtnInOptSel04";
+			this.cursorPointToolItem.Size = new System.Drawing.Size(143, 30);
+			this.cursorPointToolItem.Text = "自動実行";
+			this.cursorPointToolItem.ToolTipText = "管理値.自動実行";
 			// 
 			// editMenuSeparator
 			// 
 			this.editMenuSeparator.Name = "toolStripSeparator4";
 			this.editMenuSeparator.Size = new System.Drawing.Size(6, 40);
 			// 
-			// toolButtonLayers
+			// undoToolButton
 			// 
-			this.toolButtonLayers.AutoSize = false;
-			this.toolButtonLayers.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-			this.toolButtonLayers.Enabled = false;
-			this.toolButtonLayers.Image = ((System.Drawing.Image)(resources.GetObject("toolBtnInsIkkatsu.Image")));
-			this.toolButtonLayers.ImageTransparentColor = System.Drawing.Color.Magenta;
-			this.toolButtonLayers.Name = "toolBtnInsIkkatsu";
-			this.toolButtonLayers.Size = new System.Drawing.Size(40, 35);
-			this.toolButtonLayers.ToolTipText = "印刷時の設定";
+			this.undoToolButton.AutoSize = false;
+			this.undoToolButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+			this.undoToolButton.Enabled = false;
+			this.undoToolButton.Image = ((System.Drawing.Image)(resources.GetObject("toolBtnInsIkkatsu.Image")));
+			this.undoToolButton.ImageTransparentColor = System.Drawing.Color.Magenta;
+			this.undoToolButton.Name = "toolBtnInsIkkatsu";
+			this.undoToolButton.Size = new System.Drawing.Size(40, 35);
+			this.undoToolButton.ToolTipText = "印刷時の設定";
 			// 
 			// redoButton
 			// 
@@ -1395,19 +1395,19 @@ namespace App.Dialogs
 			// 
 			this.modeGroup.Controls.Add(this.clearAllLink);
 			this.modeGroup.Controls.Add(this.selectAllLink);
-			this.modeGroup.Controls.Add(this.radioScaleFull);
-			this.modeGroup.Controls.Add(this.radioScaleHalf);
-			this.modeGroup.Controls.Add(this.DimensionCheck);
-			this.modeGroup.Controls.Add(this.radioOriginTop);
+			this.modeGroup.Controls.Add(this.textRadio);
+			this.modeGroup.Controls.Add(this.railRadio);
+			this.modeGroup.Controls.Add(this.railLayerCheck);
 			this.modeGroup.Controls.Add(this.hardwareRadio);
-			this.modeGroup.Controls.Add(this.radioUnitsMetric);
-			this.modeGroup.Controls.Add(this.radioUnitsImperial);
-			this.modeGroup.Controls.Add(this.GridCheck);
-			this.modeGroup.Controls.Add(this.HatchOption);
-			this.modeGroup.Controls.Add(this.SnapOption);
-			this.modeGroup.Controls.Add(this.GridOption);
-			this.modeGroup.Controls.Add(this.LabelOption);
-			this.modeGroup.Controls.Add(this.DimensionOption);
+			this.modeGroup.Controls.Add(this.panelRadio);
+			this.modeGroup.Controls.Add(this.outlineRadio);
+			this.modeGroup.Controls.Add(this.subLineRadio);
+			this.modeGroup.Controls.Add(this.baseLineLayerCheck);
+			this.modeGroup.Controls.Add(this.panelLayerCheck);
+			this.modeGroup.Controls.Add(this.dimensionLayerCheck);
+			this.modeGroup.Controls.Add(this.textLayerCheck);
+			this.modeGroup.Controls.Add(this.hardwareLayerCheck);
+			this.modeGroup.Controls.Add(this.outlineLayerCheck);
 			this.modeGroup.Location = new System.Drawing.Point(5, 80);
 			this.modeGroup.Name = "GrpS";
 			this.modeGroup.Size = new System.Drawing.Size(100, 250);
@@ -1415,64 +1415,64 @@ namespace App.Dialogs
 			this.modeGroup.TabStop = false;
 			this.modeGroup.Text = "位置移動制御";
 			// 
-			// DimensionCheck
+			// railLayerCheck
 			// 
-			this.DimensionCheck.Location = new System.Drawing.Point(80, 100);
-			this.DimensionCheck.Name = "CbS_Auto";
-			this.DimensionCheck.Size = new System.Drawing.Size(15, 15);
-			this.DimensionCheck.TabIndex = 28;
-			this.DimensionCheck.UseVisualStyleBackColor = true;
+			this.railLayerCheck.Location = new System.Drawing.Point(80, 100);
+			this.railLayerCheck.Name = "CbS_Auto";
+			this.railLayerCheck.Size = new System.Drawing.Size(15, 15);
+			this.railLayerCheck.TabIndex = 28;
+			this.railLayerCheck.UseVisualStyleBackColor = true;
 			// 
-			// HatchOption
+			// panelLayerCheck
 			// 
-			this.HatchOption.Checked = true;
-			this.HatchOption.CheckState = System.Windows.Forms.CheckState.Checked;
-			this.HatchOption.Location = new System.Drawing.Point(80, 75);
-			this.HatchOption.Name = "CbS_DirL";
-			this.HatchOption.Size = new System.Drawing.Size(15, 15);
-			this.HatchOption.TabIndex = 20;
-			this.HatchOption.UseVisualStyleBackColor = true;
+			this.panelLayerCheck.Checked = true;
+			this.panelLayerCheck.CheckState = System.Windows.Forms.CheckState.Checked;
+			this.panelLayerCheck.Location = new System.Drawing.Point(80, 75);
+			this.panelLayerCheck.Name = "CbS_DirL";
+			this.panelLayerCheck.Size = new System.Drawing.Size(15, 15);
+			this.panelLayerCheck.TabIndex = 20;
+			this.panelLayerCheck.UseVisualStyleBackColor = true;
 			// 
-			// SnapOption
+			// dimensionLayerCheck
 			// 
-			this.SnapOption.CheckAlign = System.Drawing.ContentAlignment.MiddleRight;
-			this.SnapOption.Checked = true;
-			this.SnapOption.CheckState = System.Windows.Forms.CheckState.Checked;
-			this.SnapOption.Location = new System.Drawing.Point(10, 175);
-			this.SnapOption.Name = "CbS_DirR";
-			this.SnapOption.Size = new System.Drawing.Size(85, 20);
-			this.SnapOption.TabIndex = 18;
-			this.SnapOption.Text = "Ｒ方向を移動";
-			this.SnapOption.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
-			this.SnapOption.UseVisualStyleBackColor = true;
+			this.dimensionLayerCheck.CheckAlign = System.Drawing.ContentAlignment.MiddleRight;
+			this.dimensionLayerCheck.Checked = true;
+			this.dimensionLayerCheck.CheckState = System.Windows.Forms.CheckState.Checked;
+			this.dimensionLayerCheck.Location = new System.Drawing.Point(10, 175);
+			this.dimensionLayerCheck.Name = "CbS_DirR";
+			this.dimensionLayerCheck.Size = new System.Drawing.Size(85, 20);
+			this.dimensionLayerCheck.TabIndex = 18;
+			this.dimensionLayerCheck.Text = "Ｒ方向を移動";
+			this.dimensionLayerCheck.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+			this.dimensionLayerCheck.UseVisualStyleBackColor = true;
 			// 
-			// GridOption
+			// textLayerCheck
 			// 
-			this.GridOption.Checked = true;
-			this.GridOption.CheckState = System.Windows.Forms.CheckState.Checked;
-			this.GridOption.Location = new System.Drawing.Point(80, 150);
-			this.GridOption.Name = "CbS_DirD";
-			this.GridOption.Size = new System.Drawing.Size(15, 15);
-			this.GridOption.TabIndex = 19;
-			this.GridOption.UseVisualStyleBackColor = true;
+			this.textLayerCheck.Checked = true;
+			this.textLayerCheck.CheckState = System.Windows.Forms.CheckState.Checked;
+			this.textLayerCheck.Location = new System.Drawing.Point(80, 150);
+			this.textLayerCheck.Name = "CbS_DirD";
+			this.textLayerCheck.Size = new System.Drawing.Size(15, 15);
+			this.textLayerCheck.TabIndex = 19;
+			this.textLayerCheck.UseVisualStyleBackColor = true;
 			// 
-			// LabelOption
+			// hardwareLayerCheck
 			// 
-			this.LabelOption.Location = new System.Drawing.Point(80, 125);
-			this.LabelOption.Name = "CbS_DirU";
-			this.LabelOption.Size = new System.Drawing.Size(15, 15);
-			this.LabelOption.TabIndex = 15;
-			this.LabelOption.UseVisualStyleBackColor = true;
+			this.hardwareLayerCheck.Location = new System.Drawing.Point(80, 125);
+			this.hardwareLayerCheck.Name = "CbS_DirU";
+			this.hardwareLayerCheck.Size = new System.Drawing.Size(15, 15);
+			this.hardwareLayerCheck.TabIndex = 15;
+			this.hardwareLayerCheck.UseVisualStyleBackColor = true;
 			// 
-			// DimensionOption
+			// outlineLayerCheck
 			// 
-			this.DimensionOption.Checked = true;
-			this.DimensionOption.CheckState = System.Windows.Forms.CheckState.Checked;
-			this.DimensionOption.Location = new System.Drawing.Point(80, 50);
-			this.DimensionOption.Name = "DimensionOption";
-			this.DimensionOption.Size = new System.Drawing.Size(15, 15);
-			this.DimensionOption.TabIndex = 13;
-			this.DimensionOption.UseVisualStyleBackColor = true;
+			this.outlineLayerCheck.Checked = true;
+			this.outlineLayerCheck.CheckState = System.Windows.Forms.CheckState.Checked;
+			this.outlineLayerCheck.Location = new System.Drawing.Point(80, 50);
+			this.outlineLayerCheck.Name = "DimensionOption";
+			this.outlineLayerCheck.Size = new System.Drawing.Size(15, 15);
+			this.outlineLayerCheck.TabIndex = 13;
+			this.outlineLayerCheck.UseVisualStyleBackColor = true;
 			// 
 			// buttonGroup
 			// 

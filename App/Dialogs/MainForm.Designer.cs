@@ -15,35 +15,35 @@ public partial class MainForm:Form {
                 canvas.Polygons.SetLayerEnabled(string.Empty,false);
                 switch (CurrentTarget) {
                 case ElementKind.SubLine:
-                        baseLineName=RoofPart.SubLine.ToString();canvas.BaseLines.Layer=baseLineName;
+                        currentLayerName=RoofPart.SubLine.ToString();canvas.BaseLines.Layer=currentLayerName;
                         canvas.BaseLines.Color=Color.Black;canvas.BaseLines.Width=1F;
                         canvas.BaseLines.Style=System.Drawing.Drawing2D.DashStyle.DashDot;break;
                 case ElementKind.Hardware:
-                        baseLineName=RoofPart.Hardware.ToString();canvas.Points.EnableLayer(baseLineName,true);
-                        canvas.Points.Layer=baseLineName;canvas.Points.Color=Color.Red;
+                        currentLayerName=RoofPart.Hardware.ToString();canvas.Points.EnableLayer(currentLayerName,true);
+                        canvas.Points.Layer=currentLayerName;canvas.Points.Color=Color.Red;
                         canvas.Points.Width=2F;
                         canvas.Points.Style=System.Drawing.Drawing2D.DashStyle.Solid;
                         canvas.Points.Shape=MarkerShape.Square;
                         canvas.Points.Size=new SizeF(150F,150F);break;
                 case ElementKind.Rail:
-                        baseLineName=RoofPart.Rail.ToString();canvas.Lines.EnableLayer(baseLineName,true);
-                        canvas.Lines.Layer=baseLineName;canvas.Lines.Color=Color.Magenta;
+                        currentLayerName=RoofPart.Rail.ToString();canvas.Lines.EnableLayer(currentLayerName,true);
+                        canvas.Lines.Layer=currentLayerName;canvas.Lines.Color=Color.Magenta;
                         canvas.Lines.Width=1F;canvas.Lines.Style=System.Drawing.Drawing2D.
                                 DashStyle.Solid;canvas.Lines.StartShape=TerminatorStyle.Nothing;
                         canvas.Lines.EndShape=TerminatorStyle.Nothing;break;
                 case ElementKind.SolarPanel:
-                        baseLineName=RoofPart.SolarPanel.ToString();
-                        canvas.Rectangles.EnableLayer(baseLineName,true);canvas.Rectangles.Layer=baseLineName;
+                        currentLayerName=RoofPart.SolarPanel.ToString();
+                        canvas.Rectangles.EnableLayer(currentLayerName,true);canvas.Rectangles.Layer=currentLayerName;
                         canvas.Rectangles.Color=Color.Blue;
                         canvas.Rectangles.Width=1F;canvas.Rectangles.Style=System.Drawing.
                                 Drawing2D.DashStyle.Solid;break;
                 case ElementKind.Outline:
-                        baseLineName=RoofPart.Outline.ToString();canvas.Polygons.SetLayerEnabled(baseLineName,true);
-                        canvas.Polygons.Layer=baseLineName;canvas.Polygons.Color=Color.Orange;
+                        currentLayerName=RoofPart.Outline.ToString();canvas.Polygons.SetLayerEnabled(currentLayerName,true);
+                        canvas.Polygons.Layer=currentLayerName;canvas.Polygons.Color=Color.Orange;
                         canvas.Polygons.Width=3F;canvas.Polygons.Style=System.Drawing.Drawing2D.
                                 DashStyle.Solid;break;
                 case ElementKind.Text:
-                        baseLineName=RoofPart.Text.ToString();canvas.Strings.Layer=baseLineName;break;}
+                        currentLayerName=RoofPart.Text.ToString();canvas.Strings.Layer=currentLayerName;break;}
         }
         private void ApplyLayerChecks() {
                 try {
@@ -51,31 +51,31 @@ public partial class MainForm:Form {
                         canvas.Circles.HideAll();canvas.Rectangles.HideAll();
                         canvas.Polygons.HideAll();canvas.Strings.HideAll();
                         canvas.Dimensions.HideAll();canvas.GuideRectangles.Clear();
-                        if (GridCheck.Checked) {
+                        if (baseLineLayerCheck.Checked) {
                                 canvas.BaseLines.ShowAll();
                                 canvas.Polygons.ShowLayer(RoofPart.Orientation.ToString());
                                 canvas.Circles.ShowLayer(RoofPart.Orientation.ToString());
                         }
-                        if (DimensionOption.Checked) canvas.Polygons.ShowLayer(RoofPart.Outline.ToString());
-                        if (HatchOption.Checked) canvas.Rectangles.ShowLayer(RoofPart.SolarPanel.
+                        if (outlineLayerCheck.Checked) canvas.Polygons.ShowLayer(RoofPart.Outline.ToString());
+                        if (panelLayerCheck.Checked) canvas.Rectangles.ShowLayer(RoofPart.SolarPanel.
                                         ToString());
-                        if (DimensionCheck.Checked) canvas.Lines.ShowLayer(RoofPart.Rail.ToString());
-                        if (LabelOption.Checked) canvas.Points.ShowLayer(RoofPart.Hardware.ToString());
-                        if (GridOption.Checked) canvas.Strings.ShowLayer(RoofPart.Text.ToString());
-                        if (SnapOption.Checked) canvas.Dimensions.ShowAll();
+                        if (railLayerCheck.Checked) canvas.Lines.ShowLayer(RoofPart.Rail.ToString());
+                        if (hardwareLayerCheck.Checked) canvas.Points.ShowLayer(RoofPart.Hardware.ToString());
+                        if (textLayerCheck.Checked) canvas.Strings.ShowLayer(RoofPart.Text.ToString());
+                        if (dimensionLayerCheck.Checked) canvas.Dimensions.ShowAll();
                 } catch (Exception ex) {
                         throw new ApplicationException(ex.Message+")"+this.
                                         Name+"");
                 }
         }
         private void UpdateModeRadios() {
-                hardwareRadio.Enabled=false;radioScaleHalf.Enabled=false;
-                radioOriginTop.Enabled=false;
+                panelRadio.Enabled=false;railRadio.Enabled=false;
+                hardwareRadio.Enabled=false;
                 if (ViewTabs.SelectedIndex==0) {
-                        hardwareRadio.Enabled=true;
+                        panelRadio.Enabled=true;
                 } else {
-                        radioScaleHalf.Enabled=true;
-                        radioOriginTop.Enabled=true;
+                        railRadio.Enabled=true;
+                        hardwareRadio.Enabled=true;
                 }
         }
         private void UpdateButtonStates() {

@@ -16,15 +16,15 @@ namespace App.Dialogs
 		{
 			if (this.ViewTabs.SelectedIndex == 0)
 			{
-				this.HatchOption.Checked = true;
-				this.DimensionCheck.Checked = false;
-				this.LabelOption.Checked = false;
+				this.panelLayerCheck.Checked = true;
+				this.railLayerCheck.Checked = false;
+				this.hardwareLayerCheck.Checked = false;
 			}
 			else
 			{
-				this.HatchOption.Checked = false;
-				this.DimensionCheck.Checked = true;
-				this.LabelOption.Checked = true;
+				this.panelLayerCheck.Checked = false;
+				this.railLayerCheck.Checked = true;
+				this.hardwareLayerCheck.Checked = true;
 			}
 			this.ApplyLayerStyle();
 			this.ApplyLayerChecks();
@@ -258,71 +258,71 @@ namespace App.Dialogs
 
 		private void OnMenuCheckedChanged(object sender, EventArgs e)
 		{
-			if (!this.isDirty)
+			if (!this.suppressLayerSync)
 			{
 				CheckBox checkBox = sender as CheckBox;
 				ToolStripMenuItem toolStripMenuItem = sender as ToolStripMenuItem;
 				if (checkBox != null)
 				{
-					if (checkBox == this.GridCheck)
+					if (checkBox == this.baseLineLayerCheck)
 					{
-						this.MenuGrid.Checked = this.GridCheck.Checked;
+						this.baseLineLayerMenuItem.Checked = this.baseLineLayerCheck.Checked;
 					}
-					if (checkBox == this.DimensionOption)
+					if (checkBox == this.outlineLayerCheck)
 					{
-						this.MenuLabels.Checked = this.DimensionOption.Checked;
+						this.outlineLayerMenuItem.Checked = this.outlineLayerCheck.Checked;
 					}
-					if (checkBox == this.HatchOption)
+					if (checkBox == this.panelLayerCheck)
 					{
-						this.MenuHatch.Checked = this.HatchOption.Checked;
+						this.panelLayerMenuItem.Checked = this.panelLayerCheck.Checked;
 					}
-					if (checkBox == this.DimensionCheck)
+					if (checkBox == this.railLayerCheck)
 					{
-						this.MenuDimensions.Checked = this.DimensionCheck.Checked;
+						this.railLayerMenuItem.Checked = this.railLayerCheck.Checked;
 					}
-					if (checkBox == this.LabelOption)
+					if (checkBox == this.hardwareLayerCheck)
 					{
-						this.MenuOutline.Checked = this.LabelOption.Checked;
+						this.hardwareLayerMenuItem.Checked = this.hardwareLayerCheck.Checked;
 					}
-					if (checkBox == this.GridOption)
+					if (checkBox == this.textLayerCheck)
 					{
-						this.MenuSnap.Checked = this.GridOption.Checked;
+						this.textLayerMenuItem.Checked = this.textLayerCheck.Checked;
 					}
-					if (checkBox == this.SnapOption)
+					if (checkBox == this.dimensionLayerCheck)
 					{
-						this.MenuAnnotations.Checked = this.SnapOption.Checked;
+						this.dimensionLayerMenuItem.Checked = this.dimensionLayerCheck.Checked;
 					}
 				}
 				else if (toolStripMenuItem != null)
 				{
 					toolStripMenuItem.Checked = !toolStripMenuItem.Checked;
-					if (toolStripMenuItem == this.MenuGrid)
+					if (toolStripMenuItem == this.baseLineLayerMenuItem)
 					{
-						this.GridCheck.Checked = this.MenuGrid.Checked;
+						this.baseLineLayerCheck.Checked = this.baseLineLayerMenuItem.Checked;
 					}
-					if (toolStripMenuItem == this.MenuLabels)
+					if (toolStripMenuItem == this.outlineLayerMenuItem)
 					{
-						this.DimensionOption.Checked = this.MenuLabels.Checked;
+						this.outlineLayerCheck.Checked = this.outlineLayerMenuItem.Checked;
 					}
-					if (toolStripMenuItem == this.MenuHatch)
+					if (toolStripMenuItem == this.panelLayerMenuItem)
 					{
-						this.HatchOption.Checked = this.MenuHatch.Checked;
+						this.panelLayerCheck.Checked = this.panelLayerMenuItem.Checked;
 					}
-					if (toolStripMenuItem == this.MenuDimensions)
+					if (toolStripMenuItem == this.railLayerMenuItem)
 					{
-						this.DimensionCheck.Checked = this.MenuDimensions.Checked;
+						this.railLayerCheck.Checked = this.railLayerMenuItem.Checked;
 					}
-					if (toolStripMenuItem == this.MenuOutline)
+					if (toolStripMenuItem == this.hardwareLayerMenuItem)
 					{
-						this.LabelOption.Checked = this.MenuOutline.Checked;
+						this.hardwareLayerCheck.Checked = this.hardwareLayerMenuItem.Checked;
 					}
-					if (toolStripMenuItem == this.MenuSnap)
+					if (toolStripMenuItem == this.textLayerMenuItem)
 					{
-						this.GridOption.Checked = this.MenuSnap.Checked;
+						this.textLayerCheck.Checked = this.textLayerMenuItem.Checked;
 					}
-					if (toolStripMenuItem == this.MenuAnnotations)
+					if (toolStripMenuItem == this.dimensionLayerMenuItem)
 					{
-						this.SnapOption.Checked = this.MenuAnnotations.Checked;
+						this.dimensionLayerCheck.Checked = this.dimensionLayerMenuItem.Checked;
 					}
 				}
 				this.ApplyLayerChecks();

@@ -106,7 +106,7 @@ namespace App.Dialogs
             }
             finally
             {
-                OnTabSelectionChanged(fileImportItem, EventArgs.Empty);
+                OnTabSelectionChanged(openMenuItem, EventArgs.Empty);
 
                 Cursor = Cursors.Default;
             }

@@ -78,7 +78,7 @@ namespace App.Dialogs
 			}
 		}
 
-		private void OnProfileClick(object sender, System.EventArgs e)
+		private void OnProductCatalogClick(object sender, System.EventArgs e)
 		{
 			ProductEditorForm PropertyReadDlg = null;
 
@@ -578,13 +578,13 @@ namespace App.Dialogs
 			}
 		}
 
-		private void OnMirrorHorizontalClick(object sender, System.EventArgs e)
+		private void OnUndoClick(object sender, System.EventArgs e)
 		{
 			canvas.Undo();
 			ApplyLayerChecks();
 		}
 
-		private void OnMirrorVerticalClick(object sender, System.EventArgs e)
+		private void OnRedoClick(object sender, System.EventArgs e)
 		{
 			canvas.Redo();
 			ApplyLayerChecks();
@@ -592,51 +592,51 @@ namespace App.Dialogs
 
 		private void OnSelectAllLayersClick(object sender, System.EventArgs e)
 		{
-			MenuGrid.Checked = true;
-			MenuLabels.Checked = true;
-			MenuHatch.Checked = true;
-			MenuDimensions.Checked = true;
-			MenuOutline.Checked = true;
-			MenuSnap.Checked = true;
-			MenuAnnotations.Checked = true;
+			baseLineLayerMenuItem.Checked = true;
+			outlineLayerMenuItem.Checked = true;
+			panelLayerMenuItem.Checked = true;
+			railLayerMenuItem.Checked = true;
+			hardwareLayerMenuItem.Checked = true;
+			textLayerMenuItem.Checked = true;
+			dimensionLayerMenuItem.Checked = true;
 
-			isDirty = true;
-			GridCheck.Checked = true;
-			DimensionOption.Checked = true;
-			HatchOption.Checked = true;
-			DimensionCheck.Checked = true;
-			LabelOption.Checked = true;
-			GridOption.Checked = true;
-			SnapOption.Checked = true;
-			isDirty = false;
+			suppressLayerSync = true;
+			baseLineLayerCheck.Checked = true;
+			outlineLayerCheck.Checked = true;
+			panelLayerCheck.Checked = true;
+			railLayerCheck.Checked = true;
+			hardwareLayerCheck.Checked = true;
+			textLayerCheck.Checked = true;
+			dimensionLayerCheck.Checked = true;
+			suppressLayerSync = false;
 
 			OnMenuCheckedChanged(selectAllLink, System.EventArgs.Empty);
 		}
 
 		private void OnClearAllLayersClick(object sender, System.EventArgs e)
 		{
-			MenuGrid.Checked = false;
-			MenuLabels.Checked = false;
-			MenuHatch.Checked = false;
-			MenuDimensions.Checked = false;
-			MenuOutline.Checked = false;
-			MenuSnap.Checked = false;
-			MenuAnnotations.Checked = false;
+			baseLineLayerMenuItem.Checked = false;
+			outlineLayerMenuItem.Checked = false;
+			panelLayerMenuItem.Checked = false;
+			railLayerMenuItem.Checked = false;
+			hardwareLayerMenuItem.Checked = false;
+			textLayerMenuItem.Checked = false;
+			dimensionLayerMenuItem.Checked = false;
 
-			isDirty = true;
-			GridCheck.Checked = false;
-			DimensionOption.Checked = false;
-			HatchOption.Checked = false;
-			DimensionCheck.Checked = false;
-			LabelOption.Checked = false;
-			GridOption.Checked = false;
-			SnapOption.Checked = false;
-			isDirty = false;
+			suppressLayerSync = true;
+			baseLineLayerCheck.Checked = false;
+			outlineLayerCheck.Checked = false;
+			panelLayerCheck.Checked = false;
+			railLayerCheck.Checked = false;
+			hardwareLayerCheck.Checked = false;
+			textLayerCheck.Checked = false;
+			dimensionLayerCheck.Checked = false;
+			suppressLayerSync = false;
 
 			OnMenuCheckedChanged(clearAllLink, System.EventArgs.Empty);
 		}
 
-		private void OnSelectionDialogClick(object sender, System.EventArgs e)
+		private void OnPanelListClick(object sender, System.EventArgs e)
 		{
 			PanelForm PropertyReadxmlDlg = null;
 			MainForm2 ListDlg = null;
@@ -691,7 +691,7 @@ namespace App.Dialogs
 			}
 		}
 
-		private void OnDrawingDialogClick(object sender, System.EventArgs e)
+		private void OnEstimateClick(object sender, System.EventArgs e)
 		{
 			EstimateForm EstimateDlg = null;
 
@@ -813,14 +813,14 @@ namespace App.Dialogs
 		private void OnNearestPointClick(object sender, System.EventArgs e)
 		{
 			canvas.Mode = EditCommand.Neutral;
-			cancelPending = true;
+			nearestPointMode = true;
 			nearestLineMode = false;
 		}
 
 		private void OnNearestLineClick(object sender, System.EventArgs e)
 		{
 			canvas.Mode = EditCommand.Neutral;
-			cancelPending = false;
+			nearestPointMode = false;
 			nearestLineMode = true;
 		}
 
@@ -883,14 +883,14 @@ namespace App.Dialogs
 			}
 		}
 
-		private void OnOptionsClick(object sender, System.EventArgs e)
+		private void OnVersionDetailsClick(object sender, System.EventArgs e)
 		{
 			AboutForm EnvironmentDlg = new AboutForm(CurrentOrder);
 			EnvironmentDlg.ShowDialog();
 			EnvironmentDlg.Dispose();
 		}
 
-		private void ShowHelp(object sender, System.EventArgs e)
+		private void OpenWebsite(object sender, System.EventArgs e)
 		{
 			try
 			{

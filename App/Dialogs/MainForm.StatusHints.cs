@@ -6,7 +6,7 @@ namespace App.Dialogs
 
     public partial class MainForm : Form
     {
-        private void ApplyLanguage(object sender, EventArgs e)
+        private void ShowStatusHint(object sender, EventArgs e)
         {
             string name = string.Empty;
             Control control = sender as Control;
@@ -297,11 +297,19 @@ namespace App.Dialogs
                             return;
 
                         case 0x61:
-                            if (radioUnitsImperial.Checked)
+                            if (subLineRadio.Checked)
                             {
                                 StatusBar.Items[0].Text = StringDecoder.Decode("");
                             }
-                            else if (radioUnitsMetric.Checked)
+                            else if (outlineRadio.Checked)
+                            {
+                                StatusBar.Items[0].Text = StringDecoder.Decode("");
+                            }
+                            else if (panelRadio.Checked)
+                            {
+                                StatusBar.Items[0].Text = StringDecoder.Decode("");
+                            }
+                            else if (railRadio.Checked)
                             {
                                 StatusBar.Items[0].Text = StringDecoder.Decode("");
                             }
@@ -309,26 +317,26 @@ namespace App.Dialogs
                             {
                                 StatusBar.Items[0].Text = StringDecoder.Decode("");
                             }
-                            else if (radioScaleHalf.Checked)
-                            {
-                                StatusBar.Items[0].Text = StringDecoder.Decode("");
-                            }
-                            else if (radioOriginTop.Checked)
-                            {
-                                StatusBar.Items[0].Text = StringDecoder.Decode("");
-                            }
-                            else if (radioScaleFull.Checked)
+                            else if (textRadio.Checked)
                             {
                                 StatusBar.Items[0].Text = StringDecoder.Decode("");
                             }
                             return;
 
                         case 0x62:
-                            if (radioUnitsImperial.Checked)
+                            if (subLineRadio.Checked)
                             {
                                 StatusBar.Items[0].Text = StringDecoder.Decode("");
                             }
-                            else if (radioUnitsMetric.Checked)
+                            else if (outlineRadio.Checked)
+                            {
+                                StatusBar.Items[0].Text = StringDecoder.Decode("");
+                            }
+                            else if (panelRadio.Checked)
+                            {
+                                StatusBar.Items[0].Text = StringDecoder.Decode("");
+                            }
+                            else if (railRadio.Checked)
                             {
                                 StatusBar.Items[0].Text = StringDecoder.Decode("");
                             }
@@ -336,26 +344,26 @@ namespace App.Dialogs
                             {
                                 StatusBar.Items[0].Text = StringDecoder.Decode("");
                             }
-                            else if (radioScaleHalf.Checked)
-                            {
-                                StatusBar.Items[0].Text = StringDecoder.Decode("");
-                            }
-                            else if (radioOriginTop.Checked)
-                            {
-                                StatusBar.Items[0].Text = StringDecoder.Decode("");
-                            }
-                            else if (radioScaleFull.Checked)
+                            else if (textRadio.Checked)
                             {
                                 StatusBar.Items[0].Text = StringDecoder.Decode("");
                             }
                             return;
 
                         case 0x63:
-                            if (radioUnitsImperial.Checked)
+                            if (subLineRadio.Checked)
                             {
                                 StatusBar.Items[0].Text = StringDecoder.Decode("");
                             }
-                            else if (radioUnitsMetric.Checked)
+                            else if (outlineRadio.Checked)
+                            {
+                                StatusBar.Items[0].Text = StringDecoder.Decode("");
+                            }
+                            else if (panelRadio.Checked)
+                            {
+                                StatusBar.Items[0].Text = StringDecoder.Decode("");
+                            }
+                            else if (railRadio.Checked)
                             {
                                 StatusBar.Items[0].Text = StringDecoder.Decode("");
                             }
@@ -363,26 +371,26 @@ namespace App.Dialogs
                             {
                                 StatusBar.Items[0].Text = StringDecoder.Decode("");
                             }
-                            else if (radioScaleHalf.Checked)
-                            {
-                                StatusBar.Items[0].Text = StringDecoder.Decode("");
-                            }
-                            else if (radioOriginTop.Checked)
-                            {
-                                StatusBar.Items[0].Text = StringDecoder.Decode("");
-                            }
-                            else if (radioScaleFull.Checked)
+                            else if (textRadio.Checked)
                             {
                                 StatusBar.Items[0].Text = StringDecoder.Decode("");
                             }
                             return;
 
                         case 100:
-                            if (radioUnitsImperial.Checked)
+                            if (subLineRadio.Checked)
                             {
                                 StatusBar.Items[0].Text = StringDecoder.Decode("埰澟習㎕贁咜㙓㝽㡛㤃");
                             }
-                            else if (radioUnitsMetric.Checked)
+                            else if (outlineRadio.Checked)
+                            {
+                                StatusBar.Items[0].Text = StringDecoder.Decode("");
+                            }
+                            else if (panelRadio.Checked)
+                            {
+                                StatusBar.Items[0].Text = StringDecoder.Decode("");
+                            }
+                            else if (railRadio.Checked)
                             {
                                 StatusBar.Items[0].Text = StringDecoder.Decode("");
                             }
@@ -390,42 +398,34 @@ namespace App.Dialogs
                             {
                                 StatusBar.Items[0].Text = StringDecoder.Decode("");
                             }
-                            else if (radioScaleHalf.Checked)
-                            {
-                                StatusBar.Items[0].Text = StringDecoder.Decode("");
-                            }
-                            else if (radioOriginTop.Checked)
-                            {
-                                StatusBar.Items[0].Text = StringDecoder.Decode("");
-                            }
-                            else if (radioScaleFull.Checked)
+                            else if (textRadio.Checked)
                             {
                                 StatusBar.Items[0].Text = StringDecoder.Decode("");
                             }
                             return;
 
                         case 0x65:
-                            if (radioUnitsImperial.Checked)
+                            if (subLineRadio.Checked)
                             {
                                 StatusBar.Items[0].Text = StringDecoder.Decode("");
                             }
-                            else if (radioUnitsMetric.Checked)
+                            else if (outlineRadio.Checked)
                             {
                                 StatusBar.Items[0].Text = StringDecoder.Decode("屇椲嬜屫秒㖕呌酡㡓㥽㩛㬃");
+                            }
+                            else if (panelRadio.Checked)
+                            {
+                                StatusBar.Items[0].Text = StringDecoder.Decode("");
+                            }
+                            else if (railRadio.Checked)
+                            {
+                                StatusBar.Items[0].Text = StringDecoder.Decode("");
                             }
                             else if (hardwareRadio.Checked)
                             {
                                 StatusBar.Items[0].Text = StringDecoder.Decode("");
                             }
-                            else if (radioScaleHalf.Checked)
-                            {
-                                StatusBar.Items[0].Text = StringDecoder.Decode("");
-                            }
-                            else if (radioOriginTop.Checked)
-                            {
-                                StatusBar.Items[0].Text = StringDecoder.Decode("");
-                            }
-                            else if (radioScaleFull.Checked)
+                            else if (textRadio.Checked)
                             {
                                 StatusBar.Items[0].Text = StringDecoder.Decode("");
                             }

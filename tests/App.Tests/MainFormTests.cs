@@ -89,10 +89,10 @@ namespace App.Tests
 				commonLabel = box == null ? commonLabel : box.Parent.Controls.OfType<Label>().Single(l => l.Top == box.Top).Text;
 				Fill(f as SetupForm, "北電工", "佐藤");
 			}))
-				Field<ToolStripMenuItem>(form, "toolsMenuItem").PerformClick();
+				Field<ToolStripMenuItem>(form, "companySetupMenuItem").PerformClick();
 			Assert.Equal("共通フォルダ", commonLabel);
 			using (AnswerEach(f => { OrderForm order = f as OrderForm; if (order != null) { order.CustomerName = "鈴木"; order.JobTitle = "南面"; } }))
-				Field<ToolStripMenuItem>(form, "viewZoomItem").PerformClick();
+				Field<ToolStripMenuItem>(form, "orderInfoMenuItem").PerformClick();
 
 			Assert.Equal(new[] { "北電工", "佐藤", "鈴木", "南面", "鈴木" }, new[] { Quote.MyCompany, Quote.MyName, Quote.CustomerName, Quote.JobTitle, canvas.JobInfo[CustomerNameKey] });
 		}
@@ -122,7 +122,7 @@ namespace App.Tests
 			canvas.JobInfo["RoofSize"] = "9100,5460";
 			using (AnswerEach(f => Choose(f, path)))
 			{
-				Field<ToolStripButton>(form, "mainToolButtonSave").PerformClick();
+				Field<ToolStripButton>(form, "saveAsToolButton").PerformClick();
 				Field<ToolStripButton>(form, "mainToolButtonNew").PerformClick();
 				Field<ToolStripButton>(form, "mainToolButtonOpen").PerformClick();
 			}
@@ -137,7 +137,7 @@ namespace App.Tests
 		public void TheRailKindWithAddDrawsARailFromTwoClicksAndItsProductDialog()
 		{
 			Field<TabControl>(form, "ViewTabs").SelectedIndex = 1;
-			Field<RadioButton>(form, "radioScaleHalf").Checked = true;
+			Field<RadioButton>(form, "railRadio").Checked = true;
 			Field<Button>(form, "AddButton").PerformClick();
 			Assert.Equal(EditCommand.DrawLine, canvas.Mode);
 
@@ -154,7 +154,7 @@ namespace App.Tests
 		public void ThePanelKindWithAddDrawsAPanelOfAMakerAndModelPickedFromTheCatalogue()
 		{
 			RoofLayoutTests.WithPanel(Quote);
-			Field<RadioButton>(form, "hardwareRadio").Checked = true;
+			Field<RadioButton>(form, "panelRadio").Checked = true;
 			Field<Button>(form, "AddButton").PerformClick();
 			Assert.Equal(EditCommand.DrawRectangle, canvas.Mode);
 
@@ -184,7 +184,7 @@ namespace App.Tests
 		[Fact]
 		public void AnOffsetMoveIsUndoneAndRedoneByTheButtonsThatTheStacksEnable()
 		{
-			ToolStripButton undo = Field<ToolStripButton>(form, "toolButtonLayers");
+			ToolStripButton undo = Field<ToolStripButton>(form, "undoToolButton");
 			ToolStripButton redo = Field<ToolStripButton>(form, "redoButton");
 			canvas.Lines.Add(Rail(1000));
 			Assert.True(undo.Enabled);
@@ -192,7 +192,7 @@ namespace App.Tests
 
 			// The move goes through a file snapshot of the whole job.
 			using (AnswerEach(f => { CoordinateDialog offset = f as CoordinateDialog; if (offset != null) { offset.X = 500; offset.Y = 0; } }))
-				Field<ToolStripMenuItem>(form, "gridSmallItem").PerformClick();
+				Field<ToolStripMenuItem>(form, "moveOffsetToolItem").PerformClick();
 			Assert.Equal(1500, canvas.Lines[0].Start.X);
 
 			undo.PerformClick();
@@ -210,8 +210,8 @@ namespace App.Tests
 		public void TheRailCheckBoxAndItsMenuItemHideAndShowTheRailsInStep()
 		{
 			canvas.Lines.Add(Rail(1000));
-			CheckBox check = Field<CheckBox>(form, "DimensionCheck");
-			ToolStripMenuItem item = Field<ToolStripMenuItem>(form, "MenuDimensions");
+			CheckBox check = Field<CheckBox>(form, "railLayerCheck");
+			ToolStripMenuItem item = Field<ToolStripMenuItem>(form, "railLayerMenuItem");
 
 			item.PerformClick();
 			Assert.True(canvas.Lines[0].Visible);
@@ -224,19 +224,19 @@ namespace App.Tests
 		[Fact]
 		public void ATextOfTheTextKindStaysShownAfterAMoveAnUndoAndATabChangeAndFollowsItsCheckBox()
 		{
-			Field<RadioButton>(form, "radioScaleFull").Checked = true;
+			Field<RadioButton>(form, "textRadio").Checked = true;
 			using (AnswerEach(f => { TextDrawingDialog text = f as TextDrawingDialog; if (text != null) text.DrawingText = "南"; }))
 				Field<Button>(form, "AddButton").PerformClick();
 			Click(1000, 1000);
 			Assert.Equal(RoofPart.Text.ToString(), canvas.Strings[0].Layer);
 
 			using (AnswerEach(f => { CoordinateDialog offset = f as CoordinateDialog; if (offset != null) offset.X = 500; }))
-				Field<ToolStripMenuItem>(form, "gridSmallItem").PerformClick();
-			Field<ToolStripButton>(form, "toolButtonLayers").PerformClick();
+				Field<ToolStripMenuItem>(form, "moveOffsetToolItem").PerformClick();
+			Field<ToolStripButton>(form, "undoToolButton").PerformClick();
 			Field<TabControl>(form, "ViewTabs").SelectedIndex = 1;
 			Assert.True(canvas.Strings[0].Visible);
 
-			CheckBox check = Field<CheckBox>(form, "GridOption");
+			CheckBox check = Field<CheckBox>(form, "textLayerCheck");
 			check.Checked = false;
 			Assert.False(canvas.Strings[0].Visible);
 			check.Checked = true;
@@ -246,7 +246,7 @@ namespace App.Tests
 		[Fact]
 		public void PointingAtAMenuItemShowsItsHintWithoutError()
 		{
-			ToolStripItem item = Field<ToolStripMenuItem>(form, "fileExportItem");
+			ToolStripItem item = Field<ToolStripMenuItem>(form, "newMenuItem");
 			Call(item, "OnMouseEnter", EventArgs.Empty);
 			Assert.Equal("", Field<StatusStrip>(form, "StatusBar").Items[0].Text);
 		}
