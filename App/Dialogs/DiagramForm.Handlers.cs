@@ -26,7 +26,7 @@ namespace App.Dialogs
                 angleCombo.Items.Add(StringDecoder.Decode("4"));
                 angleCombo.Items.Add(StringDecoder.Decode("7"));
                 roofShapeBox.Items.Clear();
-                if (primaryCombo.Text == StringDecoder.Decode("密槞"))
+                if (roofTypeCombo.Text == StringDecoder.Decode("密槞"))
                 {
                     roofShapeBox.Items.Add(StringDecoder.Decode("史幣"));
                     roofShapeBox.Items.Add(StringDecoder.Decode("幹襅哓貽孤ԭ嗷䤉㢈न"));
@@ -40,15 +40,15 @@ namespace App.Dialogs
                 else
                 {
                     roofShapeBox.Items.Add(StringDecoder.Decode("镴撻嵣"));
-                    if (enableCheck.Checked)
+                    if (useDesignValueCheck.Checked)
                     {
                         extLeftBox.Enabled = true;
                         extRightBox.Enabled = true;
                     }
                 }
                 roofShapeBox.SelectedIndex = 0;
-                longSpanLabel.Enabled = enableCheck.Checked && primaryCombo.Text == StringDecoder.Decode("牄汃㊍");
-                extraBox.Enabled = enableCheck.Checked && primaryCombo.Text == StringDecoder.Decode("牄汃㊍");
+                longSpanLabel.Enabled = useDesignValueCheck.Checked && roofTypeCombo.Text == StringDecoder.Decode("牄汃㊍");
+                extraBox.Enabled = useDesignValueCheck.Checked && roofTypeCombo.Text == StringDecoder.Decode("牄汃㊍");
                 if (!extraBox.Enabled)
                 {
                     extraBox.Text = string.Empty;
@@ -68,8 +68,8 @@ namespace App.Dialogs
             {
                 try
                 {
-                    modeCombo.Items.Clear();
-                    modeCombo.Items.AddRange(catalogService.GetFilteredProductNames(StringDecoder.Decode("夭靻卌ﲎﮜ慠輦"), lookupCombo.Text));
+                    panelCombo.Items.Clear();
+                    panelCombo.Items.AddRange(catalogService.GetFilteredProductNames(StringDecoder.Decode("夭靻卌ﲎﮜ慠輦"), panelMakerCombo.Text));
                     hOffsetBox.Text = string.Empty;
                     hClearanceBox.Text = string.Empty;
                     lookupSecondBox.Text = string.Empty;
@@ -84,10 +84,10 @@ namespace App.Dialogs
             {
                 try
                 {
-                    if (lookupCombo.SelectedIndex != -1 && modeCombo.SelectedIndex != -1)
+                    if (panelMakerCombo.SelectedIndex != -1 && panelCombo.SelectedIndex != -1)
                     {
-                        hOffsetBox.Text = catalogService.GetMatchedRangeText(lookupCombo.Text, modeCombo.Text);
-                        string[] range = catalogService.GetMatchedQuantityRange(lookupCombo.Text, modeCombo.Text);
+                        hOffsetBox.Text = catalogService.GetMatchedRangeText(panelMakerCombo.Text, panelCombo.Text);
+                        string[] range = catalogService.GetMatchedQuantityRange(panelMakerCombo.Text, panelCombo.Text);
                         hClearanceBox.Text = range[0];
                         lookupSecondBox.Text = range[1];
                     }
@@ -100,11 +100,11 @@ namespace App.Dialogs
 
             private void OnEnableChanged(object sender, EventArgs e)
             {
-                if (enableCheck.Checked)
+                if (useDesignValueCheck.Checked)
                 {
                     clearanceLabel.Enabled = true;
                     baseBox.Enabled = true;
-                    if (primaryCombo.Text != StringDecoder.Decode("密槞"))
+                    if (roofTypeCombo.Text != StringDecoder.Decode("密槞"))
                     {
                         lengthLabel.Enabled = true;
                         extLeftBox.Enabled = true;
@@ -115,7 +115,7 @@ namespace App.Dialogs
                     dimensionTextU.Enabled = true;
                     noteLabel.Enabled = true;
                     dimensionTextD.Enabled = true;
-                    if (primaryCombo.Text == StringDecoder.Decode("牄汃㊍"))
+                    if (roofTypeCombo.Text == StringDecoder.Decode("牄汃㊍"))
                     {
                         longSpanLabel.Enabled = true;
                         extraBox.Enabled = true;
@@ -187,10 +187,10 @@ namespace App.Dialogs
             {
                 Control[] hoverControls =
                 {
-                    primaryCombo, angleCombo, roofShapeBox, enableCheck, baseBox, extLeftBox, extRightBox,
+                    roofTypeCombo, angleCombo, roofShapeBox, useDesignValueCheck, baseBox, extLeftBox, extRightBox,
                     dimensionTextU, dimensionTextD, extraBox, aLengthBox, bLengthBox, cLengthBox, descriptionBox,
-                    dimensionText3, codeBox, dimensionText5, activeCheck, filterCombo, lookupCombo, modeCombo,
-                    configureButton, hOffsetBox, hClearanceBox, lookupSecondBox, cancelButton2, cancelButton
+                    dimensionText3, codeBox, dimensionText5, zigzagCheck, layoutStartCombo, panelMakerCombo, panelCombo,
+                    configureButton, hOffsetBox, hClearanceBox, lookupSecondBox, okButton, cancelButton
                 };
                 foreach (Control control in hoverControls)
                 {
@@ -211,13 +211,13 @@ namespace App.Dialogs
                     box.LostFocus += ValidateInput;
                 }
 
-                primaryCombo.SelectedIndexChanged += OnTypeChanged;
+                roofTypeCombo.SelectedIndexChanged += OnTypeChanged;
                 roofShapeBox.SelectedIndexChanged += OnSubtypeChanged;
-                lookupCombo.SelectedIndexChanged += LoadResults;
-                modeCombo.SelectedIndexChanged += OnResultChanged;
-                enableCheck.CheckedChanged += OnEnableChanged;
+                panelMakerCombo.SelectedIndexChanged += LoadResults;
+                panelCombo.SelectedIndexChanged += OnResultChanged;
+                useDesignValueCheck.CheckedChanged += OnEnableChanged;
                 configureButton.Click += OpenConfigDialog;
-                cancelButton2.Click += SaveAndClose;
+                okButton.Click += SaveAndClose;
                 cancelButton.Click += CancelEdit;
             }
 
@@ -229,11 +229,11 @@ namespace App.Dialogs
                 string shape = string.Empty;
                 float width, pitch, cosine, slant, tangent, remainder;
 
-                if (primaryCombo.Text == StringDecoder.Decode("刅墺"))
+                if (roofTypeCombo.Text == StringDecoder.Decode("刅墺"))
                 {
                     shape = StringDecoder.Decode("刅墺");
                 }
-                else if (primaryCombo.Text == StringDecoder.Decode("牄汃㊍"))
+                else if (roofTypeCombo.Text == StringDecoder.Decode("牄汃㊍"))
                 {
                     shape = StringDecoder.Decode("牄汃㊍");
                 }
@@ -338,11 +338,11 @@ namespace App.Dialogs
 
             private void UpdateFieldStates()
             {
-                if (primaryCombo.Text == StringDecoder.Decode("刅墺"))
+                if (roofTypeCombo.Text == StringDecoder.Decode("刅墺"))
                 {
                     DrawFirstSheet();
                 }
-                else if (primaryCombo.Text == StringDecoder.Decode("牄汃㊍"))
+                else if (roofTypeCombo.Text == StringDecoder.Decode("牄汃㊍"))
                 {
                     DrawSecondSheet();
                 }

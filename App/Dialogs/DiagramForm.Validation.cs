@@ -24,10 +24,10 @@ namespace App.Dialogs
             var ret = true;
             // 将所有控項上回误讯息设定为空
             SolarQuote.ClearErrorsRecursive(errorProvider, this);
-            if (primaryCombo.SelectedIndex == -1)
+            if (roofTypeCombo.SelectedIndex == -1)
             {
                 ret = false;
-                errorProvider.SetError(primaryCombo, StringDecoder.Decode(""));
+                errorProvider.SetError(roofTypeCombo, StringDecoder.Decode(""));
             }
             if (angleCombo.Text == string.Empty)
             {
@@ -39,7 +39,7 @@ namespace App.Dialogs
                 ret = false;
                 errorProvider.SetError(roofShapeBox, StringDecoder.Decode(""));
             }
-            if (enableCheck.Checked)
+            if (useDesignValueCheck.Checked)
             {
                 if (Information.IsNumeric(baseBox.Text))
                 {
@@ -55,7 +55,7 @@ namespace App.Dialogs
                     ret = false;
                     errorProvider.SetError(baseBox, StringDecoder.Decode(""));
                 }
-                if (primaryCombo.Text == StringDecoder.Decode("刅墺") || primaryCombo.Text == StringDecoder.Decode("牄汃㊍"))
+                if (roofTypeCombo.Text == StringDecoder.Decode("刅墺") || roofTypeCombo.Text == StringDecoder.Decode("牄汃㊍"))
                 {
                     if (Information.IsNumeric(extLeftBox.Text))
                     {
@@ -114,7 +114,7 @@ namespace App.Dialogs
                     ret = false;
                     errorProvider.SetError(dimensionTextD, StringDecoder.Decode(""));
                 }
-                if (primaryCombo.Text == StringDecoder.Decode("牄汃㊍"))
+                if (roofTypeCombo.Text == StringDecoder.Decode("牄汃㊍"))
                 {
                     if (Information.IsNumeric(extraBox.Text))
                     {
@@ -233,20 +233,20 @@ namespace App.Dialogs
                 ret = false;
                 errorProvider.SetError(dimensionText5, StringDecoder.Decode(""));
             }
-            if (filterCombo.SelectedIndex == -1)
+            if (layoutStartCombo.SelectedIndex == -1)
             {
                 ret = false;
-                errorProvider.SetError(filterCombo, StringDecoder.Decode(""));
+                errorProvider.SetError(layoutStartCombo, StringDecoder.Decode(""));
             }
-            if (lookupCombo.SelectedIndex == -1)
+            if (panelMakerCombo.SelectedIndex == -1)
             {
                 ret = false;
-                errorProvider.SetError(lookupCombo, StringDecoder.Decode(""));
+                errorProvider.SetError(panelMakerCombo, StringDecoder.Decode(""));
             }
-            if (modeCombo.SelectedIndex == -1)
+            if (panelCombo.SelectedIndex == -1)
             {
                 ret = false;
-                errorProvider.SetError(modeCombo, StringDecoder.Decode(""));
+                errorProvider.SetError(panelCombo, StringDecoder.Decode(""));
             }
             if (Information.IsNumeric(hClearanceBox.Text))
             {

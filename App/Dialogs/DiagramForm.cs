@@ -11,7 +11,7 @@ namespace App.Dialogs
 {
 	public partial class DiagramForm : Form
 	{
-		private System.Windows.Forms.ComboBox primaryCombo;
+		private System.Windows.Forms.ComboBox roofTypeCombo;
 		private System.Windows.Forms.Label roofTypeLabel;
 		private System.Windows.Forms.ComboBox roofShapeBox;
 		private System.Windows.Forms.Label roofShapeLabel;
@@ -46,19 +46,19 @@ namespace App.Dialogs
 		private System.Windows.Forms.TextBox dimensionText3;
 		private System.Windows.Forms.Label rightClearanceLabel;
 		private System.Windows.Forms.GroupBox clearanceGroup;
-		private System.Windows.Forms.CheckBox enableCheck;
+		private System.Windows.Forms.CheckBox useDesignValueCheck;
 		private System.Windows.Forms.StatusStrip statusStrip;
 		private System.Windows.Forms.ToolStripStatusLabel statusLabel;
 		private DrawingCanvas canvas;
 		private System.Windows.Forms.Button cancelButton;
-		private System.Windows.Forms.Button cancelButton2;
-		private System.Windows.Forms.ComboBox modeCombo;
+		private System.Windows.Forms.Button okButton;
+		private System.Windows.Forms.ComboBox panelCombo;
 		private System.Windows.Forms.Label panelLabel;
-		private System.Windows.Forms.ComboBox lookupCombo;
+		private System.Windows.Forms.ComboBox panelMakerCombo;
 		private System.Windows.Forms.Label panelMakerLabel;
-		private System.Windows.Forms.ComboBox filterCombo;
+		private System.Windows.Forms.ComboBox layoutStartCombo;
 		private System.Windows.Forms.Label layoutStartLabel;
-		private System.Windows.Forms.CheckBox activeCheck;
+		private System.Windows.Forms.CheckBox zigzagCheck;
 		private System.Windows.Forms.Button configureButton;
 		private System.Windows.Forms.Label hOffsetLabel;
 		private System.Windows.Forms.TextBox hOffsetBox;
@@ -80,7 +80,7 @@ namespace App.Dialogs
 
 			this.catalogService = apParams;
 
-			lookupCombo.Items.AddRange(this.catalogService.GetDistinctProductNames(StringDecoder.Decode("夭靻卌ﲎﮜ慠輦")));
+			panelMakerCombo.Items.AddRange(this.catalogService.GetDistinctProductNames(StringDecoder.Decode("夭靻卌ﲎﮜ慠輦")));
 		}
 
 		public bool Cancel
@@ -95,11 +95,11 @@ namespace App.Dialogs
 		{
 			get
 			{
-				return this.primaryCombo.Text;
+				return this.roofTypeCombo.Text;
 			}
 			set
 			{
-				this.primaryCombo.Text = value;
+				this.roofTypeCombo.Text = value;
 				this.OnTypeChanged(this, EventArgs.Empty);
 			}
 		}
@@ -141,11 +141,11 @@ namespace App.Dialogs
 		{
 			get
 			{
-				return this.enableCheck.Checked;
+				return this.useDesignValueCheck.Checked;
 			}
 			set
 			{
-				this.enableCheck.Checked = value;
+				this.useDesignValueCheck.Checked = value;
 				this.OnEnableChanged(this, EventArgs.Empty);
 			}
 		}
@@ -164,7 +164,7 @@ namespace App.Dialogs
 		{
 			get
 			{
-				return ((this.primaryCombo.Text == StringDecoder.Decode("刅墺") || this.primaryCombo.Text == StringDecoder.Decode("牄汃㊍")) ? System.Convert.ToSingle(this.extLeftBox.Text) : 0f);
+				return ((this.roofTypeCombo.Text == StringDecoder.Decode("刅墺") || this.roofTypeCombo.Text == StringDecoder.Decode("牄汃㊍")) ? System.Convert.ToSingle(this.extLeftBox.Text) : 0f);
 			}
 			set
 			{
@@ -175,7 +175,7 @@ namespace App.Dialogs
 		{
 			get
 			{
-				return ((this.primaryCombo.Text == StringDecoder.Decode("刅墺") || this.primaryCombo.Text == StringDecoder.Decode("牄汃㊍")) ? System.Convert.ToSingle(this.extRightBox.Text) : 0f);
+				return ((this.roofTypeCombo.Text == StringDecoder.Decode("刅墺") || this.roofTypeCombo.Text == StringDecoder.Decode("牄汃㊍")) ? System.Convert.ToSingle(this.extRightBox.Text) : 0f);
 			}
 			set
 			{
@@ -208,7 +208,7 @@ namespace App.Dialogs
 		{
 			get
 			{
-				return (this.primaryCombo.Text == StringDecoder.Decode("牄汃㊍")) ? System.Convert.ToSingle(this.extraBox.Text) : 0f;
+				return (this.roofTypeCombo.Text == StringDecoder.Decode("牄汃㊍")) ? System.Convert.ToSingle(this.extraBox.Text) : 0f;
 			}
 			set
 			{
@@ -241,7 +241,7 @@ namespace App.Dialogs
 		{
 			get
 			{
-				return (this.primaryCombo.Text == StringDecoder.Decode("密槞")) ? System.Convert.ToSingle(this.cLengthBox.Text) : 0f;
+				return (this.roofTypeCombo.Text == StringDecoder.Decode("密槞")) ? System.Convert.ToSingle(this.cLengthBox.Text) : 0f;
 			}
 			set
 			{
@@ -296,33 +296,33 @@ namespace App.Dialogs
 		{
 			get
 			{
-				return this.activeCheck.Checked;
+				return this.zigzagCheck.Checked;
 			}
 			set
 			{
-				this.activeCheck.Checked = value;
+				this.zigzagCheck.Checked = value;
 			}
 		}
 		public string LayoutStart
 		{
 			get
 			{
-				return this.filterCombo.Text;
+				return this.layoutStartCombo.Text;
 			}
 			set
 			{
-				this.filterCombo.Text = value;
+				this.layoutStartCombo.Text = value;
 			}
 		}
 		public string PanelMaker
 		{
 			get
 			{
-				return this.lookupCombo.Text;
+				return this.panelMakerCombo.Text;
 			}
 			set
 			{
-				this.lookupCombo.Text = value;
+				this.panelMakerCombo.Text = value;
 				this.LoadResults(this, EventArgs.Empty);
 			}
 		}
@@ -330,11 +330,11 @@ namespace App.Dialogs
 		{
 			get
 			{
-				return this.modeCombo.Text;
+				return this.panelCombo.Text;
 			}
 			set
 			{
-				this.modeCombo.Text = value;
+				this.panelCombo.Text = value;
 				this.OnResultChanged(this, EventArgs.Empty);
 			}
 		}
@@ -610,7 +610,7 @@ namespace App.Dialogs
 		private void InitializeComponent()
 		{
 			this.components = new System.ComponentModel.Container();
-			this.primaryCombo = new System.Windows.Forms.ComboBox();
+			this.roofTypeCombo = new System.Windows.Forms.ComboBox();
 			this.roofTypeLabel = new System.Windows.Forms.Label();
 			this.roofShapeBox = new System.Windows.Forms.ComboBox();
 			this.roofShapeLabel = new System.Windows.Forms.Label();
@@ -645,19 +645,19 @@ namespace App.Dialogs
 			this.dimensionText3 = new System.Windows.Forms.TextBox();
 			this.rightClearanceLabel = new System.Windows.Forms.Label();
 			this.clearanceGroup = new System.Windows.Forms.GroupBox();
-			this.enableCheck = new System.Windows.Forms.CheckBox();
+			this.useDesignValueCheck = new System.Windows.Forms.CheckBox();
 			this.statusStrip = new System.Windows.Forms.StatusStrip();
 			this.statusLabel = new System.Windows.Forms.ToolStripStatusLabel();
 			this.canvas = new App.Drawing.DrawingCanvas();
 			this.cancelButton = new System.Windows.Forms.Button();
-			this.cancelButton2 = new System.Windows.Forms.Button();
-			this.modeCombo = new System.Windows.Forms.ComboBox();
+			this.okButton = new System.Windows.Forms.Button();
+			this.panelCombo = new System.Windows.Forms.ComboBox();
 			this.panelLabel = new System.Windows.Forms.Label();
-			this.lookupCombo = new System.Windows.Forms.ComboBox();
+			this.panelMakerCombo = new System.Windows.Forms.ComboBox();
 			this.panelMakerLabel = new System.Windows.Forms.Label();
-			this.filterCombo = new System.Windows.Forms.ComboBox();
+			this.layoutStartCombo = new System.Windows.Forms.ComboBox();
 			this.layoutStartLabel = new System.Windows.Forms.Label();
-			this.activeCheck = new System.Windows.Forms.CheckBox();
+			this.zigzagCheck = new System.Windows.Forms.CheckBox();
 			this.configureButton = new System.Windows.Forms.Button();
 			this.hOffsetLabel = new System.Windows.Forms.Label();
 			this.hOffsetBox = new System.Windows.Forms.TextBox();
@@ -683,17 +683,17 @@ namespace App.Dialogs
 			this.roofTypeLabel.Name = "roofTypeLabel";
 			this.roofTypeLabel.Text = "屋根材";
 			// 
-			// primaryCombo
+			// roofTypeCombo
 			// 
-			this.primaryCombo.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-			this.primaryCombo.Items.AddRange(new object[] {
+			this.roofTypeCombo.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+			this.roofTypeCombo.Items.AddRange(new object[] {
 			StringDecoder.Decode("刅墺"),
 			StringDecoder.Decode("牄汃㊍"),
 			StringDecoder.Decode("密槞")});
-			this.primaryCombo.Location = new System.Drawing.Point(130, 12);
-			this.primaryCombo.Name = "primaryCombo";
-			this.primaryCombo.Size = new System.Drawing.Size(150, 20);
-			this.primaryCombo.TabIndex = 0;
+			this.roofTypeCombo.Location = new System.Drawing.Point(130, 12);
+			this.roofTypeCombo.Name = "primaryCombo";
+			this.roofTypeCombo.Size = new System.Drawing.Size(150, 20);
+			this.roofTypeCombo.TabIndex = 0;
 			// 
 			// roofPitchLabel
 			// 
@@ -745,7 +745,7 @@ namespace App.Dialogs
 			// 
 			// spanGroup
 			// 
-			this.spanGroup.Controls.Add(this.enableCheck);
+			this.spanGroup.Controls.Add(this.useDesignValueCheck);
 			this.spanGroup.Controls.Add(this.clearanceLabel);
 			this.spanGroup.Controls.Add(this.baseBox);
 			this.spanGroup.Controls.Add(this.lengthLabel);
@@ -764,13 +764,13 @@ namespace App.Dialogs
 			this.spanGroup.TabIndex = 4;
 			this.spanGroup.TabStop = false;
 			// 
-			// enableCheck
+			// useDesignValueCheck
 			// 
-			this.enableCheck.AutoSize = true;
-			this.enableCheck.Location = new System.Drawing.Point(10, 18);
-			this.enableCheck.Name = "enableCheck";
-			this.enableCheck.TabIndex = 0;
-			this.enableCheck.Text = "張付設計施工値を使用する";
+			this.useDesignValueCheck.AutoSize = true;
+			this.useDesignValueCheck.Location = new System.Drawing.Point(10, 18);
+			this.useDesignValueCheck.Name = "enableCheck";
+			this.useDesignValueCheck.TabIndex = 0;
+			this.useDesignValueCheck.Text = "張付設計施工値を使用する";
 			// 
 			// clearanceLabel
 			// 
@@ -996,24 +996,24 @@ namespace App.Dialogs
 			this.layoutStartLabel.Name = "layoutStartLabel";
 			this.layoutStartLabel.Text = "配置開始";
 			// 
-			// filterCombo
+			// layoutStartCombo
 			// 
-			this.filterCombo.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-			this.filterCombo.Items.AddRange(new object[] {
+			this.layoutStartCombo.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+			this.layoutStartCombo.Items.AddRange(new object[] {
 			"좌하",
 			"좌상"});
-			this.filterCombo.Location = new System.Drawing.Point(500, 12);
-			this.filterCombo.Name = "filterCombo";
-			this.filterCombo.Size = new System.Drawing.Size(100, 20);
-			this.filterCombo.TabIndex = 9;
+			this.layoutStartCombo.Location = new System.Drawing.Point(500, 12);
+			this.layoutStartCombo.Name = "filterCombo";
+			this.layoutStartCombo.Size = new System.Drawing.Size(100, 20);
+			this.layoutStartCombo.TabIndex = 9;
 			// 
-			// activeCheck
+			// zigzagCheck
 			// 
-			this.activeCheck.AutoSize = true;
-			this.activeCheck.Location = new System.Drawing.Point(360, 40);
-			this.activeCheck.Name = "activeCheck";
-			this.activeCheck.TabIndex = 10;
-			this.activeCheck.Text = "ジグザグバランス設計施工";
+			this.zigzagCheck.AutoSize = true;
+			this.zigzagCheck.Location = new System.Drawing.Point(360, 40);
+			this.zigzagCheck.Name = "activeCheck";
+			this.zigzagCheck.TabIndex = 10;
+			this.zigzagCheck.Text = "ジグザグバランス設計施工";
 			// 
 			// panelMakerLabel
 			// 
@@ -1022,13 +1022,13 @@ namespace App.Dialogs
 			this.panelMakerLabel.Name = "panelMakerLabel";
 			this.panelMakerLabel.Text = "メーカー";
 			// 
-			// lookupCombo
+			// panelMakerCombo
 			// 
-			this.lookupCombo.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-			this.lookupCombo.Location = new System.Drawing.Point(500, 66);
-			this.lookupCombo.Name = "lookupCombo";
-			this.lookupCombo.Size = new System.Drawing.Size(190, 20);
-			this.lookupCombo.TabIndex = 11;
+			this.panelMakerCombo.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+			this.panelMakerCombo.Location = new System.Drawing.Point(500, 66);
+			this.panelMakerCombo.Name = "lookupCombo";
+			this.panelMakerCombo.Size = new System.Drawing.Size(190, 20);
+			this.panelMakerCombo.TabIndex = 11;
 			// 
 			// panelLabel
 			// 
@@ -1037,13 +1037,13 @@ namespace App.Dialogs
 			this.panelLabel.Name = "panelLabel";
 			this.panelLabel.Text = "品番";
 			// 
-			// modeCombo
+			// panelCombo
 			// 
-			this.modeCombo.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-			this.modeCombo.Location = new System.Drawing.Point(500, 93);
-			this.modeCombo.Name = "modeCombo";
-			this.modeCombo.Size = new System.Drawing.Size(190, 20);
-			this.modeCombo.TabIndex = 12;
+			this.panelCombo.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+			this.panelCombo.Location = new System.Drawing.Point(500, 93);
+			this.panelCombo.Name = "modeCombo";
+			this.panelCombo.Size = new System.Drawing.Size(190, 20);
+			this.panelCombo.TabIndex = 12;
 			// 
 			// configureButton
 			// 
@@ -1103,13 +1103,13 @@ namespace App.Dialogs
 			this.canvas.Size = new System.Drawing.Size(410, 330);
 			this.canvas.TabStop = false;
 			// 
-			// cancelButton2
+			// okButton
 			// 
-			this.cancelButton2.Location = new System.Drawing.Point(614, 545);
-			this.cancelButton2.Name = StringDecoder.Decode("gŰɭ͍Ѫ");
-			this.cancelButton2.Size = new System.Drawing.Size(75, 23);
-			this.cancelButton2.TabIndex = 17;
-			this.cancelButton2.Text = StringDecoder.Decode("MŊ");
+			this.okButton.Location = new System.Drawing.Point(614, 545);
+			this.okButton.Name = StringDecoder.Decode("gŰɭ͍Ѫ");
+			this.okButton.Size = new System.Drawing.Size(75, 23);
+			this.okButton.TabIndex = 17;
+			this.okButton.Text = StringDecoder.Decode("MŊ");
 			// 
 			// cancelButton
 			// 
@@ -1140,7 +1140,7 @@ namespace App.Dialogs
 			// 
 			this.ClientSize = new System.Drawing.Size(784, 605);
 			this.Controls.Add(this.roofTypeLabel);
-			this.Controls.Add(this.primaryCombo);
+			this.Controls.Add(this.roofTypeCombo);
 			this.Controls.Add(this.roofPitchLabel);
 			this.Controls.Add(this.angleCombo);
 			this.Controls.Add(this.roofShapeLabel);
@@ -1157,12 +1157,12 @@ namespace App.Dialogs
 			this.Controls.Add(this.cLengthBox);
 			this.Controls.Add(this.clearanceGroup);
 			this.Controls.Add(this.layoutStartLabel);
-			this.Controls.Add(this.filterCombo);
-			this.Controls.Add(this.activeCheck);
+			this.Controls.Add(this.layoutStartCombo);
+			this.Controls.Add(this.zigzagCheck);
 			this.Controls.Add(this.panelMakerLabel);
-			this.Controls.Add(this.lookupCombo);
+			this.Controls.Add(this.panelMakerCombo);
 			this.Controls.Add(this.panelLabel);
-			this.Controls.Add(this.modeCombo);
+			this.Controls.Add(this.panelCombo);
 			this.Controls.Add(this.configureButton);
 			this.Controls.Add(this.hOffsetLabel);
 			this.Controls.Add(this.hOffsetBox);
@@ -1171,7 +1171,7 @@ namespace App.Dialogs
 			this.Controls.Add(this.vClearanceLabel);
 			this.Controls.Add(this.lookupSecondBox);
 			this.Controls.Add(this.canvas);
-			this.Controls.Add(this.cancelButton2);
+			this.Controls.Add(this.okButton);
 			this.Controls.Add(this.cancelButton);
 			this.Controls.Add(this.statusStrip);
 			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;

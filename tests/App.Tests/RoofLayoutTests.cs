@@ -42,7 +42,7 @@ namespace App.Tests
 		{
 			DiagramForm form = new DiagramForm(quote);
 			form.Show();
-			Field<ComboBox>(form, "primaryCombo").SelectedIndex = type;
+			Field<ComboBox>(form, "roofTypeCombo").SelectedIndex = type;
 			Field<ComboBox>(form, "angleCombo").SelectedIndex = 1;
 			Field<ComboBox>(form, "roofShapeBox").SelectedIndex = shape;
 			Field<TextBox>(form, "aLengthBox").Text = a;
@@ -50,9 +50,9 @@ namespace App.Tests
 			Field<TextBox>(form, "cLengthBox").Text = c;
 			foreach (string box in new[] { "descriptionBox", "dimensionText3", "codeBox", "dimensionText5" })
 				Field<TextBox>(form, box).Text = "300";
-			Field<ComboBox>(form, "filterCombo").SelectedIndex = 0;
-			Field<ComboBox>(form, "lookupCombo").SelectedIndex = 0;
-			Field<ComboBox>(form, "modeCombo").SelectedIndex = 0;
+			Field<ComboBox>(form, "layoutStartCombo").SelectedIndex = 0;
+			Field<ComboBox>(form, "panelMakerCombo").SelectedIndex = 0;
+			Field<ComboBox>(form, "panelCombo").SelectedIndex = 0;
 			return form;
 		}
 
@@ -70,7 +70,7 @@ namespace App.Tests
 				{
 					bool inverted = type == 2 && shape == 3;
 					DiagramForm form = Fill(quote, type, shape, inverted ? "3000" : "9000", "5000", type == 0 ? "" : inverted ? "9000" : "3000");
-					Field<Button>(form, "cancelButton2").PerformClick();
+					Field<Button>(form, "okButton").PerformClick();
 					Assert.False(form.Cancel);
 
 					// What the main window hands on to the layout.
@@ -117,11 +117,11 @@ namespace App.Tests
 		{
 			// A trapezoid needs its C length: OK is refused with a message until it is typed in.
 			DiagramForm form = Fill(WithPanel(new SolarQuote()), 2, 0, "9000", "5000", "");
-			Field<Button>(form, "cancelButton2").PerformClick();
+			Field<Button>(form, "okButton").PerformClick();
 			Assert.True(form.Cancel);
 			Assert.True(form.Visible);
 			Field<TextBox>(form, "cLengthBox").Text = "3000";
-			Field<Button>(form, "cancelButton2").PerformClick();
+			Field<Button>(form, "okButton").PerformClick();
 			Assert.False(form.Cancel);
 		}
 
@@ -132,7 +132,7 @@ namespace App.Tests
 		public void DesignSpansGiveTheRoofLengths(int type, int shape, float a, float c)
 		{
 			DiagramForm form = Fill(WithPanel(new SolarQuote()), type, shape, "", "", "");
-			Field<CheckBox>(form, "enableCheck").Checked = true;
+			Field<CheckBox>(form, "useDesignValueCheck").Checked = true;
 			Field<TextBox>(form, "baseBox").Text = "6000";
 			Field<TextBox>(form, "extLeftBox").Text = "300";
 			Field<TextBox>(form, "extRightBox").Text = "300";
@@ -140,7 +140,7 @@ namespace App.Tests
 			Field<TextBox>(form, "dimensionTextD").Text = "500";
 			// Leaving a span box works the lengths out: A = span (+ both overhangs), B = (half the short span + eave) along a pitch of 2/10, C = its run.
 			Call(Field<TextBox>(form, "dimensionTextD"), "OnLostFocus", EventArgs.Empty);
-			Field<Button>(form, "cancelButton2").PerformClick();
+			Field<Button>(form, "okButton").PerformClick();
 
 			Assert.False(form.Cancel);
 			Assert.Equal(a, form.ALength);
