@@ -167,33 +167,33 @@ namespace App.Dialogs
 		private bool nearestLineMode = false;
 		private System.ComponentModel.IContainer components = null;
 
-		public MainForm(SolarQuote @as)
+		public MainForm(SolarQuote quote)
 		{
 			InitializeComponent();
-			CurrentOrder = @as;
+			CurrentOrder = quote;
 		}
 		#region 이벤트
 		/// <summary>응용 프로그램을 시작할 준비가 되었습니다.</summary>
-		private void RunStartup(object @as, System.EventArgs by)
+		private void RunStartup(object sender, System.EventArgs e)
 		{
-			SplashForm @do = null;
+			SplashForm splash = null;
 			try
 			{
 				Cursor = Cursors.WaitCursor;
 				Text = Application.ProductName + StringDecoder.Decode(".撲讎");
 				Refresh();
 
-				@do = new SplashForm();
-				@do.Edition = SolarQuote.Edition + StringDecoder.Decode("");
-				@do.SerialCode = SolarQuote.SerialCode;
-				@do.LicenseKey = SolarQuote.LicenseKey;
-				@do.Expiration = SolarQuote.ExpirationDate.ToString(StringDecoder.Decode(""));
-				@do.Opacity = 0.0;
-				@do.Show();
-				for (int @if = 0; @if <= 300; @if++)
+				splash = new SplashForm();
+				splash.Edition = SolarQuote.Edition + StringDecoder.Decode("");
+				splash.SerialCode = SolarQuote.SerialCode;
+				splash.LicenseKey = SolarQuote.LicenseKey;
+				splash.Expiration = SolarQuote.ExpirationDate.ToString(StringDecoder.Decode(""));
+				splash.Opacity = 0.0;
+				splash.Show();
+				for (int step = 0; step <= 300; step++)
 				{
-					@do.Opacity = @if / 300.0;
-					@do.Refresh();
+					splash.Opacity = step / 300.0;
+					splash.Refresh();
 					Application.DoEvents();
 				}
 
@@ -245,58 +245,58 @@ namespace App.Dialogs
 					}
 				}
 
-				for (int @if = 300; @if >= 0; @if--)
+				for (int step = 300; step >= 0; step--)
 				{
-					@do.Opacity = @if / 300.0;
-					@do.Refresh();
+					splash.Opacity = step / 300.0;
+					splash.Refresh();
 					Application.DoEvents();
 				}
-				@do.Close();
+				splash.Close();
 			}
-			catch (System.Exception on)
+			catch (System.Exception ex)
 			{
-				MessageBox.Show(on.Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+				MessageBox.Show(ex.Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 			}
 			finally
 			{
 				AttachEventHandlers();
-				if (@do != null)
-					@do.Dispose();
+				if (splash != null)
+					splash.Dispose();
 				Cursor = Cursors.Default;
 			}
 		}
 		/// <summary>응용 프로그램을 종료할 준비가 되었습니다.</summary>
-		private void ConfirmClose(object @as, System.Windows.Forms.FormClosingEventArgs by)
+		private void ConfirmClose(object sender, System.Windows.Forms.FormClosingEventArgs e)
 		{
 			try
 			{
-				DialogResult @in;
+				DialogResult answer;
 
 				// 변경 참조
 				if (canvas.Changed)
 				{
-					@in = MessageBox.Show(StringDecoder.Decode(""),
+					answer = MessageBox.Show(StringDecoder.Decode(""),
 						Application.ProductName, MessageBoxButtons.OKCancel, MessageBoxIcon.Question);
-					if (@in == DialogResult.Cancel)
+					if (answer == DialogResult.Cancel)
 					{
-						by.Cancel = true;
+						e.Cancel = true;
 						return;
 					}
 				}
 				else
 				{
-					@in = MessageBox.Show(StringDecoder.Decode(""),
+					answer = MessageBox.Show(StringDecoder.Decode(""),
 						Application.ProductName, MessageBoxButtons.OKCancel, MessageBoxIcon.Question);
-					if (@in == DialogResult.Cancel)
+					if (answer == DialogResult.Cancel)
 					{
-						by.Cancel = true;
+						e.Cancel = true;
 						return;
 					}
 				}
 			}
-			catch (System.Exception @if)
+			catch (System.Exception ex)
 			{
-				MessageBox.Show(@if.Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+				MessageBox.Show(ex.Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 			}
 			finally
 			{
@@ -304,68 +304,68 @@ namespace App.Dialogs
 			}
 		}
 		/// <summary>마우스 휠이 굴려졌습니다.</summary>
-		private void HandleMouseWheel(object @as, System.Windows.Forms.MouseEventArgs by)
+		private void HandleMouseWheel(object sender, System.Windows.Forms.MouseEventArgs e)
 		{
-			canvas.Pan(0.0F, 5.0F * by.Delta);
+			canvas.Pan(0.0F, 5.0F * e.Delta);
 		}
 		#endregion
 		#region 함수
 		/// <summary>메시지 개체를 처리합니다.</summary>
-		protected override bool ProcessCmdKey(ref Message @as, Keys by)
+		protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
 		{
-			bool @in;
-			Point @do = canvas.PointToClient(new Point(Control.MousePosition.X, Control.MousePosition.Y));
-			switch (by & Keys.KeyCode)
+			bool handled;
+			Point mousePoint = canvas.PointToClient(new Point(Control.MousePosition.X, Control.MousePosition.Y));
+			switch (keyData & Keys.KeyCode)
 			{
 				case Keys.Home:
-					canvas.ZoomAt(@do, 1.0F);
+					canvas.ZoomAt(mousePoint, 1.0F);
 					Cursor.Position = new Point(canvas.Width / 2, canvas.Top + canvas.Height / 2);
 					ApplyLayerChecks();
-					@in = true;
+					handled = true;
 					break;
 				case Keys.Prior:
-					canvas.ZoomAt(@do, 2.0F);
+					canvas.ZoomAt(mousePoint, 2.0F);
 					Cursor.Position = new Point(canvas.Width / 2, canvas.Top + canvas.Height / 2);
 					ApplyLayerChecks();
-					@in = true;
+					handled = true;
 					break;
 				case Keys.Next:
-					canvas.ZoomAt(@do, 0.5F);
+					canvas.ZoomAt(mousePoint, 0.5F);
 					Cursor.Position = new Point(canvas.Width / 2, canvas.Top + canvas.Height / 2);
 					ApplyLayerChecks();
-					@in = true;
+					handled = true;
 					break;
 				case Keys.Left:
 					canvas.Pan(-1000.0F, 0.0F);
 					ApplyLayerChecks();
-					@in = true;
+					handled = true;
 					break;
 				case Keys.Right:
 					canvas.Pan(1000.0F, 0.0F);
 					ApplyLayerChecks();
-					@in = true;
+					handled = true;
 					break;
 				case Keys.Up:
 					canvas.Pan(0.0F, 1000.0F);
 					ApplyLayerChecks();
-					@in = true;
+					handled = true;
 					break;
 				case Keys.Down:
 					canvas.Pan(0.0F, -1000.0F);
 					ApplyLayerChecks();
-					@in = true;
+					handled = true;
 					break;
 				case Keys.Escape:
 					nearestPointMode = false;
 					nearestLineMode = false;
 					infoToolTip.RemoveAll();
-					@in = true;
+					handled = true;
 					break;
 				default:
-					@in = base.ProcessCmdKey(ref @as, by);
+					handled = base.ProcessCmdKey(ref msg, keyData);
 					break;
 			}
-			return @in;
+			return handled;
 		}
 		#endregion
 	}
