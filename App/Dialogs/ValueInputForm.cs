@@ -178,7 +178,7 @@ namespace App.Dialogs
 		/// <param name="e"></param>
 		private void btnOK_Click(object sender, System.EventArgs e)
 		{
-			if(!ValidateChildren())
+			if(!ValidateInput())
 			{
 				System.Windows.Forms.MessageBox.Show("入力内容に問題があるため、全ての入力項目を確認してください。",System.Windows.Forms.Application.ProductName,System.Windows.Forms.MessageBoxButtons.OK,System.Windows.Forms.MessageBoxIcon.Warning);
 
@@ -222,14 +222,14 @@ namespace App.Dialogs
 		/// 入力値が 0 以上の数値かをチェックします。
 		/// </summary>
 		/// <returns></returns>
-		private bool ValidateChildren()
+		private bool ValidateInput()
 		{
 			// 全ての値に正当性がある
-			bool blnb_errflag = true;
+			bool isValid = true;
 			decimal decUnitPower;
 			if(!Microsoft.VisualBasic.Information.IsNumeric(txtUnitPower.Text))
 			{
-				blnb_errflag = false;
+				isValid = false;
 				errorProvider1.SetError(txtUnitPower, StringDecoder.Decode(""));
 			}
 			else
@@ -237,11 +237,11 @@ namespace App.Dialogs
 				decUnitPower = Convert.ToDecimal(txtUnitPower.Text);
 				if(decUnitPower < 0)
 				{
-					blnb_errflag = false;
+					isValid = false;
 					errorProvider1.SetError(txtUnitPower, StringDecoder.Decode(""));
 				}
 			}
-			return blnb_errflag;
+			return isValid;
 		}
 	}
 }

@@ -8,7 +8,7 @@ namespace App.Drawing
 {
 	public class PointComparer : IComparer<PointF>
 	{
-		private bool IsXYSeq = true;
+		private bool compareYFirst = true;
 		private SortOrder Order = SortOrder.Ascending;
 
 		/// <summary>
@@ -31,29 +31,29 @@ namespace App.Drawing
 		/// <param name="Sort"></param>
     public PointComparer(Boolean Sequential, SortOrder Sort)
     {
-      IsXYSeq = Sequential;
+      compareYFirst = Sequential;
       Order = Sort;
     }
-    public int Compare(PointF X, PointF Y)
+    public int Compare(PointF first, PointF second)
     {
       int retVal = 0;
 
       // XY座標を比較
       float dif;
-      if(IsXYSeq)
+      if(compareYFirst)
       {
-        dif = X.Y - Y.Y;
+        dif = first.Y - second.Y;
         if(dif == 0)
         {
-          dif = X.X - Y.X;
+          dif = first.X - second.X;
         }
       }
       else
       {
-        dif = X.X - Y.X;
+        dif = first.X - second.X;
         if(dif == 0)
         {
-          dif = X.Y - Y.Y;
+          dif = first.Y - second.Y;
         }
       }
 
