@@ -16,8 +16,8 @@ namespace App.Dialogs
 		private System.Windows.Forms.Button btnOK;
 		private System.Windows.Forms.Label lblMessage;
 		private System.Windows.Forms.ErrorProvider errorProvider;
-		private System.Windows.Forms.ComboBox cboTableName;
-		private System.Windows.Forms.ComboBox cboCode;
+		private System.Windows.Forms.ComboBox modelCombo;
+		private System.Windows.Forms.ComboBox makerCombo;
 		private System.Windows.Forms.Label lblCode;
 		private System.Windows.Forms.Label lblTableName;
 		private System.Windows.Forms.TextBox txtSize;
@@ -39,7 +39,7 @@ namespace App.Dialogs
 			
 			this.quote=quote;
 			
-			cboCode.Items.AddRange(this.quote.GetDistinctProductNames(StringDecoder.Decode("夭靻卌ﲎﮜ慠輦")));
+			makerCombo.Items.AddRange(this.quote.GetDistinctProductNames(StringDecoder.Decode("夭靻卌ﲎﮜ慠輦")));
 		}
 		
 		public bool Cancel
@@ -62,8 +62,8 @@ namespace App.Dialogs
 		{
 			get
 			{
-				annotation.Name=cboTableName.Text;
-				annotation.Info.Put(Resources.Spec.ItemMaker,cboCode.Text);
+				annotation.Name=modelCombo.Text;
+				annotation.Info.Put(Resources.Spec.ItemMaker,makerCombo.Text);
 				annotation.Info.Put("Title",txtSize.Text);
 				annotation.Info.Put("X",txtPitchX.Text);
 				annotation.Info.Put("Y",txtPitchY.Text);
@@ -81,12 +81,12 @@ namespace App.Dialogs
 				
 				if(annotation.Info.ContainsKey(Resources.Spec.ItemMaker))
 				{
-					cboCode.Text=annotation.Info[Resources.Spec.ItemMaker].ToString();
+					makerCombo.Text=annotation.Info[Resources.Spec.ItemMaker].ToString();
 				}
 				
-				this.cboCode_SelectedIndexChanged(this,EventArgs.Empty);
+				this.makerCombo_SelectedIndexChanged(this,EventArgs.Empty);
 				
-				cboTableName.Text=annotation.Name;
+				modelCombo.Text=annotation.Name;
 				
 				if(annotation.Info.ContainsKey("Title"))
 				{
@@ -131,12 +131,12 @@ namespace App.Dialogs
 			}
 		}
 		
-		private void cboCode_SelectedIndexChanged(object sender, System.EventArgs e)
+		private void makerCombo_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
 			try
 			{
-				cboTableName.Items.Clear();
-				cboTableName.Items.AddRange(quote.GetFilteredProductNames(StringDecoder.Decode("夭靻卌ﲎﮜ慠輦"),cboCode.Text));
+				modelCombo.Items.Clear();
+				modelCombo.Items.AddRange(quote.GetFilteredProductNames(StringDecoder.Decode("夭靻卌ﲎﮜ慠輦"),makerCombo.Text));
 			}
 			catch (Exception ex)
 			{
@@ -144,18 +144,18 @@ namespace App.Dialogs
 			}
 		}
 		
-		private void cboTableName_SelectedIndexChanged(object sender, System.EventArgs e)
+		private void modelCombo_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
 			try
 			{
-				if(cboTableName.SelectedIndex==-1)
+				if(modelCombo.SelectedIndex==-1)
 				{
 					return;
 				}
 				
-				txtSize.Text=quote.GetMatchedRangeText(cboCode.Text,cboTableName.Text);
+				txtSize.Text=quote.GetMatchedRangeText(makerCombo.Text,modelCombo.Text);
 				
-				string[] Size=quote.GetMatchedQuantityRange(cboCode.Text,cboTableName.Text);
+				string[] Size=quote.GetMatchedQuantityRange(makerCombo.Text,modelCombo.Text);
 				
 				if(Size.Length==2)
 				{
@@ -189,8 +189,8 @@ namespace App.Dialogs
 		
 		private void AttachEvents()
 		{
-			this.cboCode.SelectedIndexChanged+=new EventHandler(this.cboCode_SelectedIndexChanged);
-			this.cboTableName.SelectedIndexChanged+=new EventHandler(this.cboTableName_SelectedIndexChanged);
+			this.makerCombo.SelectedIndexChanged+=new EventHandler(this.makerCombo_SelectedIndexChanged);
+			this.modelCombo.SelectedIndexChanged+=new EventHandler(this.modelCombo_SelectedIndexChanged);
 			this.btnOK.Click+=new EventHandler(this.btnOK_Click);
 			this.btnCancel.Click+=new EventHandler(this.btnCancel_Click);
 		}
@@ -201,16 +201,16 @@ namespace App.Dialogs
 			
 			SolarQuote.ClearErrorsRecursive(errorProvider,this);
 				
-			if(cboCode.Text==string.Empty)
+			if(makerCombo.Text==string.Empty)
 			{
 				valid=false;
-				errorProvider.SetError(cboCode,"ｺｰﾄﾞを入力してください。");
+				errorProvider.SetError(makerCombo,"ｺｰﾄﾞを入力してください。");
 			}
 			
-			if(cboTableName.Text==string.Empty)
+			if(modelCombo.Text==string.Empty)
 			{
 				valid=false;
-				errorProvider.SetError(cboTableName,"ｺｰﾄﾞを入力してください。");
+				errorProvider.SetError(modelCombo,"ｺｰﾄﾞを入力してください。");
 			}
 
 			if(txtSize.Text!=string.Empty)
@@ -286,8 +286,8 @@ namespace App.Dialogs
 			this.btnOK = new System.Windows.Forms.Button();
 			this.lblMessage = new System.Windows.Forms.Label();
 			this.errorProvider = new System.Windows.Forms.ErrorProvider(this.components);
-			this.cboTableName = new System.Windows.Forms.ComboBox();
-			this.cboCode = new System.Windows.Forms.ComboBox();
+			this.modelCombo = new System.Windows.Forms.ComboBox();
+			this.makerCombo = new System.Windows.Forms.ComboBox();
 			this.lblCode = new System.Windows.Forms.Label();
 			this.lblTableName = new System.Windows.Forms.Label();
 			this.lblSize = new System.Windows.Forms.Label();
@@ -338,23 +338,23 @@ namespace App.Dialogs
 			// 
 			// cbx
 			// 
-			this.cboTableName.FormattingEnabled = true;
-			this.cboTableName.ImeMode = System.Windows.Forms.ImeMode.Off;
-			this.cboTableName.Location = new System.Drawing.Point(80, 60);
-			this.cboTableName.Name = "cbx";
-			this.cboTableName.Size = new System.Drawing.Size(180, 20);
-			this.cboTableName.TabIndex = 1;
-			this.toolTip.SetToolTip(this.cboTableName, "将来、機能する予定");
+			this.modelCombo.FormattingEnabled = true;
+			this.modelCombo.ImeMode = System.Windows.Forms.ImeMode.Off;
+			this.modelCombo.Location = new System.Drawing.Point(80, 60);
+			this.modelCombo.Name = "cbx";
+			this.modelCombo.Size = new System.Drawing.Size(180, 20);
+			this.modelCombo.TabIndex = 1;
+			this.toolTip.SetToolTip(this.modelCombo, "将来、機能する予定");
 			// 
 			// cby
 			// 
-			this.cboCode.FormattingEnabled = true;
-			this.cboCode.ImeMode = System.Windows.Forms.ImeMode.Hiragana;
-			this.cboCode.Location = new System.Drawing.Point(80, 35);
-			this.cboCode.Name = "cby";
-			this.cboCode.Size = new System.Drawing.Size(180, 20);
-			this.cboCode.TabIndex = 0;
-			this.toolTip.SetToolTip(this.cboCode, "夫々のﾃｰﾌﾞﾙ名で分類");
+			this.makerCombo.FormattingEnabled = true;
+			this.makerCombo.ImeMode = System.Windows.Forms.ImeMode.Hiragana;
+			this.makerCombo.Location = new System.Drawing.Point(80, 35);
+			this.makerCombo.Name = "cby";
+			this.makerCombo.Size = new System.Drawing.Size(180, 20);
+			this.makerCombo.TabIndex = 0;
+			this.toolTip.SetToolTip(this.makerCombo, "夫々のﾃｰﾌﾞﾙ名で分類");
 			// 
 			// Label1
 			// 
@@ -441,8 +441,8 @@ namespace App.Dialogs
 			this.Controls.Add(this.txtPitchY);
 			this.Controls.Add(this.lblPitchY);
 			this.Controls.Add(this.lblPitchX);
-			this.Controls.Add(this.cboTableName);
-			this.Controls.Add(this.cboCode);
+			this.Controls.Add(this.modelCombo);
+			this.Controls.Add(this.makerCombo);
 			this.Controls.Add(this.lblCode);
 			this.Controls.Add(this.lblTableName);
 			this.Controls.Add(this.btnCancel);

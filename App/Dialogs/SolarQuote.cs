@@ -1002,7 +1002,7 @@ namespace App.Dialogs
         }
 
         // ボードファイルを作成する
-        public void DrawRoofLayout( DrawingCanvas canvas, string sProcessName, string sProcessDate, bool bLayoutOption, bool bNorthArrow )
+        public void DrawRoofLayout( DrawingCanvas canvas, string panelMaker, string panelName, bool printSubject, bool bNorthArrow )
         {
             try
             {
@@ -1071,7 +1071,7 @@ namespace App.Dialogs
                 canvas.Polygons.Add( pstDesignWork );
 
                 // 配置図を作成する
-                PanelLayout d_Ep = new PanelLayout( this, sProcessName, sProcessDate );
+                PanelLayout d_Ep = new PanelLayout( this, panelMaker, panelName );
                 d_Ep.RoofShape = m_RoofShape;
                 d_Ep.ALength = m_ALength;
                 d_Ep.BLength = m_BLength;
@@ -1085,7 +1085,7 @@ namespace App.Dialogs
                 d_Ep.LayoutStart = m_LayoutStart;
                 d_Ep.HClearance = m_HClearance;
                 d_Ep.VClearance = m_VClearance;
-                d_Ep.DrawLayout( canvas, bLayoutOption );
+                d_Ep.DrawLayout( canvas, printSubject );
             }
             catch ( Exception ex )
             {

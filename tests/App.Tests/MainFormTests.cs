@@ -165,7 +165,7 @@ namespace App.Tests
 			{
 				if (!(f is RecordEditDialog))
 					return;
-				ComboBox maker = Field<ComboBox>(f, "cboCode"), model = Field<ComboBox>(f, "cboTableName");
+				ComboBox maker = Field<ComboBox>(f, "makerCombo"), model = Field<ComboBox>(f, "modelCombo");
 				makers = maker.Items.Cast<object>().ToArray();
 				maker.SelectedItem = "MakerA";
 				models = model.Items.Cast<object>().ToArray();
