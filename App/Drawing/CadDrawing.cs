@@ -218,18 +218,18 @@ namespace App.Drawing
             arcTable.Rows.Add( row );
         }
 
-        public void AddText( string layer, string style, float color, PointF position, string text, float height )
+        public void AddText( string layer, string text, float textHeight, PointF position, string textStyle, float angle )
         {
-            if( style == "" ) return;
+            if( text == "" ) return;
             DataRow row = textTable.NewRow();
             row[StringDecoder.Decode( "BŜɋͅ" )] = textId++;
             row["Layer"] = layer;
-            row["Style"] = style;
-            row["Color"] = color;
+            row["Style"] = text;
+            row["Color"] = textHeight;
             row[StringDecoder.Decode( "Eŝə" )] = position.X;
             row[StringDecoder.Decode( "Eŝɘ" )] = position.Y;
-            row["Text"] = text;
-            row["Height"] = height;
+            row["Text"] = textStyle;
+            row["Height"] = angle;
             textTable.Rows.Add( row );
         }
 
@@ -271,12 +271,12 @@ namespace App.Drawing
 
         public void RotateLines( PointF origin, float angle )
         {
-            double rad = 3.1415926535897932 * angle / 180;
+            double rad = Math.PI * angle / 180;
             int n;
             n = 0;
             while( n < lineTable.Rows.Count )
             {
-                DataRow row = (DataRow)lineTable.Rows[ n ];
+                DataRow row = lineTable.Rows[ n ];
                 float c1 = Convert.ToSingle( row[StringDecoder.Decode( "BŜɚ̰" )] );
                 float r1 = Convert.ToSingle( row[StringDecoder.Decode( "BŜɛ̰" )] );
                 float c2 = Convert.ToSingle( row[StringDecoder.Decode( "BŜɚ̳" )] );
@@ -305,12 +305,12 @@ namespace App.Drawing
 
         public void RotateCircles( PointF origin, float angle )
         {
-            double rad = 3.1415926535897932 * angle / 180;
+            double rad = Math.PI * angle / 180;
             int n;
             n = 0;
             while( n < circleTable.Rows.Count )
             {
-                DataRow row = (DataRow)circleTable.Rows[ n ];
+                DataRow row = circleTable.Rows[ n ];
                 float c1 = Convert.ToSingle( row[StringDecoder.Decode( "Eŝə" )] );
                 float r1 = Convert.ToSingle( row[StringDecoder.Decode( "Eŝɘ" )] );
                 c1 -= origin.X;
@@ -329,12 +329,12 @@ namespace App.Drawing
 
         public void RotateArcs( PointF origin, float angle )
         {
-            double rad = 3.1415926535897932 * angle / 180;
+            double rad = Math.PI * angle / 180;
             int n;
             n = 0;
             while( n < arcTable.Rows.Count )
             {
-                DataRow row = (DataRow)arcTable.Rows[ n ];
+                DataRow row = arcTable.Rows[ n ];
                 float c1 = Convert.ToSingle( row[StringDecoder.Decode( "Eŝə" )] );
                 float r1 = Convert.ToSingle( row[StringDecoder.Decode( "Eŝɘ" )] );
                 c1 -= origin.X;
@@ -367,12 +367,12 @@ namespace App.Drawing
 
         public void RotateTexts( PointF origin, float angle )
         {
-            double rad = 3.1415926535897932 * angle / 180;
+            double rad = Math.PI * angle / 180;
             int n;
             n = 0;
             while( n < textTable.Rows.Count )
             {
-                DataRow row = (DataRow)textTable.Rows[ n ];
+                DataRow row = textTable.Rows[ n ];
                 float c1 = Convert.ToSingle( row[StringDecoder.Decode( "Eŝə" )] );
                 float r1 = Convert.ToSingle( row[StringDecoder.Decode( "Eŝɘ" )] );
                 c1 -= origin.X;
@@ -396,7 +396,7 @@ namespace App.Drawing
             n = 0;
             while( n < lineTable.Rows.Count )
             {
-                DataRow row = (DataRow)lineTable.Rows[ n ];
+                DataRow row = lineTable.Rows[ n ];
                 float c1 = Convert.ToSingle( row[StringDecoder.Decode( "BŜɚ̰" )] );
                 float r1 = Convert.ToSingle( row[StringDecoder.Decode( "BŜɛ̰" )] );
                 float c2 = Convert.ToSingle( row[StringDecoder.Decode( "BŜɚ̳" )] );
@@ -425,7 +425,7 @@ namespace App.Drawing
             n = 0;
             while( n < circleTable.Rows.Count )
             {
-                DataRow row = (DataRow)circleTable.Rows[ n ];
+                DataRow row = circleTable.Rows[ n ];
                 float c1 = Convert.ToSingle( row[StringDecoder.Decode( "Eŝə" )] );
                 float r1 = Convert.ToSingle( row[StringDecoder.Decode( "Eŝɘ" )] );
                 if( axis.IsHorizontal )
@@ -448,7 +448,7 @@ namespace App.Drawing
             n = 0;
             while( n < arcTable.Rows.Count )
             {
-                DataRow row = (DataRow)arcTable.Rows[ n ];
+                DataRow row = arcTable.Rows[ n ];
                 float c1 = Convert.ToSingle( row[StringDecoder.Decode( "Eŝə" )] );
                 float r1 = Convert.ToSingle( row[StringDecoder.Decode( "Eŝɘ" )] );
                 if( axis.IsHorizontal )
@@ -491,7 +491,7 @@ namespace App.Drawing
             n = 0;
             while( n < dimensionTable.Rows.Count )
             {
-                DataRow row = (DataRow)dimensionTable.Rows[ n ];
+                DataRow row = dimensionTable.Rows[ n ];
                 string style = row["Style"].ToString();
                 string pos = row["TextPosition"].ToString();
                 float c1 = Convert.ToSingle( row[StringDecoder.Decode( "BŜɚ̰" )] );
@@ -625,7 +625,7 @@ namespace App.Drawing
                 n = 0;
                 while( n < lineTable.Rows.Count )
                 {
-                    DataRow row = (DataRow)lineTable.Rows[ n ];
+                    DataRow row = lineTable.Rows[ n ];
                     string layer = row["Layer"].ToString();
                     string style = row["Style"].ToString();
                     int color = int.MinValue;
@@ -646,7 +646,7 @@ namespace App.Drawing
                 n = 0;
                 while( n < circleTable.Rows.Count )
                 {
-                    DataRow row = (DataRow)circleTable.Rows[ n ];
+                    DataRow row = circleTable.Rows[ n ];
                     string layer = row["Layer"].ToString();
                     string style = row["Style"].ToString();
                     int color = int.MinValue;
@@ -665,7 +665,7 @@ namespace App.Drawing
                 n = 0;
                 while( n < arcTable.Rows.Count )
                 {
-                    DataRow row = (DataRow)arcTable.Rows[ n ];
+                    DataRow row = arcTable.Rows[ n ];
                     string layer = row["Layer"].ToString();
                     string style = row["Style"].ToString();
                     int color = int.MinValue;
@@ -686,25 +686,25 @@ namespace App.Drawing
                 n = 0;
                 while( n < textTable.Rows.Count )
                 {
-                    DataRow row = (DataRow)textTable.Rows[ n ];
+                    DataRow row = textTable.Rows[ n ];
                     string layer = row["Layer"].ToString();
-                    string style = row["Style"].ToString();
-                    float color = Convert.ToSingle( row["Color"] );
-                    if( cadSystem == CadFormat.AutoCad ) color = color / 1.2f;
-                    float f_gosa = 1.0f;
-                    if( cadSystem == CadFormat.DynaCad ) f_gosa = 0.8333333f;
+                    string text = row["Style"].ToString();
+                    float textHeight = Convert.ToSingle( row["Color"] );
+                    if( cadSystem == CadFormat.AutoCad ) textHeight = textHeight / 1.2f;
+                    float widthFactor = 1.0f;
+                    if( cadSystem == CadFormat.DynaCad ) widthFactor = 0.8333333f;
                     float c1 = Convert.ToSingle( row[StringDecoder.Decode( "Eŝə" )] );
                     float r1 = Convert.ToSingle( row[StringDecoder.Decode( "Eŝɘ" )] );
                     PointF p1 = new PointF( c1, r1 );
-                    string text = row["Text"].ToString();
-                    float height = Convert.ToSingle( row["Height"] );
-                    temp.Entities.Texts.Add( layer, style, color, f_gosa, p1, text, height );
+                    string textStyle = row["Text"].ToString();
+                    float angle = Convert.ToSingle( row["Height"] );
+                    temp.Entities.Texts.Add( layer, text, textHeight, widthFactor, p1, textStyle, angle );
                     n++;
                 }
                 n = 0;
                 while( n < dimensionTable.Rows.Count )
                 {
-                    DataRow row = (DataRow)dimensionTable.Rows[ n ];
+                    DataRow row = dimensionTable.Rows[ n ];
                     string layer = row["Layer"].ToString();
                     LabelSide placement = (LabelSide)Enum.Parse( typeof( LabelSide ), row["Style"].ToString() );
                     float offset = temp.DimensionOffset;
@@ -744,7 +744,7 @@ namespace App.Drawing
                 n = 0;
                 while( n < lineTable.Rows.Count )
                 {
-                    DataRow row = (DataRow)lineTable.Rows[ n ];
+                    DataRow row = lineTable.Rows[ n ];
                     int id = -1;
                     if( row[StringDecoder.Decode( "BŜɋͅ" )] != System.DBNull.Value )
                         id = Convert.ToInt32( row[StringDecoder.Decode( "BŜɋͅ" )] );
@@ -775,7 +775,7 @@ namespace App.Drawing
                 n = 0;
                 while( n < circleTable.Rows.Count )
                 {
-                    DataRow row = (DataRow)circleTable.Rows[ n ];
+                    DataRow row = circleTable.Rows[ n ];
                     int id = -1;
                     if( row[StringDecoder.Decode( "BŜɋͅ" )] != System.DBNull.Value )
                         id = Convert.ToInt32( row[StringDecoder.Decode( "BŜɋͅ" )] );
@@ -801,7 +801,7 @@ namespace App.Drawing
                 n = 0;
                 while( n < arcTable.Rows.Count )
                 {
-                    DataRow row = (DataRow)arcTable.Rows[ n ];
+                    DataRow row = arcTable.Rows[ n ];
                     int id = -1;
                     if( row[StringDecoder.Decode( "BŜɋͅ" )] != System.DBNull.Value )
                         id = Convert.ToInt32( row[StringDecoder.Decode( "BŜɋͅ" )] );

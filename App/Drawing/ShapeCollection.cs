@@ -721,31 +721,31 @@ namespace App.Drawing
 
 					for(int i=0; i<Count; i=i+1)
 					{
-						if(((ArcShape)this[i]).HighLight)
-							((ArcShape)this[i]).HighLight = false;
+						if(this[i].HighLight)
+							this[i].HighLight = false;
 
 						DataRow row = arcTable.NewRow();
 						row[StringDecoder.Decode("LŪɧͧѹ")] = i;
-						row[StringDecoder.Decode("Y")] = ((ArcShape)this[i]).Center.X;
-						row[StringDecoder.Decode("X")] = ((ArcShape)this[i]).Center.Y;
-						row[StringDecoder.Decode("թ")] = ((ArcShape)this[i]).Radius;
-						row[StringDecoder.Decode("ժҚ")] = ((ArcShape)this[i]).StartAngle;
-						row[StringDecoder.Decode("ժҐ")] = ((ArcShape)this[i]).EndAngle;
-						row[StringDecoder.Decode("JŢɯͤ")] = ((ArcShape)this[i]).Name;
-						row[StringDecoder.Decode("Fūɯͭѳ")] = ((ArcShape)this[i]).Color.ToArgb();
-						row[StringDecoder.Decode("͍ϽӰӸӋԌ׾")] = ((ArcShape)this[i]).Width;
-						row[StringDecoder.Decode("͌ϪӰӖԣ")] = ((ArcShape)this[i]).Style;
-						row[StringDecoder.Decode("Iťɺͧѳ")] = ((ArcShape)this[i]).Layer;
-						if(!(((ArcShape)this[i]).Start.Equals(PointF.Empty)
-							&& ((ArcShape)this[i]).End.Equals(PointF.Empty)))
+						row[StringDecoder.Decode("Y")] = this[i].Center.X;
+						row[StringDecoder.Decode("X")] = this[i].Center.Y;
+						row[StringDecoder.Decode("թ")] = this[i].Radius;
+						row[StringDecoder.Decode("ժҚ")] = this[i].StartAngle;
+						row[StringDecoder.Decode("ժҐ")] = this[i].EndAngle;
+						row[StringDecoder.Decode("JŢɯͤ")] = this[i].Name;
+						row[StringDecoder.Decode("Fūɯͭѳ")] = this[i].Color.ToArgb();
+						row[StringDecoder.Decode("͍ϽӰӸӋԌ׾")] = this[i].Width;
+						row[StringDecoder.Decode("͌ϪӰӖԣ")] = this[i].Style;
+						row[StringDecoder.Decode("Iťɺͧѳ")] = this[i].Layer;
+						if(!(this[i].Start.Equals(PointF.Empty)
+							&& this[i].End.Equals(PointF.Empty)))
 						{
-							row[StringDecoder.Decode("Qř")] = ((ArcShape)this[i]).StartX;
-							row[StringDecoder.Decode("QŘ")] = ((ArcShape)this[i]).StartY;
-							row[StringDecoder.Decode("Gř")] = ((ArcShape)this[i]).EndX;
-							row[StringDecoder.Decode("GŘ")] = ((ArcShape)this[i]).EndY;
+							row[StringDecoder.Decode("Qř")] = this[i].StartX;
+							row[StringDecoder.Decode("QŘ")] = this[i].StartY;
+							row[StringDecoder.Decode("Gř")] = this[i].EndX;
+							row[StringDecoder.Decode("GŘ")] = this[i].EndY;
 						}
-						row[StringDecoder.Decode("Wţɦ")] = ((ArcShape)this[i]).Tag;
-						row[StringDecoder.Decode("͋ϺӸӄ")] = ((ArcShape)this[i]).Locked;
+						row[StringDecoder.Decode("Wţɦ")] = this[i].Tag;
+						row[StringDecoder.Decode("͋ϺӸӄ")] = this[i].Locked;
 
 						arcTable.Rows.Add(row);
 					}
@@ -782,7 +782,7 @@ namespace App.Drawing
 
 					for(int i=0; i<Count; i=i+1)
 					{
-						Hashtable info = ((ArcShape)this[i]).Info;
+						Hashtable info = this[i].Info;
 						foreach(DictionaryEntry entry in info)
 						{
 							DataRow row = infoTable.NewRow();
