@@ -97,7 +97,7 @@ namespace App.Dialogs
 		{
 			this.Close();
 		}
-		private void Validating(object sender, System.ComponentModel.CancelEventArgs e)
+		private void CoordinateBox_Validating(object sender, System.ComponentModel.CancelEventArgs e)
 		{
 			Control control;
 			control=(Control)sender;
@@ -156,8 +156,8 @@ namespace App.Dialogs
 		#region User defined function
 		private void InitEvent()
 		{
-			this.xTextBox.Validating+=new System.ComponentModel.CancelEventHandler(this.Validating);
-			this.yTextBox.Validating+=new System.ComponentModel.CancelEventHandler(this.Validating);
+			this.xTextBox.Validating+=new System.ComponentModel.CancelEventHandler(this.CoordinateBox_Validating);
+			this.yTextBox.Validating+=new System.ComponentModel.CancelEventHandler(this.CoordinateBox_Validating);
 			this.xTextBox.Validated+=new System.EventHandler(this.Control_Validated);
 			this.yTextBox.Validated+=new System.EventHandler(this.Control_Validated);
 			this.xTextBox.KeyPress+=new System.Windows.Forms.KeyPressEventHandler(this.Control_KeyPress);

@@ -14,7 +14,7 @@ namespace App.Dialogs
                 {
                     Calculate();
                 }
-                UpdateFieldStates();
+                DrawRoofDiagram();
             }
 
             private void OnTypeChanged(object sender, EventArgs e)
@@ -58,7 +58,7 @@ namespace App.Dialogs
 
             private void OnSubtypeChanged(object sender, EventArgs e)
             {
-                UpdateFieldStates();
+                DrawRoofDiagram();
                 cLengthLabel.Enabled = roofShapeBox.Text != StringDecoder.Decode("镴撻嵣");
                 cLengthBox.Enabled = roofShapeBox.Text != StringDecoder.Decode("镴撻嵣");
                 Calculate();
@@ -336,7 +336,7 @@ namespace App.Dialogs
                 }
             }
 
-            private void UpdateFieldStates()
+            private void DrawRoofDiagram()
             {
                 if (roofTypeCombo.Text == StringDecoder.Decode("刅墺"))
                 {

@@ -441,7 +441,7 @@ namespace App.Dialogs
 				this.canvas.Polygons.Color = Color.Black;
 				this.canvas.Polygons.Width = 1f;
 
-				this.UpdateFieldStates();
+				this.DrawRoofDiagram();
 			}
 			catch (Exception exception)
 			{
@@ -604,7 +604,7 @@ namespace App.Dialogs
 
 		private void OnRecalculate(object sender, EventArgs e)
 		{
-			this.UpdateFieldStates();
+			this.DrawRoofDiagram();
 		}
 
 		private void InitializeComponent()

@@ -425,11 +425,11 @@ namespace App.Dialogs
 		private void DispListaoutGrid()
 		{
 			ProgressDialog proForm = null;
-			App.Drawing.DrawingCanvas odbc = null;
+			App.Drawing.DrawingCanvas scratchCanvas = null;
 
 			try
 			{
-				odbc = new App.Drawing.DrawingCanvas();
+				scratchCanvas = new App.Drawing.DrawingCanvas();
 				// データ件数分行う
 				string[] sKeys = this.strList.Split('|');
 				// プログレスバー
@@ -471,7 +471,7 @@ namespace App.Dialogs
 						keispan.VClearance = this.pData.VClearance;
 					}
 
-					int arrangeNum = keispan.DrawLayout(odbc, false);
+					int arrangeNum = keispan.DrawLayout(scratchCanvas, false);
 
 					// データ行作成
 					DataRow dr = dataTable.NewRow();
@@ -504,9 +504,9 @@ namespace App.Dialogs
 				{
 					proForm.Dispose();
 				}
-				if (odbc != null)
+				if (scratchCanvas != null)
 				{
-					odbc.Dispose();
+					scratchCanvas.Dispose();
 				}
 			}
 		} // End 見積一覧データを作成

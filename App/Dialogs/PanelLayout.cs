@@ -17,7 +17,7 @@ namespace App.Dialogs
 
     private string mstrMaker = string.Empty;
 		private string mstrName = string.Empty;
-		private SizeF mszClearance = SizeF.Empty;
+		private SizeF mszSize = SizeF.Empty;
 		private float mfltHClearance = 0;		// Horizontal clearance between solar panels
 		private float mfltVClearance = 0;		// Vertical clearance between solar panels 
 		private float mfltWeight = 0;			// Weight
@@ -85,11 +85,11 @@ namespace App.Dialogs
 		{
 			get
 			{
-				return mszClearance;
+				return mszSize;
 			}
 			set
 			{
-				mszClearance = value;
+				mszSize = value;
 			}
 		}
 
@@ -100,7 +100,7 @@ namespace App.Dialogs
 		{
 			get
 			{
-				return new SizeF(mszClearance.Width + mfltHClearance, mszClearance.Height + mfltVClearance);
+				return new SizeF(mszSize.Width + mfltHClearance, mszSize.Height + mfltVClearance);
 			}
 		}
 		/// <summary>
@@ -110,7 +110,7 @@ namespace App.Dialogs
 		{
 			get
 			{
-				return (mszClearance.Width * mszClearance.Height) / 1000000 ;
+				return (mszSize.Width * mszSize.Height) / 1000000 ;
 			}
 		}
 
@@ -132,7 +132,7 @@ namespace App.Dialogs
 		{
 			get
 			{
-				return mszClearance.Width.ToString() + "X" + mszClearance.Height.ToString(); 
+				return mszSize.Width.ToString() + "X" + mszSize.Height.ToString(); 
 			}
 		}
 
@@ -143,7 +143,7 @@ namespace App.Dialogs
 		{
 			get
 			{
-				return (mszClearance.Width + mfltHClearance).ToString() + "X" + (mszClearance.Height + mfltVClearance).ToString(); 
+				return (mszSize.Width + mfltHClearance).ToString() + "X" + (mszSize.Height + mfltVClearance).ToString(); 
 			}
 		}
 
@@ -451,8 +451,8 @@ namespace App.Dialogs
 
       try
       {
-        float w0 = this.mszClearance.Width + mfltHClearance;
-        float h0 = this.mszClearance.Height + mfltVClearance;
+        float w0 = this.mszSize.Width + mfltHClearance;
+        float h0 = this.mszSize.Height + mfltVClearance;
 
         int cnt0 = (int)((mfltALength - mfltLeftClearance - mfltRightClearance) / w0);
         int cnt1 = (int)((mfltBLength - mfltLowerClearance - mfltUpperClearance) / h0);
@@ -610,8 +610,8 @@ namespace App.Dialogs
 
       try
       {
-        float w0 = this.mszClearance.Width + mfltHClearance;
-        float h0 = this.mszClearance.Height + mfltVClearance;
+        float w0 = this.mszSize.Width + mfltHClearance;
+        float h0 = this.mszSize.Height + mfltVClearance;
 
         LineAnnotation line = new LineAnnotation(this.mprfRoofPoints[0], this.mprfRoofPoints[3]);
 
@@ -828,8 +828,8 @@ namespace App.Dialogs
     {
       try
       {
-        float w0 = mszClearance.Width + mfltHClearance;
-        float h0 = mszClearance.Height + mfltVClearance;
+        float w0 = mszSize.Width + mfltHClearance;
+        float h0 = mszSize.Height + mfltVClearance;
 
         LineAnnotation line = new LineAnnotation(this.mprfRoofPoints[0], this.mprfRoofPoints[3]);
 
@@ -1053,8 +1053,8 @@ namespace App.Dialogs
       try
       {
 
-        float w0 = this.mszClearance.Width + mfltHClearance;
-        float h0 = this.mszClearance.Height + mfltVClearance;
+        float w0 = this.mszSize.Width + mfltHClearance;
+        float h0 = this.mszSize.Height + mfltVClearance;
 
         LineAnnotation line = new LineAnnotation(this.mprfRoofPoints[0], this.mprfRoofPoints[3]);
 
@@ -1279,8 +1279,8 @@ namespace App.Dialogs
 
       try
       {
-				float w0 = this.mszClearance.Width + mfltHClearance;
-				float h0 = this.mszClearance.Height + mfltVClearance;
+				float w0 = this.mszSize.Width + mfltHClearance;
+				float h0 = this.mszSize.Height + mfltVClearance;
 
 				LineAnnotation line = new LineAnnotation(this.mprfRoofPoints[0], this.mprfRoofPoints[3]);
 
@@ -1502,7 +1502,7 @@ namespace App.Dialogs
 				{
           if (Microsoft.VisualBasic.Information.IsNumeric(ds[0]["Remarks"]) && Microsoft.VisualBasic.Information.IsNumeric(ds[0]["Model"]))
 					{
-						this.mszClearance = new SizeF(System.Convert.ToSingle(ds[0]["Remarks"]), System.Convert.ToSingle(ds[0]["Model"]));
+						this.mszSize = new SizeF(System.Convert.ToSingle(ds[0]["Remarks"]), System.Convert.ToSingle(ds[0]["Model"]));
 					}
           if (Microsoft.VisualBasic.Information.IsNumeric(ds[0]["DefaultQuantity"]) && Microsoft.VisualBasic.Information.IsNumeric(ds[0]["State"]))
 					{

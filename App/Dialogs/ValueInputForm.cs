@@ -107,7 +107,7 @@ namespace App.Dialogs
 			this.MinimizeBox = false;
 			this.Name = "";
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
-			this.Load += new System.EventHandler(this.edInput_Load);
+			this.Load += new System.EventHandler(this.ValueInputForm_Load);
 			((System.ComponentModel.ISupportInitialize)(this.errorProvider1)).EndInit();
 			this.ResumeLayout(false);
 			this.PerformLayout();
@@ -140,7 +140,7 @@ namespace App.Dialogs
 		/// </summary>
 		/// <param name="sender"></param>
 		/// <param name="e"></param>
-		private void edInput_Load(object sender, System.EventArgs e)
+		private void ValueInputForm_Load(object sender, System.EventArgs e)
 		{
 			try{
 				Cursor = Cursors.WaitCursor;
@@ -162,7 +162,7 @@ namespace App.Dialogs
 		/// </summary>
 		/// <param name="sender"></param>
 		/// <param name="e"></param>
-		private void txtInput_KeyDown(object sender, System.Windows.Forms.KeyPressEventArgs e)
+		private void txtUnitPower_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
 		{
 			if(e.KeyChar != '\r')
 			{
@@ -216,7 +216,7 @@ namespace App.Dialogs
 			//----------------------------
 			// テキストボックスの「Enterキー」
 			//----------------------------
-			txtUnitPower.KeyPress += new KeyPressEventHandler(txtInput_KeyDown);
+			txtUnitPower.KeyPress += new KeyPressEventHandler(txtUnitPower_KeyPress);
 		}
 		/// <summary>
 		/// 入力値が 0 以上の数値かをチェックします。
