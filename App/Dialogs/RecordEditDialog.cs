@@ -69,8 +69,8 @@ namespace App.Dialogs
 				annotation.Info.Put("Y",txtPitchY.Text);
 				
 				string[] Size=txtSize.Text.Split('X');
-				float CellWidth=System.Convert.ToSingle(Size[0])+System.Convert.ToSingle(txtPitchX.Text);
-				float CellHeight=System.Convert.ToSingle(Size[1])+System.Convert.ToSingle(txtPitchY.Text);
+				float CellWidth=System.Convert.ToSingle(Size[0])+(txtPitchX.Text==string.Empty?0:System.Convert.ToSingle(txtPitchX.Text));
+				float CellHeight=System.Convert.ToSingle(Size[1])+(txtPitchY.Text==string.Empty?0:System.Convert.ToSingle(txtPitchY.Text));
 				annotation.Size=new SizeF(CellWidth,CellHeight);
 				
 				return annotation;

@@ -182,6 +182,24 @@ namespace App.Tests
 		}
 
 		[Fact]
+		public void APanelDialogAcceptedWithoutPitchesGivesThePanelItsTypedSize()
+		{
+			RecordEditDialog dialog = new RecordEditDialog(Quote);
+			dialog.Object = new AnnotationBox(new PointF(1000, 1000), new SizeF(1, 1));
+			using (AnswerEach(f =>
+			{
+				Field<ComboBox>(f, "makerCombo").Text = "MakerA";
+				Field<ComboBox>(f, "modelCombo").Text = "PV-250";
+				Field<TextBox>(f, "txtSize").Text = "990X1650";
+				Field<Button>(f, "btnOK").PerformClick();
+			}))
+				dialog.ShowDialog();
+
+			Assert.False(dialog.Cancel);
+			Assert.Equal(new SizeF(990, 1650), dialog.Object.Size);
+		}
+
+		[Fact]
 		public void AnOffsetMoveIsUndoneAndRedoneByTheButtonsThatTheStacksEnable()
 		{
 			ToolStripButton undo = Field<ToolStripButton>(form, "undoToolButton");
