@@ -277,6 +277,7 @@ public partial class AnnotationBox
 				BeforeDataChange(this,EventArgs.Empty);
 			}
 			color=value;
+			normalColor=value;
 			if(DataChanged==null)
 			{return;}
 			else
@@ -522,7 +523,9 @@ public partial class AnnotationBox
 		}
 		set
 		{
+			info.DataChanged-=new EventHandler(OnInfoDataChanged);
 			info=value;
+			info.DataChanged+=new EventHandler(OnInfoDataChanged);
 		}
 	}
 	public bool HighLight
@@ -822,8 +825,8 @@ public partial class AnnotationBox
 	}
 	public AnnotationBox Intersect(AnnotationBox box)
 	{
-		RectangleF result=RectangleF.Intersect(this.Rectangle,box.Rectangle);
-		return result.Width==0||result.Height==0?null:new AnnotationBox(result.Location,result.Size,String.Empty,this.color,this.width,this.style,this.layer);
+		RectangleF result=RectangleF.Intersect(new RectangleF(location.X,location.Y-size.Height,size.Width,size.Height),new RectangleF(box.location.X,box.location.Y-box.size.Height,box.size.Width,box.size.Height));
+		return result.Width==0||result.Height==0?null:new AnnotationBox(new PointF(result.Left,result.Bottom),result.Size,String.Empty,this.color,this.width,this.style,this.layer);
 	}
 	private void OnInfoDataChanged(Object sender,EventArgs e)
 	{

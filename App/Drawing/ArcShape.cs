@@ -354,6 +354,7 @@ namespace App.Drawing
 					this.BeforeDataChange(this, EventArgs.Empty);
 				}
 				_color = value;
+				_savedColor = value;
 				if(this.DataChanged != null)
 				{
 					this.DataChanged(this, EventArgs.Empty);
@@ -502,7 +503,9 @@ namespace App.Drawing
 			//------------------- Set -------------------//
 			set
 			{
+				_info.DataChanged -= Info_DataChanged;
 				_info = value;
+				_info.DataChanged += Info_DataChanged;
 			}
 		}
 
@@ -572,6 +575,8 @@ namespace App.Drawing
 			ArcShape copy = new ArcShape(_center, _radius, _startAngle, _endAngle, _name, _color, _width, _style, _layer, _visible, _enabled);
 			copy.Tag = _tag;
 			copy.Locked = _locked;
+			copy.Start = _start;
+			copy.End = _end;
 			copy.Info = _info.Clone();
 			return copy;
 		}

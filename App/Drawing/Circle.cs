@@ -282,6 +282,7 @@ namespace App.Drawing
 					BeforeDataChange(this, EventArgs.Empty);
 				}
 				color = value;
+				normalColor = value;
 				if (DataChanged != null)
 				{
 					DataChanged(this, EventArgs.Empty);
@@ -471,7 +472,9 @@ namespace App.Drawing
 			}
 			set
 			{
+				this.info.DataChanged -= new EventHandler(this.OnInfoDataChanged);
 				info = value;
+				this.info.DataChanged += new EventHandler(this.OnInfoDataChanged);
 			}
 		}
 		

@@ -125,7 +125,11 @@ namespace App.Drawing
 			set
 			{
 				OnBeforeChange();	
+				this[index].BeforeDataChange-=new EventHandler(OnItemBeforeDataChange);
+				this[index].DataChanged-=new EventHandler(OnItemDataChanged);
 				List[index]=value;
+				value.BeforeDataChange+=new EventHandler(OnItemBeforeDataChange);
+				value.DataChanged+=new EventHandler(OnItemDataChanged);
 				OnChanged();
 			}
 		}
@@ -392,6 +396,7 @@ namespace App.Drawing
 		{
 			OnBeforeChange();	
 			List.Add(item);
+			OnChanged();
 			if(item==null)
 			{
 				return;

@@ -33,7 +33,11 @@ namespace App.Drawing
 			set
 			{
 				OnBeforeChange();
+				this[index].DataChanged-=new EventHandler(WString_DataChanged);
+				this[index].BeforeDataChange-=new EventHandler(WString_BeforeDataChange);
 				List[index]=value;
+				value.DataChanged+=new EventHandler(WString_DataChanged);
+				value.BeforeDataChange+=new EventHandler(WString_BeforeDataChange);
 				OnChanged();
 			}
 		}

@@ -235,6 +235,7 @@ namespace App.Drawing
 			{
 				if(this.BeforeDataChange != null) this.BeforeDataChange(this,EventArgs.Empty);
 				color = value;
+				originalColor = value;
 				if(this.DataChanged != null) this.DataChanged(this,EventArgs.Empty);
 			}
 		}
@@ -318,7 +319,7 @@ namespace App.Drawing
 		public DataChangedHashtable Info
 		{
 			get{ return info;}
-			set{ info = value;}
+			set{ info.DataChanged -=new EventHandler(OnInfoDataChanged); info = value; info.DataChanged +=new EventHandler(OnInfoDataChanged);}
 		}
 
 		/// <summary>

@@ -225,6 +225,7 @@ namespace App.Drawing
             {
                 if (BeforeDataChange != null) BeforeDataChange(this, EventArgs.Empty);
                 m_Color = value;
+                m_OldColor = value;
                 if (DataChanged != null) DataChanged(this, EventArgs.Empty);
             }
         }
@@ -383,7 +384,7 @@ namespace App.Drawing
         public DataChangedHashtable Info
         {
             get { return m_Info; }
-            set { m_Info = value; }
+            set { m_Info.DataChanged -= new EventHandler(Info_DataChanged); m_Info = value; m_Info.DataChanged += new EventHandler(Info_DataChanged); }
         }
 
         /// <summary>

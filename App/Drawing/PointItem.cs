@@ -156,7 +156,7 @@ namespace App.Drawing
         public DataChangedHashtable Info
         {
             get { return info; }
-            set { info = value; }
+            set { info.DataChanged -= new EventHandler(OnInfoDataChanged); info = value; info.DataChanged += new EventHandler(OnInfoDataChanged); }
         }
 
         public bool HighLight

@@ -86,7 +86,7 @@ namespace App.Drawing
         public DataChangedHashtable Info
         {
             get { return _info; }
-            set { _info = value; }
+            set { _info.DataChanged -= new EventHandler(OnInfoDataChanged); _info = value; _info.DataChanged += new EventHandler(OnInfoDataChanged); }
         }
         public bool HighLight
         {

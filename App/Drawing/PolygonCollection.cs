@@ -78,7 +78,11 @@ namespace App.Drawing
 			set
 			{
 				OnBeforeChange();
+				this[index].BeforeDataChange -= new EventHandler (this.OnDataBeforeChange);
+				this[index].DataChanged -= new EventHandler (this.OnDataChanged);
 				List[index] = value;
+				value.BeforeDataChange += new EventHandler (this.OnDataBeforeChange);
+				value.DataChanged += new EventHandler (this.OnDataChanged);
 				OnChanged();
 			}
 		}

@@ -89,6 +89,7 @@ namespace App.Drawing
             {
                 if (BeforeDataChange != null) { BeforeDataChange(this, EventArgs.Empty); }
                 _color = value;
+                _normalColor = value;
                 if (DataChanged == null) { return; }
                 DataChanged(this, EventArgs.Empty);
             }
@@ -163,7 +164,7 @@ namespace App.Drawing
         public DataChangedHashtable Info
         {
             get { return _info; }
-            set { _info = value; }
+            set { _info.DataChanged -= new EventHandler(OnInfoDataChanged); _info = value; _info.DataChanged += new EventHandler(OnInfoDataChanged); }
         }
         public float Thickness
         {

@@ -100,7 +100,11 @@ namespace App.Drawing
             set
             {
                 OnBeforeChange();
+                this[index].BeforeDataChange -= new EventHandler(OnBeforeDataChange);
+                this[index].DataChanged -= new EventHandler(OnDataChanged);
                 List[index] = value;
+                value.BeforeDataChange += new EventHandler(OnBeforeDataChange);
+                value.DataChanged += new EventHandler(OnDataChanged);
                 OnChanged();
             }
         }

@@ -51,7 +51,11 @@ namespace App.Drawing
 			set 
 			{ 
 				OnBeforeChange(); 
+				this[index].BeforeDataChange-=new EventHandler(OnInnerBeforeChange);
+				this[index].DataChanged-=new EventHandler(OnInnerChanged);
 				List[index] = value;
+				value.BeforeDataChange+=new EventHandler(OnInnerBeforeChange);
+				value.DataChanged+=new EventHandler(OnInnerChanged);
 				OnChanged();
 			}
 		}

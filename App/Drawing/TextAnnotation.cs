@@ -196,7 +196,7 @@ namespace App.Drawing
         public DataChangedHashtable Info
         {
             [System.Diagnostics.DebuggerStepThrough()]get{ return info; }        
-            set{info = value;}
+            set{info.DataChanged -= new EventHandler(OnInfoDataChanged); info = value; info.DataChanged += new EventHandler(OnInfoDataChanged);}
         }
         public bool HighLight
         {

@@ -155,6 +155,7 @@ namespace App.Tests
 		{
 			DrawingCanvas canvas = NewCanvas();
 			canvas.Dimensions.Add(new LineAnnotation2(new PointF(0, 0), new PointF(900, 0), "900", LabelSide.Above, LabelPlacement.Above, 100, 50, "Dimension"));
+			Assert.True(canvas.Changed);
 
 			canvas.Undo();
 			Assert.Empty(canvas.Dimensions);

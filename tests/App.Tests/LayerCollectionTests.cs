@@ -26,8 +26,11 @@ namespace App.Tests
 			Assert.Equal(new PointF(10, 420), panels[0].LeftTop);
 			Assert.Equal(new PointF(710, 420), panels[2].LeftTop);
 			Assert.Equal("A", panels[2].Info["Maker"]);
+			int changes = 0;
+			panels.Changed += (sender, e) => changes++;
 			panels[2].Info.Put("Maker", "B");
 			Assert.Equal("A", panels[0].Info["Maker"]);
+			Assert.Equal(1, changes);
 
 			panels.LockLayer("solarpanel");
 			Assert.True(panels[0].Locked && panels[2].Locked && !panels[1].Locked);
@@ -112,6 +115,48 @@ namespace App.Tests
 			AnnotationBox area = new AnnotationBox(new PointF(-10, 810), new SizeF(1000, 1000));
 			Assert.True(area.ContainsAllSides(new AnnotationBox(new PointF(0, 400), new SizeF(700, 400))));
 			Assert.False(area.ContainsAllSides(new AnnotationBox(new PointF(500, 400), new SizeF(700, 400))));
+			Assert.Equal(new RectangleF(490, 400, 500, 200), area.Intersect(new AnnotationBox(new PointF(490, 400), new SizeF(1000, 200))).Rectangle);
+		}
+
+		[Fact]
+		public void CopiedArcsAndCirclesKeepTheirEndsAndReportTheirInfoAndAColourSetWhileSelectedStays()
+		{
+			ArcShape arc = new ArcShape(new PointF(0, 0), 10, 0, 90);
+			arc.Start = new PointF(10, 0);
+			arc.End = new PointF(0, 10);
+			ArcShape arcCopy = arc.Clone();
+			Circle circle = new Circle(new PointF(0, 0), 10);
+			Circle circleCopy = circle.Clone();
+			int changes = 0;
+			arcCopy.DataChanged += (sender, e) => changes++;
+			circleCopy.DataChanged += (sender, e) => changes++;
+			arcCopy.HighLight = true;
+			arcCopy.Info.Put("Part", "A");
+			circleCopy.Info.Put("Part", "C");
+			Assert.Equal(new[] { arc.Start, arc.End }, new[] { arcCopy.Start, arcCopy.End });
+			Assert.Equal(2, changes);
+			Assert.False(arcCopy.HighLight);
+
+			circle.HighLight = true;
+			circle.Color = Color.Red;
+			circle.HighLight = false;
+			Assert.Equal(Color.Red, circle.Color);
+		}
+
+		[Fact]
+		public void ATextReplacedInItsLayerReportsItsChangesAndTheOldOneNoLonger()
+		{
+			EntityCollection texts = new EntityCollection();
+			TextAnnotation old = new TextAnnotation("A", new PointF(0, 0), 0);
+			texts.Add(old);
+			TextAnnotation replacement = old.Clone();
+			texts[0] = replacement;
+			int changes = 0;
+			texts.Changed += (sender, e) => changes++;
+			replacement.Color = Color.Red;
+			Assert.Equal(1, changes);
+			old.Color = Color.Blue;
+			Assert.Equal(1, changes);
 		}
 	}
 }
