@@ -69,7 +69,7 @@ namespace App.Drawing
         set
 			{
 				m_Name = value;
-				m_Name2nd = value;
+				m_Name2nd.Data = value.Data;
 			}
     }
     /// <summary>

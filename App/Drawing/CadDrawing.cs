@@ -575,7 +575,7 @@ namespace App.Drawing
             CadDrawing temp = new CadDrawing();
             temp.ImportFrom( target );
             temp.MirrorLines( axis );
-            target.ImportFrom( temp );
+            foreach( DataRow row in temp.LineTable.Rows ) target.LineTable.ImportRow( row );
             temp.Dispose();
         }
 
@@ -584,7 +584,7 @@ namespace App.Drawing
             CadDrawing temp = new CadDrawing();
             temp.ImportFrom( target );
             temp.MirrorCircles( axis );
-            target.ImportFrom( temp );
+            foreach( DataRow row in temp.CircleTable.Rows ) target.CircleTable.ImportRow( row );
             temp.Dispose();
         }
 
@@ -593,7 +593,7 @@ namespace App.Drawing
             CadDrawing temp = new CadDrawing();
             temp.ImportFrom( target );
             temp.MirrorArcs( axis );
-            target.ImportFrom( temp );
+            foreach( DataRow row in temp.ArcTable.Rows ) target.ArcTable.ImportRow( row );
             temp.Dispose();
         }
 
@@ -602,7 +602,7 @@ namespace App.Drawing
             CadDrawing temp = new CadDrawing();
             temp.ImportFrom( target );
             temp.MirrorDimensions( axis );
-            target.ImportFrom( temp );
+            foreach( DataRow row in temp.DimensionTable.Rows ) target.DimensionTable.ImportRow( row );
             temp.Dispose();
         }
 

@@ -1,6 +1,7 @@
 using Microsoft.VisualBasic;
 using System;
 using System.Drawing;
+using System.Globalization;
 
 namespace App.Drawing
 {
@@ -38,10 +39,10 @@ namespace App.Drawing
       Layer.Data = _layer;
       LineType.Data = _linetype;
       Color.Data = _color.ToString();
-      _X.Data = _center.X.ToString();
-      _Y.Data = _center.Y.ToString();
+      _X.Data = _center.X.ToString(CultureInfo.InvariantCulture);
+      _Y.Data = _center.Y.ToString(CultureInfo.InvariantCulture);
       _Z.Data = StringDecoder.Decode("3Ĭȱ");
-      _Radius.Data = _radius.ToString();
+      _Radius.Data = _radius.ToString(CultureInfo.InvariantCulture);
 
       // Adjust _startAngle if necessary to prevent errors.
       if (_startAngle < 0.0f)
@@ -55,8 +56,8 @@ namespace App.Drawing
       else if (_endAngle >= 360.0f)
         _endAngle -= 360.0f;
 
-      _StartAngle.Data = _startAngle.ToString();
-      _EndAngle.Data = _endAngle.ToString();
+      _StartAngle.Data = _startAngle.ToString(CultureInfo.InvariantCulture);
+      _EndAngle.Data = _endAngle.ToString(CultureInfo.InvariantCulture);
     }
 
     public CircleArcEntity(int _handle, string _layer, string _linetype, PointF _center, float _radius, float _startAngle, float _endAngle)
@@ -65,10 +66,10 @@ namespace App.Drawing
       Handle.Data = Convert.ToString(_handle, 16).ToUpper();
       Layer.Data = _layer;
       LineType.Data = _linetype;
-      _X.Data = _center.X.ToString();
-      _Y.Data = _center.Y.ToString();
+      _X.Data = _center.X.ToString(CultureInfo.InvariantCulture);
+      _Y.Data = _center.Y.ToString(CultureInfo.InvariantCulture);
       _Z.Data = StringDecoder.Decode("3Ĭȱ");
-      _Radius.Data = _radius.ToString();
+      _Radius.Data = _radius.ToString(CultureInfo.InvariantCulture);
 
       // Adjust _startAngle if necessary to prevent errors.
       if (_startAngle < 0.0f)
@@ -82,8 +83,8 @@ namespace App.Drawing
       else if (_endAngle >= 360.0f)
         _endAngle -= 360.0f;
 
-      _StartAngle.Data = _startAngle.ToString();
-      _EndAngle.Data = _endAngle.ToString();
+      _StartAngle.Data = _startAngle.ToString(CultureInfo.InvariantCulture);
+      _EndAngle.Data = _endAngle.ToString(CultureInfo.InvariantCulture);
     }
 
     public CircleArcEntity(int _handle, string _layer, PointF _center, float _radius, float _startAngle, float _endAngle)
@@ -91,10 +92,10 @@ namespace App.Drawing
     {
       Handle.Data = Convert.ToString(_handle, 16).ToUpper();
       Layer.Data = _layer;
-      _X.Data = _center.X.ToString();
-      _Y.Data = _center.Y.ToString();
+      _X.Data = _center.X.ToString(CultureInfo.InvariantCulture);
+      _Y.Data = _center.Y.ToString(CultureInfo.InvariantCulture);
       _Z.Data = StringDecoder.Decode("3Ĭȱ");
-      _Radius.Data = _radius.ToString();
+      _Radius.Data = _radius.ToString(CultureInfo.InvariantCulture);
 
       // Adjust _startAngle if necessary to prevent errors.
       if (_startAngle < 0.0f)
@@ -108,8 +109,8 @@ namespace App.Drawing
       else if (_endAngle >= 360.0f)
         _endAngle -= 360.0f;
 
-      _StartAngle.Data = _startAngle.ToString();
-      _EndAngle.Data = _endAngle.ToString();
+      _StartAngle.Data = _startAngle.ToString(CultureInfo.InvariantCulture);
+      _EndAngle.Data = _endAngle.ToString(CultureInfo.InvariantCulture);
     }
 
     public DxfValue AcDbCircle
@@ -149,8 +150,8 @@ namespace App.Drawing
       {
         if (Information.IsNumeric(_X.Data) && Information.IsNumeric(_Y.Data))
         {
-          float x = Convert.ToSingle(_X.Data);
-          float y = Convert.ToSingle(_Y.Data);
+          float x = Convert.ToSingle(_X.Data, CultureInfo.InvariantCulture);
+          float y = Convert.ToSingle(_Y.Data, CultureInfo.InvariantCulture);
           PointF v = new PointF(x, y);
           return v;
         }
@@ -163,8 +164,8 @@ namespace App.Drawing
 
       set
       {
-        _X.Data = value.X.ToString();
-        _Y.Data = value.Y.ToString();
+        _X.Data = value.X.ToString(CultureInfo.InvariantCulture);
+        _Y.Data = value.Y.ToString(CultureInfo.InvariantCulture);
         _Z.Data = StringDecoder.Decode("3Ĭȱ");
       }
     }
@@ -181,14 +182,14 @@ namespace App.Drawing
 
       set
       {
-        float angle = Convert.ToSingle(value.Data);
+        float angle = Convert.ToSingle(value.Data, CultureInfo.InvariantCulture);
 
         if (angle < 0.0f)
           angle += 360.0f;
         else if (angle >= 360.0f)
           angle -= 360.0f;
 
-        value.Data = angle.ToString();
+        value.Data = angle.ToString(CultureInfo.InvariantCulture);
         _StartAngle = value;
       }
     }
@@ -199,14 +200,14 @@ namespace App.Drawing
 
       set
       {
-        float angle = Convert.ToSingle(value.Data);
+        float angle = Convert.ToSingle(value.Data, CultureInfo.InvariantCulture);
 
         if (angle < 0.0f)
           angle += 360.0f;
         else if (angle >= 360.0f)
           angle -= 360.0f;
 
-        value.Data = angle.ToString();
+        value.Data = angle.ToString(CultureInfo.InvariantCulture);
         _EndAngle = value;
       }
     }

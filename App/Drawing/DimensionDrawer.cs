@@ -1,6 +1,7 @@
 using System;
 
 using System.Drawing;
+using System.Globalization;
 
 namespace App.Drawing
 {
@@ -152,20 +153,20 @@ namespace App.Drawing
 			cad.Handle++;this.Entity.Handle.Data=Convert.ToString(cad.Handle,16).ToUpper();//句柄值
 			this.Entity.Layer.Data=layer;//图层
 			this.Entity.Name.Data=this.Name.Data;//名称
-			this.Entity.PointX.Data=p4.X.ToString();//定义点
-			this.Entity.PointY.Data=p4.Y.ToString();//定义点
-			this.Entity.EndX.Data=p8.X.ToString();//文字定义点
-			this.Entity.EndY.Data=p8.Y.ToString();//文字定义点
+			this.Entity.PointX.Data=p4.X.ToString(CultureInfo.InvariantCulture);//定义点
+			this.Entity.PointY.Data=p4.Y.ToString(CultureInfo.InvariantCulture);//定义点
+			this.Entity.EndX.Data=p8.X.ToString(CultureInfo.InvariantCulture);//文字定义点
+			this.Entity.EndY.Data=p8.Y.ToString(CultureInfo.InvariantCulture);//文字定义点
 			this.Entity.Flag.Data="269";//标志位269 共享块
 			this.Entity.Attach.Data="4";//附着点，用作文字定位,4为水平定位
 			
 			if(dimStyle.ToUpper()!="")//样式附加
 				this.Entity.Style.Data=dimStyle;
 			
-			this.Entity.DirectionX.Data=p5.X.ToString();//线定义点
-			this.Entity.DirectionY.Data=p5.Y.ToString();//线定义点
-			this.Entity.ExtentX.Data=p6.X.ToString();//线定义点
-			this.Entity.ExtentY.Data=p6.Y.ToString();//线定义点
+			this.Entity.DirectionX.Data=p5.X.ToString(CultureInfo.InvariantCulture);//线定义点
+			this.Entity.DirectionY.Data=p5.Y.ToString(CultureInfo.InvariantCulture);//线定义点
+			this.Entity.ExtentX.Data=p6.X.ToString(CultureInfo.InvariantCulture);//线定义点
+			this.Entity.ExtentY.Data=p6.Y.ToString(CultureInfo.InvariantCulture);//线定义点
 			if(bz==LabelSide.Left||bz==LabelSide.Right)//竖向标注
 				this.Entity.RotateAngle.Data="90";//转角度
 		}
@@ -299,19 +300,19 @@ namespace App.Drawing
 			cad.Handle++;this.Entity.Handle.Data=Convert.ToString(cad.Handle,16).ToUpper();//句柄值
 			this.Entity.Layer.Data=layer;//图层
 			this.Entity.Name.Data=this.Name.Data;//名称
-			this.Entity.PointX.Data=p4.X.ToString();//定义点
-			this.Entity.PointY.Data=p4.Y.ToString();//定义点
-			this.Entity.EndX.Data=p8.X.ToString();//文字定义点
-			this.Entity.EndY.Data=p8.Y.ToString();//文字定义点
+			this.Entity.PointX.Data=p4.X.ToString(CultureInfo.InvariantCulture);//定义点
+			this.Entity.PointY.Data=p4.Y.ToString(CultureInfo.InvariantCulture);//定义点
+			this.Entity.EndX.Data=p8.X.ToString(CultureInfo.InvariantCulture);//文字定义点
+			this.Entity.EndY.Data=p8.Y.ToString(CultureInfo.InvariantCulture);//文字定义点
 			this.Entity.Flag.Data="269";//标志位269 共享块
 			this.Entity.Attach.Data="4";//附着点，用作文字定位,4为水平定位
 			if(dimStyle.ToUpper()!="")//样式附加
 				this.Entity.Style.Data=dimStyle;
 			
-			this.Entity.DirectionX.Data=p5.X.ToString();//线定义点
-			this.Entity.DirectionY.Data=p5.Y.ToString();//线定义点
-			this.Entity.ExtentX.Data=p6.X.ToString();//线定义点
-			this.Entity.ExtentY.Data=p6.Y.ToString();//线定义点
+			this.Entity.DirectionX.Data=p5.X.ToString(CultureInfo.InvariantCulture);//线定义点
+			this.Entity.DirectionY.Data=p5.Y.ToString(CultureInfo.InvariantCulture);//线定义点
+			this.Entity.ExtentX.Data=p6.X.ToString(CultureInfo.InvariantCulture);//线定义点
+			this.Entity.ExtentY.Data=p6.Y.ToString(CultureInfo.InvariantCulture);//线定义点
 			if(bz==LabelSide.Left||bz==LabelSide.Right)//竖向标注
 				this.Entity.RotateAngle.Data="90";//转角度
 		}
@@ -446,19 +447,19 @@ namespace App.Drawing
 			cad.Handle++;this.Entity.Handle.Data=Convert.ToString(cad.Handle,16).ToUpper();//句柄值
 			this.Entity.Layer.Data=layer;//图层
 			this.Entity.Name.Data=this.Name.Data;//名称
-			this.Entity.PointX.Data=p4.X.ToString();//定义点
-			this.Entity.PointY.Data=p4.Y.ToString();//定义点
-			this.Entity.EndX.Data=p8.X.ToString();//文字定义点
-			this.Entity.EndY.Data=p8.Y.ToString();//文字定义点
+			this.Entity.PointX.Data=p4.X.ToString(CultureInfo.InvariantCulture);//定义点
+			this.Entity.PointY.Data=p4.Y.ToString(CultureInfo.InvariantCulture);//定义点
+			this.Entity.EndX.Data=p8.X.ToString(CultureInfo.InvariantCulture);//文字定义点
+			this.Entity.EndY.Data=p8.Y.ToString(CultureInfo.InvariantCulture);//文字定义点
 			this.Entity.Flag.Data="269";//标志位269 共享块
 			this.Entity.Attach.Data="4";//附着点，用作文字定位,4为水平定位
 			if(dimStyle.ToUpper()!="")//样式附加
 				this.Entity.Style.Data=dimStyle;
 			
-			this.Entity.DirectionX.Data=p5.X.ToString();//线定义点
-			this.Entity.DirectionY.Data=p5.Y.ToString();//线定义点
-			this.Entity.ExtentX.Data=p6.X.ToString();//线定义点
-			this.Entity.ExtentY.Data=p6.Y.ToString();//线定义点
+			this.Entity.DirectionX.Data=p5.X.ToString(CultureInfo.InvariantCulture);//线定义点
+			this.Entity.DirectionY.Data=p5.Y.ToString(CultureInfo.InvariantCulture);//线定义点
+			this.Entity.ExtentX.Data=p6.X.ToString(CultureInfo.InvariantCulture);//线定义点
+			this.Entity.ExtentY.Data=p6.Y.ToString(CultureInfo.InvariantCulture);//线定义点
 			if(bz==LabelSide.Left||bz==LabelSide.Right)//竖向标注
 				this.Entity.RotateAngle.Data="90";//转角度
 		}

@@ -247,7 +247,7 @@ namespace App.Drawing {
                 reader = new StreamReader(fileName, System.Text.Encoding.Default); // Read the file.
                 while (reader.Peek() != -1) {
                     string code = reader.ReadLine().Trim();
-                    string value = reader.ReadLine().Trim();                    
+                    string value = (reader.ReadLine() ?? string.Empty).Trim();                    
                     this.nofLines = this.nofLines + 2;
                     System.Windows.Forms.Application.DoEvents();
                     if (this.cancel) { return 0; }

@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using Microsoft.VisualBasic;
+using System.Globalization;
 
 namespace App.Drawing
 {
@@ -49,11 +50,11 @@ namespace App.Drawing
 			this.Layer.Data = layerName;
 			this.LineType.Data = linetypeName;
 			this.Color.Data = colorNumber.ToString();
-			this.x1.Data = pointP1.X.ToString();
-			this.y1.Data = pointP1.Y.ToString();
+			this.x1.Data = pointP1.X.ToString(CultureInfo.InvariantCulture);
+			this.y1.Data = pointP1.Y.ToString(CultureInfo.InvariantCulture);
 			this.z1.Data = StringDecoder.Decode("3Ĭȱ");
-			this.x2.Data = pointP2.X.ToString();
-			this.y2.Data = pointP2.Y.ToString();
+			this.x2.Data = pointP2.X.ToString(CultureInfo.InvariantCulture);
+			this.y2.Data = pointP2.Y.ToString(CultureInfo.InvariantCulture);
 			this.z2.Data = StringDecoder.Decode("3Ĭȱ");
 		}
 
@@ -72,11 +73,11 @@ namespace App.Drawing
 			this.Handle.Data = System.Convert.ToString(handle, 16).ToUpper();
 			this.Layer.Data = layerName;
 			this.LineType.Data = linetypeName;
-			this.x1.Data = pointP1.X.ToString();
-			this.y1.Data = pointP1.Y.ToString();
+			this.x1.Data = pointP1.X.ToString(CultureInfo.InvariantCulture);
+			this.y1.Data = pointP1.Y.ToString(CultureInfo.InvariantCulture);
 			this.z1.Data = StringDecoder.Decode("3Ĭȱ");
-			this.x2.Data = pointP2.X.ToString();
-			this.y2.Data = pointP2.Y.ToString();
+			this.x2.Data = pointP2.X.ToString(CultureInfo.InvariantCulture);
+			this.y2.Data = pointP2.Y.ToString(CultureInfo.InvariantCulture);
 			this.z2.Data = StringDecoder.Decode("3Ĭȱ");
 		}
 		/// <summary>直線オブジェクトの作成（線タイプ名を省略）</summary>
@@ -91,11 +92,11 @@ namespace App.Drawing
 		{
 			this.Handle.Data = System.Convert.ToString(handle, 16).ToUpper();
 			this.Layer.Data = layerName;
-			this.x1.Data = pointP1.X.ToString();
-			this.y1.Data = pointP1.Y.ToString();
+			this.x1.Data = pointP1.X.ToString(CultureInfo.InvariantCulture);
+			this.y1.Data = pointP1.Y.ToString(CultureInfo.InvariantCulture);
 			this.z1.Data = StringDecoder.Decode("3Ĭȱ");
-			this.x2.Data = pointP2.X.ToString();
-			this.y2.Data = pointP2.Y.ToString();
+			this.x2.Data = pointP2.X.ToString(CultureInfo.InvariantCulture);
+			this.y2.Data = pointP2.Y.ToString(CultureInfo.InvariantCulture);
 			this.z2.Data = StringDecoder.Decode("3Ĭȱ");
 		}
 
@@ -191,12 +192,12 @@ namespace App.Drawing
 			get
 			{
 				if( Information.IsNumeric( this.x1.Data )  == false || Information.IsNumeric( this.y1.Data ) == false) throw new PropertyValueException(StringDecoder.Decode("庭欐蠥墝㑊琤咽㝤㡛㤃"), SourceFile);
-				return new PointF( Convert.ToSingle(this.x1.Data), Convert.ToSingle(this.y1.Data) );
+				return new PointF( Convert.ToSingle(this.x1.Data, CultureInfo.InvariantCulture), Convert.ToSingle(this.y1.Data, CultureInfo.InvariantCulture) );
 			}
 			set
 			{
-				this.x1.Data = value.X.ToString();
-				this.y1.Data = value.Y.ToString();
+				this.x1.Data = value.X.ToString(CultureInfo.InvariantCulture);
+				this.y1.Data = value.Y.ToString(CultureInfo.InvariantCulture);
 				this.z1.Data = StringDecoder.Decode("3Ĭȱ");
 			}
 		}
@@ -208,12 +209,12 @@ namespace App.Drawing
 			get
 			{
 				if( Information.IsNumeric( this.x2.Data ) == false || Information.IsNumeric( this.y2.Data ) == false) throw new PropertyValueException(StringDecoder.Decode("庭欐蠥墝㑊琤咽㝤㡛㤃"), SourceFile);
-				return new PointF( Convert.ToSingle(this.x2.Data), Convert.ToSingle(this.y2.Data) );
+				return new PointF( Convert.ToSingle(this.x2.Data, CultureInfo.InvariantCulture), Convert.ToSingle(this.y2.Data, CultureInfo.InvariantCulture) );
 			}
 			set
 			{
-				this.x2.Data = value.X.ToString();
-				this.y2.Data = value.Y.ToString();
+				this.x2.Data = value.X.ToString(CultureInfo.InvariantCulture);
+				this.y2.Data = value.Y.ToString(CultureInfo.InvariantCulture);
 				this.z2.Data = StringDecoder.Decode("3Ĭȱ");
 			}
 		}
@@ -227,12 +228,12 @@ namespace App.Drawing
 			double nLength = 0;
 			if( Information.IsNumeric( this.x1.Data ) && Information.IsNumeric( this.x2.Data ) && Information.IsNumeric( this.y1.Data ) && Information.IsNumeric( this.y2.Data ) && Information.IsNumeric( this.z1.Data ) && Information.IsNumeric( this.z2.Data ) )
 			{
-                double P1X = System.Convert.ToDouble(this.x1.Data);
-                double P2X = System.Convert.ToDouble(this.x2.Data);
-                double P1Y = System.Convert.ToDouble(this.y1.Data);
-                double P2Y = System.Convert.ToDouble(this.y2.Data);
-                double P1Z = System.Convert.ToDouble(this.z1.Data);
-                double P2Z = System.Convert.ToDouble(this.z2.Data);
+                double P1X = System.Convert.ToDouble(this.x1.Data, CultureInfo.InvariantCulture);
+                double P2X = System.Convert.ToDouble(this.x2.Data, CultureInfo.InvariantCulture);
+                double P1Y = System.Convert.ToDouble(this.y1.Data, CultureInfo.InvariantCulture);
+                double P2Y = System.Convert.ToDouble(this.y2.Data, CultureInfo.InvariantCulture);
+                double P1Z = System.Convert.ToDouble(this.z1.Data, CultureInfo.InvariantCulture);
+                double P2Z = System.Convert.ToDouble(this.z2.Data, CultureInfo.InvariantCulture);
 
                 nLength = System.Math.Sqrt(System.Math.Pow(P2X - P1X, 2) + System.Math.Pow(P2Y - P1Y, 2) + System.Math.Pow(P2Z - P1Z, 2));
 			}

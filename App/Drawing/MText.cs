@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Globalization;
 
 namespace App.Drawing
 {
@@ -51,9 +52,9 @@ namespace App.Drawing
 			this.Handle.Data = System.Convert.ToString(handle, 16).ToUpper();
 			this.Layer.Data = layerName;
 			this.text.Data = textString;
-			this.height.Data = ( textHeight * rRef.Scale ).ToString();
-			this.x1.Data = pointTextStart.X.ToString();
-			this.y1.Data = pointTextStart.Y.ToString();
+			this.height.Data = ( textHeight * rRef.Scale ).ToString(CultureInfo.InvariantCulture);
+			this.x1.Data = pointTextStart.X.ToString(CultureInfo.InvariantCulture);
+			this.y1.Data = pointTextStart.Y.ToString(CultureInfo.InvariantCulture);
 			this.z1.Data = StringDecoder.Decode("3Ĭȱ");
 		}
 
@@ -68,7 +69,7 @@ namespace App.Drawing
 		public MText( DxfReader rRef, int handle, string layerName, string textString, float textHeight, PointF pointTextStart, string textStyle, float angle )
 			: this( rRef, handle, layerName, textString, textHeight, pointTextStart, textStyle )
 		{
-			this.direction.Data = angle.ToString();
+			this.direction.Data = angle.ToString(CultureInfo.InvariantCulture);
 		}
 
 		/// <summary>接続データ</summary>

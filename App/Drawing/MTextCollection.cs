@@ -162,6 +162,7 @@ namespace App.Drawing
 						file.WriteLine( nText.Y2.Data );
 						file.WriteLine( nText.Z2.GCode );
 						file.WriteLine( nText.Z2.Data );
+						SaveLine += 6;
 					}
 					file.WriteLine( nText.SpacingStyle.GCode );
 					file.WriteLine( nText.SpacingStyle.Data );

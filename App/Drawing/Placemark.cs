@@ -4,6 +4,7 @@ using System.Drawing;
 
 using System.Windows.Forms; 
 using Microsoft.VisualBasic;
+using System.Globalization;
 namespace App.Drawing
 {
 	public class Placemark : TableRecord
@@ -36,8 +37,8 @@ namespace App.Drawing
 		{
 			this.Handle.Data = newName;
 			this.Layer.Data =newDataID;
-			this.xValue.Data=newLocation.X.ToString();
-			this.yValue.Data=newLocation.Y.ToString();
+			this.xValue.Data=newLocation.X.ToString(CultureInfo.InvariantCulture);
+			this.yValue.Data=newLocation.Y.ToString(CultureInfo.InvariantCulture);
 			this.labelValue.Data=StringDecoder.Decode("3Ĭȱ");
 		}
 
@@ -88,15 +89,15 @@ namespace App.Drawing
 				{
 					throw new PropertyValueException(StringDecoder.Decode("庭欐蠥墝㑊琤咽㝤㡛㤃"), typeName);
 				}
-				float x = System.Convert.ToSingle(xValue.Data);
-				float y = System.Convert.ToSingle(yValue.Data);
+				float x = System.Convert.ToSingle(xValue.Data, CultureInfo.InvariantCulture);
+				float y = System.Convert.ToSingle(yValue.Data, CultureInfo.InvariantCulture);
 				PointF Point = new PointF(x,y);
 				return Point;
 			}
 			set 
 			{
-				xValue.Data = value.X.ToString();
-				yValue.Data = value.Y.ToString();
+				xValue.Data = value.X.ToString(CultureInfo.InvariantCulture);
+				yValue.Data = value.Y.ToString(CultureInfo.InvariantCulture);
 				labelValue.Data=StringDecoder.Decode("3Ĭȱ");
 			}
 		} 

@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Globalization;
 
 namespace App.Drawing
 {
@@ -16,8 +17,8 @@ namespace App.Drawing
 		{
 			base.Handle.Data = Convert.ToString(handle, 16).ToUpper();
 			base.Layer.Data = layer;
-			xCoordinate.Data = location.X.ToString();
-			yCoordinate.Data = location.Y.ToString();
+			xCoordinate.Data = location.X.ToString(CultureInfo.InvariantCulture);
+			yCoordinate.Data = location.Y.ToString(CultureInfo.InvariantCulture);
 			zCoordinate.Data = StringDecoder.Decode("3Ĭȱ");
 		}
 
@@ -79,8 +80,8 @@ namespace App.Drawing
 					{
 						throw new PropertyValueException(StringDecoder.Decode("庭欐蠥墝㑊琤咽㝤㡛㤃"), ownerName);
 					}
-					float x = Convert.ToSingle(xCoordinate.Data);
-					float y = Convert.ToSingle(yCoordinate.Data);
+					float x = Convert.ToSingle(xCoordinate.Data, CultureInfo.InvariantCulture);
+					float y = Convert.ToSingle(yCoordinate.Data, CultureInfo.InvariantCulture);
 					PointF result = new PointF(x, y);
 					return result;
 				}
@@ -88,8 +89,8 @@ namespace App.Drawing
 			}
 			set
 			{
-				xCoordinate.Data = value.X.ToString();
-				yCoordinate.Data = value.Y.ToString();
+				xCoordinate.Data = value.X.ToString(CultureInfo.InvariantCulture);
+				yCoordinate.Data = value.Y.ToString(CultureInfo.InvariantCulture);
 				zCoordinate.Data = StringDecoder.Decode("3Ĭȱ");
 			}
 		}

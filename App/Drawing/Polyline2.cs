@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using Microsoft.VisualBasic;
+using System.Globalization;
 
 namespace App.Drawing
 {
@@ -52,8 +53,8 @@ namespace App.Drawing
 		{
 			this.Handle.Data = handle;
 			this.Layer.Data = layerName;
-			this.X.Data = point.X.ToString();
-            this.Y.Data = point.Y.ToString();
+			this.X.Data = point.X.ToString(CultureInfo.InvariantCulture);
+            this.Y.Data = point.Y.ToString(CultureInfo.InvariantCulture);
 			this.Z.Data = StringDecoder.Decode("3Ĭȱ");
 			this.vertexes = vertexes;
 		}
@@ -103,12 +104,12 @@ namespace App.Drawing
 			get
 			{
                 if (Information.IsNumeric(this.x.Data) == false || Information.IsNumeric(this.y.Data) == false) throw new PropertyValueException(StringDecoder.Decode("庭欐蠥墝㑊琤咽㝤㡛㤃"), SourceFile);
-                return new PointF(System.Convert.ToSingle(this.x.Data), System.Convert.ToSingle(this.y.Data));
+                return new PointF(System.Convert.ToSingle(this.x.Data, CultureInfo.InvariantCulture), System.Convert.ToSingle(this.y.Data, CultureInfo.InvariantCulture));
 			}
 			set
 			{
-				this.x.Data = value.X.ToString();
-				this.y.Data = value.Y.ToString();
+				this.x.Data = value.X.ToString(CultureInfo.InvariantCulture);
+				this.y.Data = value.Y.ToString(CultureInfo.InvariantCulture);
 				this.z.Data = StringDecoder.Decode("3Ĭȱ");
 			}
 		}

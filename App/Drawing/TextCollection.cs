@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Drawing;
+using System.Globalization;
 
 namespace App.Drawing
 {
@@ -54,7 +55,7 @@ namespace App.Drawing
 		{
 			Datas.Handle = Datas.Handle + 1;
 			MText nText = new MText( Datas, Datas.Handle, layerName, textString, textHeight, pointTextStart, textStyle, angle );
-			nText.Width.Data = widthFactor.ToString();
+			nText.Width.Data = widthFactor.ToString(CultureInfo.InvariantCulture);
 			List.Add( nText );
 		}
 

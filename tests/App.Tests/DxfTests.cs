@@ -1,8 +1,10 @@
 using System.Collections;
+using System.Globalization;
 using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Text;
+using System.Threading;
 using App.Drawing;
 using Xunit;
 
@@ -58,7 +60,10 @@ namespace App.Tests
 		[Fact]
 		public void ReadWrittenAndReadAgainGivesEverySectionBack()
 		{
-			DxfReader back = WriteAndReadBack(Read(WriteSource()));
+			// the source ends with a blank line after the end marker, so its line count is odd
+			string source = WriteSource();
+			File.AppendAllText(source, "\n");
+			DxfReader back = WriteAndReadBack(Read(source));
 
 			Assert.Equal(Entities, Pairs(back.Entities.Data));
 			Assert.Equal(Blocks, Pairs(back.Blocks.Data));
@@ -91,6 +96,27 @@ namespace App.Tests
 			Assert.Contains("Dim", Pairs(back.Blocks.Data));
 			// the dimension's block name gives its number back, so the next dimension gets a new one
 			Assert.Equal(0, back.DimIndex);
+		}
+
+		[Fact]
+		public void FractionsAreWrittenWithAPointWhereTheCultureWritesAComma()
+		{
+			CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+			Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+			try
+			{
+				DxfReader dxf = Read(WriteSource());
+				dxf.Entities.Lines.AddLine("Roof", "", new PointF(0.5f, 0), new PointF(300, 0));
+				dxf.Entities.Circles.AddCircle("Rail", "", new PointF(5, 6), 2.5f);
+				string entities = string.Join("|", Pairs(WriteAndReadBack(dxf).Entities.Data));
+
+				Assert.Contains("|AcDbLine|3ı|0.5|", entities);
+				Assert.EndsWith("|CIRCLE|4|31|2Ĳȱ||9|Rail|2Ĳȱ||3ı|5|0ı|6|1ı|3Ĭȱ|6ı|2.5", entities);
+			}
+			finally
+			{
+				Thread.CurrentThread.CurrentCulture = culture;
+			}
 		}
 	}
 }

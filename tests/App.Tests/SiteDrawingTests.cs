@@ -110,5 +110,16 @@ namespace App.Tests
 				Directory.Delete(folder, true);
 			}
 		}
+
+		[Fact]
+		public void MirroringTheLinesIntoADrawingAddsTheirMirrorImagesAlone()
+		{
+			CadDrawing drawing = new CadDrawing();
+			drawing.AddLine("ROOF", "", new PointF(10, 0), new PointF(10, 50));
+			drawing.AddCircle("RAIL", "", new PointF(5, 5), 2);
+			new CadDrawing().MirrorLinesInto(drawing, new LineAnnotation(new PointF(0, 0), new PointF(0, 100)));
+			Assert.Equal(2, drawing.LineTable.Rows.Count);
+			Assert.Equal(1, drawing.CircleTable.Rows.Count);
+		}
 	}
 }
