@@ -709,6 +709,7 @@ namespace App.Dialogs
 				decimal tanka = Convert.ToDecimal(this.grid[e.Row, "単価"]);
 				int kazu = Convert.ToInt32(this.grid[e.Row, "数量"]);
 				this.grid[e.Row, "合計（税抜き）"] = tanka * kazu;
+				this.grid.Subtotal(AggregateEnum.Clear);
 				this.grid.Subtotal(AggregateEnum.Sum, 0, 0, 0, 7, "合　計");
 			}
 		}
