@@ -300,6 +300,7 @@ public partial class AnnotationBox
 				BeforeDataChange(this,EventArgs.Empty);
 			}
 			width=value;
+			normalWidth=value;
 			if(DataChanged==null)
 			{ return;}
 			else
@@ -540,7 +541,7 @@ public partial class AnnotationBox
 			highLight=value;
 			if(highLight==true)
 			{
-				if(this.color!=highLightColor&&this.width!=highLightWidth)
+				if(this.color!=highLightColor||this.width!=highLightWidth)
 				{
 					normalColor=this.color;
 					normalWidth=this.width;
@@ -666,7 +667,7 @@ public partial class AnnotationBox
 	}
 	public AnnotationBox Clone()
 	{
-		AnnotationBox result=new AnnotationBox(this.location,this.size,this.name,this.color,this.width,this.style,this.layer,this.visible,this.enabled);
+		AnnotationBox result=new AnnotationBox(this.location,this.size,this.name,this.highLight?this.normalColor:this.color,this.highLight?this.normalWidth:this.width,this.style,this.layer,this.visible,this.enabled);
 		result.ShowCrossLine=this.showCrossLine;
 		result.CrossColor=this.crossColor;
 		result.CrossWidth=this.crossWidth;
@@ -817,7 +818,7 @@ public partial class AnnotationBox
 						return true;
 					}
 				}
-				return false;
+				return this.Intersect(box)!=null;
 			}
 			return true;
 		}

@@ -378,6 +378,7 @@ namespace App.Drawing
 					this.BeforeDataChange(this, EventArgs.Empty);
 				}
 				_width = value;
+				_savedWidth = value;
 				if(this.DataChanged != null)
 				{
 					this.DataChanged(this, EventArgs.Empty);
@@ -528,7 +529,7 @@ namespace App.Drawing
 				}
 				else
 				{
-					if(_color != _highLightColor && _width != _highLightWidth)
+					if(_color != _highLightColor || _width != _highLightWidth)
 					{
 						_savedColor = _color;
 						_savedWidth = _width;
@@ -572,7 +573,7 @@ namespace App.Drawing
 		//----------------------- Copy -----------------------//
 		public ArcShape Clone()
 		{
-			ArcShape copy = new ArcShape(_center, _radius, _startAngle, _endAngle, _name, _color, _width, _style, _layer, _visible, _enabled);
+			ArcShape copy = new ArcShape(_center, _radius, _startAngle, _endAngle, _name, _highLight ? _savedColor : _color, _highLight ? _savedWidth : _width, _style, _layer, _visible, _enabled);
 			copy.Tag = _tag;
 			copy.Locked = _locked;
 			copy.Start = _start;

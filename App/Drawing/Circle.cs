@@ -306,6 +306,7 @@ namespace App.Drawing
 					BeforeDataChange(this, EventArgs.Empty);
 				}
 				width = value;
+				normalWidth = value;
 				if (DataChanged != null)
 				{
 					DataChanged(this, EventArgs.Empty);
@@ -492,8 +493,8 @@ namespace App.Drawing
 				highLight = value;
 				if (highLight)
 				{
-					// 如果颜色和线宽都不是高亮时的值，则保存为非高亮属性
-					if (this.color != highLightColor && this.width != highLightWidth)
+					// 如果颜色和线宽不都是高亮时的值，则保存为非高亮属性
+					if (this.color != highLightColor || this.width != highLightWidth)
 					{
 						this.normalColor = color;
 						normalWidth = width;
@@ -547,7 +548,7 @@ namespace App.Drawing
 		/// <returns></returns>
 		public Circle Clone()
 		{
-			Circle csCircle = new Circle(center, radius, name, color, width, style, layer, visible, enabled);
+			Circle csCircle = new Circle(center, radius, name, highLight ? normalColor : color, highLight ? normalWidth : width, style, layer, visible, enabled);
 			
 			// 将其他参数写入
 			csCircle.Tag = tag;

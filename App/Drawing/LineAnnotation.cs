@@ -250,6 +250,7 @@ namespace App.Drawing
 			{
 				if(this.BeforeDataChange != null) this.BeforeDataChange(this,EventArgs.Empty);
 				width = value;
+				originalWidth = value;
 				if(this.DataChanged != null) this.DataChanged(this,EventArgs.Empty);
 			}
 		}
@@ -1062,7 +1063,7 @@ namespace App.Drawing
 				else
 				{
 					//进入加亮状态
-					if(!(color==highLightColor || width==highLightWidth))
+					if(!(color==highLightColor && width==highLightWidth))
 					{
 						originalColor = color;
 						originalWidth = width;
@@ -1315,7 +1316,7 @@ namespace App.Drawing
 		/// <returns>线对象</returns>
 		public LineAnnotation Clone()
 		{
-			LineAnnotation sl = new LineAnnotation(startPoint,endPoint,name,color,width,dashStyle,layer,visible,enabled);
+			LineAnnotation sl = new LineAnnotation(startPoint,endPoint,name,highLight ? originalColor : color,highLight ? originalWidth : width,dashStyle,layer,visible,enabled);
 
 			sl.Location			= this.location;
 			sl.Thickness		= this.thickness;
@@ -1337,6 +1338,10 @@ namespace App.Drawing
 
 			sl.StartWidth		= this.startWidth;
 			sl.EndWidth			= this.endWidth;
+
+			sl.StartFill		= this.startFill;
+			sl.EndFill			= this.endFill;
+			sl.ShowName			= this.showName;
 
 			sl.Tag		= this.tag;
 			sl.Locked   = this.locked;

@@ -240,6 +240,7 @@ namespace App.Drawing
             {
                 if (BeforeDataChange != null) BeforeDataChange(this, EventArgs.Empty);
                 m_Width = value;
+                m_OldWidth = value;
                 if (DataChanged != null) DataChanged(this, EventArgs.Empty);
             }
         }
@@ -402,7 +403,7 @@ namespace App.Drawing
                     m_Width = m_OldWidth;
                     return;
                 }
-                if (m_Color != m_HLColor && m_Width != m_HLWidth)
+                if (m_Color != m_HLColor || m_Width != m_HLWidth)
                 {
                     m_OldColor = m_Color;
                     m_OldWidth = m_Width;
@@ -706,8 +707,8 @@ namespace App.Drawing
         {
             LineAnnotation2 dimTemp = new LineAnnotation2(m_Start, m_End, m_Text, m_Layout, m_TextLoc, m_Offset, m_ExtLength, m_Layer);
             dimTemp.Font = m_Font;
-            dimTemp.Color = m_Color;
-            dimTemp.Width = m_Width;
+            dimTemp.Color = m_HighLight ? m_OldColor : m_Color;
+            dimTemp.Width = m_HighLight ? m_OldWidth : m_Width;
             dimTemp.Style = m_Style;
             dimTemp.StartShape = m_StartShape;
             dimTemp.EndShape = m_EndShape;

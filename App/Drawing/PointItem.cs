@@ -171,7 +171,7 @@ namespace App.Drawing
                     width = normalWidth;
                     return;
                 }
-                if (color != highLightColor && width != highLightWidth)
+                if (color != highLightColor || width != highLightWidth)
                 {
                     normalColor = color;
                     normalWidth = width;
@@ -198,7 +198,7 @@ namespace App.Drawing
         /// </summary>
         public PointItem Clone()
         {
-            PointItem item = new PointItem(point, angle, name, anchor, shape, size, color, width, style, isFill, layer);
+            PointItem item = new PointItem(point, angle, name, anchor, shape, size, highLight ? normalColor : color, highLight ? normalWidth : width, style, isFill, layer);
             item.Visible = visible;
             item.Enabled = enabled;
             item.Tag = tag;

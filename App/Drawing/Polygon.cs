@@ -100,7 +100,7 @@ namespace App.Drawing
                     _width = _normalWidth;
                     return;
                 }
-                if (_color != _highLightColor && _width != _highLightWidth)
+                if (_color != _highLightColor || _width != _highLightWidth)
                 {
                     _normalColor = _color;
                     _normalWidth = _width;
@@ -162,7 +162,7 @@ namespace App.Drawing
         }
         public Polygon Clone()
         {
-            return new Polygon(_points, _name, _color, _width, _style, _layer, _visible, _enabled)
+            return new Polygon(_points, _name, _highLight ? _normalColor : _color, _highLight ? _normalWidth : _width, _style, _layer, _visible, _enabled)
             {
                 Tag = _tag,
                 Locked = _locked,

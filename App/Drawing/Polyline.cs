@@ -101,6 +101,7 @@ namespace App.Drawing
             {
                 if (BeforeDataChange != null) { BeforeDataChange(this, EventArgs.Empty); }
                 _width = value;
+                _normalWidth = value;
                 if (DataChanged == null) { return; }
                 DataChanged(this, EventArgs.Empty);
             }
@@ -365,7 +366,7 @@ namespace App.Drawing
                     _width = _normalWidth;
                     return;
                 }
-                if (_color != _highLightColor && _width != _highLightWidth)
+                if (_color != _highLightColor || _width != _highLightWidth)
                 {
                     _normalColor = _color;
                     _normalWidth = _width;
@@ -396,7 +397,7 @@ namespace App.Drawing
         }
         public Polyline Clone()
         {
-            return new Polyline(_points, _name, _color, _width, _style, _layer, _visible, _enabled)
+            return new Polyline(_points, _name, _highLight ? _normalColor : _color, _highLight ? _normalWidth : _width, _style, _layer, _visible, _enabled)
             {
                 Tag = _tag,
                 Thickness = _thickness,
@@ -408,6 +409,8 @@ namespace App.Drawing
                 EndSize = _endSize,
                 StartColor = _startColor,
                 EndColor = _endColor,
+                StartFill = _startFill,
+                EndFill = _endFill,
                 StartWidth = _startWidth,
                 EndWidth = _endWidth,
                 Locked = _locked,

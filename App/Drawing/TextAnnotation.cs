@@ -241,7 +241,7 @@ namespace App.Drawing
         }
         public TextAnnotation Clone()
         {
-            TextAnnotation copy = new TextAnnotation(text,leftTop,angle,font,color,layer,visible,enabled);
+            TextAnnotation copy = new TextAnnotation(text,leftTop,angle,font,highLight ? normalColor : color,layer,visible,enabled);
             copy.Tag = tag;
             copy.Locked = locked;
             copy.Info = info.Clone();

@@ -116,6 +116,8 @@ namespace App.Tests
 			Assert.True(area.ContainsAllSides(new AnnotationBox(new PointF(0, 400), new SizeF(700, 400))));
 			Assert.False(area.ContainsAllSides(new AnnotationBox(new PointF(500, 400), new SizeF(700, 400))));
 			Assert.Equal(new RectangleF(490, 400, 500, 200), area.Intersect(new AnnotationBox(new PointF(490, 400), new SizeF(1000, 200))).Rectangle);
+			// Crossed like a plus sign: no corner of either lies inside the other.
+			Assert.True(new AnnotationBox(new PointF(0, 600), new SizeF(1000, 200)).OverlapsBox(new AnnotationBox(new PointF(400, 1000), new SizeF(200, 1000))));
 		}
 
 		[Fact]
@@ -141,6 +143,33 @@ namespace App.Tests
 			circle.Color = Color.Red;
 			circle.HighLight = false;
 			Assert.Equal(Color.Red, circle.Color);
+		}
+
+		[Fact]
+		public void ShapesKeepTheirOwnStyleThroughHighlightingAndCopying()
+		{
+			LineAnnotation line = new LineAnnotation(new PointF(0, 0), new PointF(10, 0), "L", Color.Red, 2, DashStyle.Solid, "Rail");
+			line.StartFill = line.EndFill = line.ShowName = false;
+			line.HighLight = true;
+			LineAnnotation lineCopy = line.Clone();
+			Assert.Equal(new object[] { Color.Red, 2f, false, false, false }, new object[] { lineCopy.Color, lineCopy.Width, lineCopy.StartFill, lineCopy.EndFill, lineCopy.ShowName });
+			ArcShape arc = new ArcShape(new PointF(0, 0), 10, 0, 90, "A", Color.Red, 2, DashStyle.Solid, "Arc");
+			arc.HighLight = true;
+			ArcShape arcCopy = arc.Clone();
+			Assert.Equal(new object[] { Color.Red, 2f }, new object[] { arcCopy.Color, arcCopy.Width });
+
+			// A polyline as wide as the highlight, with an open start; its width changed while highlighted.
+			Polyline polyline = new Polyline(new[] { new PointF(0, 0), new PointF(10, 0), new PointF(10, 10) }, "P", Color.Red, 4, DashStyle.Solid, "Outline", true, true);
+			polyline.StartFill = false;
+			Assert.False(polyline.Clone().StartFill);
+			polyline.HighLight = true;
+			polyline.Width = 3;
+			polyline.HighLight = false;
+			Circle circle = new Circle(new PointF(0, 0), 10);
+			circle.HighLight = true;
+			circle.Width = 5;
+			circle.HighLight = false;
+			Assert.Equal(new object[] { Color.Red, 3f, 5f }, new object[] { polyline.Color, polyline.Width, circle.Width });
 		}
 
 		[Fact]
