@@ -249,7 +249,7 @@ namespace App.Dialogs
 				if (pos != -1) {
 					if ((this.saveFileDialog.FileName.Substring(pos)) != title_extention)
 					{
-						this.saveFileDialog.FileName = this.saveFileDialog.FileName.Substring(0, pos) + title_extention;
+						this.saveFileDialog.FileName = this.saveFileDialog.FileName.Substring(0, pos) + title_extention + Path.GetExtension(this.saveFileDialog.FileName);
 					}
 				}
 				else {
@@ -1239,7 +1239,7 @@ namespace App.Dialogs
 			try
 			{
 				ds = new DataSet("NetEner");
-				cfs = new FileStream(str, FileMode.Open);
+				cfs = new FileStream(str, FileMode.Open, FileAccess.Read);
 				xre = new XmlTextReader(cfs);
 				xre.DtdProcessing = DtdProcessing.Prohibit;
 

@@ -24,7 +24,7 @@ namespace App.Drawing
 				suppressChangeEvents = true;
 				
 
-				stream = new FileStream(fileName,FileMode.Open);
+				stream = new FileStream(fileName,FileMode.Open,FileAccess.Read);
 
 				reader = new XmlTextReader(stream);
 				reader.XmlResolver = null;

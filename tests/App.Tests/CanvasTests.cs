@@ -128,7 +128,9 @@ namespace App.Tests
 				canvas.ExportTables(file);
 				Assert.False(canvas.Changed);
 				DrawingCanvas opened = NewCanvas();
-				opened.LoadDocument(file, true);
+				// Another reader that lets nobody write holds the file: opening it only reads.
+				using (new FileStream(file, FileMode.Open, FileAccess.Read, FileShare.Read))
+					opened.LoadDocument(file, true);
 
 				Assert.Equal("2024/01/31", opened.JobInfo["OrderDate"].ToString());
 				Assert.Equal(canvas.BaseLines[0].End, opened.BaseLines[0].End);

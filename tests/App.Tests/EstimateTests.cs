@@ -120,13 +120,37 @@ namespace App.Tests
 				Call(form, "WriteFile", file);
 				EstimateForm opened = new EstimateForm(new SolarQuote(), new DrawingCanvas(), "");
 				opened.Show();
-				Call(opened, "ReadFile", file);
+				// Another reader that lets nobody write holds the file: opening it only reads.
+				using (new FileStream(file, FileMode.Open, FileAccess.Read, FileShare.Read))
+					Call(opened, "ReadFile", file);
 
 				Assert.Equal(Rows(form), Rows(opened));
 			}
 			finally
 			{
 				File.Delete(file);
+			}
+		}
+
+		[Fact]
+		public void EstimateSavedAsTheProposedNameKeepsTheEstimateExtension()
+		{
+			string folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName;
+			try
+			{
+				SolarQuote quote = new SolarQuote();
+				quote.JobFolder = folder;
+				// A job saved without an extension: the dialog adds the estimate's to the proposed name.
+				File.WriteAllText(Path.Combine(folder, "job"), "");
+				EstimateForm form = NewEstimate(quote, Path.Combine(folder, "job"));
+				using (Answer())
+					Call(form, "SaveAs_Click", form, EventArgs.Empty);
+
+				Assert.Equal(new[] { "job", "job工事見積用.A01" }, Directory.GetFiles(folder).Select(Path.GetFileName).OrderBy(f => f).ToArray());
+			}
+			finally
+			{
+				Directory.Delete(folder, true);
 			}
 		}
 
