@@ -300,7 +300,15 @@ namespace App.Dialogs
 			}
 			finally
 			{
-				CurrentOrder.SaveCompanySettings();
+				// 설정을 저장하지 못해도 알리고 닫습니다.
+				try
+				{
+					CurrentOrder.SaveCompanySettings();
+				}
+				catch (System.Exception ex)
+				{
+					MessageBox.Show(ex.Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+				}
 			}
 		}
 		/// <summary>마우스 휠이 굴려졌습니다.</summary>

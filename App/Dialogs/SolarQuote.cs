@@ -2065,8 +2065,9 @@ namespace App.Dialogs
                 _XmlTextWriter.Close();
                 _FileStream.Close();
             }
-            catch
+            catch ( Exception ex )
             {
+                throw new ApplicationException( ex.Message + "\n(" + m_Title + ")\n" + "" );
             }
             finally
             {
@@ -3065,7 +3066,7 @@ namespace App.Dialogs
             {
                 iDLen = -iDigits;
                 dTen = dStr / (decimal)Math.Pow( 10, iDLen );
-                dVal = Math.Round( dTen, iDLen - 1, MidpointRounding.AwayFromZero ) * (decimal)Math.Pow( 10, iDLen );
+                dVal = Math.Round( dTen, 0, MidpointRounding.AwayFromZero ) * (decimal)Math.Pow( 10, iDLen );
                 dValWrk = dVal;
             }
 

@@ -113,6 +113,25 @@ namespace App.Tests
 		}
 
 		[Fact]
+		public void ClosingWhenTheSettingsCannotBeWrittenSaysSoAndCloses()
+		{
+			string setting = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Sankyo/Pvd/Setting/Pvd.xml");
+			File.Delete(setting);
+			Directory.CreateDirectory(setting);
+			try
+			{
+				int boxes = 0;
+				using (AnswerEach(f => boxes++))
+					form.Close();
+				Assert.Equal(new object[] { 2, true }, new object[] { boxes, form.IsDisposed });
+			}
+			finally
+			{
+				Directory.Delete(setting);
+			}
+		}
+
+		[Fact]
 		public void AJobSavedAndOpenedAgainGivesTheSameShapesAndOrder()
 		{
 			string path = Path.Combine(common, "job.xml");
