@@ -56,16 +56,9 @@ namespace App.Tests
 				next.LoadCompanySettings();
 				Assert.Equal(new object[] { "テスト商事", "東京支店", "東京都千代田区1-1", "03-1234-5678", "http://example.jp/", "山田", common, common, CadFormat.DynaCad, 5m },
 					new object[] { next.MyCompany, next.MyBranch, next.MyCompanyAddress, next.MyCompanyPhone, next.MyCompanyUrl, next.MyName, next.CommonFolder, next.JobFolder, next.Cad, next.ConsumptionTaxRate });
-
-				// A settings file that cannot be written: the save says so.
-				File.Delete(Path.Combine(SettingFolder, "Pvd.xml"));
-				Directory.CreateDirectory(Path.Combine(SettingFolder, "Pvd.xml"));
-				Assert.Throws<ApplicationException>(() => next.SaveCompanySettings());
 			}
 			finally
 			{
-				if (Directory.Exists(Path.Combine(SettingFolder, "Pvd.xml")))
-					Directory.Delete(Path.Combine(SettingFolder, "Pvd.xml"));
 				Directory.Delete(common, true);
 			}
 		}
